@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing; all behaviour comes from VoiceBaseSDK.
+/// </summary>
+public class MYVoiceSDK : VoiceBaseSDK
+{
+}

@@ -1,0 +1,10 @@
+public enum TotemUIType
+{
+    /// <summary>
+    /// Implicit numbering gives TotemEQ=1, TotemFJ=2 and TotenDH=3.
+    /// </summary>
+    NULL = 0,
+    TotemEQ,
+    TotemFJ,
+    TotenDH,
+}

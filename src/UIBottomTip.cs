@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// Short bottom tip; guide records whether the tip on screen came from guidance.
+/// </summary>
+public class UIBottomTip : UIWindow
+{
+
+    private bool guide;
+    public override void Show()
+    {
+        base.Show();
+    }
+
+    /// <summary>
+    /// A zero stringid hides the tip rather than showing empty text.
+    /// </summary>
+    public void ShowTip(int stringid, bool bGuide = true)
+    {
+        guide = bGuide;
+        if (stringid != 0)
+        {
+            transform.FindChild("Label").GetComponent<UILabel>().text = UnitySingleton<DataManager>.Instance.GetString(stringid);
+            this.Show();
+        } 
+
+        else
+        {
+            this.Hide();
+        }
+    }
+
+    /// <summary>
+    /// With hideguide set, only a guidance tip is closed, so other tips stay up.
+    /// </summary>
+    public void HideTip(bool hideguide = false)
+    {
+        if (hideguide)
+        {
+            if (guide)
+            {
+                this.Hide();
+            }
+        }
+
+        else
+        {
+            this.Hide();
+        }
+    }
+
+    /// <summary>
+    /// Unlike the ID overload, bGuide defaults to false; null or empty text hides the tip.
+    /// </summary>
+    public void ShowTip(string str, bool bGuide = false)
+    {
+        guide = bGuide;
+        if (!string.IsNullOrEmpty(str))
+        {
+            transform.FindChild("Label").GetComponent<UILabel>().text = str;
+            this.Show();
+        }
+
+        else
+        {
+            this.Hide();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Window with no behaviour of its own.
+/// </summary>
+public class UICharacterMessage : UIWindow {
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Window that adds no members beyond what UIWindow provides.
+/// </summary>
+public class UIMagicCube : UIWindow {
+}

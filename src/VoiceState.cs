@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component placeholder for voice state; it holds no data.
+/// </summary>
+public class VoiceState : MonoBehaviour
+{
+
+}
