@@ -1,0 +1,37 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Loads assets from bundles through AssetBundleManager, as coroutines, and hands each finished
+/// load to its handler. Base bundles loaded whole stay loaded.
+/// </summary>
+public class AssetLoader : MonoBehaviour
+{
+    /// <summary>
+    /// Assets of the base bundles, by bundle.
+    /// </summary>
+    public readonly Dictionary<string, UnityEngine.Object[]> baseAssets = new Dictionary<string, UnityEngine.Object[]>();
+
+    public IEnumerator Load(string assetBundleName, string assetName, Type type, LoadedHander onLoaded)
+    {
+        AssetBundleLoadAssetOperation request = AssetBundleManager.LoadAssetAsync(assetBundleName, assetName, type);
+        if (request == null)
+            yield break;
+        yield return StartCoroutine(request);
+        if (onLoaded != null)
+            onLoaded(request);
+    }
+
+    public IEnumerator LoadAllBase(string assetBundleName, string assetName)
+    {
+        AssetBundleLoadAssetOperation request = AssetBundleManager.LoadAllAssetAsync(assetBundleName, assetName, typeof(UnityEngine.Object));
+        if (request == null)
+            yield break;
+        yield return StartCoroutine(request);
+        UnityEngine.Object[] assets = request.GetAllAssets();
+        if (assets != null)
+            baseAssets[assetBundleName] = assets;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The game's manager components: each readies itself in Init.
+/// </summary>
+public interface IManager
+{
+    bool Init();
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Opens, finds, hides and closes the game's windows by id. A window is made under _UIRoot as an
+/// object named after its id, holding the window class the id names.
+/// </summary>
+public class UIManager : UnitySingleton<UIManager>
+{
+    /// <summary>
+    /// Ids whose window class has another name.
+    /// </summary>
+    static readonly Dictionary<UI_ID_NAME, string> windowClass = new Dictionary<UI_ID_NAME, string>
+    {
+        { UI_ID_NAME.UIBottom, "UIBottom_new" },
+        { UI_ID_NAME.UILeft, "UILeft_new" },
+        { UI_ID_NAME.UITopLeft, "UITopLeft_New" },
+        { UI_ID_NAME.UISystemSetting, "UISysSetting" },
+    };
+
+    readonly Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
+
+    public static Type GetWindowType(UI_ID_NAME id)
+    {
+        string name;
+        if (!windowClass.TryGetValue(id, out name))
+            name = id.ToString();
+        Type type = typeof(UIManager).Assembly.GetType(name);
+        if (type == null || !typeof(Component).IsAssignableFrom(type))
+            return null;
+        return type;
+    }
+
+    UIWindow Find(UI_ID_NAME id)
+    {
+        UIWindow window;
+        if (windows.TryGetValue(id, out window) && window != null)
+            return window;
+        windows.Remove(id);
+        return null;
+    }
+
+    /// <summary>
+    /// Shows the window, making it first if it is not open yet.
+    /// </summary>
+    public void Open(UI_ID_NAME id)
+    {
+        UIWindow window = Find(id);
+        if (window != null)
+        {
+            window.Show();
+            return;
+        }
+        Type type = GetWindowType(id);
+        if (type == null)
+        {
+            if (LOG.LogError)
+                Debug.LogError("no window class for " + id);
+            return;
+        }
+        GameObject obj = new GameObject(id.ToString());
+        obj.transform.parent = transform;
+        window = obj.AddComponent(type) as UIWindow;
+        if (window == null)
+            return;
+        window.ID = id;
+        windows[id] = window;
+        window.InitUI();
+        window.Show();
+    }
+
+    public bool HasThisUI(UI_ID_NAME id)
+    {
+        return Find(id) != null;
+    }
+
+    public GameObject GetUIByID(UI_ID_NAME id)
+    {
+        UIWindow window = Find(id);
+        return window == null ? null : window.gameObject;
+    }
+
+    public void HideUIByID(UI_ID_NAME id)
+    {
+        UIWindow window = Find(id);
+        if (window != null)
+            window.Hide();
+    }
+
+    /// <summary>
+    /// Hides the window and destroys it.
+    /// </summary>
+    public void CloseUIByID(UI_ID_NAME id)
+    {
+        UIWindow window = Find(id);
+        if (window == null)
+            return;
+        window.Hide();
+        windows.Remove(id);
+        Destroy(window.gameObject);
+    }
+}

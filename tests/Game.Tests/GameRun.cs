@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Runs the game as the host does, each run in its own load context so that the game's static
+    /// state starts fresh, with its own copy of StreamingAssets and its own persistent folder.
+    /// </summary>
+    public sealed class GameRun : IDisposable
+    {
+        public readonly string Assets;
+        public readonly string Data;
+        readonly string dir;
+
+        public GameRun()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+            Assets = Path.Combine(dir, "StreamingAssets");
+            Data = Path.Combine(dir, "persistent");
+            CopyFolder(Path.Combine(ProjectRoot(), "StreamingAssets"), Assets);
+            Directory.CreateDirectory(Data);
+        }
+
+        public static string ProjectRoot()
+        {
+            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+            {
+                if (Directory.Exists(Path.Combine(d.FullName, "StreamingAssets")) && Directory.Exists(Path.Combine(d.FullName, "src")))
+                    return d.FullName;
+            }
+            throw new DirectoryNotFoundException("project root");
+        }
+
+        static void CopyFolder(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            foreach (string sub in Directory.GetDirectories(from))
+                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
+        }
+
+        /// <summary>
+        /// Replaces text in one of this run's StreamingAssets files.
+        /// </summary>
+        public void Edit(string file, string from, string to)
+        {
+            string path = Path.Combine(Assets, file);
+            string text = File.ReadAllText(path);
+            Assert.Contains(from, text);
+            File.WriteAllText(path, text.Replace(from, to));
+        }
+
+        /// <summary>
+        /// Points this run's BaseConfig and app config at the given web port.
+        /// </summary>
+        public void UseWebPort(int port)
+        {
+            Edit("BaseConfig.unity3d", "127.0.0.1:8090", "127.0.0.1:" + port);
+            Edit("AppConfig.xml", "127.0.0.1:8090", "127.0.0.1:" + port);
+        }
+
+        /// <summary>
+        /// Starts the game in a fresh load context, runs the host commands and returns all it printed.
+        /// </summary>
+        public string Play(params string[] commands)
+        {
+            Context context = new Context(AppContext.BaseDirectory);
+            try
+            {
+                Assembly host = context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "UnityHost.dll"));
+                MethodInfo run = host.GetType("UnityHost.Host").GetMethod("Run");
+                return (string)run.Invoke(null, new object[] { Assets, Data, (IEnumerable<string>)commands });
+            }
+            finally
+            {
+                context.Unload();
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Directory.Delete(dir, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        sealed class Context : AssemblyLoadContext
+        {
+            readonly string dir;
+
+            public Context(string dir) : base(isCollectible: true)
+            {
+                this.dir = dir;
+            }
+
+            protected override Assembly Load(AssemblyName name)
+            {
+                string path = Path.Combine(dir, name.Name + ".dll");
+                return File.Exists(path) ? LoadFromAssemblyPath(path) : null;
+            }
+        }
+    }
+}
