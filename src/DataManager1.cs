@@ -22,9 +22,22 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
 
     public Dictionary<int, string> LanguageData = new Dictionary<int, string>();
 
+    /// <summary>
+    /// The products that can be bought; empty until a recharge table is loaded.
+    /// </summary>
+    public RechargeConfig rechargeConfig = new RechargeConfig();
+
     public bool Init()
     {
         return true;
+    }
+
+    /// <summary>
+    /// Reminds the player of timed activities when their states change. The reminder's view and
+    /// data are not in this build, so there is no reminder to give.
+    /// </summary>
+    public void GetTimeActInfoRemind()
+    {
     }
 
     /// <summary>
@@ -128,5 +141,19 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
                 ids.Add(id);
         }
         return ids;
+    }
+
+    /// <summary>
+    /// The store id (productName) of the recharge product that gives that many gems; empty when
+    /// none does.
+    /// </summary>
+    public string GetProductNameByGem(int gemNum)
+    {
+        for (int i = 0; i < rechargeConfig.qualityList.Count; i++)
+        {
+            if (rechargeConfig.qualityList[i].GemNum == gemNum)
+                return rechargeConfig.qualityList[i].productName;
+        }
+        return string.Empty;
     }
 }

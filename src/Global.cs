@@ -7,4 +7,36 @@ public static class Global
     /// The game type the app config names.
     /// </summary>
     public static int GameType_;
+
+    static ulong serverTimeAtSet;
+    static float realtimeAtSet;
+    static bool serverTimeSet;
+
+    /// <summary>
+    /// The server's clock in milliseconds since 1970-01-01: the time last set from the server plus
+    /// the time passed since. Until the server gives it, the machine's UTC clock.
+    /// </summary>
+    public static ulong ServerTime
+    {
+        get
+        {
+            if (!serverTimeSet)
+                return (ulong)System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            return serverTimeAtSet + (ulong)((UnityEngine.Time.realtimeSinceStartup - realtimeAtSet) * 1000);
+        }
+        set
+        {
+            serverTimeAtSet = value;
+            realtimeAtSet = UnityEngine.Time.realtimeSinceStartup;
+            serverTimeSet = true;
+        }
+    }
+
+    /// <summary>
+    /// The server's clock in seconds since 1970-01-01.
+    /// </summary>
+    public static uint ServerTimeForSecond
+    {
+        get { return (uint)(ServerTime / 1000); }
+    }
 }

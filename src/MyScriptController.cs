@@ -5,4 +5,8 @@ using UnityEngine;
 /// </summary>
 public class MyScriptController : UnitySingleton<MyScriptController>
 {
+    /// <summary>
+    /// Set while the game's script runs.
+    /// </summary>
+    public static bool startScript;
 }

@@ -1,8 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// PlayerManager: added by App at start; its members come with the screens that use them.
+/// The players in the world; MainPlayer is the one this client plays.
 /// </summary>
 public class PlayerManager : UnitySingleton<PlayerManager>
 {
+    public Player MainPlayer;
+
+    public uint MainPlayerID
+    {
+        get { return MainPlayer == null ? 0 : MainPlayer.ID; }
+    }
 }

@@ -5,4 +5,11 @@ using UnityEngine;
 /// </summary>
 public class TradeManager : UnitySingleton<TradeManager>
 {
+    /// <summary>
+    /// Shows the tip that the trade war has started. The trade war, its config and its tip are not
+    /// in this build, so there is no tip to show.
+    /// </summary>
+    public void ShowTradeWarStartTip()
+    {
+    }
 }

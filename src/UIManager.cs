@@ -100,4 +100,82 @@ public class UIManager : UnitySingleton<UIManager>
         windows.Remove(id);
         Destroy(window.gameObject);
     }
+
+    /// <summary>
+    /// Id of the running activity shown at the bottom of the main screen; 0 for none.
+    /// </summary>
+    public int LimitActiveID;
+
+    /// <summary>
+    /// Shows the running activity at the bottom of the main screen (0: none). That entry's view is
+    /// not in this build; the id is kept for it.
+    /// </summary>
+    public void ShowLimitActive(int activeID)
+    {
+        LimitActiveID = activeID;
+    }
+
+    /// <summary>
+    /// Shows the state of the questionnaire and GM service entry (UIQA) on the main screen. That
+    /// entry and its data are not in this build, so there is nothing to show.
+    /// </summary>
+    public void ShowQAState()
+    {
+    }
+
+    /// <summary>
+    /// Opens the message box with the text of that string id.
+    /// </summary>
+    public void ShowMyMessageTip(MessageTipType type, int stringID, MessageDisposType disposType = MessageDisposType.NULL)
+    {
+        ShowMyMessageTip(type, UnitySingleton<DataManager>.Instance.GetString(stringID), disposType);
+    }
+
+    /// <summary>
+    /// Opens the message box with that text; disposType says what its answer is for.
+    /// </summary>
+    public void ShowMyMessageTip(MessageTipType type, string content, MessageDisposType disposType = MessageDisposType.NULL)
+    {
+        Open(UI_ID_NAME.UIMessageTip);
+        UIWindow window = Find(UI_ID_NAME.UIMessageTip);
+        if (window != null)
+            ((UIMessageTip)window).SetMessage(type, content, disposType);
+    }
+
+    /// <summary>
+    /// Shows the "waiting for the server" window, or hides it. IsCanCanel tells whether the
+    /// player may leave the wait; the window offers no cancel here.
+    /// </summary>
+    public void ShowServerWait(bool isWait, bool IsCanCanel = false)
+    {
+        if (isWait)
+            Open(UI_ID_NAME.UIWaitForServer);
+        else
+            HideUIByID(UI_ID_NAME.UIWaitForServer);
+    }
+
+    /// <summary>
+    /// Leaves the game for the login scene: closes every open window, then shows the login
+    /// window.
+    /// </summary>
+    public void ReturnLogin()
+    {
+        foreach (UI_ID_NAME id in new List<UI_ID_NAME>(windows.Keys))
+            CloseUIByID(id);
+        UnitySingleton<SceneManager>.Instance.GoLoginScene();
+    }
+
+    /// <summary>
+    /// The login window, opened if it is not there yet.
+    /// </summary>
+    public UILogin GetUILoginCtrl()
+    {
+        GameObject obj = GetUIByID(UI_ID_NAME.UILogin);
+        if (obj == null)
+        {
+            Open(UI_ID_NAME.UILogin);
+            obj = GetUIByID(UI_ID_NAME.UILogin);
+        }
+        return obj == null ? null : obj.GetComponent<UILogin>();
+    }
 }

@@ -207,7 +207,7 @@ public class UITable : MonoBehaviour
         var rowHeight = new float[Math.Max(rows, 1)];
         for (int i = 0; i < list.Count; i++)
         {
-            bounds[i] = NGUIMath.CalculateRelativeWidgetBounds(list[i], !hideInactive);
+            bounds[i] = NGUIMath.CalculateRelativeWidgetBounds(list[i]);
             Vector3 ls = list[i].localScale;
             float w = bounds[i].size.x * ls.x, h = bounds[i].size.y * ls.y;
             colWidth[i % cols] = Mathf.Max(colWidth[i % cols], w);

@@ -37,12 +37,12 @@ public static class NGUIMath
         bool any = false;
         Vector3 min = Vector3.zero, max = Vector3.zero;
         if (trans != null)
-            Collect(trans, Vector3.zero, Vector3.one, considerInactive, true, ref any, ref min, ref max);
+            Collect(trans, Vector3.zero, Vector3.one, considerInactive, ref any, ref min, ref max);
         if (!any) return new Bounds(Vector3.zero, Vector3.zero);
         return new Bounds((min + max) * 0.5f, max - min);
     }
 
-    static void Collect(Transform t, Vector3 offset, Vector3 scale, bool considerInactive, bool isRoot,
+    static void Collect(Transform t, Vector3 offset, Vector3 scale, bool considerInactive,
         ref bool any, ref Vector3 min, ref Vector3 max)
     {
         if (!considerInactive && !t.gameObject.activeSelf) return;
@@ -62,7 +62,7 @@ public static class NGUIMath
             Vector3 cOffset = offset + new Vector3(lp.x * scale.x, lp.y * scale.y, lp.z * scale.z);
             Vector3 ls = c.localScale;
             Vector3 cScale = new Vector3(scale.x * ls.x, scale.y * ls.y, scale.z * ls.z);
-            Collect(c, cOffset, cScale, considerInactive, false, ref any, ref min, ref max);
+            Collect(c, cOffset, cScale, considerInactive, ref any, ref min, ref max);
         }
     }
 }
@@ -141,7 +141,7 @@ public class HUDText : MonoBehaviour
 
     public int fontSize = 20;
 
-    /// <summary>The lines now showing, newest last.</summary>
+    /// <summary>Whether any line is showing.</summary>
     public bool isVisible => Live().Count > 0;
 
     /// <summary>

@@ -324,8 +324,11 @@ namespace UnityEngine
             SendMessage(methodName, null, options);
         }
 
+        // Inactive objects get no messages.
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
+            if (!activeInHierarchy)
+                return;
             bool received = Engine.SendMessageTo(this, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
@@ -378,32 +381,6 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             return Engine.FindGameObject(name);
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject go in Engine.LiveGameObjects())
-            {
-                if (go.tag == tag && go.activeInHierarchy)
-                    return go;
-            }
-            return null;
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            return FindWithTag(tag);
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in Engine.LiveGameObjects())
-            {
-                if (go.tag == tag && go.activeInHierarchy)
-                    list.Add(go);
-            }
-            return list.ToArray();
         }
     }
 

@@ -796,16 +796,6 @@ namespace UnityEngine
                 return min;
             return min + (int)(Next() % (uint)(max - min));
         }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                double a = value * 2.0 * Math.PI;
-                double r = Math.Sqrt(value);
-                return new Vector2((float)(r * Math.Cos(a)), (float)(r * Math.Sin(a)));
-            }
-        }
     }
 
     // Formatting helpers shared by the ToString methods (invariant culture, Unity's digit counts).

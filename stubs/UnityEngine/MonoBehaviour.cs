@@ -115,21 +115,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private readonly double until;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            until = Time.realtimeSinceStartupExact + time;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return Time.realtimeSinceStartupExact + 1e-6 < until; }
-        }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
     }
@@ -157,37 +142,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !predicate(); }
-        }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return predicate(); }
-        }
-    }
-
-    // Base of WWW-free asynchronous results: scene loads, UnloadUnusedAssets, asset bundle requests.
+    // Base of the asynchronous results: scene loads, UnloadUnusedAssets, asset bundle requests.
     public class AsyncOperation : YieldInstruction
     {
         internal bool done = true;

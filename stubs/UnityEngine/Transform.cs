@@ -305,54 +305,11 @@ namespace UnityEngine
                 rotation = Quaternion.LookRotation(dir, worldUp);
         }
 
-        public void Translate(Vector3 translation)
-        {
-            Translate(translation, Space.Self);
-        }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            if (relativeTo == Space.World)
-                position += translation;
-            else
-                position += TransformDirection(translation);
-        }
-
-        public void Translate(float x, float y, float z)
-        {
-            Translate(new Vector3(x, y, z), Space.Self);
-        }
-
-        public void Rotate(Vector3 eulers)
-        {
-            Rotate(eulers, Space.Self);
-        }
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self)
-                localRotation = localRotationValue * q;
-            else
-                rotation = q * rotation;
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle)
-        {
-            Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-        }
-
         // Used by Instantiate: a clone starts without parent or children.
         internal void ResetHierarchyForClone()
         {
             parentRef = null;
             children = new List<Transform>();
         }
-    }
-
-    public enum Space
-    {
-        World = 0,
-        Self = 1
     }
 }

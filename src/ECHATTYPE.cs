@@ -1,0 +1,10 @@
+/// <summary>
+/// Chat channels.
+/// </summary>
+public enum ECHATTYPE
+{
+    /// <summary>
+    /// The trade (guild) channel.
+    /// </summary>
+    CHAT_TRADE,
+}

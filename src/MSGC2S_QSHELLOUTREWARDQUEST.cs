@@ -1,0 +1,14 @@
+using Google.ProtocolBuffers;
+
+/// <summary>
+/// Client to game server: hand in the bounty quest (UIXuanShang). Command 1046.
+/// </summary>
+public class MSGC2S_QSHELLOUTREWARDQUEST : MsgBase
+{
+    public const ushort CMD = 1046;
+
+    public MSGC2S_QSHELLOUTREWARDQUEST()
+    {
+        cmd = CMD;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One row of a ranking (RelationUserListCmd).
+/// </summary>
+public class UserRankList
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// One rank title (MSGS2C_MISC_RANKTITLEINFO; DataManager.rankTitleList).
+/// </summary>
+public class stRankTitle
+{
+}
