@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// Opens, finds, hides and closes the game's windows by id. A window is made under _UIRoot as an
-/// object named after its id, holding the window class the id names.
+/// object named after its id, holding the window class the id names, and its view: the parts its
+/// prefab holds, read from StreamingAssets/View/ID.txt, one line a part: "path [Class [Method]]".
+/// A path starting with '!' is a part the prefab holds hidden. A part's Class is added on it. A UIButton part calls, when clicked, Method (by default
+/// _OnClick) on the nearest component above it that has it: with the button's name if the method
+/// takes a string, else with nothing.
 /// </summary>
 public class UIManager : UnitySingleton<UIManager>
 {
@@ -61,6 +67,7 @@ public class UIManager : UnitySingleton<UIManager>
         }
         GameObject obj = new GameObject(id.ToString());
         obj.transform.parent = transform;
+        LoadView(obj, id.ToString());
         window = obj.AddComponent(type) as UIWindow;
         if (window == null)
             return;
@@ -177,5 +184,78 @@ public class UIManager : UnitySingleton<UIManager>
             obj = GetUIByID(UI_ID_NAME.UILogin);
         }
         return obj == null ? null : obj.GetComponent<UILogin>();
+    }
+
+    static void LoadView(GameObject window, string name)
+    {
+        string path = Application.streamingAssetsPath + "/View/" + name + ".txt";
+        if (!File.Exists(path))
+            return;
+        foreach (string line in File.ReadAllLines(path))
+        {
+            string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0 || parts[0].StartsWith("#"))
+                continue;
+            GameObject part = window.transform.FindChild(parts[0].TrimStart('!')).gameObject;
+            if (parts[0].StartsWith("!"))
+                part.SetActive(false);
+            if (parts.Length < 2)
+                continue;
+            Type type = FindType(parts[1]);
+            if (type == null)
+            {
+                if (LOG.LogError)
+                    Debug.LogError("view " + name + ": no class " + parts[1]);
+                continue;
+            }
+            Component component = part.GetComponent(type);
+            if (component == null)
+                component = part.AddComponent(type);
+            UIButton button = component as UIButton;
+            if (button != null)
+            {
+                string method = parts.Length > 2 ? parts[2] : "_OnClick";
+                button.onClick.Add(new EventDelegate(() => CallUp(part, method)));
+            }
+        }
+    }
+
+    static Type FindType(string name)
+    {
+        foreach (Assembly assembly in new[] { typeof(UIManager).Assembly, typeof(UIButton).Assembly, typeof(GameObject).Assembly })
+        {
+            Type type = assembly.GetType(name) ?? assembly.GetType("UnityEngine." + name);
+            if (type != null)
+                return type;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Calls the method on the nearest component above the part that has it.
+    /// </summary>
+    static void CallUp(GameObject part, string method)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        for (Transform t = part.transform.parent; t != null; t = t.parent)
+        {
+            foreach (Component component in t.GetComponents<Component>())
+            {
+                MethodInfo withName = component.GetType().GetMethod(method, flags, null, new[] { typeof(string) }, null);
+                if (withName != null)
+                {
+                    withName.Invoke(component, new object[] { part.name });
+                    return;
+                }
+                MethodInfo plain = component.GetType().GetMethod(method, flags, null, Type.EmptyTypes, null);
+                if (plain != null)
+                {
+                    plain.Invoke(component, null);
+                    return;
+                }
+            }
+        }
+        if (LOG.LogError)
+            Debug.LogError("no " + method + " above " + part.name);
     }
 }

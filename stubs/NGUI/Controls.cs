@@ -100,20 +100,22 @@ public class UIToggle : UIWidgetContainer
         return null;
     }
 
-    /// <summary>Sets the value; turning a grouped toggle on turns the rest of its group off.</summary>
+    /// <summary>
+    /// Sets the value; turning a grouped toggle on turns the rest of its group off (also when it
+    /// was on already, e.g. a copy of a toggle that was on). onChange runs for each change.
+    /// </summary>
     public void Set(bool state)
     {
         if (!list.Contains(this)) list.Add(this);
-        if (mValue == state) return;
-        mValue = state;
-        if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
-
         if (state && group != 0)
         {
             foreach (UIToggle t in list.ToArray())
                 if (t != null && t != this && t.group == group && t.mValue)
                     t.SetOff();
         }
+        if (mValue == state) return;
+        mValue = state;
+        if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
 
         UIToggle before = current;
         current = this;

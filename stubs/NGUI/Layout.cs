@@ -48,7 +48,7 @@ public class UIPanel : UIRect
 }
 
 /// <summary>Shared by UIGrid and UITable: which children they lay out and in which order.</summary>
-public static class NGUILayout
+internal static class NGUILayout
 {
     /// <summary>
     /// The children of t to lay out: active ones only when hideInactive; sorted by name

@@ -128,6 +128,7 @@ public class UITexture : UIBasicSprite
 }
 
 /// <summary>One sprite of an atlas: its name and size.</summary>
+[System.Serializable]
 public class UISpriteData
 {
     public string name;

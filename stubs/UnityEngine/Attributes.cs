@@ -1,4 +1,5 @@
-// Stand-in for Unity's engine: the attributes the game's scripts carry. They change nothing here
+// Stand-in for Unity's engine: the attributes the game's scripts carry (and the empty UnityEditor and
+// UnityEngine.UI namespaces they import). They change nothing here
 // except RequireComponent, which AddComponent honours.
 using System;
 
@@ -93,6 +94,18 @@ namespace UnityEngine
     }
 }
 
+// Namespaces the scripts import but use nothing from. A namespace exists in an assembly only
+// through a type, hence the internal marker in each.
 namespace UnityEditor
 {
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace UnityEngine.UI
+{
+    internal static class NamespaceMarker
+    {
+    }
 }

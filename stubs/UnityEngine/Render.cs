@@ -378,7 +378,7 @@ namespace UnityEngine
         }
     }
 
-    public class Collider : Component
+    public abstract class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
