@@ -8,4 +8,8 @@ public enum ESocketNext
     /// Send the account sign-in (SDKManager.sdk.LS_SendLoginMsg with LoginInfo's account).
     /// </summary>
     _Login,
+    /// <summary>
+    /// Send the register of LoginInfo's account (NetManager.LS_Register).
+    /// </summary>
+    _Register,
 }

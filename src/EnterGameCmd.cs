@@ -1,0 +1,80 @@
+using Google.ProtocolBuffers;
+
+/// <summary>
+/// Game server to client: the chosen role enters the game (answer to SelectUserCmd): the main
+/// player's own values and its data blobs, each in the layout the method named at it reads.
+/// Command 107.
+/// </summary>
+public class EnterGameCmd : MsgBase
+{
+    public const ushort CMD = 107;
+
+    /// <summary>
+    /// ELoginResult; the rest is empty when it is not Success.
+    /// </summary>
+    [MemberAttribute(0)]
+    public int nResult;
+    /// <summary>
+    /// Role id.
+    /// </summary>
+    [MemberAttribute(1)]
+    public uint id;
+    [MemberAttribute(2, 32)]
+    public string name;
+    [MemberAttribute(3)]
+    public byte level;
+    [MemberAttribute(4)]
+    public byte occupation;
+    [MemberAttribute(5)]
+    public byte gender;
+    /// <summary>
+    /// When the role was made, server seconds.
+    /// </summary>
+    [MemberAttribute(6)]
+    public uint createtime;
+    /// <summary>
+    /// The server's clock, milliseconds since 1970-01-01 (Global.ServerTime).
+    /// </summary>
+    [MemberAttribute(7)]
+    public ulong servertime;
+    /// <summary>
+    /// Amount of each currency, indexed by its EMoneyList value.
+    /// </summary>
+    [MemberAttribute(8)]
+    public uint[] money;
+    /// <summary>
+    /// Normal bag: Player.DeserializePackeg(packet, PackageTYPE.P_Normal).
+    /// </summary>
+    [MemberAttribute(9)]
+    public byte[] packet;
+    /// <summary>
+    /// Equipment bag: Player.DeserializePackeg(equippacket, PackageTYPE.P_Equip).
+    /// </summary>
+    [MemberAttribute(10)]
+    public byte[] equippacket;
+    /// <summary>
+    /// Quest bag: Player.DeserializePackeg(questpacket, PackageTYPE.P_Quest).
+    /// </summary>
+    [MemberAttribute(11)]
+    public byte[] questpacket;
+    /// <summary>
+    /// Worn equipment: Player.DeserializeEquipment.
+    /// </summary>
+    [MemberAttribute(12)]
+    public byte[] equipment;
+    /// <summary>
+    /// Storage: DataManager.DeserializeStorage.
+    /// </summary>
+    [MemberAttribute(13)]
+    public byte[] storage;
+    /// <summary>
+    /// Daily vitality: DataManager.SetVitalityData.
+    /// </summary>
+    [MemberAttribute(14)]
+    public byte[] vitality;
+
+    public EnterGameCmd()
+    {
+        cmd = CMD;
+    }
+}
