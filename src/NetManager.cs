@@ -1,19 +1,384 @@
+using System;
+using System.Collections.Generic;
+using Google.ProtocolBuffers;
+using LoginCmd;
 using UnityEngine;
 
 /// <summary>
-/// The game's connections to the login and game servers.
+/// The game's connections to the login and game servers (NetClient, frame format there), and the
+/// dispatch of what they send: on the frame loop each body received is handed to the handler
+/// registered for its command (CmdInfo.cmd); a handler of a command with subtypes reads
+/// CmdInfo.msgtype itself.
+/// The way in: LS_login / LS_Register connect the login server (LS_Socket) and send the account;
+/// the login server answers (OnLoginReturn, OnRegisterReturn) and sends the server list
+/// (OnServerList); the server choice (SendSelectServerQuestCmd) gets the game server's address
+/// (OnSelectServerReturn), which is connected and signed in to; the game server sends the role
+/// list (OnSelectUserInfoList), the role is entered and the game server sends the main player's
+/// data (OnEnterGame).
 /// </summary>
 public partial class NetManager : UnitySingleton<NetManager>, IManager
 {
+    /// <summary>
+    /// String of "cannot reach the server".
+    /// </summary>
+    const int StrNoServer = 109001;
+    /// <summary>
+    /// The text of an ELoginResult code is string StrLoginResult + code.
+    /// </summary>
+    const int StrLoginResult = 109100;
+
+    private readonly NetClient loginNet = new NetClient();
+    private readonly NetClient gameNet = new NetClient();
+    private readonly Dictionary<ushort, Action<CmdInfo>> handlers = new Dictionary<ushort, Action<CmdInfo>>();
+
+    /// <summary>
+    /// The last enter-game message. Its data blobs are for Player.DeserializePackeg,
+    /// Player.DeserializeEquipment, DataManager.DeserializeStorage and
+    /// DataManager.SetVitalityData, and its money for GameCurrency, which are not in this build
+    /// yet; they are kept here until those take them.
+    /// </summary>
+    public EnterGameCmd EnterGameData;
+
     public bool Init()
     {
         return true;
     }
+
+    void Awake()
+    {
+        Register(UserLoginReturnCmd.CMD, OnLoginReturn);
+        Register(UserRegisterReturnCmd.CMD, OnRegisterReturn);
+        Register(ServerListCmd.CMD, OnServerList);
+        Register(SelectServerReturnCmd.CMD, OnSelectServerReturn);
+        Register(SelectUserInfoListCmd.CMD, OnSelectUserInfoList);
+        Register(EnterGameCmd.CMD, OnEnterGame);
+    }
+
+    /// <summary>
+    /// Sets the handler of a command, replacing the one it had.
+    /// </summary>
+    public void Register(ushort cmd, Action<CmdInfo> handler)
+    {
+        handlers[cmd] = handler;
+    }
+
+    public NetClient GetLoginNet()
+    {
+        return loginNet;
+    }
+
+    public NetClient GetGameNet()
+    {
+        return gameNet;
+    }
+
+    void Update()
+    {
+        Dispatch(loginNet);
+        Dispatch(gameNet);
+    }
+
+    /// <summary>
+    /// Hands every body the connection has received to its command's handler, in the order
+    /// received. A handler that throws is logged and the next body still runs.
+    /// </summary>
+    private void Dispatch(NetClient net)
+    {
+        byte[] body;
+        while ((body = net.Receive()) != null)
+        {
+            CmdInfo info = new CmdInfo(body);
+            Action<CmdInfo> handler;
+            if (!handlers.TryGetValue(info.cmd, out handler))
+            {
+                if (LOG.LogError)
+                    Debug.LogError("no handler for command " + info.cmd + " subtype " + info.msgtype);
+                continue;
+            }
+            try
+            {
+                handler(info);
+            }
+            catch (Exception e)
+            {
+                if (LOG.LogError)
+                    Debug.LogError("command " + info.cmd + " subtype " + info.msgtype + ": " + e);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Serializes a new T and sends it to the game server.
+    /// </summary>
+    public void SendMsg<T>() where T : MsgBase, new()
+    {
+        SendMsg(new T());
+    }
+
+    /// <summary>
+    /// Serializes msg and sends it to the game server.
+    /// </summary>
+    public void SendMsg<T>(T msg) where T : MsgBase
+    {
+        gameNet.Send(MySerializer.Serialize(msg));
+    }
+
+    #region 登录
+    /// <summary>
+    /// Connects the login server, then does next. When it cannot be reached, the wait screen
+    /// goes and the player is told.
+    /// </summary>
+    public void LS_Socket(string ip, int port, ESocketNext next)
+    {
+        if (!loginNet.Connect(ip, port))
+        {
+            UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+            UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, StrNoServer);
+            return;
+        }
+        switch (next)
+        {
+            case ESocketNext._Login:
+                SendLogin();
+                break;
+            case ESocketNext._Register:
+                SendRegister();
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Signs in with an account name and password on the login server of that address kind,
+    /// connecting it first when needed.
+    /// </summary>
+    public void LS_login(string name, string password, APPNetType type)
+    {
+        LoginInfo.UserID = name;
+        LoginInfo.PassWord = password;
+        LoginInfo.ConnetType = (int)type;
+        if (loginNet.IsConnect())
+        {
+            SendLogin();
+            return;
+        }
+        AppNetInfo net = LoginServer(type);
+        if (net != null)
+            LS_Socket(net.Ip, net.Port, ESocketNext._Login);
+    }
+
+    /// <summary>
+    /// Registers an account on the login server of that address kind, connecting it first when
+    /// needed. On success the account signs in (OnRegisterReturn).
+    /// </summary>
+    public void LS_Register(string name, string password, APPNetType type)
+    {
+        LoginInfo.UserID = name;
+        LoginInfo.PassWord = password;
+        LoginInfo.ConnetType = (int)type;
+        if (loginNet.IsConnect())
+        {
+            SendRegister();
+            return;
+        }
+        AppNetInfo net = LoginServer(type);
+        if (net != null)
+            LS_Socket(net.Ip, net.Port, ESocketNext._Register);
+    }
+
+    /// <summary>
+    /// The app config's login server address of that kind; null (and the player told) when the
+    /// app config has not been read.
+    /// </summary>
+    private AppNetInfo LoginServer(APPNetType type)
+    {
+        if (DataManager.AppConfig == null)
+        {
+            if (LOG.LogError)
+                Debug.LogError("no app config: no login server address");
+            UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+            UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, StrNoServer);
+            return null;
+        }
+        return type == APPNetType.Real ? DataManager.AppConfig.OuterNet : DataManager.AppConfig.LocalNet;
+    }
+
+    /// <summary>
+    /// Sends LoginInfo's account to the login server, as BaseSDK.LS_SendLoginMsg does.
+    /// </summary>
+    private void SendLogin()
+    {
+        UserLoginnewInLoginCmd scmd = new UserLoginnewInLoginCmd();
+        scmd.pstrName = LoginInfo.UserID;
+        scmd.pstrAccountID = LoginInfo.SDKUserID;
+        scmd.pstrPassword = LoginInfo.PassWord;
+        scmd.gmaetype = Global.GameType_;
+        loginNet.SendNoCRC(MySerializer.Serialize(scmd));
+        LoginState.SetState(ELoginState.LS_Login);
+    }
+
+    /// <summary>
+    /// Sends the register of LoginInfo's account, as UIRegister.SendRegister does.
+    /// </summary>
+    private void SendRegister()
+    {
+        UserLoginRegisterCmd cmd = new UserLoginRegisterCmd();
+        cmd.pstrName = LoginInfo.UserID;
+        cmd.pstrPassword = LoginInfo.PassWord;
+        loginNet.SendNoCRC(MySerializer.Serialize(cmd));
+    }
+
+    /// <summary>
+    /// Asks the login server for the chosen game server.
+    /// </summary>
+    public void SendSelectServerQuestCmd(SelectServerQuestCmd cmd)
+    {
+        loginNet.SendNoCRC(MySerializer.Serialize(cmd));
+    }
+
+    /// <summary>
+    /// Tells the player why the way in stopped: the text of the result code.
+    /// </summary>
+    private void ShowLoginResult(int result)
+    {
+        if (LOG.LogError)
+            Debug.LogError("login result " + (ELoginResult)result);
+        UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+        UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, StrLoginResult + result);
+    }
+
+    private void OnLoginReturn(CmdInfo cmd)
+    {
+        UserLoginReturnCmd msg = MySerializer.Deserialize<UserLoginReturnCmd>(cmd.body);
+        if (msg.nResult != (int)ELoginResult.Success)
+        {
+            LoginState.SetState(ELoginState.LS_None);
+            ShowLoginResult(msg.nResult);
+            return;
+        }
+        LoginInfo.Accid = msg.accid;
+    }
+
+    private void OnRegisterReturn(CmdInfo cmd)
+    {
+        UserRegisterReturnCmd msg = MySerializer.Deserialize<UserRegisterReturnCmd>(cmd.body);
+        if (msg.nResult != (int)ELoginResult.Success)
+        {
+            ShowLoginResult(msg.nResult);
+            return;
+        }
+        // As UIRegister.Sucess: sign in with the account just made.
+        LS_login(LoginInfo.UserID, LoginInfo.PassWord, (APPNetType)LoginInfo.ConnetType);
+    }
+
+    /// <summary>
+    /// Keeps the server list for the server choice (UIServerList reads LoginInfo.ServerList).
+    /// </summary>
+    private void OnServerList(CmdInfo cmd)
+    {
+        ServerListCmd msg = MySerializer.Deserialize<ServerListCmd>(cmd.body);
+        LoginInfo.ServerList.Clear();
+        for (int i = 0; i < msg.data.Length; i++)
+        {
+            ServerInfo info = msg.data[i];
+            List<ServerInfo> group;
+            if (!LoginInfo.ServerList.TryGetValue(info.zoneindex, out group))
+            {
+                group = new List<ServerInfo>();
+                LoginInfo.ServerList.Add(info.zoneindex, group);
+            }
+            group.Add(info);
+        }
+        LoginInfo.LastServerID = msg.lastzoneid;
+        UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+    }
+
+    /// <summary>
+    /// Connects the game server the login server named and signs in to it with the key it gave.
+    /// The login server's connection is done with then.
+    /// </summary>
+    private void OnSelectServerReturn(CmdInfo cmd)
+    {
+        SelectServerReturnCmd msg = MySerializer.Deserialize<SelectServerReturnCmd>(cmd.body);
+        if (msg.nResult != (int)ELoginResult.Success)
+        {
+            ShowLoginResult(msg.nResult);
+            return;
+        }
+        loginNet.Close();
+        if (!gameNet.Connect(msg.ip, msg.port))
+        {
+            UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+            UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, StrNoServer);
+            return;
+        }
+        UserLoginGameCmd login = new UserLoginGameCmd();
+        login.accid = LoginInfo.Accid;
+        login.loginkey = msg.loginkey;
+        login.zoneid = msg.zoneid;
+        gameNet.Send(MySerializer.Serialize(login));
+    }
+
+    /// <summary>
+    /// Keeps the account's roles and enters the game with the first, the one the game server
+    /// lists first.
+    /// </summary>
+    private void OnSelectUserInfoList(CmdInfo cmd)
+    {
+        SelectUserInfoListCmd msg = MySerializer.Deserialize<SelectUserInfoListCmd>(cmd.body);
+        if (msg.nResult != (int)ELoginResult.Success)
+        {
+            gameNet.Close();
+            ShowLoginResult(msg.nResult);
+            return;
+        }
+        LoginInfo.RoleList.Clear();
+        LoginInfo.RoleList.AddRange(msg.data);
+        if (LoginInfo.RoleList.Count == 0)
+        {
+            ShowLoginResult((int)ELoginResult.NoRole);
+            return;
+        }
+        SelectUserCmd select = new SelectUserCmd();
+        select.CharID = LoginInfo.RoleList[0].CharID;
+        gameNet.Send(MySerializer.Serialize(select));
+    }
+
+    /// <summary>
+    /// Makes the main player from the enter-game message and leaves the login window.
+    /// </summary>
+    private void OnEnterGame(CmdInfo cmd)
+    {
+        EnterGameCmd msg = MySerializer.Deserialize<EnterGameCmd>(cmd.body);
+        if (msg.nResult != (int)ELoginResult.Success)
+        {
+            ShowLoginResult(msg.nResult);
+            return;
+        }
+        Global.ServerTime = msg.servertime;
+        PlayerManager players = UnitySingleton<PlayerManager>.Instance;
+        if (players.MainPlayer != null)
+            Destroy(players.MainPlayer.gameObject);
+        GameObject obj = new GameObject(msg.name);
+        obj.transform.parent = players.transform;
+        Player player = obj.AddComponent<Player>();
+        player.ID = msg.id;
+        player.DisName = msg.name;
+        player.byLevel = msg.level;
+        player.creatTime = msg.createtime;
+        players.MainPlayer = player;
+        EnterGameData = msg;
+        SceneManager.CurClientSceneType = ClientSceneType.SCENE_MAP;
+        UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+        UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
+    }
+    #endregion
 
     /// <summary>
     /// Closes the connections as the game quits.
     /// </summary>
     public void Quit()
     {
+        loginNet.Close();
+        gameNet.Close();
     }
 }

@@ -72,12 +72,20 @@ namespace Game.Tests
         /// </summary>
         public string Play(params string[] commands)
         {
+            return Play((IEnumerable<string>)commands);
+        }
+
+        /// <summary>
+        /// As Play, with the commands taken one at a time, so the test can act between them.
+        /// </summary>
+        public string Play(IEnumerable<string> commands)
+        {
             Context context = new Context(AppContext.BaseDirectory);
             try
             {
                 Assembly host = context.LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, "UnityHost.dll"));
                 MethodInfo run = host.GetType("UnityHost.Host").GetMethod("Run");
-                return (string)run.Invoke(null, new object[] { Assets, Data, (IEnumerable<string>)commands });
+                return (string)run.Invoke(null, new object[] { Assets, Data, commands });
             }
             finally
             {

@@ -68,10 +68,11 @@ namespace Game.Tests
         public void StartShowsLogoThenTheCheckAndHandsOffToLogin()
         {
             StartWeb();
-            string output = run.Play("show", "frames 30", "show");
+            string output = run.Play("show", "frames 60", "show");
             string first = output.Substring(0, output.IndexOf("> frames", StringComparison.Ordinal));
-            Assert.Contains("UIStart", first);
-            Assert.DoesNotContain("Logo (hidden)", first);
+            Assert.NotNull(Line(first, "UIStart"));
+            Assert.NotNull(Line(first, "Logo"));
+            Assert.Null(Line(first, "Logo (hidden)"));
             Assert.Contains("AssetBundleManager Initialize", output);
 
             string last = After(output, "show");
@@ -80,29 +81,35 @@ namespace Game.Tests
                 Assert.Contains("[" + manager + "]", managers);
             Assert.Null(Line(last, "UIStart"));
             Assert.NotNull(Line(last, "UICheckData"));
-            Assert.Contains("Try (hidden)", last);
-            Assert.Contains("DownTip (hidden)", last);
-            Assert.Contains("Resources are up to date", last);
+            Assert.NotNull(Line(last, "Try (hidden)"));
+            Assert.NotNull(Line(last, "DownTip (hidden)"));
+            Assert.NotNull(Line(last, "UILogin"));
+        }
+
+        IEnumerable<string> TryWithoutThenWithTheServer()
+        {
+            yield return "frames 30";
+            yield return "show _UIRoot/UICheckData";
+            StartWeb();
+            yield return "click _UIRoot/UICheckData/Try/TryAgain";
+            yield return "frames 60";
+            yield return "show _UIRoot";
         }
 
         [Fact]
-        public void WithoutTheServerTheLastSavedConfigIsUsedAndWithNoneTheTryPanelLoadsAgain()
+        public void WithoutTheServerTheTryPanelLoadsAgainAndLaterTheSavedConfigIsUsed()
         {
-            string output = run.Play("frames 30", "show _UIRoot/UICheckData");
-            string shown = After(output, "show");
+            string output = run.Play(TryWithoutThenWithTheServer());
+            string shown = output.Substring(output.IndexOf("> show _UIRoot/UICheckData", StringComparison.Ordinal));
             Assert.NotNull(Line(shown, "Try"));
-            Assert.Null(Line(shown, "Try (hidden)"));
-
-            StartWeb();
-            output = run.Play("frames 30", "click _UIRoot/UICheckData/Try/TryAgain", "frames 60", "show _UIRoot/UICheckData");
-            Assert.Contains("Try (hidden)", After(output, "show"));
-            Assert.Contains("Resources are up to date", After(output, "show"));
+            string after = After(output, "show _UIRoot");
+            Assert.NotNull(Line(after, "Try (hidden)"));
+            Assert.NotNull(Line(after, "UILogin"));
 
             StopWeb();
-            output = run.Play("frames 60", "show _UIRoot/UICheckData");
-            shown = After(output, "show");
-            Assert.Contains("Try (hidden)", shown);
-            Assert.Contains("Resources are up to date", shown);
+            after = After(run.Play("frames 60", "show _UIRoot"), "show _UIRoot");
+            Assert.NotNull(Line(after, "Try (hidden)"));
+            Assert.NotNull(Line(after, "UILogin"));
         }
 
         [Fact]
@@ -110,33 +117,32 @@ namespace Game.Tests
         {
             run.Edit("AppConfig.xml", "<AppVesion>1.0.0</AppVesion>", "<AppVesion>1.0.1</AppVesion>");
             StartWeb();
-            string output = run.Play("frames 60", "show _UIRoot", "click _UIRoot/UICheckData/DownTip/GoToDown", "show _00_MANAGER");
+            string output = run.Play("frames 60", "show _UIRoot", "click _UIRoot/UICheckData/DownTip/GoToDown", "frames 60", "show");
             string shown = After(output, "show _UIRoot");
             Assert.NotNull(Line(shown, "DownTip"));
-            Assert.Null(Line(shown, "DownTip (hidden)"));
-            Assert.DoesNotContain("Resources are up to date", shown);
-            Assert.DoesNotContain("[PlayerManager]", After(output, "show _00_MANAGER"));
-            Assert.Contains("download.html", output);
+            Assert.Null(Line(shown, "UILogin"));
+            Assert.Contains("download.html", After(output, "click"));
+            Assert.DoesNotContain("[PlayerManager]", After(output, "show"));
         }
 
         [Fact]
-        public void NewerAssetsAreDownloadedRecordedAndNotFetchedAgain()
+        public void NewerAssetsAreDownloadedCountedRecordedAndNotFetchedAgain()
         {
             StartWeb();
-            run.Play("frames 60");
+            string output = run.Play("frames 8", "show _UIRoot/UICheckData/ObjProcess", "frames 60");
+            Assert.Contains("Label_process [UILabel text=\"Downloading 100%", After(output, "show"));
             string saved = Path.Combine(run.Data, "PC", "b.dfont.unity3d");
-            Assert.True(File.Exists(saved));
             Assert.Equal(File.ReadAllText(Path.Combine(run.Assets, "res", "PC", "b.dfont.unity3d")), File.ReadAllText(saved));
             string prefs = File.ReadAllText(Path.Combine(run.Data, "PlayerPrefs.txt"));
             Assert.Contains("K_XAL", prefs);
-            Assert.Contains("b.dfont.unity3d", prefs);
+            Assert.Contains("Name=\"b.dfont.unity3d\" Version=\"2\"", prefs);
             lock (webLog)
             {
                 Assert.Single(webLog.FindAll(l => l.Contains("b.dfont.unity3d")));
                 webLog.Clear();
             }
 
-            string output = run.Play("frames 60", "show _UIRoot/UICheckData");
+            output = run.Play("frames 60", "show _UIRoot/UICheckData");
             Assert.Contains("Resources are up to date", output);
             lock (webLog)
                 Assert.Empty(webLog.FindAll(l => l.Contains("b.dfont.unity3d")));

@@ -1,0 +1,110 @@
+// Stand-in for the login server's account database: an XML file of accounts (name, password
+// hash, last server) and their roles with the values the enter-game message sends. The file's
+// path is given on the command line; it is not part of the repository.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml.Serialization;
+
+namespace GameServer
+{
+    [XmlRoot("Accounts")]
+    public class Accounts
+    {
+        public uint NextAccid = 1;
+        public uint NextCharID = 10001;
+        [XmlElement("Account")]
+        public List<Account> List = new List<Account>();
+
+        /// <summary>
+        /// The accounts of the file, none when it does not exist yet.
+        /// </summary>
+        public static Accounts Load(string path)
+        {
+            if (!File.Exists(path))
+                return new Accounts();
+            using (FileStream file = File.OpenRead(path))
+                return (Accounts)new XmlSerializer(typeof(Accounts)).Deserialize(file);
+        }
+
+        public void Save(string path)
+        {
+            string dir = Path.GetDirectoryName(Path.GetFullPath(path));
+            Directory.CreateDirectory(dir);
+            string temp = path + ".tmp";
+            using (FileStream file = File.Create(temp))
+                new XmlSerializer(typeof(Accounts)).Serialize(file, this);
+            File.Move(temp, path, true);
+        }
+
+        public Account Find(string name)
+        {
+            return List.Find(a => a.Name == name);
+        }
+
+        public Account Find(uint accid)
+        {
+            return List.Find(a => a.Accid == accid);
+        }
+
+        public static string Hash(string password)
+        {
+            return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(password ?? string.Empty)));
+        }
+    }
+
+    public class Account
+    {
+        public uint Accid;
+        public string Name = string.Empty;
+        /// <summary>
+        /// SHA-256 of the password, hex.
+        /// </summary>
+        public string PasswordHash = string.Empty;
+        /// <summary>
+        /// Server entered last, 0 for none.
+        /// </summary>
+        public int LastZone;
+        [XmlElement("Role")]
+        public List<RoleData> Roles = new List<RoleData>();
+    }
+
+    /// <summary>
+    /// A role's values as the enter-game message sends them (servers.xml's NewRole holds those a
+    /// new role starts with).
+    /// </summary>
+    public class RoleData
+    {
+        public int Zone;
+        public uint CharID;
+        public string Name = string.Empty;
+        public byte Level;
+        public byte Occupation;
+        public byte Gender;
+        /// <summary>
+        /// Seconds since 1970-01-01.
+        /// </summary>
+        public uint CreateTime;
+        /// <summary>
+        /// Amount of each currency, by its EMoneyList value.
+        /// </summary>
+        public List<uint> Money = new List<uint>();
+        public int BagSize;
+        public int EquipBagSize;
+        public int QuestBagSize;
+        public int StorageSize;
+        /// <summary>
+        /// Daily vitality points.
+        /// </summary>
+        public int Vitality;
+
+        public RoleData Copy()
+        {
+            RoleData copy = (RoleData)MemberwiseClone();
+            copy.Money = new List<uint>(Money);
+            return copy;
+        }
+    }
+}
