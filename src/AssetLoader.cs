@@ -24,6 +24,15 @@ public class AssetLoader : MonoBehaviour
             onLoaded(request);
     }
 
+    /// <summary>
+    /// Loads a texture: the asset of that name from its own bundle, named after it in lower case
+    /// ("name.unity3d").
+    /// </summary>
+    public IEnumerator LoadTexture(string textureName, LoadedHander onLoaded)
+    {
+        return Load(textureName.ToLower() + ".unity3d", textureName, typeof(Texture), onLoaded);
+    }
+
     public IEnumerator LoadAllBase(string assetBundleName, string assetName)
     {
         AssetBundleLoadAssetOperation request = AssetBundleManager.LoadAllAssetAsync(assetBundleName, assetName, typeof(UnityEngine.Object));
@@ -33,5 +42,17 @@ public class AssetLoader : MonoBehaviour
         UnityEngine.Object[] assets = request.GetAllAssets();
         if (assets != null)
             baseAssets[assetBundleName] = assets;
+    }
+
+    /// <summary>
+    /// Loads a texture as LoadTexture does and hands the load, with userData, to onLoaded.
+    /// </summary>
+    public IEnumerator LoadTexture(string textureName, LoadedCommonHander onLoaded, object userData)
+    {
+        return Load(textureName.ToLower() + ".unity3d", textureName, typeof(Texture), delegate (AssetBundleLoadAssetOperation request)
+        {
+            if (onLoaded != null)
+                onLoaded(request, userData);
+        });
     }
 }

@@ -5,4 +5,12 @@ using UnityEngine;
 /// </summary>
 public class EffectManager : UnitySingleton<EffectManager>
 {
+
+    /// <summary>
+    /// Plays that effect on the role (at bind point bindPos, for time seconds). Effects draw
+    /// nothing in this build, so there is nothing to play.
+    /// </summary>
+    public void PlaySimpleOnRole(int effectID, Role role, int bindPos, float time)
+    {
+    }
 }

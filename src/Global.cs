@@ -39,4 +39,16 @@ public static class Global
     {
         get { return (uint)(ServerTime / 1000); }
     }
+
+    /// <summary>
+    /// Seconds the current room (copy) has left; 0 when it is over or left.
+    /// </summary>
+    public static int LifeTime;
+
+    /// <summary>
+    /// Where the main player's model is shown: the choose or create screen, or the game.
+    /// </summary>
+    public static CreateType MainCreateType = CreateType.NormalUse;
 }
+
+namespace Games.Global { }

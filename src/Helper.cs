@@ -102,4 +102,134 @@ public class Helper
             component = obj.AddComponent<T>();
         return component;
     }
+
+    /// <summary>
+    /// Whether the text holds nothing but digits and English letters.
+    /// </summary>
+    public bool CheckStrOnlyHaveNumAndEn(string str)
+    {
+        foreach (char c in str)
+        {
+            if (!(c >= '0' && c <= '9') && !(c >= 'a' && c <= 'z') && !(c >= 'A' && c <= 'Z'))
+                return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The server list's sprite of a server state (ServerInfo.state): "ServerState" and the state.
+    /// </summary>
+    public static string GetServerStateSprite(int state)
+    {
+        return "ServerState" + state;
+    }
+
+    /// <summary>
+    /// A number as the interface shows it: in full below 100000, else in thousands ("K") or, from
+    /// 100 million, in millions ("M"), with decimals digits after the point.
+    /// </summary>
+    public static string GetNumShowString(ulong num, int decimals = 0)
+    {
+        string format = "F" + (decimals < 0 ? 0 : decimals);
+        if (num < 100000)
+            return num.ToString();
+        if (num < 100000000)
+            return (num / 1000.0).ToString(format) + "K";
+        return (num / 1000000.0).ToString(format) + "M";
+    }
+
+    /// <summary>
+    /// A number as the interface shows it (GetNumShowString of ulong); a negative one in full.
+    /// </summary>
+    public static string GetNumShowString(long num, int decimals = 0)
+    {
+        if (num < 0)
+            return num.ToString();
+        return GetNumShowString((ulong)num, decimals);
+    }
+
+    /// <summary>
+    /// The portrait sprite of the occupation at that awakening stage (the occupation table's
+    /// HeadIcon); empty when the table has no such row.
+    /// </summary>
+    public static string GetHeadIcon(int occupation, int stage)
+    {
+        OccupationInfo info = Occupation.GetInfo(occupation, stage);
+        return info == null ? string.Empty : info.HeadIcon;
+    }
+
+    /// <summary>
+    /// The time left, given in seconds, as a countdown: type 1 "hh:mm:ss" (hours not wrapped at
+    /// a day), type 2 the short "mm:ss" while under an hour, else as type 1. Below 0 counts as 0.
+    /// </summary>
+    public string SetLastTimeShow(int second, int type = 1)
+    {
+        if (second < 0)
+            second = 0;
+        int hours = second / 3600;
+        int minutes = second % 3600 / 60;
+        int seconds = second % 60;
+        if (type == 2 && hours == 0)
+            return IntToString(minutes, 2) + ":" + IntToString(seconds, 2);
+        return IntToString(hours, 2) + ":" + IntToString(minutes, 2) + ":" + IntToString(seconds, 2);
+    }
+
+    /// <summary>
+    /// The icon sprite of a PK mode: "pkmodel" and the mode's number.
+    /// </summary>
+    public string _GetPKIcon(EAttackModel model)
+    {
+        return "pkmodel" + (int)model;
+    }
+
+    /// <summary>
+    /// A text from the server without the NUL bytes and blanks that pad its field at the end.
+    /// </summary>
+    public static string TrimEnd(string str)
+    {
+        if (str == null)
+            return string.Empty;
+        return str.TrimEnd('\0').TrimEnd();
+    }
+
+    /// <summary>
+    /// The title line of a quest in the quest list: its kind in brackets, then its name, grey while
+    /// the main player is below the quest's level.
+    /// </summary>
+    public string GetQuestTypeStr(EQuestType type, int level, string name)
+    {
+        string str = "[" + GetQuestTypeName(type) + "] " + name;
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (player != null && player.byLevel < level)
+            str = MyColor.GetColor(str, EMyColor.GRAY);
+        return str;
+    }
+
+    static string GetQuestTypeName(EQuestType type)
+    {
+        switch (type)
+        {
+            case EQuestType.QUESTTYPE_MAIN:
+                return "Main";
+            case EQuestType.QUESTTYPE_BRANCH:
+                return "Side";
+            case EQuestType.QUESTTYPE_ELDER:
+                return "Chapter";
+            case EQuestType.QUESTTYPE_JOB:
+                return "Class";
+            case EQuestType.QUESTTYPE_FAMILY:
+            case EQuestType.QUESTTYPE_FAMILYTTable:
+                return "Family";
+            case EQuestType.QUESTTYPE_BOUNTY:
+                return "Bounty";
+            case EQuestType.QUESTTYPE_CARRIAGE:
+                return "Escort";
+            case EQuestType.QUESTTYPE_TREASURES:
+                return "Treasure";
+            case EQuestType.QUESTTYPE_ADVENTURE:
+                return "Adventure";
+            default:
+                return type.ToString();
+        }
+    }
 }

@@ -17,3 +17,5 @@ namespace Google.ProtocolBuffers
         public byte msgtype;
     }
 }
+
+namespace ProtoMsg { }

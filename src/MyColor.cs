@@ -39,4 +39,12 @@ public static class MyColor
         }
         return "[" + code + "]" + text + "[-]";
     }
+
+    /// <summary>
+    /// The text of that string id in the colour.
+    /// </summary>
+    public static string GetColor(int stringID, EMyColor color)
+    {
+        return GetColor(UnitySingleton<DataManager>.Instance.GetString(stringID), color);
+    }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Google.ProtocolBuffers;
-using LoginCmd;
 using UnityEngine;
 
 /// <summary>
@@ -139,17 +138,17 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         switch (next)
         {
             case ESocketNext._Login:
-                SendLogin();
+                SDKManager.sdk.LS_SendLoginMsg(LoginInfo.UserID, LoginInfo.PassWord, LoginInfo.SDKUserID);
                 break;
             case ESocketNext._Register:
-                SendRegister();
+                UIRegister.SendRegister();
                 break;
         }
     }
 
     /// <summary>
     /// Signs in with an account name and password on the login server of that address kind,
-    /// connecting it first when needed.
+    /// connecting it first when needed (as SDKManager.LS_login, with the SDK user id kept).
     /// </summary>
     public void LS_login(string name, string password, APPNetType type)
     {
@@ -158,7 +157,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         LoginInfo.ConnetType = (int)type;
         if (loginNet.IsConnect())
         {
-            SendLogin();
+            SDKManager.sdk.LS_SendLoginMsg(name, password, LoginInfo.SDKUserID);
             return;
         }
         AppNetInfo net = LoginServer(type);
@@ -168,7 +167,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 
     /// <summary>
     /// Registers an account on the login server of that address kind, connecting it first when
-    /// needed. On success the account signs in (OnRegisterReturn).
+    /// needed: UIRegister.SendRegister sends the name and password its Register kept. On success
+    /// the account signs in (OnRegisterReturn).
     /// </summary>
     public void LS_Register(string name, string password, APPNetType type)
     {
@@ -177,7 +177,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         LoginInfo.ConnetType = (int)type;
         if (loginNet.IsConnect())
         {
-            SendRegister();
+            UIRegister.SendRegister();
             return;
         }
         AppNetInfo net = LoginServer(type);
@@ -203,31 +203,6 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     }
 
     /// <summary>
-    /// Sends LoginInfo's account to the login server, as BaseSDK.LS_SendLoginMsg does.
-    /// </summary>
-    private void SendLogin()
-    {
-        UserLoginnewInLoginCmd scmd = new UserLoginnewInLoginCmd();
-        scmd.pstrName = LoginInfo.UserID;
-        scmd.pstrAccountID = LoginInfo.SDKUserID;
-        scmd.pstrPassword = LoginInfo.PassWord;
-        scmd.gmaetype = Global.GameType_;
-        loginNet.SendNoCRC(MySerializer.Serialize(scmd));
-        LoginState.SetState(ELoginState.LS_Login);
-    }
-
-    /// <summary>
-    /// Sends the register of LoginInfo's account, as UIRegister.SendRegister does.
-    /// </summary>
-    private void SendRegister()
-    {
-        UserLoginRegisterCmd cmd = new UserLoginRegisterCmd();
-        cmd.pstrName = LoginInfo.UserID;
-        cmd.pstrPassword = LoginInfo.PassWord;
-        loginNet.SendNoCRC(MySerializer.Serialize(cmd));
-    }
-
-    /// <summary>
     /// Asks the login server for the chosen game server.
     /// </summary>
     public void SendSelectServerQuestCmd(SelectServerQuestCmd cmd)
@@ -240,8 +215,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     /// </summary>
     private void ShowLoginResult(int result)
     {
-        if (LOG.LogError)
-            Debug.LogError("login result " + (ELoginResult)result);
+        if (LOG.Log)
+            Debug.Log("login result " + (ELoginResult)result);
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, StrLoginResult + result);
     }
@@ -266,12 +241,11 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             ShowLoginResult(msg.nResult);
             return;
         }
-        // As UIRegister.Sucess: sign in with the account just made.
-        LS_login(LoginInfo.UserID, LoginInfo.PassWord, (APPNetType)LoginInfo.ConnetType);
+        UIRegister.Sucess();
     }
 
     /// <summary>
-    /// Keeps the server list for the server choice (UIServerList reads LoginInfo.ServerList).
+    /// Keeps the server list (LoginInfo.ServerList) and shows the server choice.
     /// </summary>
     private void OnServerList(CmdInfo cmd)
     {
@@ -290,6 +264,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         }
         LoginInfo.LastServerID = msg.lastzoneid;
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+        UnitySingleton<UIManager>.Instance.GetUILoginCtrl().ShowServerList();
     }
 
     /// <summary>
@@ -364,6 +339,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.ID = msg.id;
         player.DisName = msg.name;
         player.byLevel = msg.level;
+        player.byOccupation = msg.occupation;
         player.creatTime = msg.createtime;
         players.MainPlayer = player;
         EnterGameData = msg;

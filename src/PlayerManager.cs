@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -10,5 +11,44 @@ public class PlayerManager : UnitySingleton<PlayerManager>
     public uint MainPlayerID
     {
         get { return MainPlayer == null ? 0 : MainPlayer.ID; }
+    }
+
+    /// <summary>
+    /// The minimap markers (type 3) of the other players within radius of the main player, on
+    /// the ground plane; the players are the Player objects under this manager.
+    /// </summary>
+    public List<MiniPosInfo> GetPlayersPos(float radius)
+    {
+        List<MiniPosInfo> list = new List<MiniPosInfo>();
+        if (MainPlayer == null)
+            return list;
+        Vector3 center = MainPlayer.transform.position;
+        foreach (Player player in GetComponentsInChildren<Player>())
+        {
+            if (player == MainPlayer)
+                continue;
+            Vector3 pos = player.transform.position;
+            float dx = pos.x - center.x;
+            float dz = pos.z - center.z;
+            if (dx * dx + dz * dz <= radius * radius)
+                list.Add(new MiniPosInfo(pos, 3));
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Applies the "hide head displays" setting to the players' head displays (name, title, HP
+    /// bar). Those displays are not in this build, so there is nothing to apply it to.
+    /// </summary>
+    public void ResetHeadShow()
+    {
+    }
+
+    /// <summary>
+    /// Hides or shows the other players' models. Player models are not loaded in this build, so
+    /// there is nothing to hide.
+    /// </summary>
+    public void ResetPlayerShow(bool bHide)
+    {
     }
 }

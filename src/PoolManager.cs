@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,4 +6,30 @@ using UnityEngine;
 /// </summary>
 public class PoolManager : UnitySingleton<PoolManager>
 {
+    readonly Dictionary<string, Pool> pools = new Dictionary<string, Pool>();
+
+    /// <summary>
+    /// Hands the pool of the asset of that kind and name to onLoad, loading the asset the first
+    /// time it is asked for (from the folder of its kind; the engine gives a placeholder for an
+    /// asset the data does not hold). bShowInUI is passed by the windows that show the asset in
+    /// the interface; the pool is the same for them.
+    /// </summary>
+    public void TryGetPoolObjct(string name, AssetType type, OnLoadPool onLoad, bool bShowInUI = false)
+    {
+        Pool pool;
+        if (!pools.TryGetValue(name, out pool))
+        {
+            GameObject asset = Resources.Load<GameObject>(type.ToString() + "/" + name);
+            if (asset == null)
+            {
+                if (LOG.LogError)
+                    Debug.LogError("no asset " + type + "/" + name);
+                return;
+            }
+            pool = new Pool(name, asset);
+            pools[name] = pool;
+        }
+        if (onLoad != null)
+            onLoad(pool);
+    }
 }

@@ -8,4 +8,14 @@ public class Role : MonoBehaviour
     public uint ID;
     public string DisName = string.Empty;
     public byte byLevel;
+
+    /// <summary>
+    /// Where the character stands in the world.
+    /// </summary>
+    public Vector3 GetPosition()
+    {
+        return transform.position;
+    }
 }
+
+namespace Games.Role { }

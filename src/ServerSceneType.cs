@@ -6,6 +6,10 @@ public enum ServerSceneType
     /// and 201 on its own. Number 112 is not used.
     /// </summary>
     EMPTY                   = 0,            //空地图
+    /// <summary>
+    /// A map of no special kind (the open world): the same code as EMPTY.
+    /// </summary>
+    Default                 = 0,
 
     REGIONAI_TYPE_NORMALCOPY= 101,          //普通副本
     REGIONAI_TYPE_NEWARENA  = 102,          //保留（以前是悬赏）

@@ -5,4 +5,12 @@ using UnityEngine;
 /// </summary>
 public class SoundManager : UnitySingleton<SoundManager>
 {
+
+    /// <summary>
+    /// Plays that sound even when one is playing (loop: over and over). There is no sound output
+    /// in this build, so nothing plays.
+    /// </summary>
+    public void PlaySoundForce(int soundID, bool loop)
+    {
+    }
 }

@@ -12,4 +12,14 @@ public class TradeManager : UnitySingleton<TradeManager>
     public void ShowTradeWarStartTip()
     {
     }
+
+    /// <summary>
+    /// Set while the trade (guild) side has something new for the player.
+    /// </summary>
+    public static bool RedTip = false;
+
+    /// <summary>
+    /// The trade (family) table; empty until the table is loaded.
+    /// </summary>
+    public TradeConfig tradeConfig = new TradeConfig();
 }

@@ -10,7 +10,8 @@ using UnityEngine;
 /// prefab holds, read from StreamingAssets/View/ID.txt, one line a part: "path [Class [Method]]".
 /// A path starting with '!' is a part the prefab holds hidden. A part's Class is added on it. A UIButton part calls, when clicked, Method (by default
 /// _OnClick) on the nearest component above it that has it: with the button's name if the method
-/// takes a string, else with nothing.
+/// takes a string, else with nothing. A UIToggle part's third word is its radio group (tabs). A
+/// tween part (UITweener) with a Method calls it the same way when the tween finishes.
 /// </summary>
 public class UIManager : UnitySingleton<UIManager>
 {
@@ -23,6 +24,7 @@ public class UIManager : UnitySingleton<UIManager>
         { UI_ID_NAME.UILeft, "UILeft_new" },
         { UI_ID_NAME.UITopLeft, "UITopLeft_New" },
         { UI_ID_NAME.UISystemSetting, "UISysSetting" },
+        { UI_ID_NAME.UIRechargeSystem, "UIRechargeSyetem" },
     };
 
     readonly Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
@@ -56,6 +58,7 @@ public class UIManager : UnitySingleton<UIManager>
         if (window != null)
         {
             window.Show();
+            CallOpenEvent(id);
             return;
         }
         Type type = GetWindowType(id);
@@ -75,6 +78,7 @@ public class UIManager : UnitySingleton<UIManager>
         windows[id] = window;
         window.InitUI();
         window.Show();
+        CallOpenEvent(id);
     }
 
     public bool HasThisUI(UI_ID_NAME id)
@@ -94,6 +98,43 @@ public class UIManager : UnitySingleton<UIManager>
         if (window != null)
             window.Hide();
     }
+
+    /// <summary>
+    /// Shows again the window of that id if it is made (one HideUIByID hid).
+    /// </summary>
+    public void ShowUIByID(UI_ID_NAME id)
+    {
+        UIWindow window = Find(id);
+        if (window != null)
+            window.Show();
+    }
+
+    /// <summary>
+    /// The character the player has selected; null for none.
+    /// </summary>
+    public Role SelectObject;
+
+    /// <summary>
+    /// Shows the head panel of the selected character (SelectObject). That panel is not in this
+    /// build, so there is nothing to show.
+    /// </summary>
+    public void ShowNPCHead()
+    {
+    }
+
+    /// <summary>
+    /// Opens the recharge window on its recharge page.
+    /// </summary>
+    public void OpenRecharge()
+    {
+        UIRechargeSyetem.wantOpenUI = UIRecSyetem_Type.RECHARGE;
+        Open(UI_ID_NAME.UIRechargeSystem);
+    }
+
+    /// <summary>
+    /// Seconds left until the new player gift can be taken; 0 or less when it can.
+    /// </summary>
+    public static float TimeForNPG;
 
     /// <summary>
     /// Hides the window and destroys it.
@@ -128,6 +169,42 @@ public class UIManager : UnitySingleton<UIManager>
     /// </summary>
     public void ShowQAState()
     {
+    }
+
+    /// <summary>
+    /// Shows a short tip: the text in the tip at the bottom of the screen (UIBottomTip).
+    /// </summary>
+    public void ShowTip(TIPS_TYPE type, string text)
+    {
+        Open(UI_ID_NAME.UIBottomTip);
+        UIWindow window = Find(UI_ID_NAME.UIBottomTip);
+        if (window != null)
+            ((UIBottomTip)window).ShowTip(text, false);
+    }
+
+    /// <summary>
+    /// Whether the role window has something waiting for the player (its red dot on the main
+    /// screen).
+    /// </summary>
+    public static bool RedTip_RoleMain;
+
+    /// <summary>
+    /// Opens the role window (UIRoleMain) on that page. The window opens on its property page
+    /// unless told otherwise; its class (UIRoleMainCtrl) is not in the build yet, so no other page
+    /// can be asked for here.
+    /// </summary>
+    public void ShowPlayerUIByEMainUIType(EMainUIType type)
+    {
+        Open(UI_ID_NAME.UIRoleMain);
+    }
+
+    /// <summary>
+    /// Opens the "become stronger" window (UIBeStrong) on that page. That window is not in this
+    /// build, so there is no page to choose.
+    /// </summary>
+    public void ShowStrongerUI(UIStrongerType type)
+    {
+        Open(UI_ID_NAME.UIBeStrong);
     }
 
     /// <summary>
@@ -217,6 +294,16 @@ public class UIManager : UnitySingleton<UIManager>
                 string method = parts.Length > 2 ? parts[2] : "_OnClick";
                 button.onClick.Add(new EventDelegate(() => CallUp(part, method)));
             }
+            UIToggle toggle = component as UIToggle;
+            int group;
+            if (toggle != null && parts.Length > 2 && int.TryParse(parts[2], out group))
+                toggle.group = group;
+            UITweener tweener = component as UITweener;
+            if (tweener != null && parts.Length > 2)
+            {
+                string method = parts[2];
+                tweener.onFinished.Add(new EventDelegate(() => CallUp(part, method)));
+            }
         }
     }
 
@@ -257,5 +344,113 @@ public class UIManager : UnitySingleton<UIManager>
         }
         if (LOG.LogError)
             Debug.LogError("no " + method + " above " + part.name);
+    }
+
+
+    readonly Dictionary<int, OnUIOpenEventHandler> openEvents = new Dictionary<int, OnUIOpenEventHandler>();
+
+    /// <summary>
+    /// Calls handler once, when the window of that id next opens.
+    /// </summary>
+    public void AddOpenEvent(int uiID, OnUIOpenEventHandler handler)
+    {
+        OnUIOpenEventHandler old;
+        openEvents.TryGetValue(uiID, out old);
+        openEvents[uiID] = old + handler;
+    }
+
+    void CallOpenEvent(UI_ID_NAME id)
+    {
+        OnUIOpenEventHandler handler;
+        if (!openEvents.TryGetValue((int)id, out handler))
+            return;
+        openEvents.Remove((int)id);
+        handler((int)id);
+    }
+
+    /// <summary>
+    /// Whether the speaker strip of the main screen's bottom shows (there are loudspeaker
+    /// messages to show).
+    /// </summary>
+    public static bool bShowSpeaker;
+
+    /// <summary>
+    /// Shows or hides the chat part of the main screen's bottom (UIBottom).
+    /// </summary>
+    public void ShowBottomChatUI(bool bShow)
+    {
+        GameObject bottom = GetUIByID(UI_ID_NAME.UIBottom);
+        if (bottom != null)
+            bottom.transform.FindChild("UIChat").gameObject.SetActive(bShow);
+    }
+
+    /// <summary>
+    /// Shows the bottom-right part of the main screen (UIBottomRight), or hides it.
+    /// </summary>
+    public void ShowBottomRight(bool bShow)
+    {
+        if (bShow)
+            Open(UI_ID_NAME.UIBottomRight);
+        else
+            HideUIByID(UI_ID_NAME.UIBottomRight);
+    }
+
+    /// <summary>
+    /// Shows the top-right buttons of the main screen (UITopRight_Btn), or hides them while the
+    /// role buttons are up.
+    /// </summary>
+    public void UpdateTopRightBtnList(bool bShow)
+    {
+        GameObject topRight = GetUIByID(UI_ID_NAME.UITopRight_Btn);
+        if (topRight != null)
+            topRight.SetActive(bShow);
+    }
+
+    /// <summary>
+    /// Whether the room's time left (Global.LifeTime) shows on the main screen. That countdown's
+    /// view is not in this build; the flag keeps what was asked for.
+    /// </summary>
+    public bool bShowCountDown;
+
+    public void ShowCountDown()
+    {
+        bShowCountDown = true;
+    }
+
+    public void HideCountDown()
+    {
+        bShowCountDown = false;
+    }
+
+    /// <summary>
+    /// Opens the quest window (UIQuest) on that page.
+    /// </summary>
+    public void ShowQuestUI(int page)
+    {
+        UIQuest.wantOpenUI = page;
+        Open(UI_ID_NAME.UIQuest);
+    }
+
+    /// <summary>
+    /// Where the main quest's effect flies to the left panel from: a part of the quest dialog,
+    /// which is not in this build, so there is none (null).
+    /// </summary>
+    public Transform GetLeftQueEffectFrom()
+    {
+        return null;
+    }
+
+    /// <summary>
+    /// The slots of the main player's equipment that changed since the equipment window last
+    /// drew them.
+    /// </summary>
+    public HashSet<EQUIP_POS> changedEquipPos = new HashSet<EQUIP_POS>();
+
+    /// <summary>
+    /// The main player's equipment in that slot changed.
+    /// </summary>
+    public void EquipEquipment(EQUIP_POS pos)
+    {
+        changedEquipPos.Add(pos);
     }
 }

@@ -62,9 +62,7 @@ public class UIRegister : MonoBehaviour
             UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, 150022);
             return;
         }
-        // A true result from this helper is treated as a rejection here, so the name is refused
-        // when the check passes.
-        if (MySingleton<Helper>.Instance.CheckStrOnlyHaveNumAndEn(iName.value))
+        if (!MySingleton<Helper>.Instance.CheckStrOnlyHaveNumAndEn(iName.value))
         {
             UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, 150633);
             return;

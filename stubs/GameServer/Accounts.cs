@@ -99,12 +99,72 @@ namespace GameServer
         /// Daily vitality points.
         /// </summary>
         public int Vitality;
+        [XmlArrayItem("Item")]
+        public List<ItemData> Bag = new List<ItemData>();
+        [XmlArrayItem("Item")]
+        public List<ItemData> EquipBag = new List<ItemData>();
+        [XmlArrayItem("Item")]
+        public List<ItemData> QuestBag = new List<ItemData>();
+        [XmlArrayItem("Item")]
+        public List<ItemData> Storage = new List<ItemData>();
+        /// <summary>
+        /// Worn equipment; an item's Pos is its EQUIP_POS.
+        /// </summary>
+        [XmlArrayItem("Item")]
+        public List<ItemData> Equipment = new List<ItemData>();
 
         public RoleData Copy()
         {
             RoleData copy = (RoleData)MemberwiseClone();
             copy.Money = new List<uint>(Money);
+            copy.Bag = Bag.ConvertAll(i => i.Copy());
+            copy.EquipBag = EquipBag.ConvertAll(i => i.Copy());
+            copy.QuestBag = QuestBag.ConvertAll(i => i.Copy());
+            copy.Storage = Storage.ConvertAll(i => i.Copy());
+            copy.Equipment = Equipment.ConvertAll(i => i.Copy());
             return copy;
         }
+    }
+
+    /// <summary>
+    /// One goods of a role: its slot and the values Goods.SetBaseInfo reads.
+    /// </summary>
+    public class ItemData
+    {
+        /// <summary>
+        /// Bag or storage slot; for worn equipment its EQUIP_POS.
+        /// </summary>
+        public int Pos;
+        public uint ID;
+        public ulong CreateID;
+        /// <summary>
+        /// The goods' name in the goods table.
+        /// </summary>
+        public string OrgName = string.Empty;
+        public int Amount = 1;
+        /// <summary>
+        /// When a time-limited goods ends, server seconds; 0 for never.
+        /// </summary>
+        public uint ExpireTime;
+        [XmlElement("Addon")]
+        public List<AddonData> Addons = new List<AddonData>();
+
+        public ItemData Copy()
+        {
+            ItemData copy = (ItemData)MemberwiseClone();
+            copy.Addons = Addons.ConvertAll(a => new AddonData { Type = a.Type, Value = a.Value });
+            return copy;
+        }
+    }
+
+    /// <summary>
+    /// An addon of a goods: EGOODS_ADDON_PRO and its value.
+    /// </summary>
+    public class AddonData
+    {
+        [XmlAttribute]
+        public int Type;
+        [XmlAttribute]
+        public int Value;
     }
 }

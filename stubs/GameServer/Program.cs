@@ -1,5 +1,7 @@
-// Stand-in for the game's servers: `dotnet run --project stubs/GameServer [--assets DIR]`.
-// The web part serves StreamingAssets on the port of BaseConfig's app-config URL.
+// Stand-in for the game's servers: `dotnet run --project stubs/GameServer [--assets DIR]
+// [--servers FILE] [--accounts FILE]`. The web part serves StreamingAssets on the port of
+// BaseConfig's app-config URL; the login and game servers are in Server. Commands are read from
+// the console (help).
 using System;
 using System.IO;
 
@@ -9,26 +11,36 @@ namespace GameServer
     {
         public static int Main(string[] args)
         {
-            string assets = args.Length > 1 && args[0] == "--assets" ? Path.GetFullPath(args[1]) : FindAssets();
-            XMLBaseConfig baseConfig = MyXML.LoadXml<XMLBaseConfig>(Path.Combine(assets, "BaseConfig.unity3d"), true);
-            string appConfigUrl = null;
-            foreach (BaseInfo info in baseConfig.baseList)
+            string assets = null;
+            string servers = Path.Combine(AppContext.BaseDirectory, "servers.xml");
+            string accountsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GameServer", "accounts.xml");
+            for (int i = 0; i + 1 < args.Length; i += 2)
             {
-                if (info.ConfigID == baseConfig.ConfigID)
-                    appConfigUrl = info.AppConfigUrl;
-            }
-            int webPort = new Uri(appConfigUrl).Port;
-            using (new WebServer(assets, webPort, Console.WriteLine))
-            {
-                Console.WriteLine("web server on http://127.0.0.1:" + webPort + "/ serving " + assets);
-                string line;
-                while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+                switch (args[i])
                 {
+                    case "--assets":
+                        assets = Path.GetFullPath(args[i + 1]);
+                        break;
+                    case "--servers":
+                        servers = Path.GetFullPath(args[i + 1]);
+                        break;
+                    case "--accounts":
+                        accountsFile = Path.GetFullPath(args[i + 1]);
+                        break;
+                    default:
+                        Console.Error.WriteLine("usage: GameServer [--assets DIR] [--servers FILE] [--accounts FILE]");
+                        return 1;
                 }
-                // With no console left to read, the server runs on until it is stopped.
-                if (line == null)
-                    System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             }
+            Server server = new Server(assets ?? FindAssets(), servers, accountsFile, Console.WriteLine);
+            server.Start();
+            string line;
+            while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+                server.Command(line);
+            // With no console left to read, the server runs on until it is stopped.
+            if (line == null)
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+            server.Stop();
             return 0;
         }
 

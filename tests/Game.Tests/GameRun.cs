@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
 using Xunit;
 
@@ -28,14 +29,12 @@ namespace Game.Tests
             Directory.CreateDirectory(Data);
         }
 
-        public static string ProjectRoot()
+        /// <summary>
+        /// The project's root: two folders above this source file.
+        /// </summary>
+        public static string ProjectRoot([CallerFilePath] string source = "")
         {
-            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-            {
-                if (Directory.Exists(Path.Combine(d.FullName, "StreamingAssets")) && Directory.Exists(Path.Combine(d.FullName, "src")))
-                    return d.FullName;
-            }
-            throw new DirectoryNotFoundException("project root");
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
         }
 
         static void CopyFolder(string from, string to)

@@ -1,0 +1,7 @@
+/// <summary>
+/// The escort carriage table.
+/// </summary>
+public class CarriageConfig
+{
+    public CarriageMisc misc = new CarriageMisc();
+}

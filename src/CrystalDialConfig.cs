@@ -1,0 +1,6 @@
+/// <summary>
+/// The crystal dial's settings (MiscConfig.cdc).
+/// </summary>
+public class CrystalDialConfig
+{
+}

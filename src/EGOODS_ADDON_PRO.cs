@@ -1,0 +1,16 @@
+/// <summary>
+/// Addon properties of goods: the Type of a goods' addon entry, in the goods table and in the
+/// goods the server sends.
+/// </summary>
+public enum EGOODS_ADDON_PRO
+{
+    EGAP_UPGRADE_LEVEL = 1,
+    EGAP_SUITID = 2,
+    EGAP_QUALITY = 3,
+    EGAP_BASE_MIN_ATK = 4,
+    EGAP_BASE_ATK_ADD_CLIENT = 5,
+    EGAP_WING_HP = 6,
+    EGAP_WING_SPEED = 7,
+    EGAP_WING_RAISERATE = 8,
+    EGAP_PET_ATK = 9,
+}

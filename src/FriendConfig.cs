@@ -1,0 +1,6 @@
+/// <summary>
+/// The friend system's settings (MiscConfig.friendsInfo).
+/// </summary>
+public class FriendConfig
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A thing the guide tip can point the player to (MiscConfig.candoList).
+/// </summary>
+public class GameCanDoInfo
+{
+}

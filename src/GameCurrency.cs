@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The player's currencies: their amounts, as the server sent them, and the currency table,
+/// read from StreamingAssets/CurrencyConfig.xml on first use.
+/// </summary>
+public static class GameCurrency
+{
+    static uint[] money = new uint[0];
+    static CurrencyConfig config;
+    static List<int> types;
+
+    /// <summary>
+    /// The types of the currency table, in its order.
+    /// </summary>
+    public static List<int> currencyList
+    {
+        get
+        {
+            Load();
+            return types;
+        }
+    }
+
+    /// <summary>
+    /// Takes the player's amounts from the server: the amount of each currency at its EMoneyList
+    /// value.
+    /// </summary>
+    public static void SetMoney(uint[] amounts)
+    {
+        money = amounts ?? new uint[0];
+    }
+
+    /// <summary>
+    /// The player's amount of that currency; 0 when the server sent none.
+    /// </summary>
+    public static uint GetCurrency(EMoneyList type)
+    {
+        int i = (int)type;
+        return i >= 0 && i < money.Length ? money[i] : 0;
+    }
+
+    /// <summary>
+    /// The table's row of that currency type; null when it has none.
+    /// </summary>
+    public static CurrencyInfo GetCurrency(int type)
+    {
+        Load();
+        return config.Items.Find(c => c.ID == type);
+    }
+
+    static void Load()
+    {
+        if (config != null)
+            return;
+        config = MyXML.LoadXml<CurrencyConfig>(Application.streamingAssetsPath + "/CurrencyConfig.xml", true);
+        if (config == null)
+        {
+            if (LOG.LogError)
+                Debug.LogError("currency table missing");
+            config = new CurrencyConfig();
+        }
+        types = config.Items.ConvertAll(c => c.ID);
+    }
+}

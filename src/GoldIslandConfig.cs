@@ -1,0 +1,6 @@
+/// <summary>
+/// The gold island's settings (MiscConfig.goldIslandInfo).
+/// </summary>
+public class GoldIslandConfig
+{
+}

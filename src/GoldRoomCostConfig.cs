@@ -1,0 +1,6 @@
+/// <summary>
+/// The gold room's costs (MiscConfig.goldRoomC).
+/// </summary>
+public class GoldRoomCostConfig
+{
+}

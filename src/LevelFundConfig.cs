@@ -1,0 +1,6 @@
+/// <summary>
+/// The level fund's settings (MiscConfig.LvFund).
+/// </summary>
+public class LevelFundConfig
+{
+}

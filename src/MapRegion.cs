@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One map of the map table: its id and what the left panel takes from it: the battle help it
+/// opens (0 for none), whether it shows its own target in place of quests and team, its special
+/// texts (null for none) and the string ids of its room grades' texts, from D (1) to S (5).
+/// </summary>
+public class MapRegion
+{
+    public int MapID;
+    public int BattleHelpID;
+    public bool ShowTarget;
+    public LeftSpecialShowInfo SpeShowInfo;
+    public List<int> ScoreShowDes = new List<int>();
+    /// <summary>
+    /// The string id of the map's name.
+    /// </summary>
+    public int NameID;
+    /// <summary>
+    /// The minimap's texture; empty for none.
+    /// </summary>
+    public string TextureName = string.Empty;
+    /// <summary>
+    /// The string id of the question asked before leaving the map's room; 0 for the usual one.
+    /// </summary>
+    public int RoomOutTipDes;
+    /// <summary>
+    /// How far the minimap is turned, in degrees.
+    /// </summary>
+    public float RotationY;
+    /// <summary>
+    /// The map's size in world units, which its minimap texture covers.
+    /// </summary>
+    public int SceneWidth;
+    public int SceneHeight;
+
+    /// <summary>
+    /// The text of that grade (1 = D to 5 = S); empty when the map has none for it.
+    /// </summary>
+    public string GetScoreShowDes(int score)
+    {
+        if (score < 1 || score > ScoreShowDes.Count)
+            return string.Empty;
+        return UnitySingleton<DataManager>.Instance.GetString(ScoreShowDes[score - 1]);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The game shop's tags (MiscConfig.myShopT).
+/// </summary>
+public class MyShopTagM
+{
+}

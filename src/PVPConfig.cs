@@ -1,0 +1,6 @@
+/// <summary>
+/// The PVP activity's settings (MiscConfig.PActiveConfig).
+/// </summary>
+public class PVPConfig
+{
+}

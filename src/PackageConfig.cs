@@ -1,0 +1,6 @@
+/// <summary>
+/// The bag's settings (MiscConfig.packageC).
+/// </summary>
+public class PackageConfig
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A quest group of the social quests (MiscConfig.questSInfo).
+/// </summary>
+public class QuestGroupIDInfo
+{
+}

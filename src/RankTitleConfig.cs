@@ -1,0 +1,6 @@
+/// <summary>
+/// The rank titles' settings (MiscConfig.rankInfo).
+/// </summary>
+public class RankTitleConfig
+{
+}

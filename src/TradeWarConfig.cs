@@ -1,0 +1,6 @@
+/// <summary>
+/// The trade war's settings (MiscConfig.TradeWarInfo).
+/// </summary>
+public class TradeWarConfig
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The top panel of the arena.
+/// </summary>
+public class UIArena_Top : UIWindow
+{
+}

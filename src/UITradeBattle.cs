@@ -1,0 +1,8 @@
+/// <summary>
+/// The trade battle (city war) window. HaveRedTip tells whether it has something waiting for the
+/// player.
+/// </summary>
+public class UITradeBattle : UIWindow
+{
+    public static bool HaveRedTip;
+}

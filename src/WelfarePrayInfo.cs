@@ -1,0 +1,6 @@
+/// <summary>
+/// The welfare prayer's settings (MiscConfig.WPI).
+/// </summary>
+public class WelfarePrayInfo
+{
+}
