@@ -440,4 +440,59 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
             return _miscConfig;
         }
     }
+
+    /// <summary>
+    /// The copy room the player entered last (MSGS2C_COPYROOM_INFO): its index, and 1 when it was
+    /// the first entry.
+    /// </summary>
+    public int PlayerRoomIndex;
+    public byte PlayerRoomIsFirst;
+
+    /// <summary>
+    /// The event log, newest first.
+    /// </summary>
+    public List<stEventLog> EventLogList = new List<stEventLog>();
+
+    /// <summary>
+    /// The military ranks (rank titles) the server last sent.
+    /// </summary>
+    public List<stRankTitle> rankTitleList = new List<stRankTitle>();
+
+    /// <summary>
+    /// The days since the server opened, from the server.
+    /// </summary>
+    public int nStartServerDay;
+
+    /// <summary>
+    /// The level fund's status the server last sent; null before any.
+    /// </summary>
+    public Google.ProtocolBuffers.MSGS2C_MISC_LVFUND_STATUS serverGrandInfo;
+
+    /// <summary>
+    /// Whether the player bought the level fund, and the gems it cost.
+    /// </summary>
+    public bool grandFundBought;
+    public int grandFundCost;
+
+    /// <summary>
+    /// The level fund's rewards taken: the gems taken, by level.
+    /// </summary>
+    public Dictionary<int, int> grandFundGot = new Dictionary<int, int>();
+
+    /// <summary>
+    /// The level fund was bought for that many gems.
+    /// </summary>
+    public void GrandFundBuy(int gemCost)
+    {
+        grandFundBought = true;
+        grandFundCost = gemCost;
+    }
+
+    /// <summary>
+    /// The level fund's reward of that level was taken: that many gems.
+    /// </summary>
+    public void GrandFundIsGet(int level, int gem)
+    {
+        grandFundGot[level] = gem;
+    }
 }

@@ -160,12 +160,12 @@ public class Helper
 
     /// <summary>
     /// The time left, given in seconds, as a countdown: type 1 "hh:mm:ss" (hours not wrapped at
-    /// a day), type 2 the short "mm:ss" while under an hour, else as type 1. Below 0 counts as 0.
+    /// a day), type 2 the short "mm:ss" while under an hour, else as type 1. Below 0 counts as 0;
+    /// parts of a second are dropped.
     /// </summary>
-    public string SetLastTimeShow(int second, int type = 1)
+    public string SetLastTimeShow(float time, int type = 1)
     {
-        if (second < 0)
-            second = 0;
+        int second = time < 0 ? 0 : (int)time;
         int hours = second / 3600;
         int minutes = second % 3600 / 60;
         int seconds = second % 60;

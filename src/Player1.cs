@@ -139,4 +139,26 @@ public partial class Player : Role
         TreasureQuestGroupID = groupID;
         TreasureQuestID = questID;
     }
+
+    /// <summary>
+    /// The player's VIP value (the VIP experience recharges give).
+    /// </summary>
+    public int m_Vip;
+
+    /// <summary>
+    /// The role (an NPC or place, by its original name) the player was last sent to find, and
+    /// whether it was to fight there; empty for none.
+    /// </summary>
+    public string FindRoleName = string.Empty;
+    public bool FindRoleFight;
+
+    /// <summary>
+    /// Sends the player to the role of that original name (bFight: to fight there). The world's
+    /// path finding is not in this build, so the player is not moved; the target is kept.
+    /// </summary>
+    public void FindRole(string orgName, bool bFight = false)
+    {
+        FindRoleName = orgName;
+        FindRoleFight = bFight;
+    }
 }

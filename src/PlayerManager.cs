@@ -51,4 +51,20 @@ public class PlayerManager : UnitySingleton<PlayerManager>
     public void ResetPlayerShow(bool bHide)
     {
     }
+
+    /// <summary>
+    /// The player of that id among the players in the world (the Player objects under this
+    /// manager); null when there is none.
+    /// </summary>
+    public Player GetPlayer(uint playerID)
+    {
+        if (MainPlayer != null && MainPlayer.ID == playerID)
+            return MainPlayer;
+        foreach (Player player in GetComponentsInChildren<Player>())
+        {
+            if (player.ID == playerID)
+                return player;
+        }
+        return null;
+    }
 }

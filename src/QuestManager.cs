@@ -135,4 +135,38 @@ public class QuestManager : UnitySingleton<QuestManager>
         }
         return EQuestState.QUEST_STATE_NOTEXIST;
     }
+
+    /// <summary>
+    /// The adventure quests: the server's blob of them all, the last change and the last reward
+    /// taken it sent, and the adventure the player is on. The adventure quest window that reads
+    /// them is not in this build.
+    /// </summary>
+    public byte[] adventureData;
+    public Google.ProtocolBuffers.MSGS2C_MISC_ADVENTURE_UPDATE adventureUpdate;
+    public Google.ProtocolBuffers.MSGS2C_MISC_ADVENTURE_REWARDRESULT adventureReward;
+    public int adventureID;
+
+    /// <summary>
+    /// Takes the server's blob of all adventure quests.
+    /// </summary>
+    public void SerializerAdventure(byte[] data)
+    {
+        adventureData = data;
+    }
+
+    /// <summary>
+    /// Takes a change of an adventure quest.
+    /// </summary>
+    public void UpdateAdventureInfo(Google.ProtocolBuffers.MSGS2C_MISC_ADVENTURE_UPDATE msg)
+    {
+        adventureUpdate = msg;
+    }
+
+    /// <summary>
+    /// Takes an adventure reward taken (id 0: all of them).
+    /// </summary>
+    public void UpdateAdventureInfo(Google.ProtocolBuffers.MSGS2C_MISC_ADVENTURE_REWARDRESULT msg)
+    {
+        adventureReward = msg;
+    }
 }

@@ -7,4 +7,8 @@ public class UIActiveYuGao : UIWindow
     /// Set when the activities' states change, so the open window shows them again.
     /// </summary>
     public static bool bRefresh;
+    /// <summary>
+    /// The country variable (szVarName) of the activity the server last reported as over.
+    /// </summary>
+    public static string isDeathStr = string.Empty;
 }

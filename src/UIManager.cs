@@ -137,6 +137,55 @@ public class UIManager : UnitySingleton<UIManager>
     public static float TimeForNPG;
 
     /// <summary>
+    /// The main screen's top left, when it is open.
+    /// </summary>
+    UITopLeft_New TopLeft()
+    {
+        UIWindow window = Find(UI_ID_NAME.UITopLeft);
+        return window as UITopLeft_New;
+    }
+
+    /// <summary>
+    /// Shows the main player's VIP level again on the main screen.
+    /// </summary>
+    public void SetVipLevel()
+    {
+        UITopLeft_New topLeft = TopLeft();
+        if (topLeft != null)
+            topLeft.SetVipLevel();
+    }
+
+    /// <summary>
+    /// Shows the main player's VIP time again on the main screen (the trial VIP countdown).
+    /// </summary>
+    public void UpDateVipExp()
+    {
+        UITopLeft_New topLeft = TopLeft();
+        if (topLeft != null)
+            topLeft.UpDateVipExperience();
+    }
+
+    /// <summary>
+    /// Shows the main player's occupation name again on the main screen.
+    /// </summary>
+    public void UpdateOccName()
+    {
+        UITopLeft_New topLeft = TopLeft();
+        if (topLeft != null)
+            topLeft.UpdateOccName();
+    }
+
+    /// <summary>
+    /// Shows the main player's portrait again on the main screen.
+    /// </summary>
+    public void UpdateOccIcon()
+    {
+        UITopLeft_New topLeft = TopLeft();
+        if (topLeft != null)
+            topLeft.UpdateOccIcon();
+    }
+
+    /// <summary>
     /// Hides the window and destroys it.
     /// </summary>
     public void CloseUIByID(UI_ID_NAME id)
@@ -224,6 +273,26 @@ public class UIManager : UnitySingleton<UIManager>
         UIWindow window = Find(UI_ID_NAME.UIMessageTip);
         if (window != null)
             ((UIMessageTip)window).SetMessage(type, content, disposType);
+    }
+
+    /// <summary>
+    /// Opens the message box with the text of that string id; its answer goes to handler.
+    /// </summary>
+    public void ShowMyMessageTip(MessageTipType type, int stringID, MessageDisposType disposType, MessageTipHandler handler, object param = null)
+    {
+        ShowMyMessageTip(type, UnitySingleton<DataManager>.Instance.GetString(stringID), disposType, handler, param);
+    }
+
+    /// <summary>
+    /// Opens the message box with that text; its answer goes to handler (null: the message only
+    /// informs). param is a value of the caller's kept with the message.
+    /// </summary>
+    public void ShowMyMessageTip(MessageTipType type, string content, MessageDisposType disposType, MessageTipHandler handler, object param = null)
+    {
+        Open(UI_ID_NAME.UIMessageTip);
+        UIWindow window = Find(UI_ID_NAME.UIMessageTip);
+        if (window != null)
+            ((UIMessageTip)window).SetMessage(type, content, disposType, handler, param);
     }
 
     /// <summary>
@@ -452,5 +521,107 @@ public class UIManager : UnitySingleton<UIManager>
     public void EquipEquipment(EQUIP_POS pos)
     {
         changedEquipPos.Add(pos);
+    }
+
+    /// <summary>
+    /// Opens the equipment window (UIEquipment) on that tab. Its class is not in the build yet, so
+    /// the tab cannot be chosen here (UIEquipment.openType = type, once it is).
+    /// </summary>
+    public void ShowEquipmentUI(EquipUIType type)
+    {
+        Open(UI_ID_NAME.UIEquipment);
+    }
+
+    /// <summary>
+    /// Whether the window of that id is made and showing.
+    /// </summary>
+    public bool UIisOpen(UI_ID_NAME id)
+    {
+        UIWindow window = Find(id);
+        return window != null && window.gameObject.activeSelf;
+    }
+
+    /// <summary>
+    /// Closes the window of that id: destroys it when bDestroy is set, else hides it (to be shown
+    /// again as it was).
+    /// </summary>
+    public void CloseWindowByID(UI_ID_NAME id, bool bDestroy)
+    {
+        if (bDestroy)
+            CloseUIByID(id);
+        else
+            HideUIByID(id);
+    }
+
+    /// <summary>
+    /// Stops showing the room's time left on the main screen (the room is being left).
+    /// </summary>
+    public void ClearRoomTimeShow()
+    {
+        HideCountDown();
+    }
+
+    /// <summary>
+    /// Has every open window show its red dots again (its UpdateRedTip, where it has one: the
+    /// main screen's buttons among them).
+    /// </summary>
+    public void ShowAllUIRedTip()
+    {
+        foreach (UIWindow window in new List<UIWindow>(windows.Values))
+        {
+            if (window != null)
+                window.SendMessage("UpdateRedTip", SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    /// <summary>
+    /// Shows the red dot of the activity buffs (UIQMBuffSHow) on the main screen. That button is
+    /// not in this build, so there is nothing to show.
+    /// </summary>
+    public void SHowActiveBuffRed()
+    {
+    }
+
+    /// <summary>
+    /// The screen effect asked for last (WINDOWS_EFFECT: shake, mist or bounce), for how many
+    /// seconds, and its two parameters.
+    /// </summary>
+    public int screenEffectType;
+    public int screenEffectTime;
+    public int screenEffectPara1;
+    public int screenEffectPara2;
+
+    /// <summary>
+    /// Plays a screen effect (WINDOWS_EFFECT) for time seconds. The screen effects are not drawn
+    /// in this build; the effect asked for is kept.
+    /// </summary>
+    public void ShowEffect(int time, int type, int para1, int para2)
+    {
+        screenEffectTime = time;
+        screenEffectType = type;
+        screenEffectPara1 = para1;
+        screenEffectPara2 = para2;
+    }
+
+    /// <summary>
+    /// Has the main screen's top right (UITopRight_Btn) show its server-start activity button
+    /// again (its UpdateBeginActiveObj), when it is open.
+    /// </summary>
+    public void UpdateBeginActiveObj()
+    {
+        GameObject topRight = GetUIByID(UI_ID_NAME.UITopRight_Btn);
+        if (topRight != null)
+            topRight.SendMessage("UpdateBeginActiveObj", SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>
+    /// Has the main screen's quest list (the left panel, UILeft_new) show the quests again (its
+    /// SetUpdateQuset), when it is open.
+    /// </summary>
+    public void UpdateQuest()
+    {
+        GameObject left = GetUIByID(UI_ID_NAME.UILeft);
+        if (left != null)
+            left.SendMessage("SetUpdateQuset", SendMessageOptions.DontRequireReceiver);
     }
 }

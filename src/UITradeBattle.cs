@@ -5,4 +5,8 @@
 public class UITradeBattle : UIWindow
 {
     public static bool HaveRedTip;
+    /// <summary>
+    /// The world level, from the server.
+    /// </summary>
+    public static int WolrdLv;
 }

@@ -1,0 +1,405 @@
+using Google.ProtocolBuffers;
+using UnityEngine;
+
+/// <summary>
+/// The handlers of the miscellaneous notices (MSGS2C_MISC) that NetManager1's OnMiSCMsg hands on
+/// by subtype and that NetManager1 does not hold. Each hands the notice to the window or data it
+/// is for. Where that feature (its window, data and message) is not in this build, the handler
+/// says so and has nothing to hand it to.
+/// </summary>
+public partial class NetManager
+{
+    #region 神之坟场
+    /// <summary>
+    /// The gods' cemetery's reward. The gods' cemetery (its window, data and messages) is not in
+    /// this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void GodsCemteryReward(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The gods' cemetery's battle buff; not in this build (see GodsCemteryReward).
+    /// </summary>
+    private void GodsCemteryBuff(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// A buff bought in the gods' cemetery; not in this build (see GodsCemteryReward).
+    /// </summary>
+    private void OnDemonBuyBuff(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The gods' cemetery opened; not in this build (see GodsCemteryReward).
+    /// </summary>
+    private void OnGodsCemteryEnter(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The gods' cemetery's sweep; not in this build (see GodsCemteryReward).
+    /// </summary>
+    private void OnGodsCemteryRaids(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The gods' cemetery's sweep progress; not in this build (see GodsCemteryReward).
+    /// </summary>
+    private void OnGodsCemteryRaidsUpdate(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    #region 寄售保护
+    /// <summary>
+    /// The list of protected consignment goods changed. Consignment (its window, data and
+    /// messages) is not in this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnRefreshProtectGood(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// A consignment protection's state changed; not in this build (see OnRefreshProtectGood).
+    /// </summary>
+    private void OnProtectStateChange(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    /// <summary>
+    /// The world war's report (its two sides' scores, UIWorldWarReport.ShowThis). The report
+    /// panel and its message are not in this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnWorldWarReport(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The main player's fashion hit effect changed. The fashions' data and message are not in
+    /// this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnFashionChange(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The payment lock. Payment is not rebuilt here (billing always answers unpaid); there is
+    /// nothing to hand the notice to.
+    /// </summary>
+    private void OnPayLock(CmdInfo cmd)
+    {
+    }
+
+    #region 黄金时代
+    /// <summary>
+    /// The last equipment lottery draw's result, for the lottery window (UILottery.Reward), and
+    /// the lottery records (UILottery.record). The lottery window is not in this build; the
+    /// messages are kept for it.
+    /// </summary>
+    public MSGS2C_MISC_LOTTERY lotteryResult;
+    public MSGS2C_MISC_LOTTERY_LOG lotteryRecord;
+
+    private void OnLottery(CmdInfo cmd)
+    {
+        lotteryResult = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY>(cmd.body);
+    }
+
+    private void OnLotteryRecord(CmdInfo cmd)
+    {
+        lotteryRecord = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY_LOG>(cmd.body);
+    }
+
+    /// <summary>
+    /// The lottery's time left. Its message is not in this build; there is nothing to hand the
+    /// notice to.
+    /// </summary>
+    private void OnLotteryTime(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    /// <summary>
+    /// A goods tip at the bottom right. Those tips and their message are not in this build;
+    /// there is nothing to hand the notice to.
+    /// </summary>
+    private void OnGoodTip_BR(CmdInfo cmd)
+    {
+    }
+
+    #region 充值
+    /// <summary>
+    /// The monthly recharge. Its page and message are not in this build; there is nothing to
+    /// hand the notice to.
+    /// </summary>
+    private void OnMonthyCharge(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The goods on sale for a limited time changed. The mall's limited goods and their message
+    /// are not in this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnGoodsOnSale(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The recharge rewards opened. Their page and message are not in this build; there is
+    /// nothing to hand the notice to.
+    /// </summary>
+    private void OnRechargeReward(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The recharge rewards changed; not in this build (see OnRechargeReward).
+    /// </summary>
+    private void RechargeReward(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    /// <summary>
+    /// The main player's zone. Its message is not in this build (the zone chosen at login is
+    /// LoginInfo's); there is nothing to hand the notice to.
+    /// </summary>
+    private void ReturnZoneID(CmdInfo cmd)
+    {
+    }
+
+    #region 新年祝福
+    /// <summary>
+    /// The new year blessing started. The new year event (its window, data and messages) is not
+    /// in this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnNewYear(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The new year blessing ended; not in this build (see OnNewYear).
+    /// </summary>
+    private void OnCloseNewYear(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    /// <summary>
+    /// The result of a goods recast. Its message is not in this build; there is nothing to hand
+    /// the notice to.
+    /// </summary>
+    private void GoodRecastMsg(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The battle exemption tickets. Their data and message are not in this build; there is
+    /// nothing to hand the notice to.
+    /// </summary>
+    private void OnMianZhan(CmdInfo cmd)
+    {
+    }
+
+    #region 运镖
+    /// <summary>
+    /// The main player's escort carriage was added. The escort (its carriage data and messages)
+    /// is not in this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnCarriage(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The escort carriage changed; not in this build (see OnCarriage).
+    /// </summary>
+    private void OnCarriageRefresh(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The escort carriage is gone; not in this build (see OnCarriage).
+    /// </summary>
+    private void OnCarriageDel(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The escort's reward was given; not in this build (see OnCarriage).
+    /// </summary>
+    private void OnFindCarriage(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    #region 在线奖励
+    /// <summary>
+    /// The online reward's state. The online rewards (their window, data and messages) are not in
+    /// this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnReciveOnlineRMsg(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// An online reward was taken; not in this build (see OnReciveOnlineRMsg).
+    /// </summary>
+    private void OnGetOnlineRMsg(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    #region 祝福
+    /// <summary>
+    /// The players the main player can bless. The blessings (their window UIBless, data and
+    /// messages) are not in this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnBlessList(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The players who blessed the main player; not in this build (see OnBlessList).
+    /// </summary>
+    private void OnBlessedList(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// A blessing was given; not in this build (see OnBlessList).
+    /// </summary>
+    private void OnBlessBack(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// A blessing was received; not in this build (see OnBlessList).
+    /// </summary>
+    private void OnBlessedBack(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The blessings were cleared; not in this build (see OnBlessList).
+    /// </summary>
+    private void OnBlessClear()
+    {
+    }
+    #endregion
+
+    #region 恶魔来袭
+    /// <summary>
+    /// A demon is coming. The demon raid (its window, data and messages) is not in this build;
+    /// there is nothing to hand the notice to.
+    /// </summary>
+    private void ShowEmoLaiMsg(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The trade of the demon raid has no carriage; not in this build (see ShowEmoLaiMsg).
+    /// </summary>
+    private void ShowNoCarMsg(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The demon raid opened; not in this build (see ShowEmoLaiMsg).
+    /// </summary>
+    private void ShowEmoMn(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The demon's HP changed; not in this build (see ShowEmoLaiMsg).
+    /// </summary>
+    private void UpdateEMOHP(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    /// <summary>
+    /// The new player's finger guide. The guide and its message are not in this build; there is
+    /// nothing to hand the notice to.
+    /// </summary>
+    private void NewFMsg(CmdInfo cmd)
+    {
+    }
+
+    #region 商会占领
+    /// <summary>
+    /// The trade occupation list. The trade occupation (its windows, table and messages) is not
+    /// in this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnTradeOccuipedListMsg(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// A trade occupation changed; not in this build (see OnTradeOccuipedListMsg).
+    /// </summary>
+    private void OnTradeOccupiedChange(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    /// <summary>
+    /// The new player gift: the seconds until it can be taken (UIManager.TimeForNPG, which the
+    /// main screen's top right counts down).
+    /// </summary>
+    private void OnNewPlayerGiftInfo(CmdInfo cmd)
+    {
+        MSGS2C_MISC_NEWPLAYERREWARD msg = MySerializer.Deserialize<MSGS2C_MISC_NEWPLAYERREWARD>(cmd.body);
+        UIManager.TimeForNPG = msg.nRemainTime;
+    }
+
+    /// <summary>
+    /// The experience the main player earned offline (UIOfflineExp.MsgForOfflineExp); the main
+    /// screen's bottom shows its button again (UIBottom_new.UpdateShowofflineBtn) when it is open.
+    /// </summary>
+    private void OnOfflineExperience(CmdInfo cmd)
+    {
+        MSGS2C_MISC_EXP_OFFLINE msg = MySerializer.Deserialize<MSGS2C_MISC_EXP_OFFLINE>(cmd.body);
+        UIOfflineExp.MsgForOfflineExp = msg.exp;
+        GameObject bottom = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UIBottom);
+        if (bottom != null)
+            bottom.SendMessage("UpdateShowofflineBtn", SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>
+    /// The mail's attachments were all taken. The mail (its pages, data and messages) is not in
+    /// this build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnSuccessReceive(CmdInfo cmd)
+    {
+    }
+
+    #region 新区礼包
+    /// <summary>
+    /// A new server gift was bought. Its message is not in this build (the gifts' states come
+    /// with MSGS2C_MISC_NEWAREAGIFT_INFO); there is nothing to hand the notice to.
+    /// </summary>
+    private void NewAreaGiftReturn(CmdInfo cmd)
+    {
+    }
+
+    /// <summary>
+    /// The days until the new server gifts unlock; not in this build (see NewAreaGiftReturn).
+    /// </summary>
+    private void NewAreaGiftLockday(CmdInfo cmd)
+    {
+    }
+    #endregion
+
+    /// <summary>
+    /// The treasure boxes of the evil boss room. Those boxes and their message are not in this
+    /// build; there is nothing to hand the notice to.
+    /// </summary>
+    private void OnExpRoomBox(CmdInfo cmd)
+    {
+    }
+}
