@@ -6,3 +6,5 @@ public static class LOG
     public static bool Log = true;
     public static bool LogError = true;
 }
+
+namespace Module.Log { }

@@ -8,3 +8,5 @@ public enum OccStage
     ThreeAwake = 3,
     ForthAwake = 4,
 }
+
+namespace Games.OccupationStage { }

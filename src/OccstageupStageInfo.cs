@@ -22,4 +22,20 @@ public class OccstageupStageInfo
             return null;
         return models.Find(m => m.Occupation == player.byOccupation);
     }
+
+    /// <summary>
+    /// The skill the stage changes for each occupation.
+    /// </summary>
+    public List<OccstageupStageSkill> skills = new List<OccstageupStageSkill>();
+
+    /// <summary>
+    /// The skill the stage changes for the main player's occupation; null when it changes none.
+    /// </summary>
+    public OccstageupStageSkill GetMySkill()
+    {
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (player == null)
+            return null;
+        return skills.Find(k => k.Occupation == player.byOccupation);
+    }
 }

@@ -67,4 +67,25 @@ public class PlayerManager : UnitySingleton<PlayerManager>
         }
         return null;
     }
+
+    /// <summary>
+    /// A copy of the main player to show in a window: a new Player of that id with the main
+    /// player's name, level, occupation and awakening stage, in that state. bShowName (its name
+    /// shows over it) and type (what the model is for) are for the head displays and models, which
+    /// are not in this build. Null while there is no main player.
+    /// </summary>
+    public Player CreateMainPlayerClone(uint id, RoleState state, bool bShowName, ModelSpecialType type)
+    {
+        if (MainPlayer == null)
+            return null;
+        GameObject obj = new GameObject(MainPlayer.DisName);
+        Player clone = obj.AddComponent<Player>();
+        clone.ID = id;
+        clone.DisName = MainPlayer.DisName;
+        clone.byLevel = MainPlayer.byLevel;
+        clone.byOccupation = MainPlayer.byOccupation;
+        clone.OccStage = MainPlayer.OccStage;
+        clone.RState = state;
+        return clone;
+    }
 }

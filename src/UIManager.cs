@@ -624,4 +624,14 @@ public class UIManager : UnitySingleton<UIManager>
         if (left != null)
             left.SendMessage("SetUpdateQuset", SendMessageOptions.DontRequireReceiver);
     }
+
+    /// <summary>
+    /// Opens the success window (UIOccSuccess) with that title, model (its id, height and scale;
+    /// 0: the main player itself), text and model turn.
+    /// </summary>
+    public void ShowSuccessInfo(string typeString, int modelID, float modelY, float modelS, string desString, float rotY)
+    {
+        UIOccSuccess.ShowSuccessInfo(typeString, modelID, modelY, modelS, desString, rotY);
+        Open(UI_ID_NAME.UIOccSuccess);
+    }
 }
