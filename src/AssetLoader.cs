@@ -33,6 +33,22 @@ public class AssetLoader : MonoBehaviour
         return Load(textureName.ToLower() + ".unity3d", textureName, typeof(Texture), onLoaded);
     }
 
+    /// <summary>
+    /// Loads an effect: the object of that name from its own bundle, named after it in lower case
+    /// ("name.unity3d"). An effect without a name loads nothing.
+    /// </summary>
+    public IEnumerator LoadEffect(string effectName, LoadedHander onLoaded)
+    {
+        if (string.IsNullOrEmpty(effectName))
+            return Nothing();
+        return Load(effectName.ToLower() + ".unity3d", effectName, typeof(GameObject), onLoaded);
+    }
+
+    static IEnumerator Nothing()
+    {
+        yield break;
+    }
+
     public IEnumerator LoadAllBase(string assetBundleName, string assetName)
     {
         AssetBundleLoadAssetOperation request = AssetBundleManager.LoadAllAssetAsync(assetBundleName, assetName, typeof(UnityEngine.Object));

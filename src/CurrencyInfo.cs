@@ -19,6 +19,11 @@ public class CurrencyInfo
     [XmlAttribute("IconName")]
     public string IconName = string.Empty;
     /// <summary>
+    /// String id of its name.
+    /// </summary>
+    [XmlAttribute("Name")]
+    public int _Name;
+    /// <summary>
     /// String id of its description.
     /// </summary>
     [XmlAttribute("Desc")]

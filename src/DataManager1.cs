@@ -215,6 +215,21 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     }
 
     /// <summary>
+    /// The activity copy rooms, by room index; empty until a room table is loaded.
+    /// </summary>
+    public Dictionary<int, AcCopyInfo> acCopyInfos = new Dictionary<int, AcCopyInfo>();
+
+    /// <summary>
+    /// The activity copy room of that index; null when the table has none.
+    /// </summary>
+    public AcCopyInfo GetAcCopyinfoByID(int roomIndex)
+    {
+        AcCopyInfo info;
+        acCopyInfos.TryGetValue(roomIndex, out info);
+        return info;
+    }
+
+    /// <summary>
     /// Sends the main player to the roles of the room it is in. The room's path-finding is not in
     /// this build, so there is nowhere to go.
     /// </summary>
@@ -302,6 +317,36 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     public bool NowHaveSomthingCanDo()
     {
         return canDoThings.Count > 0;
+    }
+
+    /// <summary>
+    /// The kinds of things the guide tip lists.
+    /// </summary>
+    public enum CanDoThingType
+    {
+        /// <summary>
+        /// Equipment can be upgraded or refined (UIEquipment.RedTip).
+        /// </summary>
+        eCdtEquip = 1,
+    }
+
+    /// <summary>
+    /// Checks again whether the thing of that kind (CanDoThingType) can be done now, and lists it
+    /// or takes it off the list.
+    /// </summary>
+    public void CheckOneThingCanDo(int type)
+    {
+        bool canDo = false;
+        switch ((CanDoThingType)type)
+        {
+            case CanDoThingType.eCdtEquip:
+                canDo = UIEquipment.RedTip;
+                break;
+        }
+        if (canDo)
+            canDoThings.Add(type);
+        else
+            canDoThings.Remove(type);
     }
 
     /// <summary>
@@ -495,4 +540,670 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     {
         grandFundGot[level] = gem;
     }
+
+    #region 数据表
+    /// <summary>
+    /// The bundle the config tables are in, one text asset (XML) each.
+    /// </summary>
+    const string K_TableBundle = "b.config.unity3d";
+
+    void Awake()
+    {
+        AppState.AddListener(OnDataInitialize, EAppState._02_DataInitialize);
+    }
+
+    /// <summary>
+    /// Once the data is current, reads the config tables and hands each to its reader.
+    /// </summary>
+    void OnDataInitialize(params object[] info)
+    {
+        // A listener left by a DataManager that is no longer the one in use does nothing.
+        if (this != Instance)
+            return;
+        StartCoroutine(LoadTable<GoodsConfig>("goods", UnitySingleton<GoodsManager>.Instance.OnLoadGoods));
+        StartCoroutine(LoadTable<XMLCompose>("compose", OnLoadCompose));
+        StartCoroutine(LoadTable<GoodSpolish>("recast", OnGoodRecastRead));
+        StartCoroutine(LoadTable<BuildingConfig>("building", OnLoadBuildingXml));
+        StartCoroutine(LoadTable<XmlVitalityConfig>("vitality", OnVatalityRead));
+        StartCoroutine(LoadTable<XMLEquipEffect>("equipeffect", OnLoadEquipEffect));
+        StartCoroutine(LoadTable<InlayConfig>("inlay", OnLoadInlay));
+        StartCoroutine(LoadTable<AddtionConfig>("addtion", OnLoadAddtion));
+        StartCoroutine(LoadTable<TotemCon>("totem", OnLoadTotem));
+        StartCoroutine(LoadTable<LotteryConfig>("lottery", OnLoadLottery));
+        StartCoroutine(LoadTable<MedalConfig>("medal", OnLoadMedal));
+        StartCoroutine(LoadTable<RideConfig>("ride", OnLoadRide));
+        StartCoroutine(LoadTable<NoGoodPriceConfig>("nogoodprice", OnLoadNoGoodPrice));
+    }
+
+    /// <summary>
+    /// Loads the table's text asset from the table bundle, reads it as XML into T and hands it
+    /// to onRead. A table the bundle does not hold, or that does not read, is logged and skipped.
+    /// </summary>
+    IEnumerator LoadTable<T>(string assetName, System.Action<UnityEngine.Object> onRead) where T : UnityEngine.Object
+    {
+        TextAsset text = null;
+        yield return StartCoroutine(AssetBundleManager.loader.Load(K_TableBundle, assetName, typeof(TextAsset), delegate (AssetBundleLoadAssetOperation request)
+        {
+            text = request.GetAsset<TextAsset>();
+        }));
+        if (text == null)
+        {
+            if (LOG.LogError)
+                Debug.LogError("table missing: " + assetName);
+            yield break;
+        }
+        T table = null;
+        try
+        {
+            table = MyXML.LoadData<T>(text.text);
+        }
+        catch (System.Exception e)
+        {
+            if (LOG.LogError)
+                Debug.LogError("table " + assetName + ": " + e);
+        }
+        if (table != null)
+            onRead(table);
+    }
+    #endregion
+
+    #region 合成表
+    /// <summary>
+    /// The string id of each compose window type's name, by type.
+    /// </summary>
+    static Dictionary<int, int> composeUI = new Dictionary<int, int>();
+    /// <summary>
+    /// The recipes by listid.
+    /// </summary>
+    static Dictionary<int, MyCompose> composes = new Dictionary<int, MyCompose>();
+    /// <summary>
+    /// The compose window's main types in first-seen order, and each one's sub types.
+    /// </summary>
+    static List<int> ui_type_list = new List<int>();
+    static Dictionary<int, List<int>> ui_sub_type_list = new Dictionary<int, List<int>>();
+    /// <summary>
+    /// The goods each (main type &lt;&lt; 8 | sub type) lists.
+    /// </summary>
+    static Dictionary<int, List<int>> type_goods_list = new Dictionary<int, List<int>>();
+    /// <summary>
+    /// The recipe (listid) that makes each goods, and the recipe each raw material is for.
+    /// </summary>
+    static Dictionary<int, int> hc_target_id = new Dictionary<int, int>();
+    static Dictionary<int, int> hc_rawid_id = new Dictionary<int, int>();
+
+    /// <summary>
+    /// The recipe of that goods: the one that makes it, else the one it is the raw material of;
+    /// null when there is none.
+    /// </summary>
+    public static MyCompose GetMyComposeByGoods(int goodsindex)
+    {
+        int id;
+        if (!hc_target_id.TryGetValue(goodsindex, out id))
+            id = HC_GetRawid(goodsindex);
+        MyCompose mc;
+        composes.TryGetValue(id, out mc);
+        return mc;
+    }
+    #endregion
+
+    #region 装备表
+    GoodSpolish goodRecastinfo;
+    BuildingConfig BuildC;
+    InlayConfig inlayConfig;
+    /// <summary>
+    /// The property table: how each property is weighed and shown.
+    /// </summary>
+    public AddtionConfig addtionConfig;
+
+    /// <summary>
+    /// The equipment effects by id, and the textures they use by name (null until loaded).
+    /// </summary>
+    static Dictionary<int, _EffectColorInfo> effect_equip = new Dictionary<int, _EffectColorInfo>();
+    Dictionary<string, Texture> effectEquipTexture = new Dictionary<string, Texture>();
+
+    void OnLoadInlay(UnityEngine.Object asset)
+    {
+        inlayConfig = asset as InlayConfig;
+    }
+
+    void OnLoadAddtion(UnityEngine.Object asset)
+    {
+        addtionConfig = asset as AddtionConfig;
+    }
+
+    /// <summary>
+    /// The stage (StepLv) goods must reach to be inlaid in that equipment slot; 9999 when the
+    /// inlay table has no such slot.
+    /// </summary>
+    public int GetGoodInlayStageByEquipPos(int equipPos)
+    {
+        if (inlayConfig != null)
+        {
+            for (int i = 0; i < inlayConfig.inlayEquip.Count; i++)
+            {
+                if (inlayConfig.inlayEquip[i].EquipPos == equipPos)
+                    return inlayConfig.inlayEquip[i].OpenStage;
+            }
+        }
+        return 9999;
+    }
+
+    /// <summary>
+    /// The default model of a character of that gender and occupation in that slot. The
+    /// character model table is not in this build, so there is none: 0.
+    /// </summary>
+    public int GetChaModelID(byte gender, byte occupation, int equipPos)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// The best model a new character of that gender and occupation shows in that slot (chain_id)
+    /// and its colour. The character model table is not in this build, so there is none: 0.
+    /// </summary>
+    public int GetChaMaxModelID(int gender, int occupation, int equipPos, out int chain_id)
+    {
+        chain_id = 0;
+        return 0;
+    }
+    #endregion
+
+    #region 活跃度
+    /// <summary>
+    /// The player's progress on each daily goal, the state of each reward stage by its index, and
+    /// the vitality points of the day, as the server sends them.
+    /// </summary>
+    public List<MyDayActiveInfo> CurVitalityInfo = new List<MyDayActiveInfo>();
+    public Dictionary<int, int> CurVitalityStage = new Dictionary<int, int>();
+    public int CurGameVitality;
+    /// <summary>
+    /// The most vitality points a day gives, and the goals and reward stages, from the vitality
+    /// table.
+    /// </summary>
+    public int CurGameMaxVitality;
+    public List<VitalityInfo> vitalityConfig = new List<VitalityInfo>();
+    public List<VitalityStageInfo> vitalityStage = new List<VitalityStageInfo>();
+    #endregion
+
+    #region 仓库
+    /// <summary>
+    /// The storage's slots and the goods in it, in slot order; the temple storage's goods.
+    /// </summary>
+    public int MaxStorageNum;
+    public List<Goods> DepotGoods = new List<Goods>();
+    public List<Goods> templeStorageGoods = new List<Goods>();
+
+    /// <summary>
+    /// Set while the main screen shows the player's bag as full.
+    /// </summary>
+    public bool bPlayerPackageFull;
+
+    /// <summary>
+    /// Shows the player's bag as full, or no longer full, on the main screen.
+    /// </summary>
+    public void ShowPlayerPackageFull(bool full)
+    {
+        bPlayerPackageFull = full;
+    }
+    #endregion
+
+    #region 怪物
+    /// <summary>
+    /// The monsters by original name, and the monsters each map shows, by map id; empty until a
+    /// monster table is loaded.
+    /// </summary>
+    public Dictionary<string, MonsterBase> monsters = new Dictionary<string, MonsterBase>();
+    public Dictionary<int, List<MonsterDistribute>> MonsterDistributeInfo = new Dictionary<int, List<MonsterDistribute>>();
+
+    /// <summary>
+    /// The monster of that original name; null when the table has none.
+    /// </summary>
+    public MonsterBase GetMonster(string orgname)
+    {
+        MonsterBase monster;
+        monsters.TryGetValue(orgname, out monster);
+        return monster;
+    }
+    #endregion
+
+    TransferInfo _transferInfo;
+
+    /// <summary>
+    /// The teleport setting, from StreamingAssets/TransferInfo.xml, read on first use.
+    /// </summary>
+    public TransferInfo transferInfo
+    {
+        get
+        {
+            if (_transferInfo == null)
+            {
+                _transferInfo = MyXML.LoadXml<TransferInfo>(Application.streamingAssetsPath + "/TransferInfo.xml", true);
+                if (_transferInfo == null)
+                {
+                    if (LOG.LogError)
+                        Debug.LogError("teleport setting missing");
+                    _transferInfo = new TransferInfo();
+                }
+            }
+            return _transferInfo;
+        }
+    }
+
+    #region 精灵
+    GenieConfig _genieConfig;
+
+    /// <summary>
+    /// The genie table, from StreamingAssets/GenieConfig.xml, read on first use.
+    /// </summary>
+    public GenieConfig genieConfig
+    {
+        get
+        {
+            if (_genieConfig == null)
+            {
+                _genieConfig = MyXML.LoadXml<GenieConfig>(Application.streamingAssetsPath + "/GenieConfig.xml", true);
+                if (_genieConfig == null)
+                {
+                    if (LOG.LogError)
+                        Debug.LogError("genie table missing");
+                    _genieConfig = new GenieConfig();
+                }
+            }
+            return _genieConfig;
+        }
+    }
+
+    /// <summary>
+    /// The experience genie level lv takes to go up; 0 when the table has no such level (the
+    /// top).
+    /// </summary>
+    public uint GetGenieUpLevelExp(uint lv)
+    {
+        GenieLevelInfo info = genieConfig.levels.Find(l => l.Level == lv);
+        return info == null ? 0 : info.Exp;
+    }
+
+    /// <summary>
+    /// The genie's evolution forms in table order, as a new list the caller may sort.
+    /// </summary>
+    public List<GenieEvo> GetGenieEvoList()
+    {
+        return new List<GenieEvo>(genieConfig.evos);
+    }
+
+    /// <summary>
+    /// The evolution form of that id; null when the table has none.
+    /// </summary>
+    public GenieEvo GetGenieEvoInfo(uint evoID)
+    {
+        return genieConfig.evos.Find(e => e.ID == evoID);
+    }
+
+    /// <summary>
+    /// The skills the genie has now: of each evolution form the main player has unlocked, the
+    /// skills its level has reached.
+    /// </summary>
+    public List<GenieSkill> GetGenieFinalSkill()
+    {
+        List<GenieSkill> list = new List<GenieSkill>();
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (player == null)
+            return list;
+        for (int i = 0; i < genieConfig.evos.Count; i++)
+        {
+            uint lv = player.GetGenieEvoLv(genieConfig.evos[i].ID);
+            if (lv == 0)
+                continue;
+            List<GenieSkill> skills = genieConfig.evos[i].skills;
+            for (int j = 0; j < skills.Count; j++)
+            {
+                if (lv >= skills[j].UnLockLv)
+                    list.Add(skills[j]);
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// The souls the mount can take (Type 1), and the ones the genie can take (Type 2).
+    /// </summary>
+    public List<RideGenieSoul> GetRildeSoulList()
+    {
+        return genieConfig.souls.FindAll(s => s.Type == 1);
+    }
+
+    public List<RideGenieSoul> GetGenieSoulList()
+    {
+        return genieConfig.souls.FindAll(s => s.Type == 2);
+    }
+    #endregion
+
+    /// <summary>
+    /// The name of the base property of that id (the property table's BaseInfo row of that
+    /// AddId); empty when the table has none.
+    /// </summary>
+    public string GetGameBaseProName(int addID)
+    {
+        if (addtionConfig != null)
+        {
+            GameBasePropertyInfo info = addtionConfig.baseInfo.Find(b => b.AddId == addID);
+            if (info != null)
+                return GetString(info.NameIndex);
+        }
+        return string.Empty;
+    }
+
+    #region 套装
+    SuitConfig _suitConfig;
+
+    /// <summary>
+    /// The suit table, from StreamingAssets/SuitConfig.xml, read on first use.
+    /// </summary>
+    public SuitConfig suitConfig
+    {
+        get
+        {
+            if (_suitConfig == null)
+            {
+                _suitConfig = MyXML.LoadXml<SuitConfig>(Application.streamingAssetsPath + "/SuitConfig.xml", true);
+                if (_suitConfig == null)
+                {
+                    if (LOG.LogError)
+                        Debug.LogError("suit table missing");
+                    _suitConfig = new SuitConfig();
+                }
+            }
+            return _suitConfig;
+        }
+    }
+
+    /// <summary>
+    /// The suit of that id; null when the table has none.
+    /// </summary>
+    public SuitInfo GetSuitInfoByID(int suitID)
+    {
+        return suitConfig.suits.Find(s => s.ID == suitID);
+    }
+
+    /// <summary>
+    /// The suit costs of that equipment slot (EQUIP_POS); null when the table has none.
+    /// </summary>
+    public SuitPosCostStuff GetSuitPosStuff(int pos)
+    {
+        return suitConfig.posCosts.Find(c => c.Pos == pos);
+    }
+
+    /// <summary>
+    /// The material numbers of that cost row for equipment of that stage; null when the table
+    /// has none.
+    /// </summary>
+    public SuitStepCost GetSuitCost(int baseIndex, int stepLv)
+    {
+        return suitConfig.stepCosts.Find(c => c.BaseIndex == baseIndex && c.StepLv == stepLv);
+    }
+    #endregion
+
+    #region 符文
+    /// <summary>
+    /// The totem table: the runes, the slots and the exchange items.
+    /// </summary>
+    public TotemCon totemConfig;
+
+    void OnLoadTotem(UnityEngine.Object asset)
+    {
+        totemConfig = asset as TotemCon;
+    }
+
+    /// <summary>
+    /// The totem table's rune of that index; null when it has none.
+    /// </summary>
+    public TotemRuneInfo GetTotemRuneByIndex(int index)
+    {
+        if (totemConfig == null)
+            return null;
+        return totemConfig.TotemRunes.Find(r => r.Index == index);
+    }
+
+    /// <summary>
+    /// The type of the rune of that index; 0 for none.
+    /// </summary>
+    public int GetRuneTypeByIndex(int index)
+    {
+        TotemRuneInfo rune = GetTotemRuneByIndex(index);
+        return rune == null ? 0 : rune.Type;
+    }
+
+    /// <summary>
+    /// The quality of the rune of that index (1 blue, 2 purple, 3 orange); 0 for none.
+    /// </summary>
+    public int GetTotemRuneQualityByIndex(int index)
+    {
+        TotemRuneInfo rune = GetTotemRuneByIndex(index);
+        return rune == null ? 0 : rune.Quality;
+    }
+
+    /// <summary>
+    /// The property (property table row) the rune of that index adds; 0 for none.
+    /// </summary>
+    public int GetTotemRuneProIDByIndex(int index)
+    {
+        TotemRuneInfo rune = GetTotemRuneByIndex(index);
+        return rune == null ? 0 : rune.ProIndex;
+    }
+
+    /// <summary>
+    /// The thousand-tower floor that opens that rune slot; int.MaxValue for a slot the table does
+    /// not hold, which never opens.
+    /// </summary>
+    public int GetRunePosLevelLimit(int pos)
+    {
+        if (totemConfig != null)
+        {
+            TotemPosInfo info = totemConfig.posInfos.Find(p => p != null && p.Pos == pos);
+            if (info != null)
+                return info.LevelLimit;
+        }
+        return int.MaxValue;
+    }
+
+    /// <summary>
+    /// FunctionCanUse for the red dots' checks, which tell nothing unless bShowTip is set.
+    /// </summary>
+    public bool FunctionCanUse(EFuncOpenLv functionID, bool bShowTip = false)
+    {
+        return FunctionCanUse((int)functionID, bShowTip);
+    }
+    #endregion
+
+    #region 属性
+    /// <summary>
+    /// The name of the property of that index (the property table's AddList row); empty when the
+    /// table has none.
+    /// </summary>
+    public string GetAddtionProName(int proIndex)
+    {
+        AddtionCInfo info = GetAddtionInfo(proIndex);
+        return info == null ? string.Empty : GetString(info.NameIndex);
+    }
+
+    /// <summary>
+    /// A value of the property of that index as shown: scaled back (GetValueScale) when the table
+    /// holds it as a fraction, with at most decimals digits after the point, and a percent sign
+    /// when the table shows one. 15 of a fraction property of scale 10 shown in percent: "1.5%".
+    /// </summary>
+    public string GetAddtionProValue(int proIndex, float value, int decimals)
+    {
+        AddtionCInfo info = GetAddtionInfo(proIndex);
+        float v = info != null && info.isFloatData == 1 ? value / info.GetValueScale : value;
+        string str = v.ToString(decimals > 0 ? "0." + new string('#', decimals) : "0");
+        if (info != null && info.ShowPercent == 1)
+            str += "%";
+        return str;
+    }
+
+    /// <summary>
+    /// The property of that index and its value as shown, "name+value", e.g. "Attack+120".
+    /// </summary>
+    public string GetAddtionProFomatString(int proIndex, float value)
+    {
+        return GetAddtionProName(proIndex) + "+" + GetAddtionProValue(proIndex, value, 1);
+    }
+
+    AddtionCInfo GetAddtionInfo(int proIndex)
+    {
+        if (addtionConfig == null)
+            return null;
+        return addtionConfig.infos.Find(a => a != null && a.index == proIndex);
+    }
+    #endregion
+
+    #region 勋章
+    /// <summary>
+    /// The medals of the medal table, in its order; empty until the table is loaded.
+    /// </summary>
+    public List<MedalInfo> medalInfo = new List<MedalInfo>();
+
+    void OnLoadMedal(UnityEngine.Object asset)
+    {
+        MedalConfig config = asset as MedalConfig;
+        if (config != null)
+            medalInfo = config.medals;
+    }
+
+    /// <summary>
+    /// The medal of that id; null when the table has none.
+    /// </summary>
+    public MedalInfo GetMedalInfo(int medalID)
+    {
+        return medalInfo.Find(m => m.MedalID == medalID);
+    }
+    #endregion
+
+    #region 抽奖表
+    /// <summary>
+    /// The lottery table: the equipment and totem draws' costs, the equipment shown, and each
+    /// lottery kind's names; empty until the table is loaded.
+    /// </summary>
+    public LotteryConfig lotteryConfig = ScriptableObject.CreateInstance<LotteryConfig>();
+
+    void OnLoadLottery(UnityEngine.Object asset)
+    {
+        LotteryConfig config = asset as LotteryConfig;
+        if (config != null)
+            lotteryConfig = config;
+    }
+
+    /// <summary>
+    /// The name of that lottery kind (its Lottery_S StringID); empty when the table has none.
+    /// </summary>
+    public string GetLotteryString(LOTTYPESTR type)
+    {
+        LotteryString ls = lotteryConfig.TypeString.Find(t => t.Type == (int)type);
+        return ls == null ? string.Empty : GetString(ls.StringID);
+    }
+
+    /// <summary>
+    /// What a draw of that lottery kind also gives (its Lottery_S PointStringID); empty when the
+    /// table has none.
+    /// </summary>
+    public string GetLotteryPointString(LOTTYPESTR type)
+    {
+        LotteryString ls = lotteryConfig.TypeString.Find(t => t.Type == (int)type);
+        return ls == null ? string.Empty : GetString(ls.PointStringID);
+    }
+    #endregion
+
+    #region 宠物表
+    /// <summary>
+    /// The pet table's rows by pet index; empty until a pet table is loaded.
+    /// </summary>
+    public Dictionary<uint, OnePetInfo> petInfos = new Dictionary<uint, OnePetInfo>();
+
+    public bool HasThisPetInfo(uint index)
+    {
+        return petInfos.ContainsKey(index);
+    }
+
+    /// <summary>
+    /// The pet table's row of that index; null when it has none.
+    /// </summary>
+    public OnePetInfo GetPetInfoByIndex(uint index)
+    {
+        OnePetInfo info;
+        petInfos.TryGetValue(index, out info);
+        return info;
+    }
+    #endregion
+
+    #region 坐骑
+    /// <summary>
+    /// The ride table: the mount's levels and looks; empty until the table is loaded.
+    /// </summary>
+    public RideConfig rideConfig;
+
+    void OnLoadRide(UnityEngine.Object asset)
+    {
+        rideConfig = asset as RideConfig;
+    }
+
+    /// <summary>
+    /// The mount level of that number; null when the table has none.
+    /// </summary>
+    public RideLevelInfo GetRideLevelInfo(uint level)
+    {
+        return rideConfig == null ? null : rideConfig.levels.Find(l => l.Level == level);
+    }
+
+    /// <summary>
+    /// The look of that rank; null when the table has none.
+    /// </summary>
+    public RideIllsionInfo GetRideModelInfo(uint rank)
+    {
+        return rideConfig == null ? null : rideConfig.illusions.Find(r => r.Rank == rank);
+    }
+
+    /// <summary>
+    /// The mount's looks, in the table's order.
+    /// </summary>
+    public List<RideIllsionInfo> GetRildeIllusionList()
+    {
+        return rideConfig == null ? new List<RideIllsionInfo>() : rideConfig.illusions;
+    }
+
+    /// <summary>
+    /// The rank of the mount at that level; 0 when the table has no such level.
+    /// </summary>
+    public int GetCurRideRankByLevel(int level)
+    {
+        RideLevelInfo info = level < 0 ? null : GetRideLevelInfo((uint)level);
+        return info == null ? 0 : info.Rank;
+    }
+    #endregion
+
+    #region 缺少物品
+    NoGoodPriceConfig noGoodPriceConfig;
+
+    void OnLoadNoGoodPrice(UnityEngine.Object asset)
+    {
+        noGoodPriceConfig = asset as NoGoodPriceConfig;
+    }
+
+    /// <summary>
+    /// The gems one of that goods (table Index) costs when the player lacks it; 0 when it cannot
+    /// be had for gems.
+    /// </summary>
+    public uint GetNoGoodPrice(int goodIndex)
+    {
+        if (noGoodPriceConfig == null)
+            return 0;
+        NoGoodPrice price = noGoodPriceConfig.prices.Find(p => p.GoodIndex == goodIndex);
+        return price == null ? 0 : price.Gem;
+    }
+    #endregion
 }
+
+namespace ProtoTable { }
+
+namespace Utility { }
+
+namespace DG.Tweening { }

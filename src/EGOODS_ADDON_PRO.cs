@@ -13,4 +13,12 @@ public enum EGOODS_ADDON_PRO
     EGAP_WING_SPEED = 7,
     EGAP_WING_RAISERATE = 8,
     EGAP_PET_ATK = 9,
+    /// <summary>
+    /// The genie experience one of the goods gives (genie level goods).
+    /// </summary>
+    EGAP_GENIE_EXP = 10,
+    /// <summary>
+    /// The genie evolution experience one of the goods gives (genie evolution goods).
+    /// </summary>
+    EGAP_GENIE_EVO_EXP = 11,
 }

@@ -50,6 +50,53 @@ public static class GameCurrency
         return config.Items.Find(c => c.ID == type);
     }
 
+    /// <summary>
+    /// The player's gold, gems and coupons (currency types 51, 52 and 53).
+    /// </summary>
+    public static uint Gold
+    {
+        get { return GetCurrency(EMoneyList.EML_GOLD); }
+    }
+
+    public static uint Gem
+    {
+        get { return GetCurrency(EMoneyList.EML_GEM); }
+    }
+
+    public static uint Coupons
+    {
+        get { return GetCurrency(EMoneyList.EML_COUPONS); }
+    }
+
+    /// <summary>
+    /// The icon (sprite name) of that currency type; empty when the table has no such type.
+    /// </summary>
+    public static string GetCurrencyIcon(int type)
+    {
+        CurrencyInfo info = GetCurrency(type);
+        return info == null ? string.Empty : info.IconName;
+    }
+
+    /// <summary>
+    /// The name of that currency type, from the string table; empty when the table has no such
+    /// type.
+    /// </summary>
+    public static string GetCurrencyName(int type)
+    {
+        CurrencyInfo info = GetCurrency(type);
+        return info == null ? string.Empty : UnitySingleton<DataManager>.Instance.GetString(info._Name);
+    }
+
+    /// <summary>
+    /// The goods that stands for that currency type (its table Index, for the no-goods tip); 0
+    /// when there is none.
+    /// </summary>
+    public static int GetCurrencyGoodsIndex(int type)
+    {
+        CurrencyInfo info = GetCurrency(type);
+        return info == null ? 0 : info.GoodsIndex;
+    }
+
     static void Load()
     {
         if (config != null)

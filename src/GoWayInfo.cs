@@ -12,6 +12,18 @@ public class GoWayInfo
     public int OpenType;
 
     /// <summary>
+    /// Which page of that window the way opens (the window's own page type); 0 for its first.
+    /// </summary>
+    [XmlAttribute("SpecialType")]
+    public int SpecialType;
+
+    /// <summary>
+    /// Which sub-page of that page the way opens; 0 for its first.
+    /// </summary>
+    [XmlAttribute("SpecialType2")]
+    public int SpecialType2;
+
+    /// <summary>
     /// Takes the way: opens its window. False when there is no way to take. index and data are
     /// for the window's own pages, which are not in this build.
     /// </summary>

@@ -52,6 +52,43 @@ public class Helper
     }
 
     /// <summary>
+    /// A Unix timestamp (whole seconds since 1970-01-01 UTC) as a date.
+    /// </summary>
+    public static DateTime GetUTCTime(uint seconds)
+    {
+        return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds);
+    }
+
+    /// <summary>
+    /// The whole time left, given in seconds, as "hh:mm:ss" (hours not wrapped at a day). Below 0
+    /// counts as 0.
+    /// </summary>
+    public static string GetTimeShowAll(int seconds)
+    {
+        if (seconds < 0)
+            seconds = 0;
+        return IntToString(seconds / 3600, 2) + ":" + IntToString(seconds % 3600 / 60, 2) + ":" + IntToString(seconds % 60, 2);
+    }
+
+    /// <summary>
+    /// Sets the quality frame of that goods quality on the sprite: qualities 2 to 7 have a frame
+    /// (as GoodsData.SetQualitySprite); any other hides the sprite.
+    /// </summary>
+    public static void SetGoodQualityName(UISprite spr, int quality)
+    {
+        string name = quality >= 2 && quality <= 7 ? "Icon_00" + (24 + quality) : string.Empty;
+        if (string.IsNullOrEmpty(name))
+        {
+            spr.enabled = false;
+        }
+        else
+        {
+            spr.enabled = true;
+            spr.spriteName = name;
+        }
+    }
+
+    /// <summary>
     /// The MD5 of the text's UTF-8 bytes, as 32 lower-case hex digits.
     /// </summary>
     public static string MD5(string str)
@@ -231,5 +268,38 @@ public class Helper
             default:
                 return type.ToString();
         }
+    }
+
+    /// <summary>
+    /// The fight power a property gives: its value (scaled back first when isFloat) weighed by
+    /// the property's score in the property table (AddtionConfig, the row of that index); 0 for a
+    /// property the table does not hold. The table weighs all occupation types alike.
+    /// </summary>
+    public float GetFightPower(int occType, int proType, int value, bool isFloat)
+    {
+        AddtionConfig config = UnitySingleton<DataManager>.Instance.addtionConfig;
+        if (config == null)
+            return 0;
+        AddtionCInfo info = config.infos.Find(a => a.index == proType);
+        if (info == null)
+            return 0;
+        float v = isFloat ? value / info.GetValueScale : value;
+        return v * info.MathScore;
+    }
+
+    /// <summary>
+    /// The sprite of that grade (S, A, B) in the interface's atlas, named after the grade.
+    /// </summary>
+    public static string GetScoreIcon(EScore score)
+    {
+        return "Score_" + score;
+    }
+
+    /// <summary>
+    /// The text in the colour of that hex code (MyColor.GetColor): "[ff0000]text[-]".
+    /// </summary>
+    public static string SetColor(string text, string colorCode)
+    {
+        return "[" + colorCode + "]" + text + "[-]";
     }
 }

@@ -6,5 +6,3 @@ public static class LOG
     public static bool Log = true;
     public static bool LogError = true;
 }
-
-namespace Module.Log { }

@@ -4,4 +4,16 @@
 /// </summary>
 public class MyRecRankActiveInfo
 {
+    /// <summary>
+    /// Place, from 1.
+    /// </summary>
+    [MemberAttribute(0)]
+    public int rank;
+    [MemberAttribute(1, 32)]
+    public string szName;
+    /// <summary>
+    /// Recharged or spent.
+    /// </summary>
+    [MemberAttribute(2)]
+    public uint value;
 }

@@ -21,4 +21,14 @@ public static class MyVip
     {
         vipValue = value;
     }
+
+    /// <summary>
+    /// How many of that privilege (by its index in the VIP privilege table, e.g. 101: free
+    /// teleports) the player's VIP level gives. The VIP privilege table is not in this build, so
+    /// no level gives any: 0.
+    /// </summary>
+    public static int GetVipCountByIndex(int index)
+    {
+        return 0;
+    }
 }

@@ -31,10 +31,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     private readonly Dictionary<ushort, Action<CmdInfo>> handlers = new Dictionary<ushort, Action<CmdInfo>>();
 
     /// <summary>
-    /// The last enter-game message. Its data blobs are for Player.DeserializePackeg,
-    /// Player.DeserializeEquipment, DataManager.DeserializeStorage and
-    /// DataManager.SetVitalityData, and its money for GameCurrency, which are not in this build
-    /// yet; they are kept here until those take them.
+    /// The last enter-game message, as the server sent it (OnEnterGame applies it).
     /// </summary>
     public EnterGameCmd EnterGameData;
 
@@ -341,11 +338,35 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.byLevel = msg.level;
         player.byOccupation = msg.occupation;
         player.creatTime = msg.createtime;
+        player.byGender = msg.gender;
         players.MainPlayer = player;
         EnterGameData = msg;
+        GameCurrency.SetMoney(msg.money);
+        // The bags and the worn equipment go to the main player once it is the main player, so
+        // their checks (full bag, auto sell) count it as such.
+        if (HasData(msg.packet))
+            player.DeserializePackeg(msg.packet, PackageTYPE.P_Normal);
+        if (HasData(msg.equippacket))
+            player.DeserializePackeg(msg.equippacket, PackageTYPE.P_Equip);
+        if (HasData(msg.questpacket))
+            player.DeserializePackeg(msg.questpacket, PackageTYPE.P_Quest);
+        if (HasData(msg.equipment))
+            player.DeserializeEquipment(msg.equipment);
+        if (HasData(msg.storage))
+            UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
+        if (HasData(msg.vitality))
+            UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
         SceneManager.CurClientSceneType = ClientSceneType.SCENE_MAP;
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
+    }
+
+    /// <summary>
+    /// Whether the server sent that data blob; one it left out is not read.
+    /// </summary>
+    private static bool HasData(byte[] data)
+    {
+        return data != null && data.Length > 0;
     }
     #endregion
 

@@ -402,4 +402,33 @@ public partial class NetManager
     private void OnExpRoomBox(CmdInfo cmd)
     {
     }
+
+    #region NPC
+    /// <summary>
+    /// The NPC the main player last touched to talk to (null: none in reach), with the flag and
+    /// text the touch came with.
+    /// </summary>
+    public Monster touchNPC;
+    public bool touchNPCFlag;
+    public string touchNPCParam = string.Empty;
+
+    /// <summary>
+    /// Touches an NPC to ask the server for its dialogue. No message of that request is in this
+    /// build, so the touch is kept (touchNPC) and nothing is sent.
+    /// </summary>
+    public void TouchNPC(Monster npc, bool flag, string param)
+    {
+        touchNPC = npc;
+        touchNPCFlag = flag;
+        touchNPCParam = param ?? string.Empty;
+    }
+    #endregion
+
+    /// <summary>
+    /// Asks the server to mount or dismount the main player's ride. No message of that request is
+    /// in this build, so there is nothing to send.
+    /// </summary>
+    public void SendRideStateChange()
+    {
+    }
 }

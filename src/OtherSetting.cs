@@ -7,4 +7,9 @@ public static class OtherSetting
     /// Seconds between the asset manager's clean-ups of unused assets.
     /// </summary>
     public static float AutoClearAssetTime = 60f;
+
+    /// <summary>
+    /// The index (totem table) of the exp rune, the rune that is only fed to others.
+    /// </summary>
+    public static int ExpRuneIndex = 60000;
 }

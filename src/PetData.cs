@@ -3,5 +3,9 @@
 /// </summary>
 public class PetData
 {
+    /// <summary>
+    /// The pet's own id (Player.GetPetData).
+    /// </summary>
+    public uint ID;
     public uint Index;
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Player's data from the server: its script values (daily counts and the like) by name, and its
@@ -161,4 +162,462 @@ public partial class Player : Role
         FindRoleName = orgName;
         FindRoleFight = bFight;
     }
+
+    public byte byGender;
+    /// <summary>
+    /// Set on a player made only to show another player's details.
+    /// </summary>
+    public bool isForCheckInfo;
+    /// <summary>
+    /// Whether this is the player this client plays.
+    /// </summary>
+    public bool isMain
+    {
+        get { return UnitySingleton<PlayerManager>.Instance.MainPlayer == this; }
+    }
+
+    #region 包裹
+    /// <summary>
+    /// The bag, the equipment bag and the quest bag, each in slot order, and their slot counts.
+    /// </summary>
+    public List<Goods> PackegGoods = new List<Goods>();
+    public List<Goods> PackageEquip = new List<Goods>();
+    public List<Goods> PackageQuest = new List<Goods>();
+    public int MaxPackegItem_N;
+    public int MaxPackegItem_E;
+    public int MaxPackegItem_Q;
+    /// <summary>
+    /// What the player wears, by slot.
+    /// </summary>
+    public Dictionary<EQUIP_POS, Goods> PlayerEquipment = new Dictionary<EQUIP_POS, Goods>();
+    public List<PetData> pets = new List<PetData>();
+
+    /// <summary>
+    /// The player's pet of that id; null when the player has none such.
+    /// </summary>
+    public PetData GetPetData(uint petID)
+    {
+        for (int i = 0; i < pets.Count; i++)
+        {
+            if (pets[i].ID == petID)
+                return pets[i];
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// When each goods cooldown type can be used again, in Time.time.
+    /// </summary>
+    public Dictionary<int, float> goodsCDEnd = new Dictionary<int, float>();
+
+    /// <summary>
+    /// The seconds left before goods of that goods' cooldown type can be used again; 0 when it
+    /// can be used now.
+    /// </summary>
+    public float GetGoodsCD(Goods goods)
+    {
+        GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(goods.OrgName);
+        float end;
+        if (gd == null || !goodsCDEnd.TryGetValue(gd.CoolDownType, out end))
+            return 0;
+        return Mathf.Max(0, end - Time.time);
+    }
+
+    /// <summary>
+    /// The goods already offered to the shop by the auto sell, so each is sold once.
+    /// </summary>
+    HashSet<uint> autoSold = new HashSet<uint>();
+
+    /// <summary>
+    /// With auto sell on and fewer than 5 free bag slots, sells the goods the auto sell may sell
+    /// (Goods.CanAuotoSell) to the shop.
+    /// </summary>
+    void TryAutoSellAndEat()
+    {
+        if (!isMain || !PackegNeedAutoSell())
+            return;
+        List<uint> ids = GetAutoSellGoodsID();
+        for (int i = 0; i < ids.Count; i++)
+        {
+            if (!autoSold.Add(ids[i]))
+                continue;
+            Goods goods = GetGoods(ids[i]);
+            MSGC2S_SHOPSELL msg = new MSGC2S_SHOPSELL();
+            msg.nGoodsID = goods.ID;
+            msg.nGoodsNum = (uint)goods.Amount;
+            UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
+        }
+    }
+    #endregion
+
+    #region 属性
+    /// <summary>
+    /// The player's fight properties by id (FightShapePropType and the like), as the server sends
+    /// them.
+    /// </summary>
+    public Dictionary<int, ulong> fightProperty = new Dictionary<int, ulong>();
+
+    /// <summary>
+    /// That fight property; 0 when the server has sent none.
+    /// </summary>
+    public ulong GetPlayerFightProperty(int id)
+    {
+        ulong value;
+        fightProperty.TryGetValue(id, out value);
+        return value;
+    }
+
+    public ulong GetPlayerFightProperty(FightShapePropType type)
+    {
+        return GetPlayerFightProperty((int)type);
+    }
+
+    /// <summary>
+    /// The player's fight properties that are fractions (rates), by id, as the server sends them.
+    /// </summary>
+    public Dictionary<int, float> fightPropertyF = new Dictionary<int, float>();
+
+    /// <summary>
+    /// That fraction property; 0 when the server has sent none.
+    /// </summary>
+    public float GetPlayerFightPropertyF(int id)
+    {
+        float value;
+        fightPropertyF.TryGetValue(id, out value);
+        return value;
+    }
+
+    /// <summary>
+    /// The script value of that name as text; empty when the server has sent none.
+    /// </summary>
+    public string GetScriptDataValue(string name)
+    {
+        int value;
+        if (scriptData.TryGetValue(name, out value))
+            return value.ToString();
+        return string.Empty;
+    }
+
+    /// <summary>
+    /// Whether the player is alive.
+    /// </summary>
+    public bool isAlive = true;
+
+    public void SetIsAlive(bool alive)
+    {
+        isAlive = alive;
+    }
+
+    public void ChangeHp(ulong hp)
+    {
+        Hp = hp;
+    }
+
+    public void ChangeMp(uint mp)
+    {
+        wMp = mp;
+    }
+    #endregion
+
+    #region 模型
+    /// <summary>
+    /// The fashion set as default (0 for none) and the model of the fashion worn.
+    /// </summary>
+    public uint m_DefaultFashionIndex;
+    public int CurFashionModelID;
+    /// <summary>
+    /// The state of the model; equipment changes show in the normal state only.
+    /// </summary>
+    public ModelState modelState = ModelState.Normal;
+    /// <summary>
+    /// What the model shows of the equipment, and the effects of the worn weapon and cuirass.
+    /// </summary>
+    public EquipInfo ShowEquip = EquipInfo.Empty();
+    public Dictionary<EQUIP_POS, EffectEquipInfo> equipEffects = new Dictionary<EQUIP_POS, EffectEquipInfo>();
+    bool updateModel;
+    bool update_equip_effect;
+
+    public bool IsModelState(ModelState state)
+    {
+        return modelState == state;
+    }
+
+    /// <summary>
+    /// Puts the model back to its default (standing) action. Models play no actions in this
+    /// build, so there is nothing to play.
+    /// </summary>
+    public void PlayDefault(bool bForce)
+    {
+    }
+
+    /// <summary>
+    /// The equipment of that slot changed: the model and its effects show it on the next frame.
+    /// </summary>
+    void SetModelShowUpdate(EQUIP_POS pos)
+    {
+        SetUpdateModel();
+        SetUpdateEquipEffect();
+    }
+
+    /// <summary>
+    /// Takes what the model shows of the equipment again.
+    /// </summary>
+    void UpdateEquip()
+    {
+        ShowEquip = GetShowEquip();
+    }
+
+    /// <summary>
+    /// Takes the effects of the worn weapon and cuirass again from their strengthen level and the
+    /// number of worn pieces of their suit; bHide: show none.
+    /// </summary>
+    void UpdateEquipEffect(bool bHide)
+    {
+        equipEffects.Clear();
+        if (bHide)
+            return;
+        UpdateEquipEffect(EQUIP_POS.EPOS_WEAPON);
+        UpdateEquipEffect(EQUIP_POS.EPOS_CUIRASS);
+    }
+
+    void UpdateEquipEffect(EQUIP_POS pos)
+    {
+        Goods goods = GetEquipment(pos);
+        if (goods == null)
+            return;
+        GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(goods.OrgName);
+        if (gd == null)
+            return;
+        EffectEquipInfo eei = new EffectEquipInfo();
+        int suitCount = GetSameSuitCount(goods.GetAddValue(EGOODS_ADDON_PRO.EGAP_SUITID));
+        DataManager.UpdateEffectEquipInfo(gd.GoodIndex, goods.GetAddValue(EGOODS_ADDON_PRO.EGAP_UPGRADE_LEVEL), suitCount, pos == EQUIP_POS.EPOS_WEAPON, ref eei);
+        equipEffects[pos] = eei;
+    }
+
+    /// <summary>
+    /// The skills the enchants of the equipment in that slot give, taken off (bRemove) or put on
+    /// with it. Enchant skills and their data are not in this build, so there are none to change.
+    /// </summary>
+    void UpdateEquipEnchantSkill(EQUIP_POS pos, Goods goods, bool bRemove = false)
+    {
+    }
+
+    void Update()
+    {
+        UpdateModelShow();
+    }
+    #endregion
+
+    #region 符文
+    /// <summary>
+    /// The player's runes (the totem window): all it owns, the equipped ones flagged IsEquip; the
+    /// id of the rune in each slot, by slot (1 to 8), 0 for an empty one; the runes the bag holds
+    /// at most; and the thousand-tower floor the player has passed, which opens the slots.
+    /// </summary>
+    public List<MyTotemRuneInfo> runeList = new List<MyTotemRuneInfo>();
+    public Dictionary<int, int> myTotemPos = new Dictionary<int, int>();
+    public int m_CurTotemRuneSpace;
+    public int m_ThousandOverLayer;
+
+    public Dictionary<int, int> GetMyTotemPosInfo()
+    {
+        return myTotemPos;
+    }
+
+    /// <summary>
+    /// The owned rune of that id; null when the player has none.
+    /// </summary>
+    public MyTotemRuneInfo GetRuneByID(int runeID)
+    {
+        return runeList.Find(r => r.TotemRuneID == runeID);
+    }
+
+    /// <summary>
+    /// The id of the rune in that slot; 0 when it is empty.
+    /// </summary>
+    public int GetEquipRuneByPos(int pos)
+    {
+        int runeID;
+        myTotemPos.TryGetValue(pos, out runeID);
+        return runeID;
+    }
+
+    /// <summary>
+    /// The owned runes but the one of that id (the selected slot's, which the list would replace;
+    /// 0 leaves none out), in a new list.
+    /// </summary>
+    public List<MyTotemRuneInfo> GetPlayerRuneList(int exceptRuneID)
+    {
+        return runeList.FindAll(r => exceptRuneID == 0 || r.TotemRuneID != exceptRuneID);
+    }
+
+    /// <summary>
+    /// The properties (RuneProID) that cannot be equipped again: those of the equipped runes but
+    /// the one of that id (the selected slot's, which would be replaced).
+    /// </summary>
+    public List<int> GetRuneCanNotEquipType(int exceptRuneID)
+    {
+        List<int> pros = new List<int>();
+        for (int i = 0; i < runeList.Count; i++)
+        {
+            if (runeList[i].IsEquip && runeList[i].TotemRuneID != exceptRuneID && !pros.Contains(runeList[i].RuneProID))
+                pros.Add(runeList[i].RuneProID);
+        }
+        return pros;
+    }
+
+    /// <summary>
+    /// The runes in the bag (owned, not equipped).
+    /// </summary>
+    public int curHaveRuneNum()
+    {
+        return runeList.FindAll(r => !r.IsEquip).Count;
+    }
+
+    /// <summary>
+    /// The runes equipped.
+    /// </summary>
+    public int curUseRuneNum()
+    {
+        return runeList.FindAll(r => r.IsEquip).Count;
+    }
+    #endregion
+
+    #region 精灵
+    /// <summary>
+    /// The genie's level and the experience gained in it, the evolution form whose model it
+    /// shows, and the evolution experience its forms share, as the server sends them.
+    /// </summary>
+    public uint GenieLevel;
+    public uint GenieUpExp;
+    public uint GenieUseEvoID;
+    public uint GenieEvoExp;
+
+    /// <summary>
+    /// The level of each evolution form the genie has unlocked, by form id.
+    /// </summary>
+    public Dictionary<uint, uint> genieEvoLv = new Dictionary<uint, uint>();
+
+    /// <summary>
+    /// That evolution form's level; 0 while it is locked.
+    /// </summary>
+    public uint GetGenieEvoLv(uint evoID)
+    {
+        uint lv;
+        genieEvoLv.TryGetValue(evoID, out lv);
+        return lv;
+    }
+
+    public bool GenieEvoIsUnlock(uint evoID)
+    {
+        return GetGenieEvoLv(evoID) > 0;
+    }
+
+    /// <summary>
+    /// The genie's properties by id (GamePropertyId), as the server sends them.
+    /// </summary>
+    public Dictionary<int, int> genieProperty = new Dictionary<int, int>();
+
+    /// <summary>
+    /// That genie property; 0 when the server has sent none.
+    /// </summary>
+    public int GetGenieProValue(int id)
+    {
+        int value;
+        genieProperty.TryGetValue(id, out value);
+        return value;
+    }
+
+    /// <summary>
+    /// The genie experience the genie level goods in the bag give together: each goods' genie
+    /// experience in the goods table (EGAP_GENIE_EXP) times its amount.
+    /// </summary>
+    public uint GetPlayerGenieLevelGoodExp()
+    {
+        uint exp = 0;
+        for (int i = 0; i < PackegGoods.Count; i++)
+        {
+            GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(PackegGoods[i].OrgName);
+            if (gd == null)
+                continue;
+            int one = gd.GetAddValue(EGOODS_ADDON_PRO.EGAP_GENIE_EXP);
+            if (one > 0 && PackegGoods[i].Amount > 0)
+                exp += (uint)one * (uint)PackegGoods[i].Amount;
+        }
+        return exp;
+    }
+
+    /// <summary>
+    /// The genie evolution goods in the bag: the goods whose table gives evolution experience
+    /// (EGAP_GENIE_EVO_EXP).
+    /// </summary>
+    public List<Goods> GetPlayerGenieEvoGoods()
+    {
+        return PackegGoods.FindAll(g =>
+        {
+            GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(g.OrgName);
+            return gd != null && gd.GetAddValue(EGOODS_ADDON_PRO.EGAP_GENIE_EVO_EXP) > 0;
+        });
+    }
+    #endregion
+
+    #region 勋章
+    /// <summary>
+    /// The main player's medals: the level and the experience of each by medal id (level 0: not
+    /// activated). The server's medal message is not in this build, so nothing fills them yet.
+    /// </summary>
+    public Dictionary<uint, int> activateMedalLv = new Dictionary<uint, int>();
+    public Dictionary<uint, int> activateMedalExp = new Dictionary<uint, int>();
+
+    /// <summary>
+    /// The level of that medal; 0 when it is not activated.
+    /// </summary>
+    public int GetActivateMedalLv(uint medalID)
+    {
+        int lv;
+        activateMedalLv.TryGetValue(medalID, out lv);
+        return lv;
+    }
+
+    /// <summary>
+    /// The experience of that medal toward its next level; 0 for none.
+    /// </summary>
+    public int GetActivateMedalExp(uint medalID)
+    {
+        int exp;
+        activateMedalExp.TryGetValue(medalID, out exp);
+        return exp;
+    }
+    #endregion
+
+    #region 坐骑
+    /// <summary>
+    /// The main player's mount: its level, its experience toward the next level, and the look
+    /// (a rank) it uses. The server's mount message is not in this build, so nothing fills them
+    /// yet.
+    /// </summary>
+    public uint myRideLevel;
+    public uint myRideExp;
+    public uint myRideUseRank;
+
+    /// <summary>
+    /// The rank the mount has reached at its level (the ride table).
+    /// </summary>
+    public uint GetMyRideRank()
+    {
+        return (uint)UnitySingleton<DataManager>.Instance.GetCurRideRankByLevel((int)myRideLevel);
+    }
+
+    /// <summary>
+    /// The properties the mount adds at its level (the ride table); none when the table has no
+    /// such level.
+    /// </summary>
+    public List<PropertyBase> GetMyRideProperty()
+    {
+        RideLevelInfo info = UnitySingleton<DataManager>.Instance.GetRideLevelInfo(myRideLevel);
+        return info == null ? new List<PropertyBase>() : new List<PropertyBase>(info.proList);
+    }
+    #endregion
 }
+
+namespace Module.Log { }

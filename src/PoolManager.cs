@@ -32,4 +32,14 @@ public class PoolManager : UnitySingleton<PoolManager>
         if (onLoad != null)
             onLoad(pool);
     }
+
+    /// <summary>
+    /// Takes back a copy that the pool of that name gave. The pools keep no spare copies, so the
+    /// copy is destroyed.
+    /// </summary>
+    public void BackPool(string name, GameObject obj)
+    {
+        if (obj != null)
+            Destroy(obj);
+    }
 }

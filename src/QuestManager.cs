@@ -169,4 +169,13 @@ public class QuestManager : UnitySingleton<QuestManager>
     {
         adventureReward = msg;
     }
+
+    /// <summary>
+    /// The goods (its table Index) that stands for a quest reward of that kind (2: gold, the
+    /// currency's goods). The quest reward table is not in this build; any other kind is 0.
+    /// </summary>
+    public static int GetRewardIndex(int rewardType)
+    {
+        return rewardType == 2 ? GameCurrency.GetCurrencyGoodsIndex(51) : 0;
+    }
 }

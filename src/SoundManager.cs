@@ -13,4 +13,12 @@ public class SoundManager : UnitySingleton<SoundManager>
     public void PlaySoundForce(int soundID, bool loop)
     {
     }
+
+    /// <summary>
+    /// Plays that sound (loop: over and over). There is no sound output in this build, so nothing
+    /// plays.
+    /// </summary>
+    public void PlaySound(int soundID, bool loop = false)
+    {
+    }
 }

@@ -22,4 +22,18 @@ public class TradeManager : UnitySingleton<TradeManager>
     /// The trade (family) table; empty until the table is loaded.
     /// </summary>
     public TradeConfig tradeConfig = new TradeConfig();
+
+    /// <summary>
+    /// The trade (family) name of each player the game has been told of, by player id.
+    /// </summary>
+    public System.Collections.Generic.Dictionary<uint, string> tradeNames = new System.Collections.Generic.Dictionary<uint, string>();
+
+    /// <summary>
+    /// The trade name of that player; empty when the player is in none the game knows of.
+    /// </summary>
+    public string GetTradeNameByPlayerID(uint playerID)
+    {
+        string name;
+        return tradeNames.TryGetValue(playerID, out name) ? name : string.Empty;
+    }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The day-target panel of the activity window. Only its refresh flag is in this build.
+/// The day-target panel of the activity window: its refresh flag, its tabs' red-dot checks and
+/// which activities it lists. The panel's list itself is not in this build: it shows and hides.
 /// </summary>
 public class UIDayTargetActive : MonoBehaviour
 {
@@ -9,4 +11,74 @@ public class UIDayTargetActive : MonoBehaviour
     /// Set when the day's targets change, so the panel shows them again.
     /// </summary>
     public static bool bRefresh;
+
+    /// <summary>
+    /// Set when the timed activities' page, or the day's page, has something waiting (its tab's
+    /// red dot).
+    /// </summary>
+    public static bool bHaveTimeRedTip;
+    public static bool bNoTimeRedTip;
+
+    /// <summary>
+    /// The activity the page is to open at (its id); 0 for none.
+    /// </summary>
+    public static int jumpID;
+
+    /// <summary>
+    /// The activities the page lists (ActiveManager's list of that index): 1 the day's, 2 the
+    /// timed ones.
+    /// </summary>
+    public int showType;
+
+    /// <summary>
+    /// Checks again whether a timed activity that is open has its red dot.
+    /// </summary>
+    public static void CheckRedTipHaveTime()
+    {
+        bHaveTimeRedTip = ListHasRedTip(2);
+    }
+
+    /// <summary>
+    /// Checks again whether an activity of the day's that is open has its red dot, or a reward
+    /// stage of the day's vitality is reached and not taken (state 0).
+    /// </summary>
+    public static void CheckRedTipNoTime()
+    {
+        bool stageWaiting = false;
+        DataManager data = UnitySingleton<DataManager>.Instance;
+        for (int i = 0; i < data.vitalityStage.Count; i++)
+        {
+            if (data.vitalityStage[i].areward.GoodIndex != 0 && data.GetVitalityStageState(data.vitalityStage[i].Index) == 0)
+            {
+                stageWaiting = true;
+                break;
+            }
+        }
+        bNoTimeRedTip = stageWaiting || ListHasRedTip(1);
+    }
+
+    /// <summary>
+    /// Whether an open activity of ActiveManager's list of that index has its red dot.
+    /// </summary>
+    static bool ListHasRedTip(int type)
+    {
+        ActiveManager actives = UnitySingleton<ActiveManager>.Instance;
+        List<ActiveInfo> list = actives.GetActiveListByDay(type);
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (actives.GetActiveIsOpen(list[i].ID) && actives.RedTip(list[i]))
+                return true;
+        }
+        return false;
+    }
+
+    public void Show()
+    {
+        gameObject.SetActive(true);
+    }
+
+    public void Hide()
+    {
+        gameObject.SetActive(false);
+    }
 }

@@ -25,6 +25,8 @@ public class UIManager : UnitySingleton<UIManager>
         { UI_ID_NAME.UITopLeft, "UITopLeft_New" },
         { UI_ID_NAME.UISystemSetting, "UISysSetting" },
         { UI_ID_NAME.UIRechargeSystem, "UIRechargeSyetem" },
+        { UI_ID_NAME.UIRoleMain, "UIRoleMainCtrl" },
+        { UI_ID_NAME.UIRecActives, "UIRechargeActive" },
     };
 
     readonly Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
@@ -129,6 +131,15 @@ public class UIManager : UnitySingleton<UIManager>
     {
         UIRechargeSyetem.wantOpenUI = UIRecSyetem_Type.RECHARGE;
         Open(UI_ID_NAME.UIRechargeSystem);
+    }
+
+    /// <summary>
+    /// Opens the rank window on that ranking.
+    /// </summary>
+    public void OpenRank(ERANKLIST type)
+    {
+        UIRank.openType = type;
+        Open(UI_ID_NAME.UIRank);
     }
 
     /// <summary>
@@ -238,12 +249,11 @@ public class UIManager : UnitySingleton<UIManager>
     public static bool RedTip_RoleMain;
 
     /// <summary>
-    /// Opens the role window (UIRoleMain) on that page. The window opens on its property page
-    /// unless told otherwise; its class (UIRoleMainCtrl) is not in the build yet, so no other page
-    /// can be asked for here.
+    /// Opens the role window (UIRoleMain) on that page (its property page for Unknow).
     /// </summary>
     public void ShowPlayerUIByEMainUIType(EMainUIType type)
     {
+        UIRoleMainCtrl.OpenUIOnShow = type;
         Open(UI_ID_NAME.UIRoleMain);
     }
 
@@ -470,9 +480,19 @@ public class UIManager : UnitySingleton<UIManager>
     /// </summary>
     public void UpdateTopRightBtnList(bool bShow)
     {
-        GameObject topRight = GetUIByID(UI_ID_NAME.UITopRight_Btn);
+        UITopRight_Btn topRight = TopRightBtn();
         if (topRight != null)
-            topRight.SetActive(bShow);
+            topRight.gameObject.SetActive(bShow);
+    }
+
+    /// <summary>
+    /// The main screen's top-right buttons (the UITopRight window's part "Btn"); null when that
+    /// window is not made.
+    /// </summary>
+    UITopRight_Btn TopRightBtn()
+    {
+        UITopRight topRight = Find(UI_ID_NAME.UITopRight) as UITopRight;
+        return topRight == null ? null : topRight.btn;
     }
 
     /// <summary>
@@ -524,11 +544,11 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Opens the equipment window (UIEquipment) on that tab. Its class is not in the build yet, so
-    /// the tab cannot be chosen here (UIEquipment.openType = type, once it is).
+    /// Opens the equipment window (UIEquipment) on that tab.
     /// </summary>
     public void ShowEquipmentUI(EquipUIType type)
     {
+        UIEquipment.openType = type;
         Open(UI_ID_NAME.UIEquipment);
     }
 
@@ -609,9 +629,9 @@ public class UIManager : UnitySingleton<UIManager>
     /// </summary>
     public void UpdateBeginActiveObj()
     {
-        GameObject topRight = GetUIByID(UI_ID_NAME.UITopRight_Btn);
+        UITopRight_Btn topRight = TopRightBtn();
         if (topRight != null)
-            topRight.SendMessage("UpdateBeginActiveObj", SendMessageOptions.DontRequireReceiver);
+            topRight.UpdateBeginActiveObj();
     }
 
     /// <summary>
@@ -633,5 +653,179 @@ public class UIManager : UnitySingleton<UIManager>
     {
         UIOccSuccess.ShowSuccessInfo(typeString, modelID, modelY, modelS, desString, rotY);
         Open(UI_ID_NAME.UIOccSuccess);
+    }
+
+    /// <summary>
+    /// The goods the no-goods tip was last opened for (its table Index), and the number asked.
+    /// </summary>
+    public int noGoodTipIndex;
+    public int noGoodTipNum;
+
+    /// <summary>
+    /// Tells the player that goods (by its table Index) is lacking: opens the no-goods tip
+    /// (UINoGoodTIp) for it.
+    /// </summary>
+    public void ShowNoGoodTip(int goodsIndex, int num = 0)
+    {
+        noGoodTipIndex = goodsIndex;
+        noGoodTipNum = num;
+        Open(UI_ID_NAME.UINoGoodTIp);
+    }
+
+    /// <summary>
+    /// Opens the activity window (UIGameActive) on that tab.
+    /// </summary>
+    public void ShowGameActive(UIGACITVE_TYPE type)
+    {
+        UIGameActive.wanShowUI = type;
+        Open(UI_ID_NAME.UIGameActive);
+    }
+
+    /// <summary>
+    /// Opens the window now: its data is here (UIXuanShang.Open, when the server has sent the
+    /// bounty).
+    /// </summary>
+    public void RealOpen(UI_ID_NAME id)
+    {
+        Open(id);
+    }
+
+    /// <summary>
+    /// Closes the window of that id given as a number (a UI_ID_NAME value).
+    /// </summary>
+    public void CloseUIByID(int id)
+    {
+        CloseUIByID((UI_ID_NAME)id);
+    }
+
+    /// <summary>
+    /// Whether the currency strip (ItemPrice: gold, coupons and gems at the top of a window)
+    /// shows. The strip's window is not in this build; the flag keeps whether it shows.
+    /// </summary>
+    public bool bShowItemPrice;
+
+    /// <summary>
+    /// Shows the currency strip with its default currencies (gold, coupons, gems).
+    /// </summary>
+    public void SetDefaultCurrency()
+    {
+        bShowItemPrice = true;
+    }
+
+    /// <summary>
+    /// Hides the currency strip.
+    /// </summary>
+    public void HideItemPirce()
+    {
+        bShowItemPrice = false;
+    }
+
+    /// <summary>
+    /// Spends cost in coupons, or in gems when the coupons fall short: with coupons enough calls
+    /// onOK at once; else, with gems enough, asks first (AskCost); else shows the no-gems tip.
+    /// </summary>
+    public void TryGoodsTip_Coupon(int cost, int stringID, KeyType key, VoidHandler onOK)
+    {
+        if (GameCurrency.Coupons >= cost)
+        {
+            onOK();
+            return;
+        }
+        if (GameCurrency.Gem < cost)
+        {
+            ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(52), 0);
+            return;
+        }
+        AskCost(cost, stringID, key, onOK);
+    }
+
+    /// <summary>
+    /// Spends cost in gold: with gold enough asks first (AskCost), else shows the no-gold tip.
+    /// </summary>
+    public void TryGoodsTip_Gold(int cost, int stringID, KeyType key, VoidHandler onOK)
+    {
+        if (GameCurrency.Gold < cost)
+        {
+            ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(51), 0);
+            return;
+        }
+        AskCost(cost, stringID, key, onOK);
+    }
+
+    /// <summary>
+    /// Asks before a cost: the message box with the text of stringID (the cost in it) and a
+    /// "don't ask again" check, kept per key; OK calls onOK. Once the check was ticked, calls
+    /// onOK without asking.
+    /// </summary>
+    void AskCost(int cost, int stringID, KeyType key, VoidHandler onOK)
+    {
+        string settingKey = "CostTip_" + key;
+        if (LocalSetting.GetOnlineSetting(settingKey) > 0)
+        {
+            onOK();
+            return;
+        }
+        string text = string.Format(UnitySingleton<DataManager>.Instance.GetString(stringID), cost);
+        ShowMyMessageTip(MessageTipType.TipCanel, text, MessageDisposType.NULL, (type, bCheck, btn) =>
+        {
+            if (btn != EBtnType.OK)
+                return;
+            if (bCheck)
+                LocalSetting.SetOnlineSetting(settingKey, 1);
+            onOK();
+        });
+    }
+
+    /// <summary>
+    /// The help window's text, its title (a string id) and how the text is aligned, as last
+    /// asked.
+    /// </summary>
+    public string helpContent = string.Empty;
+    public int helpTitleID;
+    public NGUIText.Alignment helpAlignment = NGUIText.Alignment.Center;
+
+    /// <summary>
+    /// Opens the help window (UIHelp) with that text under the title of titleID.
+    /// </summary>
+    public void ShowHelp(string content, int titleID, NGUIText.Alignment alignment = NGUIText.Alignment.Center)
+    {
+        helpContent = content;
+        helpTitleID = titleID;
+        helpAlignment = alignment;
+        Open(UI_ID_NAME.UIHelp);
+    }
+
+    /// <summary>
+    /// Opens the help window with the text of contentID.
+    /// </summary>
+    public void ShowHelp(int contentID, int titleID, NGUIText.Alignment alignment = NGUIText.Alignment.Center)
+    {
+        ShowHelp(UnitySingleton<DataManager>.Instance.GetString(contentID), titleID, alignment);
+    }
+
+    /// <summary>
+    /// Turns the main screen's role button arrow (UIBottomLeft's HideRoleBtn) to where it points
+    /// while the role buttons are hidden, when that window is open.
+    /// </summary>
+    public void UpdateRoleBtnRotate()
+    {
+        GameObject bottomLeft = GetUIByID(UI_ID_NAME.UIBottomLeft);
+        if (bottomLeft != null)
+            bottomLeft.SendMessage("HideRoleBtn", SendMessageOptions.DontRequireReceiver);
+    }
+
+    /// <summary>
+    /// The window to open again when another closes, and the data to open it with, by the id of
+    /// the window that closes (SetUIReOpenData).
+    /// </summary>
+    public static Dictionary<UI_ID_NAME, KeyValuePair<UI_ID_NAME, object>> reOpenData = new Dictionary<UI_ID_NAME, KeyValuePair<UI_ID_NAME, object>>();
+
+    /// <summary>
+    /// Has the window reOpenID open again, with data, when the window closeID closes (a window
+    /// that sends the player to another to come back to).
+    /// </summary>
+    public static void SetUIReOpenData(UI_ID_NAME reOpenID, UI_ID_NAME closeID, object data)
+    {
+        reOpenData[closeID] = new KeyValuePair<UI_ID_NAME, object>(reOpenID, data);
     }
 }

@@ -9,4 +9,15 @@ public class UIRoleProperty : UIWindow
     /// </summary>
     public static int myWorldLv;
     public static float nFactor;
+
+    /// <summary>
+    /// Whether the property page has something waiting for the player (its red dot on the role
+    /// window's tab).
+    /// </summary>
+    public static bool HaveRedTip;
+
+    /// <summary>
+    /// The sub-page to show when the page opens (the role window passes it on); 0 for the first.
+    /// </summary>
+    public static int sub_type_id;
 }

@@ -1,17 +1,25 @@
 using UnityEngine;
 
 /// <summary>
-/// The top right of the main screen: the minimap (part "Map", UITopRight_Map). GetBtnType names
-/// the button list (UITopRight_Btn) the scene the player is in shows.
+/// The top right of the main screen: the minimap (part "Map", UITopRight_Map) and the button
+/// list (part "Btn", UITopRight_Btn). GetBtnType names the button list the scene the player is
+/// in shows.
 /// </summary>
 public class UITopRight : UIWindow
 {
     UITopRight_Map map;
 
+    /// <summary>
+    /// The button list (part "Btn").
+    /// </summary>
+    public UITopRight_Btn btn;
+
     public override void InitUI()
     {
         map = transform.FindChild("Map").GetComponent<UITopRight_Map>();
         map.InitUI();
+        btn = transform.FindChild("Btn").GetComponent<UITopRight_Btn>();
+        btn.InitUI();
         base.InitUI();
     }
 
@@ -19,6 +27,7 @@ public class UITopRight : UIWindow
     {
         base.Show();
         map.Show();
+        btn.Show();
     }
 
     /// <summary>

@@ -21,4 +21,12 @@ public class UIWindow : MonoBehaviour
     {
         gameObject.SetActive(false);
     }
+
+    /// <summary>
+    /// Forgets the window to open again when this one closes (UIManager's re-open data). That
+    /// data is not in this build, so there is nothing to forget.
+    /// </summary>
+    public void ClearReOpenInfo()
+    {
+    }
 }

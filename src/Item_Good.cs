@@ -1,0 +1,94 @@
+using UnityEngine;
+
+/// <summary>
+/// One goods slot: the goods' icon in its quality frame and the number of it.
+/// </summary>
+public class Item_Good : MonoBehaviour
+{
+    bool bInit = false;
+    UISprite sprIcon;
+    UISprite sprQuality;
+    UILabel labNum;
+
+    /// <summary>
+    /// The goods shown; null for none.
+    /// </summary>
+    public GoodsData goodsData;
+    /// <summary>
+    /// Whether a click on the slot is to show the goods' tip.
+    /// </summary>
+    public bool bShowTip;
+    /// <summary>
+    /// Where the slot is (the goods tip opened from it offers that place's actions), and whether
+    /// the slot takes clicks.
+    /// </summary>
+    public GoodsPosType posType = GoodsPosType.OtherDefault;
+    public bool bCanClick;
+
+    void InitComponent()
+    {
+        if (bInit)
+            return;
+        bInit = true;
+        sprIcon = transform.FindChild("SprIcon").GetComponent<UISprite>();
+        sprQuality = transform.FindChild("SprQuality").GetComponent<UISprite>();
+        labNum = transform.FindChild("LabNum").GetComponent<UILabel>();
+    }
+
+    /// <summary>
+    /// Shows that goods (null: an empty slot) and its number (0 or less: no number).
+    /// </summary>
+    public void SetData(GoodsData gd, long num = 0, bool bShowTip = true)
+    {
+        InitComponent();
+        goodsData = gd;
+        this.bShowTip = bShowTip;
+        if (gd == null)
+        {
+            sprIcon.spriteName = string.Empty;
+            sprQuality.enabled = false;
+        }
+        else
+        {
+            sprIcon.spriteName = gd.IconName;
+            gd.SetQualitySprite(sprQuality);
+        }
+        labNum.text = num > 0 ? Helper.GetNumShowString(num, 0) : string.Empty;
+    }
+
+    /// <summary>
+    /// Shows a goods the player holds: its kind, from the goods table, and the number.
+    /// </summary>
+    public void SetData(Goods gs, long num, bool bShowTip = true)
+    {
+        SetData(gs == null ? null : UnitySingleton<GoodsManager>.Instance.GetGoods(gs.OrgName), num, bShowTip);
+    }
+
+    /// <summary>
+    /// Shows an empty slot, with the icon emptySprite when one is given.
+    /// </summary>
+    public void ShowEmpty(string emptySprite = null)
+    {
+        SetData((GoodsData)null);
+        sprIcon.spriteName = emptySprite ?? string.Empty;
+    }
+
+    /// <summary>
+    /// Shows the number held against the number needed, "has/need", in red while short.
+    /// </summary>
+    public void SetNumShow(int need, int has)
+    {
+        InitComponent();
+        string text = has + "/" + need;
+        labNum.text = has < need ? MyColor.GetColor(text, EMyColor.Red) : text;
+    }
+
+    /// <summary>
+    /// Sets where the slot is and whether it takes clicks.
+    /// </summary>
+    public void Init(GoodsPosType posType, bool bCanClick = false)
+    {
+        this.posType = posType;
+        this.bCanClick = bCanClick;
+    }
+}

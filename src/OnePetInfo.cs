@@ -1,0 +1,7 @@
+/// <summary>
+/// One row of the pet table (DataManager.GetPetInfoByIndex).
+/// </summary>
+public class OnePetInfo
+{
+    public PetBaseInfo baseinfo = new PetBaseInfo();
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Teleports the main player to where a quest is done.
+/// </summary>
+public static class TransferManager
+{
+    /// <summary>
+    /// Teleports the main player to the target of the quest of that group and id (type: the kind
+    /// of teleport, 1 for a quest's target). The world's teleport and path finding are not in this
+    /// build, so the player is not moved.
+    /// </summary>
+    public static void Transfer_Quest(int groupID, int questID, int type)
+    {
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// The equipment window's list of the player's equipment, shared by its tabs. Its rows are not
+/// in this build: the list shows, for the tab it is shown for, and lists nothing.
+/// </summary>
+public class UIEquipmentList : MonoBehaviour
+{
+    /// <summary>
+    /// The tab the list is shown for.
+    /// </summary>
+    public EquipUIType curType = EquipUIType.None;
+
+    public void ShowByType(EquipUIType type)
+    {
+        curType = type;
+        gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Shows the chosen goods again after it changed. The list has no rows in this build, so
+    /// there is nothing to show again.
+    /// </summary>
+    public void RefreshCurGood()
+    {
+    }
+}
