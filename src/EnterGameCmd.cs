@@ -72,6 +72,16 @@ public class EnterGameCmd : MsgBase
     /// </summary>
     [MemberAttribute(14)]
     public byte[] vitality;
+    [MemberAttribute(15)]
+    public ulong hp;
+    [MemberAttribute(16)]
+    public ulong maxhp;
+    [MemberAttribute(17)]
+    public uint mp;
+    [MemberAttribute(18)]
+    public uint maxmp;
+    [MemberAttribute(19)]
+    public ulong exp;
 
     public EnterGameCmd()
     {

@@ -48,6 +48,20 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(SelectServerReturnCmd.CMD, OnSelectServerReturn);
         Register(SelectUserInfoListCmd.CMD, OnSelectUserInfoList);
         Register(EnterGameCmd.CMD, OnEnterGame);
+        Register(MSGS2C_COPYROOM_INFO.CMD, OnRoomLifeTime);
+        Register(MSGS2C_COPYROOM_REENTER.CMD, OnRoomReEnter);
+        Register(MSGS2C_COUNTRY.CMD, OnActiveCountry);
+        Register(MSGS2C_EVENTLOG.CMD, OnEventLog);
+        Register(MSGS2C_MISC.CMD, OnMiSCMsg);
+        Register(MSGS2C_SEALEXCHANGE.CMD, OnReSealExchangeMsg);
+        Register(MSGS2C_VIPMATCH.CMD, OnVIPMessage);
+        Register(MSGS2C_WINDOWSEFFECT.CMD, OnPostEffect);
+        Register(RelationUserListCmd.CMD, OnRankList);
+        Register(MSGS2C_TOTEM_LOTTERY.CMD, OnTotemLottery);
+        Register(MSGS2C_MC_RECHARGERANK_INFO.CMD, OnRechargeRankInfo);
+        Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
+        Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
+        Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
     }
 
     /// <summary>
@@ -339,6 +353,11 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.byOccupation = msg.occupation;
         player.creatTime = msg.createtime;
         player.byGender = msg.gender;
+        player.Hp = msg.hp;
+        player.MaxHP = msg.maxhp;
+        player.wMp = msg.mp;
+        player.MaxMP = msg.maxmp;
+        player.Exp = msg.exp;
         players.MainPlayer = player;
         EnterGameData = msg;
         GameCurrency.SetMoney(msg.money);
@@ -356,9 +375,9 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
         if (HasData(msg.vitality))
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
-        SceneManager.CurClientSceneType = ClientSceneType.SCENE_MAP;
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
+        UnitySingleton<SceneManager>.Instance.GoMapScene();
     }
 
     /// <summary>

@@ -97,21 +97,25 @@ public partial class NetManager
 
     #region 黄金时代
     /// <summary>
-    /// The last equipment lottery draw's result, for the lottery window (UILottery.Reward), and
-    /// the lottery records (UILottery.record). The lottery window is not in this build; the
-    /// messages are kept for it.
+    /// An equipment lottery draw's result: the lottery window, when open, shows it
+    /// (UILottery.Reward).
     /// </summary>
-    public MSGS2C_MISC_LOTTERY lotteryResult;
-    public MSGS2C_MISC_LOTTERY_LOG lotteryRecord;
-
     private void OnLottery(CmdInfo cmd)
     {
-        lotteryResult = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY>(cmd.body);
+        MSGS2C_MISC_LOTTERY info = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY>(cmd.body);
+        GameObject ui = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UILottery);
+        if (ui != null)
+            ui.GetComponent<UILottery>().Reward(info);
     }
 
+    /// <summary>
+    /// The lottery records: the records panel shows them on its next step
+    /// (UILotteryRecord.record).
+    /// </summary>
     private void OnLotteryRecord(CmdInfo cmd)
     {
-        lotteryRecord = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY_LOG>(cmd.body);
+        UILotteryRecord.record = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY_LOG>(cmd.body);
+        UILotteryRecord.updateDate = true;
     }
 
     /// <summary>
@@ -431,4 +435,61 @@ public partial class NetManager
     public void SendRideStateChange()
     {
     }
+    #region 排行榜, 抽奖, 充值活动
+    /// <summary>
+    /// A ranking the rank window asked for (RelationUserListCmd): the window shows it on its next
+    /// step.
+    /// </summary>
+    private void OnRankList(CmdInfo cmd)
+    {
+        UIRank.info = MySerializer.Deserialize<RelationUserListCmd>(cmd.body);
+        UIRank.bRefresh = true;
+    }
+
+    /// <summary>
+    /// A totem lottery draw's result: the lottery window shows it on its next step
+    /// (UILottery.totemMsg).
+    /// </summary>
+    private void OnTotemLottery(CmdInfo cmd)
+    {
+        UILottery.totemMsg = MySerializer.Deserialize<MSGS2C_TOTEM_LOTTERY>(cmd.body);
+    }
+
+    /// <summary>
+    /// The recharge ranking event (UIRecARank.rechargeRankMsg); the main screen shows its button.
+    /// </summary>
+    private void OnRechargeRankInfo(CmdInfo cmd)
+    {
+        UIRecARank.rechargeRankMsg = MySerializer.Deserialize<MSGS2C_MC_RECHARGERANK_INFO>(cmd.body);
+        UITopRight_Btn.refreshRecActiveShow = true;
+    }
+
+    /// <summary>
+    /// The spending ranking event (UIRecARank.costRankMsg); the main screen shows its button.
+    /// </summary>
+    private void OnCostRankInfo(CmdInfo cmd)
+    {
+        UIRecARank.costRankMsg = MySerializer.Deserialize<MSGS2C_MC_COSTRANK_INFO>(cmd.body);
+        UITopRight_Btn.refreshRecActiveShow = true;
+    }
+
+    /// <summary>
+    /// The player's place and reward state in the recharge ranking; the ranking panel shows it
+    /// on its next step.
+    /// </summary>
+    private void OnRechargeRankSelf(CmdInfo cmd)
+    {
+        UIRecARank.myRechareRankR = MySerializer.Deserialize<MSGS2C_MC_RECHARGERANK_SELFRANK>(cmd.body);
+        UIRecARank.bRefreshReward = true;
+    }
+
+    /// <summary>
+    /// The player's place and reward state in the spending ranking (see OnRechargeRankSelf).
+    /// </summary>
+    private void OnCostRankSelf(CmdInfo cmd)
+    {
+        UIRecARank.myCostRankRewardM = MySerializer.Deserialize<MSGS2C_MC_COSTRANK_SELFRANK>(cmd.body);
+        UIRecARank.bRefreshReward = true;
+    }
+    #endregion
 }

@@ -150,4 +150,19 @@ public class SceneManager : UnitySingleton<SceneManager>
         CurClientSceneType = ClientSceneType.SCENE_LOGIN;
         UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UILogin);
     }
+
+    /// <summary>
+    /// Enters the game's map and shows the main screen's windows.
+    /// </summary>
+    public void GoMapScene()
+    {
+        CurClientSceneType = ClientSceneType.SCENE_MAP;
+        UIManager ui = UnitySingleton<UIManager>.Instance;
+        ui.Open(UI_ID_NAME.UITopLeft);
+        ui.Open(UI_ID_NAME.UITopRight);
+        ui.Open(UI_ID_NAME.UILeft);
+        ui.Open(UI_ID_NAME.UIBottom);
+        ui.Open(UI_ID_NAME.UIBottomLeft);
+        ui.Open(UI_ID_NAME.UIBottomRight);
+    }
 }

@@ -31,6 +31,15 @@ public class UITopRight : UIWindow
     }
 
     /// <summary>
+    /// Shows the button list's red dots again (UIManager.ShowAllUIRedTip).
+    /// </summary>
+    void UpdateRedTip()
+    {
+        if (btn != null)
+            btn.UpdateRedTip();
+    }
+
+    /// <summary>
     /// The button list of the current scene: the arena's in the arena and the PVP field, the
     /// room's (with its leave button) in the rooms one can leave and the cross-server
     /// battlefield, else the usual function buttons.

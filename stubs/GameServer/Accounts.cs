@@ -83,6 +83,11 @@ namespace GameServer
         public byte Level;
         public byte Occupation;
         public byte Gender;
+        public ulong Hp;
+        public ulong MaxHp;
+        public uint Mp;
+        public uint MaxMp;
+        public ulong Exp;
         /// <summary>
         /// Seconds since 1970-01-01.
         /// </summary>

@@ -382,6 +382,11 @@ namespace GameServer
             msg.occupation = role.Occupation;
             msg.gender = role.Gender;
             msg.createtime = role.CreateTime;
+            msg.hp = role.Hp;
+            msg.maxhp = role.MaxHp;
+            msg.mp = role.Mp;
+            msg.maxmp = role.MaxMp;
+            msg.exp = role.Exp;
             msg.servertime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             msg.money = role.Money.ToArray();
             msg.packet = Bag(role.BagSize, role.Bag);

@@ -73,7 +73,7 @@ namespace Game.Tests
 
         static string Shown(string output, string command)
         {
-            int at = output.LastIndexOf("> " + command, StringComparison.Ordinal);
+            int at = output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal);
             Assert.True(at >= 0, "no command " + command);
             return output.Substring(at);
         }
@@ -139,6 +139,96 @@ namespace Game.Tests
             shown = Shown(run.Play(LoginScript("bob2", "secret")), "show _UIRoot");
             Assert.Equal("ServerList [UIServerList]", Part(shown, "ServerList"));
             Assert.Equal("MaxServer1 [Item_MaxServer]", Part(shown, "MaxServer1"));
+        }
+
+        /// <summary>
+        /// Runs frames (up to 10 s) until the server has logged the text, then lets the client take
+        /// it in.
+        /// </summary>
+        IEnumerable<string> WaitFor(string text)
+        {
+            for (int i = 0; i < 100 && !Logged(text); i++)
+            {
+                Thread.Sleep(100);
+                yield return "frames 2";
+            }
+            Assert.True(Logged(text), "server never logged " + text);
+            Thread.Sleep(150);
+            yield return "frames 5";
+        }
+
+        IEnumerable<string> EnterScript(Func<IEnumerable<string>> inGame)
+        {
+            foreach (string command in RegisterScript("carol3", "pw", "pw"))
+                yield return command;
+            foreach (string command in WaitFor("ServerListCmd"))
+                yield return command;
+            yield return "show " + Servers;
+            yield return "click " + Servers + "/Panel_MaxServer/Grid/MaxServer1";
+            yield return "click " + Servers + "/Panel_MinServer/Grid/MinServer1";
+            yield return "click " + Servers + "/BtnEnter";
+            foreach (string command in WaitFor("EnterGameCmd"))
+                yield return command;
+            yield return "frames 30";
+            yield return "show _UIRoot";
+            foreach (string command in inGame())
+                yield return command;
+        }
+
+        IEnumerable<string> UseHud()
+        {
+            yield return "click _UIRoot/UITopLeft/Btns/Btn_VIP";
+            yield return "show _UIRoot/UIRechargeSystem";
+        }
+
+        [Fact]
+        public void PickingAServerEntersTheGameAndTheHudShowsThePlayer()
+        {
+            string output = run.Play(EnterScript(UseHud));
+            string list = Shown(output, "show " + Servers);
+            Assert.Equal("MaxServer1 [Item_MaxServer]", Part(list, "MaxServer1"));
+            Assert.True(Logged("SelectServerQuestCmd {") && Logged("zoneid=1"));
+
+            string hud = Shown(output, "show _UIRoot");
+            Assert.Null(Part(hud, "UILogin"));
+            foreach (string window in new[] { "UITopLeft [UITopLeft_New]", "UITopRight [UITopRight]", "UILeft [UILeft_new]", "UIBottom [UIBottom_new]", "UIBottomLeft [UIBottomLeft]" })
+                Assert.Contains(window, hud);
+            Assert.Equal("LabelLV [UILabel text=\"1\"]", Part(hud, "LabelLV"));
+            Assert.Contains("LabProNum [UILabel text=\"100/100\"]", hud);
+            Assert.StartsWith("UIRechargeSystem [UIRechargeSyetem]", Part(Shown(output, "show _UIRoot/UIRechargeSystem"), "UIRechargeSystem"));
+
+            string again = Shown(run.Play(LoginScript("carol3", "pw")), "show _UIRoot");
+            Assert.Contains("Server 1", again.Substring(again.IndexOf("Item_LastServer", StringComparison.Ordinal)));
+        }
+
+        IEnumerable<string> Pushes()
+        {
+            server.Command("send MSGS2C_COPYROOM_REENTER remaincount=3");
+            foreach (string command in WaitFor("remaincount=3"))
+                yield return command;
+            yield return "show _UIRoot/UIMessageTip";
+            yield return "click _UIRoot/UIMessageTip/BtnCancel";
+            server.Command("send MSGS2C_COPYROOM_REENTER remaincount=0");
+            foreach (string command in WaitFor("remaincount=0"))
+                yield return command;
+            yield return "show _UIRoot/UIMessageTip";
+            server.Command("send MSGS2C_MISC_VITALITY_REACH nVitalityID=1 isRealReach=1 doNum=1 nCurPoint=40");
+            foreach (string command in WaitFor("nCurPoint=40"))
+                yield return command;
+            yield return "show _UIRoot/UIBottomTip";
+        }
+
+        [Fact]
+        public void ServerPushesReachTheirHandlers()
+        {
+            string output = run.Play(EnterScript(Pushes));
+            string[] tips = output.Split("> show _UIRoot/UIMessageTip");
+            Assert.Equal(3, tips.Length);
+            Assert.Contains("3", Part(tips[1], "Content"));
+            Assert.Equal("BtnCancel [UIButton]", Part(tips[1], "BtnCancel"));
+            Assert.Equal("BtnCancel (hidden)", Part(tips[2], "BtnCancel"));
+            Assert.DoesNotContain("3", Part(tips[2], "Content"));
+            Assert.Contains(Text(300101), Part(Shown(output, "show _UIRoot/UIBottomTip"), "Label"));
         }
 
         public void Dispose()
