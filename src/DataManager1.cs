@@ -443,6 +443,55 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         return elderList.Find(e => e.ElderID == elderID);
     }
 
+    void OnLoadElder(UnityEngine.Object asset)
+    {
+        ElderConfig config = asset as ElderConfig;
+        if (config != null)
+            elderList = config.elders;
+    }
+
+    /// <summary>
+    /// Whether the main player meets every requirement to fight that elder's boss (its
+    /// ElderCommandInfo rows: equipment at least as good as a goods, the weapon's or cuirass's
+    /// upgrade level, the genie's level); false when the table has no such elder.
+    /// </summary>
+    public bool IsReachCommandFightPro(int elderID)
+    {
+        ElderInfo ei = GetElderByEID((uint)elderID);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (ei == null || player == null)
+            return false;
+        for (int i = 0; i < ei.commands.Count; i++)
+        {
+            ElderCommandInfo eci = ei.commands[i];
+            bool bReach = false;
+            switch (eci.Type)
+            {
+                case 13:
+                    bReach = player.GetMyWeaponEquipIsUpgradeLevel(eci.myValue);
+                    break;
+                case 14:
+                    bReach = player.GetMyArmorEquipIsUpgradeLevel(eci.myValue);
+                    break;
+                case 15:
+                    bReach = player.GenieLevel >= eci.myValue;
+                    break;
+                default:
+                    if (eci.Type < 13)
+                    {
+                        GoodsData goodD = UnitySingleton<GoodsManager>.Instance.GetGoods(eci.myValue);
+                        Goods equip = goodD == null ? null : player.GetEquipment(goodD.EquipPos);
+                        GoodsData equipG = equip == null ? null : UnitySingleton<GoodsManager>.Instance.GetGoods(equip.OrgName);
+                        bReach = equipG != null && equipG.StepLv >= goodD.StepLv && equipG.Quality >= goodD.Quality;
+                    }
+                    break;
+            }
+            if (!bReach)
+                return false;
+        }
+        return true;
+    }
+
     /// <summary>
     /// The models' asset names, by model id; empty until the model table is loaded.
     /// </summary>
@@ -573,6 +622,15 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         StartCoroutine(LoadTable<MedalConfig>("medal", OnLoadMedal));
         StartCoroutine(LoadTable<RideConfig>("ride", OnLoadRide));
         StartCoroutine(LoadTable<NoGoodPriceConfig>("nogoodprice", OnLoadNoGoodPrice));
+        StartCoroutine(LoadTable<XMLWingRefine>("wingrefine", OnLoadWingRefine));
+        StartCoroutine(LoadTable<XMLEnchant>("enchant", OnLoadEnchant));
+        StartCoroutine(LoadTable<PetConfig>("pet", OnLoadPet));
+        StartCoroutine(LoadTable<ElderConfig>("elder", OnLoadElder));
+        StartCoroutine(LoadTable<BossConfig>("boss", OnLoadBoss));
+        StartCoroutine(LoadTable<OccStageConfig>("occstage", OnLoadOccStage));
+        StartCoroutine(LoadTable<NewFunctionConfig>("newfunction", OnLoadNewFunction));
+        StartCoroutine(LoadTable<LegendConfig>("legend", OnLoadLegend));
+        StartCoroutine(LoadTable<LinkConfig>("link", OnLoadLink));
     }
 
     /// <summary>
@@ -643,6 +701,148 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         MyCompose mc;
         composes.TryGetValue(id, out mc);
         return mc;
+    }
+
+    /// <summary>
+    /// The compose window's main types, in the table's order.
+    /// </summary>
+    public static List<int> GetComposeUIList()
+    {
+        return ui_type_list;
+    }
+
+    /// <summary>
+    /// The sub types of that main type; null for a type the table does not list.
+    /// </summary>
+    public static List<int> GetComposeUISubList(int type)
+    {
+        List<int> list;
+        ui_sub_type_list.TryGetValue(type, out list);
+        return list;
+    }
+
+    /// <summary>
+    /// The goods (table Index) listed under that main and sub type; null for none.
+    /// </summary>
+    public static List<int> GetComposeGoodsList(int type, int subtype)
+    {
+        List<int> list;
+        type_goods_list.TryGetValue((type << 8) | subtype, out list);
+        return list;
+    }
+
+    /// <summary>
+    /// The name of that compose window type (main or sub); empty for a type with no name.
+    /// </summary>
+    public static string GetComposeUIName(int type)
+    {
+        int stringID;
+        if (!composeUI.TryGetValue(type, out stringID))
+            return string.Empty;
+        return Instance.GetString(stringID);
+    }
+    #endregion
+
+    #region 翅膀升华
+    /// <summary>
+    /// The wings' refine, by the wing's goods Index.
+    /// </summary>
+    Dictionary<int, WingRefineInfo> wingRefine = new Dictionary<int, WingRefineInfo>();
+
+    void OnLoadWingRefine(UnityEngine.Object asset)
+    {
+        XMLWingRefine table = asset as XMLWingRefine;
+        for (int i = 0; i < table.wings.Count; i++)
+        {
+            if (!wingRefine.ContainsKey(table.wings[i].GoodsIndex))
+                wingRefine[table.wings[i].GoodsIndex] = table.wings[i];
+        }
+    }
+
+    /// <summary>
+    /// The refine of the wing of that goods Index; null for goods that is no wing of the table.
+    /// </summary>
+    public WingRefineInfo GetWingRefineInfo(int goodIndex)
+    {
+        WingRefineInfo info;
+        wingRefine.TryGetValue(goodIndex, out info);
+        return info;
+    }
+    #endregion
+
+    #region 附魔
+    XMLEnchant enchantConfig;
+
+    void OnLoadEnchant(UnityEngine.Object asset)
+    {
+        enchantConfig = asset as XMLEnchant;
+    }
+
+    /// <summary>
+    /// The enchant cost and chances for a scheme of that level: the row of the highest level not
+    /// above it; null when there is none.
+    /// </summary>
+    public EnchantLevel GetEnchantLv(int level)
+    {
+        EnchantLevel found = null;
+        if (enchantConfig == null)
+            return null;
+        for (int i = 0; i < enchantConfig.levels.Count; i++)
+        {
+            EnchantLevel row = enchantConfig.levels[i];
+            if (row.Level <= level && (found == null || row.Level > found.Level))
+                found = row;
+        }
+        return found;
+    }
+
+    /// <summary>
+    /// How a scheme of that quality scales its enchant: type 1 the gold cost, type 2 the success
+    /// chances; 0 for a quality or type the table does not hold.
+    /// </summary>
+    public float GetEnchantRatio(int quality, int type)
+    {
+        if (enchantConfig == null)
+            return 0;
+        EnchantRatio ratio = enchantConfig.ratios.Find(r => r.Quality == quality);
+        if (ratio == null)
+            return 0;
+        switch (type)
+        {
+            case 1:
+                return ratio.Gold;
+            case 2:
+                return ratio.Prop;
+            default:
+                return 0;
+        }
+    }
+
+    /// <summary>
+    /// The goods' enchants, one line each ("name+value" of the property table): the addons it
+    /// holds of the types its goods table row lists as enchants (its Enchant entries). With
+    /// withColor each line is in the colour of quality, or of the goods' own quality when quality
+    /// is 0. Empty for a null goods or one with no enchant.
+    /// </summary>
+    public List<string> GetEnchantStringList(Goods gs, bool withColor, int quality)
+    {
+        List<string> lines = new List<string>();
+        if (gs == null)
+            return lines;
+        GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(gs.OrgName);
+        if (gd == null)
+            return lines;
+        if (quality == 0)
+            quality = gd.Quality;
+        for (int i = 0; i < gd.enchantInfo.Count; i++)
+        {
+            PropertyBase pro = gs.GetAddon((EGOODS_ADDON_PRO)gd.enchantInfo[i].Type);
+            if (pro == null)
+                continue;
+            string line = GetAddtionProFomatString(pro.Type, pro.Value);
+            lines.Add(withColor ? MyColor.GetColor(line, (EMyColor)quality) : line);
+        }
+        return lines;
     }
     #endregion
 
@@ -763,6 +963,37 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         MonsterBase monster;
         monsters.TryGetValue(orgname, out monster);
         return monster;
+    }
+
+    /// <summary>
+    /// The name the monster of that id shows; empty when the table has none.
+    /// </summary>
+    public string GetMonsterDisName(int monsterID)
+    {
+        foreach (MonsterBase monster in monsters.Values)
+        {
+            if (monster.ID == monsterID)
+                return GetString(monster.NameID);
+        }
+        return string.Empty;
+    }
+
+    /// <summary>
+    /// Where the monster of that original name is found: the first map that shows it; null when
+    /// none does.
+    /// </summary>
+    public PosItem GetMonsterPosInfo(string orgname)
+    {
+        foreach (KeyValuePair<int, List<MonsterDistribute>> map in MonsterDistributeInfo)
+        {
+            if (map.Value.Exists(m => m.orgname == orgname))
+            {
+                PosItem pos = new PosItem();
+                pos.mapid = map.Key;
+                return pos;
+            }
+        }
+        return null;
     }
     #endregion
 
@@ -1015,6 +1246,91 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     }
     #endregion
 
+    #region 时装
+    FashionConfig _fashionConfig;
+
+    /// <summary>
+    /// The fashion table, from StreamingAssets/FashionConfig.xml, read on first use.
+    /// </summary>
+    public FashionConfig fashionConfig
+    {
+        get
+        {
+            if (_fashionConfig == null)
+            {
+                _fashionConfig = MyXML.LoadXml<FashionConfig>(Application.streamingAssetsPath + "/FashionConfig.xml", true);
+                if (_fashionConfig == null)
+                {
+                    if (LOG.LogError)
+                        Debug.LogError("fashion table missing");
+                    _fashionConfig = new FashionConfig();
+                }
+            }
+            return _fashionConfig;
+        }
+    }
+
+    /// <summary>
+    /// The fashion of that index; null when the table has none.
+    /// </summary>
+    public FashionInfo GetFashionByIndex(uint index)
+    {
+        return fashionConfig.fashions.Find(f => f.Index == index);
+    }
+    #endregion
+
+    #region 称号
+    TitleConfig _titleConfig;
+
+    /// <summary>
+    /// Every title, from StreamingAssets/TitleConfig.xml, read on first use; the title window
+    /// sorts this list.
+    /// </summary>
+    public List<RoleTitleInfo> roleTitleIndex
+    {
+        get
+        {
+            if (_titleConfig == null)
+            {
+                _titleConfig = MyXML.LoadXml<TitleConfig>(Application.streamingAssetsPath + "/TitleConfig.xml", true);
+                if (_titleConfig == null)
+                {
+                    if (LOG.LogError)
+                        Debug.LogError("title table missing");
+                    _titleConfig = new TitleConfig();
+                }
+            }
+            return _titleConfig.titles;
+        }
+    }
+
+    /// <summary>
+    /// The title of that id; null when the table has none.
+    /// </summary>
+    public RoleTitleInfo GetRoleTitleByID(int titleID)
+    {
+        return roleTitleIndex.Find(t => t.TitleID == titleID);
+    }
+
+    /// <summary>
+    /// Sets each title's state from the main player's: had (IsActivation) with its end time as
+    /// UseTime, else its table Time; worn (IsCheck) when it is the one the player wears.
+    /// </summary>
+    public void UpdateTitleInfo()
+    {
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        List<RoleTitleInfo> titles = roleTitleIndex;
+        for (int i = 0; i < titles.Count; i++)
+        {
+            int endTime = 0;
+            bool had = player != null && player.activationTitleList.TryGetValue(titles[i].TitleID, out endTime);
+            titles[i].IsActivation = had ? 1 : 0;
+            titles[i].UseTime = had ? endTime : titles[i].Time;
+            titles[i].IsCheck = had && player.TitleID == titles[i].TitleID ? 1 : 0;
+        }
+    }
+    #endregion
+
     #region 属性
     /// <summary>
     /// The name of the property of that index (the property table's AddList row); empty when the
@@ -1054,6 +1370,113 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         if (addtionConfig == null)
             return null;
         return addtionConfig.infos.Find(a => a != null && a.index == proIndex);
+    }
+    #endregion
+
+    #region 物品提示
+    /// <summary>
+    /// The equipment slot (EQUIP_POS) the player chose last: the goods tip takes off the
+    /// equipment of that slot.
+    /// </summary>
+    public int equipPos;
+
+    /// <summary>
+    /// The inlay stone of that equipment slot (its stone type and icon); null when the inlay
+    /// table has none.
+    /// </summary>
+    public InlayEInfo GetInlayStoneInfoByEquipPos(int equipPos)
+    {
+        return inlayConfig == null ? null : inlayConfig.inlayEquip.Find(e => e.EquipPos == equipPos);
+    }
+
+    /// <summary>
+    /// The inlay hole of that place (1 to 4): how it opens; null when the inlay table has none.
+    /// </summary>
+    public InlayHoleInfo GetInlayHoleByPos(int pos)
+    {
+        return inlayConfig == null ? null : inlayConfig.inlayHole.Find(h => h.Pos == pos);
+    }
+
+    /// <summary>
+    /// The addon type (EGOODS_ADDON_PRO) in which goods keep the stone of the inlay hole of that
+    /// place (the hole's ServerVID); 0 for a hole the table does not hold.
+    /// </summary>
+    public int GetInalyGoodServerValueByPos(int pos)
+    {
+        InlayHoleInfo info = GetInlayHoleByPos(pos);
+        return info == null ? 0 : info.ServerVID;
+    }
+
+    /// <summary>
+    /// The attack range as shown: the attack property's name (EGAP_BASE_ATK_ADD_CLIENT), the
+    /// separator, then "min-max", e.g. "Attack:10-20".
+    /// </summary>
+    public string GetATKAddtionProString(string separator, int minValue, int maxValue)
+    {
+        return GetAddtionProName((int)EGOODS_ADDON_PRO.EGAP_BASE_ATK_ADD_CLIENT) + separator + minValue + "-" + maxValue;
+    }
+
+    /// <summary>
+    /// The base property of that id (the property table's BaseInfo row of that AddId); null when
+    /// the table has none.
+    /// </summary>
+    public GameBasePropertyInfo GetGameBaseProInfo(int addID)
+    {
+        return addtionConfig == null ? null : addtionConfig.baseInfo.Find(b => b.AddId == addID);
+    }
+
+    /// <summary>
+    /// The legend table: the legendary properties equipment of each quality and slot may get.
+    /// </summary>
+    LegendConfig legendConfig;
+
+    void OnLoadLegend(UnityEngine.Object asset)
+    {
+        legendConfig = asset as LegendConfig;
+    }
+
+    /// <summary>
+    /// The legendary properties equipment of that quality in that slot (EQUIP_POS) may get; empty
+    /// when the table has none.
+    /// </summary>
+    public List<PropertyBase> GetLegendListByConfig(int quality, int equipPos)
+    {
+        if (legendConfig != null)
+        {
+            LegendPurple lp = legendConfig.quaList.Find(q => q.Quality == quality);
+            LegendEPos lep = lp == null ? null : lp.lep.Find(e => e.Pos == equipPos);
+            if (lep != null)
+                return lep.proList;
+        }
+        return new List<PropertyBase>();
+    }
+
+    /// <summary>
+    /// The ways to obtain goods, by id.
+    /// </summary>
+    Dictionary<int, LinkInfo> linkInfos = new Dictionary<int, LinkInfo>();
+
+    void OnLoadLink(UnityEngine.Object asset)
+    {
+        LinkConfig table = asset as LinkConfig;
+        if (table == null)
+            return;
+        for (int i = 0; i < table.links.Count; i++)
+        {
+            if (!linkInfos.ContainsKey(table.links[i].ID))
+                linkInfos[table.links[i].ID] = table.links[i];
+        }
+    }
+
+    /// <summary>
+    /// The way to obtain goods of that id (a goods' LinkListStr lists them); null when the table
+    /// has none.
+    /// </summary>
+    public LinkInfo GetLinkInfoById(int id)
+    {
+        LinkInfo info;
+        linkInfos.TryGetValue(id, out info);
+        return info;
     }
     #endregion
 
@@ -1133,6 +1556,90 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         petInfos.TryGetValue(index, out info);
         return info;
     }
+
+    /// <summary>
+    /// The pet table: star ranks, talents and pet skills; null until it is loaded.
+    /// </summary>
+    PetConfig petConfig;
+
+    /// <summary>
+    /// The goods that feed pets; empty until the pet table is loaded.
+    /// </summary>
+    public List<PetFeed> petFeeds = new List<PetFeed>();
+
+    void OnLoadPet(UnityEngine.Object asset)
+    {
+        PetConfig config = asset as PetConfig;
+        if (config == null)
+            return;
+        petConfig = config;
+        petFeeds = config.feeds;
+        petInfos.Clear();
+        for (int i = 0; i < config.infos.Count; i++)
+            petInfos[config.infos[i].Index] = config.infos[i];
+    }
+
+    /// <summary>
+    /// The star rank row of that pet kind at that quality and star; null when the table has none.
+    /// </summary>
+    public PetSarInfo GetPetStarInfo(uint quality, uint petIndex, int star)
+    {
+        if (petConfig == null)
+            return null;
+        return petConfig.stars.Find(s => s.Quality == quality && s.Index == petIndex && s.Star == star);
+    }
+
+    public bool GameHaveThisPetTalent(int talentID)
+    {
+        return GetPetTalentInfo(talentID) != null;
+    }
+
+    /// <summary>
+    /// The pet talent of that id; null when the table has none.
+    /// </summary>
+    public PetTalentInfo GetPetTalentInfo(int talentID)
+    {
+        if (petConfig == null)
+            return null;
+        return petConfig.talents.Find(t => t.ID == talentID);
+    }
+
+    /// <summary>
+    /// The talent's row of that level; null when it has none.
+    /// </summary>
+    public PetTalentLevel GetPetTalentLevelInfo(PetTalentInfo info, int lv)
+    {
+        if (info == null)
+            return null;
+        return info.petTLevel.Find(l => l.Lv == lv);
+    }
+
+    public bool GameHaveThisSkill(int skillID)
+    {
+        return petConfig != null && petConfig.skills.Exists(s => s.ID == skillID);
+    }
+
+    /// <summary>
+    /// The skill's row of that level; null when the table has none.
+    /// </summary>
+    public Skill_Lv GetSkillLVInfo(int skillID, int lv)
+    {
+        if (petConfig == null)
+            return null;
+        return petConfig.skills.Find(s => s.ID == skillID && s.Level == lv);
+    }
+
+    /// <summary>
+    /// Whether the pet kind of that index has the skill and can raise it to that level.
+    /// </summary>
+    public bool PetHaveThisSkillAndLv(uint petIndex, int skillID, int lv)
+    {
+        OnePetInfo info = GetPetInfoByIndex(petIndex);
+        if (info == null)
+            return false;
+        PetSkillData skill = info.skills.Find(s => s.skillID == skillID);
+        return skill != null && lv <= skill.skillLv;
+    }
     #endregion
 
     #region 坐骑
@@ -1200,6 +1707,196 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         return price == null ? 0 : price.Gem;
     }
     #endregion
+
+    #region 世界Boss
+    /// <summary>
+    /// The boss window's table (the bosses, the XW boss's entries and costs); empty until it is
+    /// loaded.
+    /// </summary>
+    public BossConfig bossConfig = ScriptableObject.CreateInstance<BossConfig>();
+
+    void OnLoadBoss(UnityEngine.Object asset)
+    {
+        BossConfig config = asset as BossConfig;
+        if (config != null)
+            bossConfig = config;
+    }
+
+    /// <summary>
+    /// The bosses of that kind (MINIGAME_TYPE) and, for king bosses, of that secret realm
+    /// (sType; 0 for the other kinds), in table order, as a new list.
+    /// </summary>
+    public List<MyBossInfo> GetMyBossList(int bossType, int sType)
+    {
+        return bossConfig.bosses.FindAll(b => b.BossType == bossType && b.SType == sType);
+    }
+
+    /// <summary>
+    /// The boss of that Index; null when the table has none.
+    /// </summary>
+    public MyBossInfo GetMyBOSSInfo(int bossID)
+    {
+        return bossConfig.bosses.Find(b => b.Index == bossID);
+    }
+
+    /// <summary>
+    /// The most tiredness the world bosses give a player a day.
+    /// </summary>
+    public int GetWorldBossMaxTired()
+    {
+        return bossConfig.WorldBossMaxTired;
+    }
+
+    /// <summary>
+    /// What the XW boss's nth entry of the day costs; null when the table has no cost for it.
+    /// </summary>
+    public XWCostInfo GetXWCost(int num)
+    {
+        return bossConfig.xwCosts.Find(c => c.Num == num);
+    }
+
+    /// <summary>
+    /// The name of the player of that id fighting the world boss: one of the players in the
+    /// world; empty when none is that player.
+    /// </summary>
+    public string GetPlayerNameInWorldBoss(uint playerID)
+    {
+        Player player = UnitySingleton<PlayerManager>.Instance.GetPlayer(playerID);
+        return player == null ? string.Empty : player.DisName;
+    }
+    #endregion
+
+    #region 觉醒
+    /// <summary>
+    /// The gems a refresh of the awakening chapter costs, from the awakening table.
+    /// </summary>
+    int occStageFlashGem;
+
+    void OnLoadOccStage(UnityEngine.Object asset)
+    {
+        OccStageConfig config = asset as OccStageConfig;
+        if (config == null)
+            return;
+        awakeStageList = config.stages;
+        occStageFlashGem = config.FlashGem;
+    }
+
+    public int GetFlashCurrencyNum()
+    {
+        return occStageFlashGem;
+    }
+    #endregion
+
+    /// <summary>
+    /// The player's name as shown with that knight value. The knight titles (their table) are
+    /// not in this build, so the name shows as it is.
+    /// </summary>
+    public string GetPlayerNameWithKnigt(string name, int knight)
+    {
+        return name;
+    }
+
+    #region 功能预告
+    /// <summary>
+    /// The feature the preview window (UINewFunction) shows; 0 for none.
+    /// </summary>
+    public int newFunctionID;
+
+    /// <summary>
+    /// The features the preview announces, by id; empty until the table is loaded.
+    /// </summary>
+    public Dictionary<int, NewFunction> newFunctions = new Dictionary<int, NewFunction>();
+
+    /// <summary>
+    /// The feature of that id; null when the table has none.
+    /// </summary>
+    public NewFunction GetNewFunction(int id)
+    {
+        NewFunction info;
+        newFunctions.TryGetValue(id, out info);
+        return info;
+    }
+
+    void OnLoadNewFunction(UnityEngine.Object asset)
+    {
+        NewFunctionConfig config = asset as NewFunctionConfig;
+        if (config == null)
+            return;
+        newFunctions.Clear();
+        for (int i = 0; i < config.list.Count; i++)
+            newFunctions[config.list[i].ID] = config.list[i];
+    }
+    #endregion
+
+    /// <summary>
+    /// The secret realm of that map (MiscConfig.mjInfos); null when the list has none.
+    /// </summary>
+    public MiJingInfo GetMijingInfo(uint mapID)
+    {
+        return miscConfig.mjInfos.Find(m => m != null && m.mapID == mapID);
+    }
+
+    #region 好友邀请
+    /// <summary>
+    /// The invitation table: the level up to which a code can be bound, the script value of the
+    /// bind reward and the targets. The table is not in this build, so it is empty.
+    /// </summary>
+    public InvitationConfig invitationConfig = ScriptableObject.CreateInstance<InvitationConfig>();
+
+    /// <summary>
+    /// The player's own invite code, and the code of the inviter the player is bound to (0 for
+    /// none), as the server reports them.
+    /// </summary>
+    public uint selfInviteCode;
+    public uint bindInviteCode;
+
+    /// <summary>
+    /// How far the player has come toward each invitation target, and the targets whose reward
+    /// was taken (1), by type and target (type &lt;&lt; 16 | idx), as the server reports them.
+    /// </summary>
+    public Dictionary<int, int> invitationValues = new Dictionary<int, int>();
+    public Dictionary<int, int> invitationRewards = new Dictionary<int, int>();
+
+    /// <summary>
+    /// How far the player has come toward that invitation target; 0 when the server has told
+    /// nothing.
+    /// </summary>
+    public int GetinvitationValue(int type, int idx)
+    {
+        int value;
+        invitationValues.TryGetValue(type << 16 | idx, out value);
+        return value;
+    }
+
+    /// <summary>
+    /// 1 when the reward of that invitation target was taken, else 0.
+    /// </summary>
+    public int GetinvitationReward(int type, int idx)
+    {
+        int value;
+        invitationRewards.TryGetValue(type << 16 | idx, out value);
+        return value;
+    }
+    #endregion
+
+    /// <summary>
+    /// Set while a family red packet waits to be grabbed: the effect layer (UIEffect) shows its
+    /// grab button. UIManager.ShowHongBaoBtn sets it.
+    /// </summary>
+    public bool bHaveOneHongBao;
+
+    /// <summary>
+    /// Whether friend requests wait for the player's approval, as the server reports it.
+    /// </summary>
+    public bool FriendNeedCensor;
+
+    /// <summary>
+    /// Applies the shadow setting (LocalSetting.SysSetting.ShadowQuality) to the scene's light.
+    /// Scenes and their lights are not in this build; the setting is kept for them.
+    /// </summary>
+    public void CheckShadowLight()
+    {
+    }
 }
 
 namespace ProtoTable { }

@@ -7,8 +7,13 @@ public enum EGOODS_ADDON_PRO
     EGAP_UPGRADE_LEVEL = 1,
     EGAP_SUITID = 2,
     EGAP_QUALITY = 3,
-    EGAP_BASE_MIN_ATK = 4,
-    EGAP_BASE_ATK_ADD_CLIENT = 5,
+    /// <summary>
+    /// The base attack as the server keeps it (its minimum; 2007 the maximum), and the attack
+    /// range shown to the player in their place (Value to Value2). The goods tip lists the base
+    /// properties 2000 to 2020 but 2006 and 2007.
+    /// </summary>
+    EGAP_BASE_MIN_ATK = 2006,
+    EGAP_BASE_ATK_ADD_CLIENT = 2001,
     EGAP_WING_HP = 6,
     EGAP_WING_SPEED = 7,
     EGAP_WING_RAISERATE = 8,

@@ -42,6 +42,14 @@ public static class GameCurrency
     }
 
     /// <summary>
+    /// Whether the player has at least need of that currency.
+    /// </summary>
+    public static bool GetCurrencyEnough(EMoneyList type, int need)
+    {
+        return GetCurrency(type) >= need;
+    }
+
+    /// <summary>
     /// The table's row of that currency type; null when it has none.
     /// </summary>
     public static CurrencyInfo GetCurrency(int type)

@@ -76,6 +76,19 @@ public class Goods
     }
 
     /// <summary>
+    /// The goods' name as shown: its kind's name in the colour of its quality (the goods table);
+    /// the OrgName for goods the table does not hold.
+    /// </summary>
+    public string DisName
+    {
+        get
+        {
+            GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(OrgName);
+            return gd == null ? OrgName : gd.GetName(true);
+        }
+    }
+
+    /// <summary>
     /// False once the time of a time-limited goods has passed.
     /// </summary>
     public bool GoodsIsEffective
@@ -97,5 +110,92 @@ public class Goods
             Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
             return player != null && !player.BInEquip(ID) && !player.BetterGoods(this);
         }
+    }
+
+    /// <summary>
+    /// The goods' score: its kind's base score (the goods table's BaseScore), and its whole table
+    /// score, base and star (BaseScore + StarScore, as GoodsManager.IsBetter weighs it). 0 for
+    /// goods the table does not hold.
+    /// </summary>
+    public int BaseScore
+    {
+        get
+        {
+            GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(OrgName);
+            return gd == null ? 0 : gd.BaseScore;
+        }
+    }
+
+    public int TotalScore
+    {
+        get
+        {
+            GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(OrgName);
+            return gd == null ? 0 : gd.BaseScore + gd.StarScore;
+        }
+    }
+
+    /// <summary>
+    /// The fight power the goods gives: its kind's (GoodsData.GetGoodsFightPower); 0 for goods
+    /// the table does not hold.
+    /// </summary>
+    public int GetGoodsFightPower()
+    {
+        GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(OrgName);
+        return gd == null ? 0 : gd.GetGoodsFightPower();
+    }
+
+    /// <summary>
+    /// The goods' legendary properties: its addons of types 2200 to 2300.
+    /// </summary>
+    public List<PropertyBase> LegendProList
+    {
+        get
+        {
+            List<PropertyBase> list = new List<PropertyBase>();
+            foreach (PropertyBase pro in Addons.Values)
+            {
+                if (pro.Type >= 2200 && pro.Type <= 2300)
+                    list.Add(pro);
+            }
+            return list;
+        }
+    }
+
+    /// <summary>
+    /// Whether the goods may be donated to the trade depot, and what the donation is worth.
+    /// </summary>
+    public bool CanDonor;
+    public int DonorValue;
+
+    /// <summary>
+    /// Whether the goods may be put up at the auction house: 1 it may.
+    /// </summary>
+    public int AuctionState;
+
+    public int GetAuctionState()
+    {
+        return AuctionState;
+    }
+
+    /// <summary>
+    /// The inlay holes of the goods that are open: those its stage (StepLv) reaches, and the VIP
+    /// ones once the VIP privilege 102 is had (the inlay table's holes 1 to 4).
+    /// </summary>
+    public int GetInlayHoleNum()
+    {
+        GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(OrgName);
+        if (gd == null)
+            return 0;
+        int num = 0;
+        for (int pos = 1; pos <= 4; pos++)
+        {
+            InlayHoleInfo info = UnitySingleton<DataManager>.Instance.GetInlayHoleByPos(pos);
+            if (info == null)
+                continue;
+            if ((info.openType == 1 && info.Value <= gd.StepLv) || (info.openType == 2 && MyVip.GetVipCountByIndex(102) > 0))
+                num++;
+        }
+        return num;
     }
 }

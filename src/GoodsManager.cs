@@ -77,6 +77,16 @@ public class GoodsManager : UnitySingleton<GoodsManager>
     }
 
     /// <summary>
+    /// The shown name of the goods of that Index, in its quality's colour when withColor is set;
+    /// empty when the table has no such goods.
+    /// </summary>
+    public string GetGoodsName(uint index, bool withColor)
+    {
+        GoodsData gd = GetGoods((int)index);
+        return gd == null ? string.Empty : gd.GetName(withColor);
+    }
+
+    /// <summary>
     /// The model of the goods of that Index for a character of that gender; 0 when the table has
     /// no such goods.
     /// </summary>

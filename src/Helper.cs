@@ -212,6 +212,17 @@ public class Helper
     }
 
     /// <summary>
+    /// A time, given in seconds, in hours and minutes: "hh:mm" (hours not wrapped at a day).
+    /// Below 0 counts as 0; the seconds are dropped.
+    /// </summary>
+    public string SetHourTimeShow(int seconds)
+    {
+        if (seconds < 0)
+            seconds = 0;
+        return IntToString(seconds / 3600, 2) + ":" + IntToString(seconds % 3600 / 60, 2);
+    }
+
+    /// <summary>
     /// The icon sprite of a PK mode: "pkmodel" and the mode's number.
     /// </summary>
     public string _GetPKIcon(EAttackModel model)
@@ -301,5 +312,83 @@ public class Helper
     public static string SetColor(string text, string colorCode)
     {
         return "[" + colorCode + "]" + text + "[-]";
+    }
+
+    /// <summary>
+    /// A chance in hundredths of a percent (10000 is sure) as shown: 5000 gives "50%", 2550
+    /// gives "25.5%".
+    /// </summary>
+    public static string GetOddString(int odds)
+    {
+        return (odds / 100f).ToString() + "%";
+    }
+
+    /// <summary>
+    /// The time a fashion has left, given in seconds: "Nd hh:mm:ss" from a day on, else
+    /// "hh:mm:ss". Below 0 counts as 0.
+    /// </summary>
+    public static string GetFashionTimeShow(int seconds)
+    {
+        if (seconds < 0)
+            seconds = 0;
+        int days = seconds / 86400;
+        if (days == 0)
+            return GetTimeShowAll(seconds);
+        return days + "d " + GetTimeShowAll(seconds % 86400);
+    }
+
+    /// <summary>
+    /// Whether the text holds a character a name or message may not: a control character, a
+    /// symbol, a character outside the basic plane (emoji), or one of [ ] \ ' " % &amp; (the
+    /// interface's colour codes and quotes).
+    /// </summary>
+    public bool CheckStrSpecial(string str)
+    {
+        if (string.IsNullOrEmpty(str))
+            return false;
+        for (int i = 0; i < str.Length; i++)
+        {
+            char c = str[i];
+            if (char.IsControl(c) || char.IsSymbol(c) || char.IsSurrogate(c) || "[]\\'\"%&".IndexOf(c) >= 0)
+                return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The forbidden words, from StreamingAssets/ForbidWords.xml, read on first use.
+    /// </summary>
+    System.Collections.Generic.List<string> forbidWords;
+
+    /// <summary>
+    /// Whether the text holds a forbidden word (any case).
+    /// </summary>
+    public bool CheckWords(string str)
+    {
+        string word;
+        return CheckWords(str, out word);
+    }
+
+    /// <summary>
+    /// Whether the text holds a forbidden word (any case); word is the first one found, else
+    /// empty.
+    /// </summary>
+    public bool CheckWords(string str, out string word)
+    {
+        word = string.Empty;
+        if (string.IsNullOrEmpty(str))
+            return false;
+        if (forbidWords == null)
+            forbidWords = MyXML.LoadXml<System.Collections.Generic.List<string>>(UnityEngine.Application.streamingAssetsPath + "/ForbidWords.xml", true)
+                ?? new System.Collections.Generic.List<string>();
+        for (int i = 0; i < forbidWords.Count; i++)
+        {
+            if (!string.IsNullOrEmpty(forbidWords[i]) && str.IndexOf(forbidWords[i], StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                word = forbidWords[i];
+                return true;
+            }
+        }
+        return false;
     }
 }

@@ -43,6 +43,7 @@ public class Item_Good : MonoBehaviour
         InitComponent();
         goodsData = gd;
         this.bShowTip = bShowTip;
+        sprIcon.color = Color.white;
         if (gd == null)
         {
             sprIcon.spriteName = string.Empty;
@@ -65,6 +66,14 @@ public class Item_Good : MonoBehaviour
     }
 
     /// <summary>
+    /// Shows a goods the player holds and the number of it (a single one shows no number).
+    /// </summary>
+    public void SetData(Goods gs)
+    {
+        SetData(gs, gs != null && gs.Amount > 1 ? gs.Amount : 0);
+    }
+
+    /// <summary>
     /// Shows an empty slot, with the icon emptySprite when one is given.
     /// </summary>
     public void ShowEmpty(string emptySprite = null)
@@ -81,6 +90,34 @@ public class Item_Good : MonoBehaviour
         InitComponent();
         string text = has + "/" + need;
         labNum.text = has < need ? MyColor.GetColor(text, EMyColor.Red) : text;
+    }
+
+    /// <summary>
+    /// Shows the number num; a single one only when showOne is set.
+    /// </summary>
+    public void SetNumShow(int num, bool showOne)
+    {
+        InitComponent();
+        labNum.text = num > 1 || (showOne && num == 1) ? Helper.GetNumShowString((long)num, 0) : string.Empty;
+    }
+
+    /// <summary>
+    /// Shows that text as the number (such as "3/5").
+    /// </summary>
+    public void SetNumString(string text)
+    {
+        InitComponent();
+        labNum.text = text;
+    }
+
+    /// <summary>
+    /// Greys the icon (the goods is lacking), or shows it in its own colour again; SetData shows
+    /// it in its own colour.
+    /// </summary>
+    public void SetIconColorGray(bool gray)
+    {
+        InitComponent();
+        sprIcon.color = gray ? Color.gray : Color.white;
     }
 
     /// <summary>

@@ -108,6 +108,7 @@ public class Item_WorldBossInfo : MonoBehaviour
 
     public void CheckMe(int cID)
     {
+        InitComponent();
         objCheck.SetActive(CurBossID == cID);
     }
 

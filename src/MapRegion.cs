@@ -33,6 +33,15 @@ public class MapRegion
     /// </summary>
     public int SceneWidth;
     public int SceneHeight;
+    /// <summary>
+    /// The map's kind (a ServerSceneType value; 101: a copy).
+    /// </summary>
+    public int MapType;
+    /// <summary>
+    /// How a player dead in the map's copy revives: 0 not at all (the copy is left), 2 on the
+    /// spot, else in peace, each after a countdown (UIReborn).
+    /// </summary>
+    public int ReviveType;
 
     /// <summary>
     /// The text of that grade (1 = D to 5 = S); empty when the map has none for it.

@@ -40,4 +40,12 @@ public class MonsterManager : UnitySingleton<MonsterManager>
         }
         return list;
     }
+
+    /// <summary>
+    /// Applies the shadow setting (LocalSetting.SysSetting.ShadowQuality) to the monsters'
+    /// shadows. Shadows are not drawn in this build; the setting is kept for them.
+    /// </summary>
+    public void CheckMonsterShadow()
+    {
+    }
 }

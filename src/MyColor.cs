@@ -47,4 +47,12 @@ public static class MyColor
     {
         return GetColor(UnitySingleton<DataManager>.Instance.GetString(stringID), color);
     }
+
+    /// <summary>
+    /// The text in the colour, as GetColor.
+    /// </summary>
+    public static string SetColor(string text, EMyColor color)
+    {
+        return GetColor(text, color);
+    }
 }

@@ -9,6 +9,14 @@ public static class MyVip
     public static int vipLV;
 
     /// <summary>
+    /// The player's own VIP level, without the trial VIP (which only shows while vipLV is 0).
+    /// </summary>
+    public static int VipRealLV
+    {
+        get { return vipLV; }
+    }
+
+    /// <summary>
     /// The main player's VIP value (the VIP experience recharges give), from the server.
     /// </summary>
     public static int vipValue;

@@ -62,6 +62,14 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
         Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
+        Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
+        Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
+        Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
+        Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
+        Register(MSGS2C_SETKEY.CMD, OnSetKey);
+        Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
+        Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
+        Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
     }
 
     /// <summary>

@@ -492,4 +492,138 @@ public partial class NetManager
         UIRecARank.bRefreshReward = true;
     }
     #endregion
+
+    #region 宠物
+    /// <summary>
+    /// A pet of the player, got or changed: it is added, or the player's pet of that id takes the
+    /// new values (in place, so the pet window's shown pet keeps them); the pet window refreshes
+    /// it on its next step and the red tips are checked again.
+    /// </summary>
+    private void OnPetInfo(CmdInfo cmd)
+    {
+        MSGS2C_PET_INFO msg = MySerializer.Deserialize<MSGS2C_PET_INFO>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (player == null)
+            return;
+        PetData pet = player.GetPetData(msg.id);
+        if (pet == null)
+        {
+            pet = new PetData();
+            pet.ID = msg.id;
+            player.pets.Add(pet);
+        }
+        pet.Index = msg.index;
+        pet.level = msg.level;
+        pet.Quality = msg.quality;
+        pet.startRank = msg.star;
+        pet.CurExp = msg.exp;
+        pet.CurMaxExp = msg.maxexp;
+        pet.TalentPoint = msg.talentpoint;
+        pet.PetCurSkill.Clear();
+        for (int i = 0; i < msg.skills.Length && i < msg.skilllvs.Length; i++)
+            pet.PetCurSkill.Add(new PetSkillData { skillID = msg.skills[i], skillLv = msg.skilllvs[i] });
+        pet.talents.Clear();
+        for (int i = 0; i < msg.talents.Length && i < msg.talentlvs.Length; i++)
+            pet.talents.Add(new PetTalentAddInfo { TalentID = msg.talents[i], TalentLv = msg.talentlvs[i] });
+        pet.equips.Clear();
+        for (int i = 0; i < msg.equipids.Length && i < msg.equipindexes.Length && i < msg.equipposes.Length && i < msg.equiplevels.Length; i++)
+            pet.equips.Add(new PetEquipSever { eID = msg.equipids[i], eIndex = msg.equipindexes[i], EquipPos = msg.equipposes[i], upLevel = msg.equiplevels[i] });
+        if (msg.fight != 0 && player.petShowData.PetID != msg.id)
+        {
+            player.petShowData.PetID = msg.id;
+            UIPet.ReFreshPetFight = true;
+        }
+        else if (msg.fight == 0 && player.petShowData.PetID == msg.id)
+        {
+            player.petShowData.PetID = 0;
+            UIPet.ReFreshPetFight = true;
+        }
+        UIPet.needRefreshPetID = msg.id;
+        if (UIPet.CurShowPet == pet)
+            UIPetDetailInfo.bNeedRefreshPetData = true;
+        UIPet.CheckPetAllFunction();
+    }
+    #endregion
+
+    #region 世界Boss、复活
+    /// <summary>
+    /// A world boss's kill log: the boss window shows it on its next step, when that boss is
+    /// the one it shows (UIWorldBoss.killLog).
+    /// </summary>
+    private void OnBossDeathLog(CmdInfo cmd)
+    {
+        UIWorldBoss.killLog = MySerializer.Deserialize<MSGS2C_BOSS_DEATHLOG>(cmd.body);
+    }
+
+    /// <summary>
+    /// The leader war boss's damage ranking: the damage panel shows it on its next step
+    /// (UIBossHurt.hurtInfo).
+    /// </summary>
+    private void OnLeaderWarHurtInfo(CmdInfo cmd)
+    {
+        UIBossHurt.hurtInfo = MySerializer.Deserialize<MSGS2C_LEADERWAR_HURTINFO>(cmd.body);
+    }
+
+    /// <summary>
+    /// The main player died: the revive window opens with who killed it and how it may revive
+    /// (UIReborn.ShowReborn).
+    /// </summary>
+    private void OnReliveInfo(CmdInfo cmd)
+    {
+        MSGS2C_RELIVE_INFO msg = MySerializer.Deserialize<MSGS2C_RELIVE_INFO>(cmd.body);
+        UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIReborn);
+        GameObject ui = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UIReborn);
+        if (ui != null)
+            ui.GetComponent<UIReborn>().ShowReborn(msg);
+    }
+    #endregion
+
+    #region 设置
+    /// <summary>
+    /// One of the main player's key values (SETKEY_TYPE) as the server now holds it, the answer
+    /// to PlayerManager.SendSetKey: it goes in Player.HotKey, the settings window shows it again,
+    /// and the fashion key changes what the model shows.
+    /// </summary>
+    private void OnSetKey(CmdInfo cmd)
+    {
+        MSGS2C_SETKEY msg = MySerializer.Deserialize<MSGS2C_SETKEY>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (player == null || msg.key >= player.HotKey.Length)
+            return;
+        player.HotKey[msg.key] = msg.value;
+        if (msg.key == (byte)SETKEY_TYPE.SHOW_CLOTH)
+            player.SetUpdateModel();
+        UISysSetting.refreshUI = true;
+    }
+
+    /// <summary>
+    /// The server's offline auto-fight settings: the settings window's offline page shows them
+    /// (UIOffLineSetting.settingMsg).
+    /// </summary>
+    private void OnOffLineSetting(CmdInfo cmd)
+    {
+        UIOffLineSetting.settingMsg = MySerializer.Deserialize<MSGS2C_SETOFFLINEAF>(cmd.body);
+        UIOffLineSetting.bRefreshSetting = true;
+    }
+    #endregion
+
+    /// <summary>
+    /// A team invitation to answer: it joins the invitations waiting (TeamManager.teamInvite),
+    /// and the main screen shows its team button, which opens them (UITeamApplyTip).
+    /// </summary>
+    private void OnTeamInvite(CmdInfo cmd)
+    {
+        UnitySingleton<TeamManager>.Instance.teamInvite.Add(MySerializer.Deserialize<MSGS2C_QUESTIFAGREED2JOINTEAM>(cmd.body));
+        UnitySingleton<UIManager>.Instance.UpdateBtnTeamAdmin();
+    }
+
+    /// <summary>
+    /// What the player's grab of a family red packet gave: the red packet window shows it
+    /// (UIHongBao.resultMsg).
+    /// </summary>
+    private void OnRedPacketResult(CmdInfo cmd)
+    {
+        UIHongBao.resultMsg = MySerializer.Deserialize<MSGS2C_FAMILY_REDPACKET_RESULT>(cmd.body);
+        UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIHongBao);
+    }
 }

@@ -163,6 +163,25 @@ public partial class Player : Role
         FindRoleFight = bFight;
     }
 
+    /// <summary>
+    /// Sends the player to the role of that original name for a quest's goal: to within range of
+    /// it, for the quest of that group and id in that state. As FindRole, the target is kept.
+    /// </summary>
+    public void FindRole(string orgName, int range, int groupID, int questID, EQuestState state)
+    {
+        FindRole(orgName);
+    }
+
+    /// <summary>
+    /// Where the player's quest goal leads.
+    /// </summary>
+    public QuestTarget tragetquest = new QuestTarget();
+
+    /// <summary>
+    /// The player's camp (CampMode); 0 for none.
+    /// </summary>
+    public byte m_btCamp;
+
     public byte byGender;
     /// <summary>
     /// Set on a player made only to show another player's details.
@@ -203,6 +222,102 @@ public partial class Player : Role
                 return pets[i];
         }
         return null;
+    }
+
+    /// <summary>
+    /// The pet the player has out.
+    /// </summary>
+    public PetShowData petShowData = new PetShowData();
+
+    /// <summary>
+    /// The fighting pet; null when none is out.
+    /// </summary>
+    public PetData GetPlayerFightPet()
+    {
+        return petShowData.PetID == 0 ? null : GetPetData(petShowData.PetID);
+    }
+
+    /// <summary>
+    /// All the player's pets, in a list of the caller's own (it may sort it).
+    /// </summary>
+    public List<PetData> GetAllPetList()
+    {
+        return new List<PetData>(pets);
+    }
+
+    /// <summary>
+    /// The player's pets other than the fighting pet.
+    /// </summary>
+    public List<PetData> GetPetWithoutFight()
+    {
+        return pets.FindAll(p => p.ID != petShowData.PetID);
+    }
+
+    /// <summary>
+    /// The player's pets of that quality; the fighting pet only when bHaveFight.
+    /// </summary>
+    public List<PetData> GetPetsByQuality(int quality, bool bHaveFight)
+    {
+        return pets.FindAll(p => p.Quality == quality && (bHaveFight || p.ID != petShowData.PetID));
+    }
+
+    /// <summary>
+    /// The pets that can be used up in the star rank-up being made (UIPetUp.petConsume): of the
+    /// kind it asks for, with at least its star rank, quality and level; the pet being raised
+    /// (UIPet.CurShowPet) is not one of them. Empty when the rank-up uses no pet.
+    /// </summary>
+    public List<PetData> GetPetToUp()
+    {
+        PetUpConsume need = UIPetUp.petConsume;
+        if (need == null)
+            return new List<PetData>();
+        uint raisedID = UIPet.CurShowPet == null ? 0 : UIPet.CurShowPet.ID;
+        return pets.FindAll(p => p.ID != raisedID && PetCanBeUsedUp(p, need.petindex, need.petRank, need.PetQuality, need.PetLevel));
+    }
+
+    /// <summary>
+    /// Whether the player has a pet other than exceptID of that kind with at least that star
+    /// rank, quality and level, to be used up in a rank-up.
+    /// </summary>
+    public bool CheckHavePetToUp(uint exceptID, uint petIndex, int rank, int quality, int level)
+    {
+        return pets.Exists(p => p.ID != exceptID && PetCanBeUsedUp(p, petIndex, rank, quality, level));
+    }
+
+    static bool PetCanBeUsedUp(PetData p, uint petIndex, int rank, int quality, int level)
+    {
+        return p.Index == petIndex && p.startRank >= rank && p.Quality >= quality && p.level >= level;
+    }
+
+    /// <summary>
+    /// The equipment the pet of that id wears; empty when the player has no such pet.
+    /// </summary>
+    public List<PetEquipSever> GetPetEquip(uint petID)
+    {
+        PetData pet = GetPetData(petID);
+        return pet == null ? new List<PetEquipSever>() : pet.equips;
+    }
+
+    /// <summary>
+    /// How many of that pet feed (goods index) the player holds.
+    /// </summary>
+    public uint GetPetFeedNum(uint feedIndex)
+    {
+        return GetSameGoodsNum((int)feedIndex);
+    }
+
+    /// <summary>
+    /// Whether the player holds any pet feed.
+    /// </summary>
+    public bool HaveAnyRaise()
+    {
+        List<PetFeed> feeds = UnitySingleton<DataManager>.Instance.petFeeds;
+        for (int i = 0; i < feeds.Count; i++)
+        {
+            if (GetPetFeedNum((uint)feeds[i].id) > 0)
+                return true;
+        }
+        return false;
     }
 
     /// <summary>
@@ -406,6 +521,52 @@ public partial class Player : Role
     {
         UpdateModelShow();
     }
+    #endregion
+
+    #region 时装
+    /// <summary>
+    /// The fashions the player owns (the wardrobe), each with when it ends.
+    /// </summary>
+    public List<MyFashionInfo> myFashions = new List<MyFashionInfo>();
+
+    /// <summary>
+    /// The owned fashion of that index; null when the player does not own it.
+    /// </summary>
+    public MyFashionInfo GetMyFashionInfo(uint index)
+    {
+        return myFashions.Find(f => f.Index == index);
+    }
+
+    /// <summary>
+    /// Whether the player owns (has activated) the fashion of that index, even if its time is up.
+    /// </summary>
+    public bool FashionIsActive(uint index)
+    {
+        return GetMyFashionInfo(index) != null;
+    }
+
+    /// <summary>
+    /// The seconds the owned fashion of that index has left: -1 for one that never ends, 0 for
+    /// one not owned or whose time is up.
+    /// </summary>
+    public int GetMyFashionLastTime(uint index)
+    {
+        MyFashionInfo info = GetMyFashionInfo(index);
+        if (info == null)
+            return 0;
+        if (info.endTime == -1)
+            return -1;
+        return Mathf.Max(0, info.endTime - (int)(Global.ServerTime / 1000));
+    }
+    #endregion
+
+    #region 称号
+    /// <summary>
+    /// The title the player wears (0 for none), and the titles it has: title id to when the
+    /// title ends, server seconds (0 for never).
+    /// </summary>
+    public uint TitleID;
+    public Dictionary<int, int> activationTitleList = new Dictionary<int, int>();
     #endregion
 
     #region 符文
@@ -618,6 +779,72 @@ public partial class Player : Role
         return info == null ? new List<PropertyBase>() : new List<PropertyBase>(info.proList);
     }
     #endregion
+
+    /// <summary>
+    /// The main player's elders: the ids of those it has opened, and the level of each skill
+    /// enchant by elder id, then enchant id. The server's elder message is not in this build, so
+    /// nothing fills them yet.
+    /// </summary>
+    public List<int> openElders = new List<int>();
+    public Dictionary<int, Dictionary<int, int>> elderEnchantLv = new Dictionary<int, Dictionary<int, int>>();
+
+    public bool GetElderIsOpen(int elderID)
+    {
+        return openElders.Contains(elderID);
+    }
+
+    /// <summary>
+    /// The level of that elder's skill enchant; 0 while it has none.
+    /// </summary>
+    public int GetElderEnchantLv(int elderID, int enchantID)
+    {
+        Dictionary<int, int> levels;
+        int lv;
+        if (elderEnchantLv.TryGetValue(elderID, out levels) && levels.TryGetValue(enchantID, out lv))
+            return lv;
+        return 0;
+    }
+
+    /// <summary>
+    /// Whether the worn weapon is upgraded to that level or higher; false with no weapon worn.
+    /// </summary>
+    public bool GetMyWeaponEquipIsUpgradeLevel(int level)
+    {
+        Goods weapon = GetEquipment(EQUIP_POS.EPOS_WEAPON);
+        return weapon != null && weapon.GetAddValue(EGOODS_ADDON_PRO.EGAP_UPGRADE_LEVEL) >= level;
+    }
+
+    /// <summary>
+    /// Whether the worn cuirass is upgraded to that level or higher; false with none worn.
+    /// </summary>
+    public bool GetMyArmorEquipIsUpgradeLevel(int level)
+    {
+        Goods armor = GetEquipment(EQUIP_POS.EPOS_CUIRASS);
+        return armor != null && armor.GetAddValue(EGOODS_ADDON_PRO.EGAP_UPGRADE_LEVEL) >= level;
+    }
+
+    /// <summary>
+    /// The property points the player has not assigned yet.
+    /// </summary>
+    public int SurplusPropPoint;
+
+    /// <summary>
+    /// Uses num of that goods, telling the player when goods cannot be used now.
+    /// </summary>
+    public void UseGoods(Goods goods, int num)
+    {
+        UseGoods(goods, num, true);
+    }
+
+    /// <summary>
+    /// The escort carriage the player has out; 0 for none.
+    /// </summary>
+    public uint CarriageID;
+
+    /// <summary>
+    /// The player's auto-fight choices (the settings window's social page).
+    /// </summary>
+    public AutoFightSetting autoFightSetting = new AutoFightSetting();
 }
 
 namespace Module.Log { }

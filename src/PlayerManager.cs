@@ -88,4 +88,47 @@ public class PlayerManager : UnitySingleton<PlayerManager>
         clone.RState = state;
         return clone;
     }
+
+    /// <summary>
+    /// A copy of that player to show in a window wearing the fashion of that index (0 for none):
+    /// a new Player of that id with the player's name, level, occupation, gender and awakening
+    /// stage, in that state. angle, bShowName and bShowEffect are for the models and head
+    /// displays, which are not in this build. Null when there is no player to copy.
+    /// </summary>
+    public Player CreatePlayerClone(uint id, Player player, RoleState state, ModelSpecialType type, float angle, bool bShowName, bool bShowEffect, uint fashionIndex)
+    {
+        if (player == null)
+            return null;
+        GameObject obj = new GameObject(player.DisName);
+        Player clone = obj.AddComponent<Player>();
+        clone.ID = id;
+        clone.DisName = player.DisName;
+        clone.byLevel = player.byLevel;
+        clone.byOccupation = player.byOccupation;
+        clone.byGender = player.byGender;
+        clone.OccStage = player.OccStage;
+        clone.RState = state;
+        clone.m_DefaultFashionIndex = fashionIndex;
+        return clone;
+    }
+
+    /// <summary>
+    /// Asks the server to change one of the main player's key values (SETKEY_TYPE); the
+    /// server's answer (MSGS2C_SETKEY) puts it in Player.HotKey.
+    /// </summary>
+    public static void SendSetKey(byte key, uint value)
+    {
+        MSGC2S_SETKEY msg = new MSGC2S_SETKEY();
+        msg.key = key;
+        msg.value = value;
+        UnitySingleton<NetManager>.Instance.GetGameNet().Send(Google.ProtocolBuffers.MySerializer.Serialize(msg));
+    }
+
+    /// <summary>
+    /// Applies the shadow setting (LocalSetting.SysSetting.ShadowQuality) to the players'
+    /// shadows. Shadows are not drawn in this build; the setting is kept for them.
+    /// </summary>
+    public void CheckPlayerShadowShow()
+    {
+    }
 }

@@ -38,6 +38,24 @@ public class QuestManager : UnitySingleton<QuestManager>
     }
 
     /// <summary>
+    /// The original name of the NPC that gives the quest of that id and group. The quest table
+    /// that names it is not in this build: empty.
+    /// </summary>
+    public string FindQuestNpcGet(int questID, int groupID)
+    {
+        return string.Empty;
+    }
+
+    /// <summary>
+    /// The original name of the NPC the quest of that id and group is handed in to. The quest
+    /// table that names it is not in this build: empty.
+    /// </summary>
+    public string FindQuestNpcSend(int questID, int groupID)
+    {
+        return string.Empty;
+    }
+
+    /// <summary>
     /// The taken quest of that id and group; null when the main player has not taken it.
     /// </summary>
     public Quest GetQuestByID(int questID, int groupID)
@@ -179,3 +197,5 @@ public class QuestManager : UnitySingleton<QuestManager>
         return rewardType == 2 ? GameCurrency.GetCurrencyGoodsIndex(51) : 0;
     }
 }
+
+namespace Games.QuestMag { }

@@ -143,6 +143,43 @@ public class SceneManager : UnitySingleton<SceneManager>
     }
 
     /// <summary>
+    /// The map's kind (MapRegion.MapType); 0 when the table has no such map.
+    /// </summary>
+    public int GetMapType(int mapID)
+    {
+        MapRegion map = GetMapInfoByID(mapID);
+        return map == null ? 0 : map.MapType;
+    }
+
+    /// <summary>
+    /// How a player dead in the map's copy revives (MapRegion.ReviveType); 0 when the table has
+    /// no such map.
+    /// </summary>
+    public int GetReviveTypeByID(int mapID)
+    {
+        MapRegion map = GetMapInfoByID(mapID);
+        return map == null ? 0 : map.ReviveType;
+    }
+
+    /// <summary>
+    /// The map the main player is on: its entry of the map table, or, for a map the table lacks,
+    /// one holding only its id.
+    /// </summary>
+    public static MapRegion CurMapInfo
+    {
+        get
+        {
+            MapRegion map = CurSceneInfo;
+            if (map == null)
+            {
+                map = new MapRegion();
+                map.MapID = (int)CurMapID;
+            }
+            return map;
+        }
+    }
+
+    /// <summary>
     /// Enters the login scene and shows the login window.
     /// </summary>
     public void GoLoginScene()

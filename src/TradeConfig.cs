@@ -6,4 +6,25 @@ public class TradeConfig
 {
     public int QuestCount;
     public string QuestScript = string.Empty;
+
+    /// <summary>
+    /// The trade skills (UITradeSkill).
+    /// </summary>
+    [System.Xml.Serialization.XmlElement("SkillList")]
+    public TradeSkillList tradeSkillList = new TradeSkillList();
+
+    /// <summary>
+    /// The trade's daily activity goals, and its reward stages with the most points a day gives
+    /// (UITradeTarget).
+    /// </summary>
+    [System.Xml.Serialization.XmlElement("Goal")]
+    public System.Collections.Generic.List<VitalityInfo> vitalitys = new System.Collections.Generic.List<VitalityInfo>();
+    [System.Xml.Serialization.XmlElement("Stages")]
+    public VitalityStage vstage = new VitalityStage();
+
+    /// <summary>
+    /// The jobs (posts) in a trade and their names.
+    /// </summary>
+    [System.Xml.Serialization.XmlElement("Job")]
+    public System.Collections.Generic.List<TradeJobInfo> jobs = new System.Collections.Generic.List<TradeJobInfo>();
 }

@@ -11,4 +11,12 @@ public static class TransferManager
     public static void Transfer_Quest(int groupID, int questID, int type)
     {
     }
+
+    /// <summary>
+    /// Teleports the main player to the role (a monster or NPC) of that original name, a quest's
+    /// goal. As Transfer_Quest above, the player is not moved.
+    /// </summary>
+    public static void Transfer_Quest(string orgName)
+    {
+    }
 }

@@ -17,4 +17,30 @@ public class UIChat : UIWindow
     {
         chatLinks.Add(new KeyValuePair<ChatDataType, string>(type, data));
     }
+
+    /// <summary>
+    /// The page the chat's goods list (the goods to show in a message) turns to: 1 up, 2 down,
+    /// 0 none.
+    /// </summary>
+    public static int GoodsPageType;
+
+    public static void UpdateGoodsPage(bool bPageUp)
+    {
+        GoodsPageType = bPageUp ? 1 : 2;
+    }
+
+    /// <summary>
+    /// The channel the chat window shows and the one it sends on when it next opens, as
+    /// SetChannel set them; bChannelSet: it should take them.
+    /// </summary>
+    public static ECHATTYPE showChannel;
+    public static ECHATTYPE sendChannel;
+    public static bool bChannelSet;
+
+    public static void SetChannel(ECHATTYPE show, ECHATTYPE send, bool bSet)
+    {
+        showChannel = show;
+        sendChannel = send;
+        bChannelSet = bSet;
+    }
 }

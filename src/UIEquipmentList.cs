@@ -24,4 +24,10 @@ public class UIEquipmentList : MonoBehaviour
     public void RefreshCurGood()
     {
     }
+
+    /// <summary>
+    /// The goods (server id) the player picked to put in the tab's slot (from its row or the goods
+    /// tip); 0 for none.
+    /// </summary>
+    public static uint WantPutInGoodID;
 }

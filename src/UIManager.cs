@@ -10,8 +10,12 @@ using UnityEngine;
 /// prefab holds, read from StreamingAssets/View/ID.txt, one line a part: "path [Class [Method]]".
 /// A path starting with '!' is a part the prefab holds hidden. A part's Class is added on it. A UIButton part calls, when clicked, Method (by default
 /// _OnClick) on the nearest component above it that has it: with the button's name if the method
-/// takes a string, else with nothing. A UIToggle part's third word is its radio group (tabs). A
+/// takes a string, else with nothing; a controller's OnUIEvent (UIController) with the button's
+/// name and EUIEvent.Click. A UIToggle part's third word is its radio group (tabs), or a Method it calls the same way when the player turns it. A
 /// tween part (UITweener) with a Method calls it the same way when the tween finishes.
+/// A slider part (UIProgressBar) with a Method calls it the same way when its value changes.
+/// A UIViewButton part (a list item the window clones, and the buttons in it) calls Method the
+/// same way when clicked, and so does each clone of it.
 /// </summary>
 public class UIManager : UnitySingleton<UIManager>
 {
@@ -24,9 +28,16 @@ public class UIManager : UnitySingleton<UIManager>
         { UI_ID_NAME.UILeft, "UILeft_new" },
         { UI_ID_NAME.UITopLeft, "UITopLeft_New" },
         { UI_ID_NAME.UISystemSetting, "UISysSetting" },
+        { UI_ID_NAME.UIActiveUnchard, "UIActiveUnchar" },
+        { UI_ID_NAME.UITeamTip, "UITeamApplyTip" },
         { UI_ID_NAME.UIRechargeSystem, "UIRechargeSyetem" },
         { UI_ID_NAME.UIRoleMain, "UIRoleMainCtrl" },
         { UI_ID_NAME.UIRecActives, "UIRechargeActive" },
+        { UI_ID_NAME.UIGoodTip, "UIGoodsTips" },
+        { UI_ID_NAME.UIWIngSystem, "UIWingSystem" },
+        { UI_ID_NAME.UIWorldBOSS, "UIWorldBoss" },
+        { UI_ID_NAME.UIFashion, "UIRoleFashion" },
+        { UI_ID_NAME.UIElderNotReachPro, "UIElderProNoReach" },
     };
 
     readonly Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
@@ -59,6 +70,8 @@ public class UIManager : UnitySingleton<UIManager>
         UIWindow window = Find(id);
         if (window != null)
         {
+            // A window hidden before shows again even when its Show does not call the base one.
+            window.gameObject.SetActive(true);
             window.Show();
             CallOpenEvent(id);
             return;
@@ -373,15 +386,33 @@ public class UIManager : UnitySingleton<UIManager>
                 string method = parts.Length > 2 ? parts[2] : "_OnClick";
                 button.onClick.Add(new EventDelegate(() => CallUp(part, method)));
             }
+            UIViewButton viewButton = component as UIViewButton;
+            if (viewButton != null && parts.Length > 2)
+                viewButton.method = parts[2];
             UIToggle toggle = component as UIToggle;
             int group;
             if (toggle != null && parts.Length > 2 && int.TryParse(parts[2], out group))
                 toggle.group = group;
+            else if (toggle != null && parts.Length > 2)
+            {
+                string method = parts[2];
+                toggle.onChange.Add(new EventDelegate(() =>
+                {
+                    if (UICamera.currentTouch == part)
+                        CallUp(part, method);
+                }));
+            }
             UITweener tweener = component as UITweener;
             if (tweener != null && parts.Length > 2)
             {
                 string method = parts[2];
                 tweener.onFinished.Add(new EventDelegate(() => CallUp(part, method)));
+            }
+            UIProgressBar bar = component as UIProgressBar;
+            if (bar != null && parts.Length > 2)
+            {
+                string method = parts[2];
+                bar.onChange.Add(new EventDelegate(() => CallUp(part, method)));
             }
         }
     }
@@ -400,7 +431,7 @@ public class UIManager : UnitySingleton<UIManager>
     /// <summary>
     /// Calls the method on the nearest component above the part that has it.
     /// </summary>
-    static void CallUp(GameObject part, string method)
+    public static void CallUp(GameObject part, string method)
     {
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         for (Transform t = part.transform.parent; t != null; t = t.parent)
@@ -417,6 +448,12 @@ public class UIManager : UnitySingleton<UIManager>
                 if (plain != null)
                 {
                     plain.Invoke(component, null);
+                    return;
+                }
+                MethodInfo withEvent = component.GetType().GetMethod(method, flags, null, new[] { typeof(string), typeof(EUIEvent) }, null);
+                if (withEvent != null)
+                {
+                    withEvent.Invoke(component, new object[] { part.name, EUIEvent.Click });
                     return;
                 }
             }
@@ -673,6 +710,72 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
+    /// Tells the player that a currency is lacking: the no-goods tip for its goods.
+    /// </summary>
+    public void ShowNoGoodTip(GoodsSystem.MoneyIndex moneyIndex)
+    {
+        ShowNoGoodTip((int)moneyIndex, 0);
+    }
+
+    /// <summary>
+    /// The goods the goods tip was last opened for, where it was opened from, and the caller's
+    /// extra value.
+    /// </summary>
+    public GoodsData goodsTipData;
+    public GoodsPosType goodsTipPosType;
+    public object goodsTipAddData;
+
+    /// <summary>
+    /// Shows the goods tip (UIGoodTip) for that goods, opened from that place; adddata is the
+    /// caller's extra value. Nothing opens for a goods missing from the table. The tip shows the
+    /// goods (beside the equipment worn in its slot), then lays out its panels and the buttons
+    /// of that place.
+    /// </summary>
+    public void ShowGoodsTip(GoodsData gdata, GoodsPosType itemType, object adddata = null)
+    {
+        if (gdata == null)
+            return;
+        goodsTipData = gdata;
+        goodsTipPosType = itemType;
+        goodsTipAddData = adddata;
+        Open(UI_ID_NAME.UIGoodTip);
+        UIGoodsTips tips = Find(UI_ID_NAME.UIGoodTip) as UIGoodsTips;
+        if (tips == null)
+            return;
+        // The goods and totem icon atlases are references the tip's prefab holds; here they are
+        // parts of the tip.
+        if (tips.atlasGood == null)
+            tips.atlasGood = tips.transform.FindChild("AtlasGood").GetComponent<UIAtlas>();
+        if (tips.atlasTotem == null)
+            tips.atlasTotem = tips.transform.FindChild("AtlasTotem").GetComponent<UIAtlas>();
+        tips.ShowTip(gdata, itemType, adddata);
+        tips.SetUIPos();
+        tips.SetBtnState(0);
+    }
+
+    /// <summary>
+    /// What the batch window was last opened for: 1 to use goods, 2 to split a stack; the goods
+    /// (server id), its table Index and the number held.
+    /// </summary>
+    public int batchType;
+    public uint batchGoodsID;
+    public int batchGoodIndex;
+    public int batchNum;
+
+    /// <summary>
+    /// Opens the batch window (UIBatchGoods), where the player picks how many of the goods to use
+    /// (type 1) or to split off (type 2).
+    /// </summary>
+    public void ShowBatch(int type, uint goodsID, int goodIndex, int num)
+    {
+        batchType = type;
+        batchGoodsID = goodsID;
+        batchGoodIndex = goodIndex;
+        batchNum = num;
+        Open(UI_ID_NAME.UIBatchGoods);
+    }
+
+    /// <summary>
     /// Opens the activity window (UIGameActive) on that tab.
     /// </summary>
     public void ShowGameActive(UIGACITVE_TYPE type)
@@ -753,6 +856,32 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
+    /// Spends gold, gems, and coupons (gems when the coupons fall short) together: with gold or
+    /// gems short shows that no-goods tip; else, with gems to spend, asks first (AskCost, the gems
+    /// in the text of stringID) and without calls onOK at once.
+    /// </summary>
+    public void TryGoodTip(int gold, int gem, int stringID, KeyType key, VoidHandler onOK, int coupon)
+    {
+        if (GameCurrency.Gold < gold)
+        {
+            ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(51), 0);
+            return;
+        }
+        int gemCost = gem;
+        if (GameCurrency.Coupons < coupon)
+            gemCost += coupon;
+        if (GameCurrency.Gem < gemCost)
+        {
+            ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(52), 0);
+            return;
+        }
+        if (gemCost > 0)
+            AskCost(gemCost, stringID, key, onOK);
+        else
+            onOK();
+    }
+
+    /// <summary>
     /// Asks before a cost: the message box with the text of stringID (the cost in it) and a
     /// "don't ask again" check, kept per key; OK calls onOK. Once the check was ticked, calls
     /// onOK without asking.
@@ -827,5 +956,36 @@ public class UIManager : UnitySingleton<UIManager>
     public static void SetUIReOpenData(UI_ID_NAME reOpenID, UI_ID_NAME closeID, object data)
     {
         reOpenData[closeID] = new KeyValuePair<UI_ID_NAME, object>(reOpenID, data);
+    }
+
+    /// <summary>
+    /// ShowNoGoodTip for a goods index held as uint.
+    /// </summary>
+    public void ShowNoGoodTip(uint goodsIndex, int num)
+    {
+        ShowNoGoodTip((int)goodsIndex, num);
+    }
+
+    /// <summary>
+    /// Shows or hides the effect layer's button that grabs a family red packet (UIEffect), and
+    /// keeps whether one waits (DataManager.bHaveOneHongBao) for when the layer opens.
+    /// </summary>
+    public void ShowHongBaoBtn(bool bShow)
+    {
+        UnitySingleton<DataManager>.Instance.bHaveOneHongBao = bShow;
+        GameObject effect = GetUIByID(UI_ID_NAME.UIEffect);
+        if (effect != null)
+            effect.GetComponent<UIEffect>().ShowBtnHongBao(bShow);
+    }
+
+    /// <summary>
+    /// Has the main screen's bottom (UIBottom_new) show its team button as the team invitations
+    /// stand (its UpdateTeamApplyBtn), when it is open.
+    /// </summary>
+    public void UpdateBtnTeamAdmin()
+    {
+        GameObject bottom = GetUIByID(UI_ID_NAME.UIBottom);
+        if (bottom != null)
+            bottom.GetComponent<UIBottom_new>().UpdateTeamApplyBtn();
     }
 }

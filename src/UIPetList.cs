@@ -244,7 +244,7 @@ public class UIPetList : MonoBehaviour {
         RefreshAllData();     
     }
 
-    public void SetItemCheck(int itemType)
+    public void SetItemCheck(int itemType = 1)
     {
         for (int i = 0; i < MaxItemNum; ++i)
         {
@@ -361,7 +361,7 @@ public class UIPetList : MonoBehaviour {
     /// <summary>
     /// 检测是否选中了
     /// </summary>
-    public void CheckAllItemSelect(bool bShowSelect)
+    public void CheckAllItemSelect(bool bShowSelect = true)
     {
         for (int i = 0; i < itemShowList.Length; ++i)
         {

@@ -152,6 +152,7 @@ public class UIWorldBoss : UIWindow
         RequestAllData();
 
         ShowByBType((int)MINIGAME_TYPE.MINIGAME_CMD_ENTER_WORLDBOSS, 0);
+        base.Show();
     }
     void RequestAllData()
     {

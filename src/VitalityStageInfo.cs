@@ -12,4 +12,12 @@ public class VitalityStageInfo
     public int Goal;
     [XmlElement("Reward")]
     public VitalityReward areward = new VitalityReward();
+    /// <summary>
+    /// Above 0 when the stage's reward is limited by trade job (its tip only shows then), and
+    /// where the stage sits along the progress bar (x).
+    /// </summary>
+    [XmlAttribute("JobLimit")]
+    public int JobLimit;
+    [XmlAttribute("PosX")]
+    public int PosX;
 }

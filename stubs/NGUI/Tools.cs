@@ -83,6 +83,15 @@ public static class NGUITools
         box.size = new Vector3(b.size.x, b.size.y, 0f);
     }
 
+    /// <summary>Fits that collider to the widgets' bounds of its object.</summary>
+    public static void UpdateWidgetCollider(BoxCollider box, bool considerInactive)
+    {
+        if (box == null) return;
+        Bounds b = NGUIMath.CalculateRelativeWidgetBounds(box.transform, considerInactive);
+        box.center = b.center;
+        box.size = new Vector3(b.size.x, b.size.y, 0f);
+    }
+
     /// <summary>A new empty child of parent (layer and zero position/unit scale).</summary>
     public static GameObject AddChild(GameObject parent)
     {

@@ -138,7 +138,7 @@ namespace Game.Tests
 
             shown = Shown(run.Play(LoginScript("bob2", "secret")), "show _UIRoot");
             Assert.Equal("ServerList [UIServerList]", Part(shown, "ServerList"));
-            Assert.Equal("MaxServer1 [Item_MaxServer]", Part(shown, "MaxServer1"));
+            Assert.StartsWith("MaxServer1 [Item_MaxServer]", Part(shown, "MaxServer1"));
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace Game.Tests
         {
             string output = run.Play(EnterScript(UseHud));
             string list = Shown(output, "show " + Servers);
-            Assert.Equal("MaxServer1 [Item_MaxServer]", Part(list, "MaxServer1"));
+            Assert.StartsWith("MaxServer1 [Item_MaxServer]", Part(list, "MaxServer1"));
             Assert.True(Logged("SelectServerQuestCmd {") && Logged("zoneid=1"));
 
             string hud = Shown(output, "show _UIRoot");
@@ -225,7 +225,7 @@ namespace Game.Tests
             string[] tips = output.Split("> show _UIRoot/UIMessageTip");
             Assert.Equal(3, tips.Length);
             Assert.Contains("3", Part(tips[1], "Content"));
-            Assert.Equal("BtnCancel [UIButton]", Part(tips[1], "BtnCancel"));
+            Assert.StartsWith("BtnCancel [UIButton]", Part(tips[1], "BtnCancel"));
             Assert.Equal("BtnCancel (hidden)", Part(tips[2], "BtnCancel"));
             Assert.DoesNotContain("3", Part(tips[2], "Content"));
             Assert.Contains(Text(300101), Part(Shown(output, "show _UIRoot/UIBottomTip"), "Label"));

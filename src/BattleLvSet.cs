@@ -1,0 +1,7 @@
+/// <summary>
+/// The battle's level segments (BattleConfig.LvlSet). Nothing reads them in this build.
+/// </summary>
+[System.Serializable]
+public class BattleLvSet
+{
+}

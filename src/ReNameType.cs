@@ -1,0 +1,7 @@
+/// <summary>
+/// What the rename window (UIReName) renames.
+/// </summary>
+public enum ReNameType
+{
+    PlayerName,
+}

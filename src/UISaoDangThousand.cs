@@ -1,0 +1,8 @@
+/// <summary>
+/// The thousand tower sweep window's flag: the page its goods list turns to (1 up, 2 down). The
+/// window itself is not in this build.
+/// </summary>
+public class UISaoDangThousand
+{
+    public static int PageType;
+}
