@@ -72,8 +72,8 @@ public partial class NetManager
     #endregion
 
     /// <summary>
-    /// The world war's report (its two sides' scores, UIWorldWarReport.ShowThis). The report
-    /// panel and its message are not in this build; there is nothing to hand the notice to.
+    /// The world war's report (its two sides' scores, UIWorldWarReport.ShowThis). The report's
+    /// message is not in this build; there is nothing to read the scores from.
     /// </summary>
     private void OnWorldWarReport(CmdInfo cmd)
     {

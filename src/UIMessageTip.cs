@@ -45,7 +45,8 @@ public class UIMessageTip : UIWindow
 
     /// <summary>
     /// The OK and cancel buttons: the box goes, then its handler gets the answer (and whether
-    /// the check was ticked), so a handler may show another message.
+    /// the check was ticked), so a handler may show another message. A box with no handler does
+    /// its disposition itself on OK: back to login, or quit the game.
     /// </summary>
     void _OnClick(string name)
     {
@@ -67,5 +68,9 @@ public class UIMessageTip : UIWindow
         UnitySingleton<UIManager>.Instance.HideUIByID(UI_ID_NAME.UIMessageTip);
         if (answerTo != null)
             answerTo(disposType, bCheck, answer);
+        else if (answer == EBtnType.OK && disposType == MessageDisposType.RETURN_LOGIN)
+            UnitySingleton<UIManager>.Instance.ReturnLogin();
+        else if (answer == EBtnType.OK && disposType == MessageDisposType.QuitGame)
+            Application.Quit();
     }
 }
