@@ -175,6 +175,19 @@ namespace Game.Tests
                 yield return command;
         }
 
+        const string LastServerLabel = "Label [UILabel text=\"Server 1\"]";
+
+        /// <summary>
+        /// The line under the last-server item: its label, when it has one.
+        /// </summary>
+        static string LastServerPart(string shown)
+        {
+            string[] lines = shown.Split('\n');
+            int at = Array.FindIndex(lines, l => l.TrimStart().StartsWith("Item_LastServer"));
+            Assert.True(at >= 0);
+            return at + 1 < lines.Length ? lines[at + 1].Trim() : null;
+        }
+
         IEnumerable<string> UseHud()
         {
             yield return "click _UIRoot/UITopLeft/Btns/Btn_VIP";
@@ -197,8 +210,9 @@ namespace Game.Tests
             Assert.Contains("LabProNum [UILabel text=\"100/100\"]", hud);
             Assert.StartsWith("UIRechargeSystem [UIRechargeSyetem]", Part(Shown(output, "show _UIRoot/UIRechargeSystem"), "UIRechargeSystem"));
 
+            Assert.NotEqual(LastServerLabel, LastServerPart(list));
             string again = Shown(run.Play(LoginScript("carol3", "pw")), "show _UIRoot");
-            Assert.Contains("Server 1", again.Substring(again.IndexOf("Item_LastServer", StringComparison.Ordinal)));
+            Assert.Equal(LastServerLabel, LastServerPart(again));
         }
 
         IEnumerable<string> Pushes()
