@@ -336,6 +336,7 @@ public class UIManager : UnitySingleton<UIManager>
     /// </summary>
     public void ReturnLogin()
     {
+        reOpenData.Clear();
         foreach (UI_ID_NAME id in new List<UI_ID_NAME>(windows.Keys))
             CloseUIByID(id);
         UnitySingleton<SceneManager>.Instance.GoLoginScene();
@@ -956,6 +957,18 @@ public class UIManager : UnitySingleton<UIManager>
     public static void SetUIReOpenData(UI_ID_NAME reOpenID, UI_ID_NAME closeID, object data)
     {
         reOpenData[closeID] = new KeyValuePair<UI_ID_NAME, object>(reOpenID, data);
+    }
+
+    /// <summary>
+    /// The window closeID has closed: opens the window set to open again after it, once.
+    /// </summary>
+    public static void ReOpenAfter(UI_ID_NAME closeID)
+    {
+        KeyValuePair<UI_ID_NAME, object> reOpen;
+        if (!reOpenData.TryGetValue(closeID, out reOpen))
+            return;
+        reOpenData.Remove(closeID);
+        Instance.Open(reOpen.Key);
     }
 
     /// <summary>

@@ -17,16 +17,21 @@ public class UIWindow : MonoBehaviour
         gameObject.SetActive(true);
     }
 
+    /// <summary>
+    /// Hides the window, and opens the window set to open again when this one closes
+    /// (UIManager.SetUIReOpenData).
+    /// </summary>
     public virtual void Hide()
     {
         gameObject.SetActive(false);
+        UIManager.ReOpenAfter(ID);
     }
 
     /// <summary>
-    /// Forgets the window to open again when this one closes (UIManager's re-open data). That
-    /// data is not in this build, so there is nothing to forget.
+    /// Forgets the window to open again when this one closes.
     /// </summary>
     public void ClearReOpenInfo()
     {
+        UIManager.reOpenData.Remove(ID);
     }
 }
