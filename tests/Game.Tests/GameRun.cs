@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
@@ -44,6 +46,41 @@ namespace Game.Tests
                 File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
             foreach (string sub in Directory.GetDirectories(from))
                 CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
+        }
+
+        /// <summary>
+        /// A loopback port no one listens on now.
+        /// </summary>
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// What the game printed from the last run of the command on.
+        /// </summary>
+        public static string Shown(string output, string command)
+        {
+            int at = output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal);
+            Assert.True(at >= 0, "no command " + command);
+            return output.Substring(at);
+        }
+
+        /// <summary>
+        /// The first printed line of the object of that name, trimmed; null when there is none.
+        /// </summary>
+        public static string Part(string shown, string name)
+        {
+            foreach (string line in shown.Split('\n'))
+            {
+                if (line.TrimStart().StartsWith(name + " ") || line.Trim() == name)
+                    return line.Trim();
+            }
+            return null;
         }
 
         /// <summary>

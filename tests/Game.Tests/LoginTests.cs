@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Xml.Linq;
 using Xunit;
@@ -25,22 +23,13 @@ namespace Game.Tests
 
         public LoginTests()
         {
-            int web = FreePort(), login = FreePort(), game = FreePort();
+            int web = GameRun.FreePort(), login = GameRun.FreePort(), game = GameRun.FreePort();
             run.UseWebPort(web);
             run.Edit("AppConfig.xml", "<Port>9001</Port>", "<Port>" + login + "</Port>");
             string servers = Path.Combine(run.Data, "..", "servers.xml");
             File.WriteAllText(servers, File.ReadAllText(Path.Combine(GameRun.ProjectRoot(), "stubs", "GameServer", "servers.xml")).Replace("<Port>9002</Port>", "<Port>" + game + "</Port>"));
             server = new GameServer.Server(run.Assets, servers, Path.Combine(run.Data, "..", "accounts.xml"), line => { lock (serverLog) serverLog.Add(line); });
             server.Start();
-        }
-
-        static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         string Text(int id)
@@ -71,23 +60,6 @@ namespace Game.Tests
             }
         }
 
-        static string Shown(string output, string command)
-        {
-            int at = output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal);
-            Assert.True(at >= 0, "no command " + command);
-            return output.Substring(at);
-        }
-
-        static string Part(string shown, string name)
-        {
-            foreach (string line in shown.Split('\n'))
-            {
-                if (line.TrimStart().StartsWith(name + " ") || line.Trim() == name)
-                    return line.Trim();
-            }
-            return null;
-        }
-
         IEnumerable<string> RegisterScript(string name, string password1, string password2)
         {
             yield return "frames 60";
@@ -115,30 +87,30 @@ namespace Game.Tests
         [Fact]
         public void RegisterRefusesAnEmptyNameAndUnequalPasswordsAndLogsANewAccountIn()
         {
-            string shown = Shown(run.Play(RegisterScript("", "pw", "pw")), "show _UIRoot");
-            Assert.Equal("Content [UILabel text=\"" + Text(150022) + "\"]", Part(shown, "Content"));
+            string shown = GameRun.Shown(run.Play(RegisterScript("", "pw", "pw")), "show _UIRoot");
+            Assert.Equal("Content [UILabel text=\"" + Text(150022) + "\"]", GameRun.Part(shown, "Content"));
 
-            shown = Shown(run.Play(RegisterScript("alice1", "pw1", "pw2")), "show _UIRoot");
-            Assert.Equal("Content [UILabel text=\"" + Text(160205) + "\"]", Part(shown, "Content"));
+            shown = GameRun.Shown(run.Play(RegisterScript("alice1", "pw1", "pw2")), "show _UIRoot");
+            Assert.Equal("Content [UILabel text=\"" + Text(160205) + "\"]", GameRun.Part(shown, "Content"));
             Assert.False(Logged("UserLoginRegisterCmd"));
 
-            shown = Shown(run.Play(RegisterScript("alice1", "pw1", "pw1")), "show _UIRoot");
+            shown = GameRun.Shown(run.Play(RegisterScript("alice1", "pw1", "pw1")), "show _UIRoot");
             Assert.True(Logged("recv login#") && Logged("UserLoginRegisterCmd"));
             Assert.True(Logged("UserLoginnewInLoginCmd"));
-            Assert.Equal("ServerList [UIServerList]", Part(shown, "ServerList"));
+            Assert.Equal("ServerList [UIServerList]", GameRun.Part(shown, "ServerList"));
         }
 
         [Fact]
         public void LogInRefusesAWrongPasswordAndShowsTheServerListForTheRightOne()
         {
             run.Play(RegisterScript("bob2", "secret", "secret"));
-            string shown = Shown(run.Play(LoginScript("bob2", "wrong")), "show _UIRoot");
-            Assert.Equal("Content [UILabel text=\"" + Text(109102) + "\"]", Part(shown, "Content"));
-            Assert.Equal("ServerList (hidden)", Part(shown, "ServerList"));
+            string shown = GameRun.Shown(run.Play(LoginScript("bob2", "wrong")), "show _UIRoot");
+            Assert.Equal("Content [UILabel text=\"" + Text(109102) + "\"]", GameRun.Part(shown, "Content"));
+            Assert.Equal("ServerList (hidden)", GameRun.Part(shown, "ServerList"));
 
-            shown = Shown(run.Play(LoginScript("bob2", "secret")), "show _UIRoot");
-            Assert.Equal("ServerList [UIServerList]", Part(shown, "ServerList"));
-            Assert.StartsWith("MaxServer1 [Item_MaxServer]", Part(shown, "MaxServer1"));
+            shown = GameRun.Shown(run.Play(LoginScript("bob2", "secret")), "show _UIRoot");
+            Assert.Equal("ServerList [UIServerList]", GameRun.Part(shown, "ServerList"));
+            Assert.StartsWith("MaxServer1 [Item_MaxServer]", GameRun.Part(shown, "MaxServer1"));
         }
 
         /// <summary>
@@ -198,20 +170,20 @@ namespace Game.Tests
         public void PickingAServerEntersTheGameAndTheHudShowsThePlayer()
         {
             string output = run.Play(EnterScript(UseHud));
-            string list = Shown(output, "show " + Servers);
-            Assert.StartsWith("MaxServer1 [Item_MaxServer]", Part(list, "MaxServer1"));
+            string list = GameRun.Shown(output, "show " + Servers);
+            Assert.StartsWith("MaxServer1 [Item_MaxServer]", GameRun.Part(list, "MaxServer1"));
             Assert.True(Logged("SelectServerQuestCmd {") && Logged("zoneid=1"));
 
-            string hud = Shown(output, "show _UIRoot");
-            Assert.Null(Part(hud, "UILogin"));
+            string hud = GameRun.Shown(output, "show _UIRoot");
+            Assert.Null(GameRun.Part(hud, "UILogin"));
             foreach (string window in new[] { "UITopLeft [UITopLeft_New]", "UITopRight [UITopRight]", "UILeft [UILeft_new]", "UIBottom [UIBottom_new]", "UIBottomLeft [UIBottomLeft]" })
                 Assert.Contains(window, hud);
-            Assert.Equal("LabelLV [UILabel text=\"1\"]", Part(hud, "LabelLV"));
+            Assert.Equal("LabelLV [UILabel text=\"1\"]", GameRun.Part(hud, "LabelLV"));
             Assert.Contains("LabProNum [UILabel text=\"100/100\"]", hud);
-            Assert.StartsWith("UIRechargeSystem [UIRechargeSyetem]", Part(Shown(output, "show _UIRoot/UIRechargeSystem"), "UIRechargeSystem"));
+            Assert.StartsWith("UIRechargeSystem [UIRechargeSyetem]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIRechargeSystem"), "UIRechargeSystem"));
 
             Assert.NotEqual(LastServerLabel, LastServerPart(list));
-            string again = Shown(run.Play(LoginScript("carol3", "pw")), "show _UIRoot");
+            string again = GameRun.Shown(run.Play(LoginScript("carol3", "pw")), "show _UIRoot");
             Assert.Equal(LastServerLabel, LastServerPart(again));
         }
 
@@ -238,11 +210,11 @@ namespace Game.Tests
             string output = run.Play(EnterScript(Pushes));
             string[] tips = output.Split("> show _UIRoot/UIMessageTip");
             Assert.Equal(3, tips.Length);
-            Assert.Contains("3", Part(tips[1], "Content"));
-            Assert.StartsWith("BtnCancel [UIButton]", Part(tips[1], "BtnCancel"));
-            Assert.Equal("BtnCancel (hidden)", Part(tips[2], "BtnCancel"));
-            Assert.DoesNotContain("3", Part(tips[2], "Content"));
-            Assert.Contains(Text(300101), Part(Shown(output, "show _UIRoot/UIBottomTip"), "Label"));
+            Assert.Contains("3", GameRun.Part(tips[1], "Content"));
+            Assert.StartsWith("BtnCancel [UIButton]", GameRun.Part(tips[1], "BtnCancel"));
+            Assert.Equal("BtnCancel (hidden)", GameRun.Part(tips[2], "BtnCancel"));
+            Assert.DoesNotContain("3", GameRun.Part(tips[2], "Content"));
+            Assert.Contains(Text(300101), GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIBottomTip"), "Label"));
         }
 
         public void Dispose()

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using GameServer;
 using Xunit;
 
@@ -16,21 +14,12 @@ namespace Game.Tests
     {
         readonly GameRun run = new GameRun();
         readonly List<string> webLog = new List<string>();
-        readonly int port = FreePort();
+        readonly int port = GameRun.FreePort();
         WebServer web;
 
         public StartTests()
         {
             run.UseWebPort(port);
-        }
-
-        static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         void StartWeb()
@@ -44,46 +33,26 @@ namespace Game.Tests
             web = null;
         }
 
-        static string Line(string output, string name)
-        {
-            foreach (string line in output.Split('\n'))
-            {
-                if (line.Trim().StartsWith(name + " ") || line.Trim() == name)
-                    return line;
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// The part of the output after the last command that starts with the text.
-        /// </summary>
-        static string After(string output, string command)
-        {
-            int at = output.LastIndexOf("> " + command, StringComparison.Ordinal);
-            Assert.True(at >= 0, "no command " + command);
-            return output.Substring(at);
-        }
-
         [Fact]
         public void StartShowsLogoThenTheCheckAndHandsOffToLogin()
         {
             StartWeb();
             string output = run.Play("show", "frames 60", "show");
             string first = output.Substring(0, output.IndexOf("> frames", StringComparison.Ordinal));
-            Assert.NotNull(Line(first, "UIStart"));
-            Assert.NotNull(Line(first, "Logo"));
-            Assert.Null(Line(first, "Logo (hidden)"));
+            Assert.NotNull(GameRun.Part(first, "UIStart"));
+            Assert.NotNull(GameRun.Part(first, "Logo"));
+            Assert.Null(GameRun.Part(first, "Logo (hidden)"));
             Assert.Contains("AssetBundleManager Initialize", output);
 
-            string last = After(output, "show");
-            string managers = Line(last, "_00_MANAGER");
+            string last = GameRun.Shown(output, "show");
+            string managers = GameRun.Part(last, "_00_MANAGER");
             foreach (string manager in new[] { "AssetBundleManager", "NetManager", "DataManager", "SDKManager", "PlayerManager", "PetManager" })
                 Assert.Contains("[" + manager + "]", managers);
-            Assert.Null(Line(last, "UIStart"));
-            Assert.NotNull(Line(last, "UICheckData"));
-            Assert.NotNull(Line(last, "Try (hidden)"));
-            Assert.NotNull(Line(last, "DownTip (hidden)"));
-            Assert.NotNull(Line(last, "UILogin"));
+            Assert.Null(GameRun.Part(last, "UIStart"));
+            Assert.NotNull(GameRun.Part(last, "UICheckData"));
+            Assert.NotNull(GameRun.Part(last, "Try (hidden)"));
+            Assert.NotNull(GameRun.Part(last, "DownTip (hidden)"));
+            Assert.NotNull(GameRun.Part(last, "UILogin"));
         }
 
         IEnumerable<string> TryWithoutThenWithTheServer()
@@ -101,15 +70,15 @@ namespace Game.Tests
         {
             string output = run.Play(TryWithoutThenWithTheServer());
             string shown = output.Substring(output.IndexOf("> show _UIRoot/UICheckData", StringComparison.Ordinal));
-            Assert.NotNull(Line(shown, "Try"));
-            string after = After(output, "show _UIRoot");
-            Assert.NotNull(Line(after, "Try (hidden)"));
-            Assert.NotNull(Line(after, "UILogin"));
+            Assert.NotNull(GameRun.Part(shown, "Try"));
+            string after = GameRun.Shown(output, "show _UIRoot");
+            Assert.NotNull(GameRun.Part(after, "Try (hidden)"));
+            Assert.NotNull(GameRun.Part(after, "UILogin"));
 
             StopWeb();
-            after = After(run.Play("frames 60", "show _UIRoot"), "show _UIRoot");
-            Assert.NotNull(Line(after, "Try (hidden)"));
-            Assert.NotNull(Line(after, "UILogin"));
+            after = GameRun.Shown(run.Play("frames 60", "show _UIRoot"), "show _UIRoot");
+            Assert.NotNull(GameRun.Part(after, "Try (hidden)"));
+            Assert.NotNull(GameRun.Part(after, "UILogin"));
         }
 
         [Fact]
@@ -118,11 +87,11 @@ namespace Game.Tests
             run.Edit("AppConfig.xml", "<AppVesion>1.0.0</AppVesion>", "<AppVesion>1.0.1</AppVesion>");
             StartWeb();
             string output = run.Play("frames 60", "show _UIRoot", "click _UIRoot/UICheckData/DownTip/GoToDown", "frames 60", "show");
-            string shown = After(output, "show _UIRoot");
-            Assert.NotNull(Line(shown, "DownTip"));
-            Assert.Null(Line(shown, "UILogin"));
-            Assert.Contains("download.html", After(output, "click"));
-            Assert.DoesNotContain("[PlayerManager]", After(output, "show"));
+            string shown = GameRun.Shown(output, "show _UIRoot");
+            Assert.NotNull(GameRun.Part(shown, "DownTip"));
+            Assert.Null(GameRun.Part(shown, "UILogin"));
+            Assert.Contains("download.html", GameRun.Shown(output, "click _UIRoot/UICheckData/DownTip/GoToDown"));
+            Assert.DoesNotContain("[PlayerManager]", GameRun.Shown(output, "show"));
         }
 
         [Fact]
@@ -130,7 +99,7 @@ namespace Game.Tests
         {
             StartWeb();
             string output = run.Play("frames 8", "show _UIRoot/UICheckData/ObjProcess", "frames 60");
-            Assert.Contains("Label_process [UILabel text=\"Downloading 100%", After(output, "show"));
+            Assert.Contains("Label_process [UILabel text=\"Downloading 100%", GameRun.Shown(output, "show _UIRoot/UICheckData/ObjProcess"));
             string saved = Path.Combine(run.Data, "PC", "b.dfont.unity3d");
             Assert.Equal(File.ReadAllText(Path.Combine(run.Assets, "res", "PC", "b.dfont.unity3d")), File.ReadAllText(saved));
             string prefs = File.ReadAllText(Path.Combine(run.Data, "PlayerPrefs.txt"));
