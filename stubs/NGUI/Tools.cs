@@ -95,17 +95,7 @@ public static class NGUITools
     /// <summary>A new empty child of parent (layer and zero position/unit scale).</summary>
     public static GameObject AddChild(GameObject parent)
     {
-        var go = new GameObject("GameObject");
-        if (parent != null)
-        {
-            Transform t = go.transform;
-            t.parent = parent.transform;
-            t.localPosition = Vector3.zero;
-            t.localRotation = Quaternion.identity;
-            t.localScale = Vector3.one;
-            go.layer = parent.layer;
-        }
-        return go;
+        return Attach(parent, new GameObject("GameObject"));
     }
 
     /// <summary>A copy of prefab placed as a child of parent at zero position and unit scale.</summary>
@@ -114,6 +104,11 @@ public static class NGUITools
         if (prefab == null) return AddChild(parent);
         GameObject go = Object.Instantiate(prefab);
         go.name = prefab.name;
+        return Attach(parent, go);
+    }
+
+    static GameObject Attach(GameObject parent, GameObject go)
+    {
         if (parent != null)
         {
             Transform t = go.transform;
