@@ -13,76 +13,19 @@ namespace Game.Tests
     /// </summary>
     public class LoginTests : IDisposable
     {
-        const string Login = "_UIRoot/UILogin/Login";
-        const string Register = "_UIRoot/UILogin/Register/Function";
-        const string Servers = "_UIRoot/UILogin/ServerList";
+        readonly ServerRun game = new ServerRun();
 
-        readonly GameRun run = new GameRun();
-        readonly List<string> serverLog = new List<string>();
-        readonly GameServer.Server server;
+        string Text(int id) => game.Text(id);
 
-        public LoginTests()
-        {
-            int web = GameRun.FreePort(), login = GameRun.FreePort(), game = GameRun.FreePort();
-            run.UseWebPort(web);
-            run.Edit("AppConfig.xml", "<Port>9001</Port>", "<Port>" + login + "</Port>");
-            string servers = Path.Combine(run.Data, "..", "servers.xml");
-            File.WriteAllText(servers, File.ReadAllText(Path.Combine(GameRun.ProjectRoot(), "stubs", "GameServer", "servers.xml")).Replace("<Port>9002</Port>", "<Port>" + game + "</Port>"));
-            server = new GameServer.Server(run.Assets, servers, Path.Combine(run.Data, "..", "accounts.xml"), line => { lock (serverLog) serverLog.Add(line); });
-            server.Start();
-        }
+        bool Logged(string text) => game.Logged(text);
 
-        string Text(int id)
-        {
-            foreach (XElement s in XDocument.Load(Path.Combine(run.Assets, "String_cn.xml")).Root.Elements("S"))
-            {
-                if ((int)s.Attribute("ID") == id)
-                    return s.Value;
-            }
-            throw new KeyNotFoundException(id.ToString());
-        }
+        IEnumerable<string> RegisterScript(string name, string password1, string password2) => game.RegisterScript(name, password1, password2);
 
-        bool Logged(string text)
-        {
-            lock (serverLog)
-                return serverLog.Exists(l => l.Contains(text));
-        }
+        IEnumerable<string> LoginScript(string name, string password) => game.LoginScript(name, password);
 
-        /// <summary>
-        /// Frames until the server has answered: real time passes between them.
-        /// </summary>
-        static IEnumerable<string> Wait()
-        {
-            for (int i = 0; i < 3; i++)
-            {
-                Thread.Sleep(150);
-                yield return "frames 3";
-            }
-        }
+        IEnumerable<string> WaitFor(string text) => game.WaitFor(text);
 
-        IEnumerable<string> RegisterScript(string name, string password1, string password2)
-        {
-            yield return "frames 60";
-            yield return "click " + Login + "/BtnRegister";
-            yield return "type " + Register + "/iName " + name;
-            yield return "type " + Register + "/iPassword1 " + password1;
-            yield return "type " + Register + "/iPassword2 " + password2;
-            yield return "click " + Register + "/BtnRegister";
-            foreach (string wait in Wait())
-                yield return wait;
-            yield return "show _UIRoot";
-        }
-
-        IEnumerable<string> LoginScript(string name, string password)
-        {
-            yield return "frames 60";
-            yield return "type " + Login + "/iAccount " + name;
-            yield return "type " + Login + "/iPassword " + password;
-            yield return "click " + Login + "/BtnLogin";
-            foreach (string wait in Wait())
-                yield return wait;
-            yield return "show _UIRoot";
-        }
+        GameRun run => game.Run;
 
         [Fact]
         public void RegisterRefusesAnEmptyNameAndUnequalPasswordsAndLogsANewAccountIn()
@@ -113,39 +56,7 @@ namespace Game.Tests
             Assert.StartsWith("MaxServer1 [Item_MaxServer]", GameRun.Part(shown, "MaxServer1"));
         }
 
-        /// <summary>
-        /// Runs frames (up to 10 s) until the server has logged the text, then lets the client take
-        /// it in.
-        /// </summary>
-        IEnumerable<string> WaitFor(string text)
-        {
-            for (int i = 0; i < 100 && !Logged(text); i++)
-            {
-                Thread.Sleep(100);
-                yield return "frames 2";
-            }
-            Assert.True(Logged(text), "server never logged " + text);
-            Thread.Sleep(150);
-            yield return "frames 5";
-        }
-
-        IEnumerable<string> EnterScript(Func<IEnumerable<string>> inGame)
-        {
-            foreach (string command in RegisterScript("carol3", "pw", "pw"))
-                yield return command;
-            foreach (string command in WaitFor("ServerListCmd"))
-                yield return command;
-            yield return "show " + Servers;
-            yield return "click " + Servers + "/Panel_MaxServer/Grid/MaxServer1";
-            yield return "click " + Servers + "/Panel_MinServer/Grid/MinServer1";
-            yield return "click " + Servers + "/BtnEnter";
-            foreach (string command in WaitFor("EnterGameCmd"))
-                yield return command;
-            yield return "frames 30";
-            yield return "show _UIRoot";
-            foreach (string command in inGame())
-                yield return command;
-        }
+        IEnumerable<string> EnterScript(Func<IEnumerable<string>> inGame) => game.EnterScript(inGame);
 
         const string LastServerLabel = "Label [UILabel text=\"Server 1\"]";
 
@@ -170,7 +81,7 @@ namespace Game.Tests
         public void PickingAServerEntersTheGameAndTheHudShowsThePlayer()
         {
             string output = run.Play(EnterScript(UseHud));
-            string list = GameRun.Shown(output, "show " + Servers);
+            string list = GameRun.Shown(output, "show " + ServerRun.Servers);
             Assert.StartsWith("MaxServer1 [Item_MaxServer]", GameRun.Part(list, "MaxServer1"));
             Assert.True(Logged("SelectServerQuestCmd {") && Logged("zoneid=1"));
 
@@ -189,16 +100,16 @@ namespace Game.Tests
 
         IEnumerable<string> Pushes()
         {
-            server.Command("send MSGS2C_COPYROOM_REENTER remaincount=3");
+            game.Server.Command("send MSGS2C_COPYROOM_REENTER remaincount=3");
             foreach (string command in WaitFor("remaincount=3"))
                 yield return command;
             yield return "show _UIRoot/UIMessageTip";
             yield return "click _UIRoot/UIMessageTip/BtnCancel";
-            server.Command("send MSGS2C_COPYROOM_REENTER remaincount=0");
+            game.Server.Command("send MSGS2C_COPYROOM_REENTER remaincount=0");
             foreach (string command in WaitFor("remaincount=0"))
                 yield return command;
             yield return "show _UIRoot/UIMessageTip";
-            server.Command("send MSGS2C_MISC_VITALITY_REACH nVitalityID=1 isRealReach=1 doNum=1 nCurPoint=40");
+            game.Server.Command("send MSGS2C_MISC_VITALITY_REACH nVitalityID=1 isRealReach=1 doNum=1 nCurPoint=40");
             foreach (string command in WaitFor("nCurPoint=40"))
                 yield return command;
             yield return "show _UIRoot/UIBottomTip";
@@ -219,8 +130,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            server.Stop();
-            run.Dispose();
+            game.Dispose();
         }
     }
 }
