@@ -610,6 +610,8 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         if (this != Instance)
             return;
         StartCoroutine(LoadTable<GoodsConfig>("goods", UnitySingleton<GoodsManager>.Instance.OnLoadGoods));
+        StartCoroutine(LoadTable<QuestConfig>("quest", UnitySingleton<QuestManager>.Instance.OnLoadQuest));
+        StartCoroutine(LoadTable<MapConfig>("map", UnitySingleton<SceneManager>.Instance.OnLoadMap));
         StartCoroutine(LoadTable<XMLCompose>("compose", OnLoadCompose));
         StartCoroutine(LoadTable<GoodSpolish>("recast", OnGoodRecastRead));
         StartCoroutine(LoadTable<BuildingConfig>("building", OnLoadBuildingXml));

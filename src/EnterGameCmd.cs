@@ -82,6 +82,21 @@ public class EnterGameCmd : MsgBase
     public uint maxmp;
     [MemberAttribute(19)]
     public ulong exp;
+    /// <summary>
+    /// The main player's quests, those handed in included: QuestManager.SetQuests.
+    /// </summary>
+    [MemberAttribute(30)]
+    public QuestData[] quests;
+    /// <summary>
+    /// The map the main player is on, its line (0: the map has one) and the kind of its server
+    /// scene (ServerSceneType): SceneManager.EnterMap.
+    /// </summary>
+    [MemberAttribute(31)]
+    public uint mapid;
+    [MemberAttribute(32)]
+    public int mapline;
+    [MemberAttribute(33)]
+    public int scenetype;
 
     public EnterGameCmd()
     {

@@ -67,6 +67,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
         Register(MSGS2C_SETKEY.CMD, OnSetKey);
+        Register(MSGS2C_QUEST_UPDATE.CMD, OnQuestUpdate);
+        Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
@@ -383,6 +385,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
         if (HasData(msg.vitality))
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
+        UnitySingleton<QuestManager>.Instance.SetQuests(msg.quests);
+        UnitySingleton<SceneManager>.Instance.EnterMap(msg.mapid, msg.mapline, (ServerSceneType)msg.scenetype);
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();

@@ -576,6 +576,26 @@ public partial class NetManager
         if (ui != null)
             ui.GetComponent<UIReborn>().ShowReborn(msg);
     }
+
+    /// <summary>
+    /// A quest of the main player changed: QuestManager takes it and the left panel shows the
+    /// quests again.
+    /// </summary>
+    private void OnQuestUpdate(CmdInfo cmd)
+    {
+        MSGS2C_QUEST_UPDATE msg = MySerializer.Deserialize<MSGS2C_QUEST_UPDATE>(cmd.body);
+        UnitySingleton<QuestManager>.Instance.SetQuest((int)msg.groupID, (int)msg.questID, (EQuestState)msg.state, msg.timeRemain, msg.vars);
+        UnitySingleton<UIManager>.Instance.UpdateQuest();
+    }
+
+    /// <summary>
+    /// The main player is now on another map or line, or in another kind of scene.
+    /// </summary>
+    private void OnChangeMap(CmdInfo cmd)
+    {
+        MSGS2C_CHANGEMAP msg = MySerializer.Deserialize<MSGS2C_CHANGEMAP>(cmd.body);
+        UnitySingleton<SceneManager>.Instance.EnterMap(msg.mapid, msg.mapline, (ServerSceneType)msg.scenetype);
+    }
     #endregion
 
     #region 设置

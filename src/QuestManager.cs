@@ -25,34 +25,149 @@ public class QuestManager : UnitySingleton<QuestManager>
     public List<_NpcQuestInfo> QuestCanGetList = new List<_NpcQuestInfo>();
 
     /// <summary>
-    /// The elder scrolls' quest lists, from the elder scroll table.
+    /// The elder scrolls' quest lists, from the quest table.
     /// </summary>
     public List<QusetScrolllist> ScrollList = new List<QusetScrolllist>();
 
     /// <summary>
-    /// Works out QuestCanGetList again from the quest table and the player's state. The quest
-    /// table is not in this build, so the list keeps what it holds.
+    /// The quest table's quests; empty until the table is loaded.
+    /// </summary>
+    List<Quest> questTable = new List<Quest>();
+
+    /// <summary>
+    /// The quests the main player has handed in, as (group, id).
+    /// </summary>
+    HashSet<KeyValuePair<int, int>> doneQuests = new HashSet<KeyValuePair<int, int>>();
+
+    /// <summary>
+    /// Takes the quest table (DataManager loads it at data initialisation).
+    /// </summary>
+    public void OnLoadQuest(Object asset)
+    {
+        QuestConfig config = asset as QuestConfig;
+        if (config == null)
+            return;
+        questTable = config.quests;
+        ScrollList = config.scrolls;
+    }
+
+    /// <summary>
+    /// The quest table's row of the quest of that id and group; null when the table has none.
+    /// </summary>
+    public Quest GetQuestInfo(int questID, int groupID)
+    {
+        return questTable.Find(q => q.m_nQuestID == questID && q.GroupID == groupID);
+    }
+
+    /// <summary>
+    /// The main player's quests as the server holds them (the enter-game data): those it had
+    /// before are forgotten.
+    /// </summary>
+    public void SetQuests(QuestData[] quests)
+    {
+        NowQuestList.Clear();
+        doneQuests.Clear();
+        if (quests == null)
+            return;
+        for (int i = 0; i < quests.Length; i++)
+            SetQuest((int)quests[i].groupID, (int)quests[i].questID, (EQuestState)quests[i].state, quests[i].timeRemain, quests[i].vars);
+    }
+
+    /// <summary>
+    /// A quest of the main player as the server now holds it: one handed in
+    /// (QUEST_STATE_NOTEXIST) is done, one given up (QUEST_STATE_NONE) can be taken again, any
+    /// other is taken, in that state, with its time left and its goals' current values (vars, in
+    /// the quest table's order) against the table's final values.
+    /// </summary>
+    public void SetQuest(int groupID, int questID, EQuestState state, uint timeRemain, uint[] vars)
+    {
+        NowQuestList.RemoveAll(q => q.GroupID == groupID && q.m_nQuestID == questID);
+        KeyValuePair<int, int> key = new KeyValuePair<int, int>(groupID, questID);
+        if (state == EQuestState.QUEST_STATE_NOTEXIST)
+            doneQuests.Add(key);
+        else
+            doneQuests.Remove(key);
+        if (state == EQuestState.QUEST_STATE_NOTEXIST || state == EQuestState.QUEST_STATE_NONE)
+            return;
+        Quest quest = FromTable(groupID, questID);
+        quest.mQuestState = state;
+        quest.m_nTimeRemain = timeRemain;
+        for (int i = 0; vars != null && i < vars.Length && i < quest.m_mQuestVariable.Count; i++)
+            quest.m_mQuestVariable[i].m_nCurrentValue = (int)vars[i];
+        NowQuestList.Add(quest);
+    }
+
+    /// <summary>
+    /// A new quest of that group and id as the quest table gives it, goals at 0; only its group
+    /// and id when the table has no such quest.
+    /// </summary>
+    Quest FromTable(int groupID, int questID)
+    {
+        Quest row = GetQuestInfo(questID, groupID);
+        Quest quest = new Quest();
+        quest.GroupID = groupID;
+        quest.m_nQuestID = questID;
+        if (row == null)
+            return quest;
+        quest.m_nQuestType = row.m_nQuestType;
+        quest.m_nQuestLevel = row.m_nQuestLevel;
+        quest.m_nQuestName = row.m_nQuestName;
+        quest.m_nUnAcceptdist = row.m_nUnAcceptdist;
+        quest.m_nCandiliverdist = row.m_nCandiliverdist;
+        quest.m_nQuestFailedDist = row.m_nQuestFailedDist;
+        quest.m_AutoShellout = row.m_AutoShellout;
+        quest.SortValue = row.SortValue;
+        for (int i = 0; i < row.Vars.Count; i++)
+        {
+            QuestVariable var = new QuestVariable();
+            var.m_nVarDesc = row.Vars[i].m_nVarDesc;
+            var.m_nFinalValue = row.Vars[i].m_nFinalValue;
+            quest.m_mQuestVariable[i] = var;
+        }
+        return quest;
+    }
+
+    /// <summary>
+    /// Works out QuestCanGetList again from the quest table and the player's state: each quest
+    /// the player has neither taken nor handed in, whose previous quest (if the table names one)
+    /// is handed in.
     /// </summary>
     public void GetCanGetList()
     {
+        QuestCanGetList.Clear();
+        for (int i = 0; i < questTable.Count; i++)
+        {
+            Quest row = questTable[i];
+            if (GetQuestByID(row.m_nQuestID, row.GroupID) != null || doneQuests.Contains(new KeyValuePair<int, int>(row.GroupID, row.m_nQuestID)))
+                continue;
+            if (row.PreQuestID != 0 && !doneQuests.Contains(new KeyValuePair<int, int>(row.PreGroupID, row.PreQuestID)))
+                continue;
+            _NpcQuestInfo info = new _NpcQuestInfo();
+            info.nGroupID = row.GroupID;
+            info.nQuestID = row.m_nQuestID;
+            info.nQuestType = row.m_nQuestType;
+            QuestCanGetList.Add(info);
+        }
     }
 
     /// <summary>
-    /// The original name of the NPC that gives the quest of that id and group. The quest table
-    /// that names it is not in this build: empty.
+    /// The original name of the NPC that gives the quest of that id and group; empty when the
+    /// quest table has no such quest.
     /// </summary>
     public string FindQuestNpcGet(int questID, int groupID)
     {
-        return string.Empty;
+        Quest row = GetQuestInfo(questID, groupID);
+        return row == null ? string.Empty : row.NpcGet;
     }
 
     /// <summary>
-    /// The original name of the NPC the quest of that id and group is handed in to. The quest
-    /// table that names it is not in this build: empty.
+    /// The original name of the NPC the quest of that id and group is handed in to; empty when
+    /// the quest table has no such quest.
     /// </summary>
     public string FindQuestNpcSend(int questID, int groupID)
     {
-        return string.Empty;
+        Quest row = GetQuestInfo(questID, groupID);
+        return row == null ? string.Empty : row.NpcSend;
     }
 
     /// <summary>
@@ -91,16 +206,14 @@ public class QuestManager : UnitySingleton<QuestManager>
     }
 
     /// <summary>
-    /// A quest not taken yet as the quest list shows it: its id, group and kind, in state
-    /// QUEST_STATE_NONE. Null for null.
+    /// A quest not taken yet as the quest list shows it: its quest table row (its id, group and
+    /// kind when the table has none), in state QUEST_STATE_NONE. Null for null.
     /// </summary>
     public Quest NpcQuestInfoToQuest(_NpcQuestInfo info)
     {
         if (info == null)
             return null;
-        Quest quest = new Quest();
-        quest.GroupID = info.nGroupID;
-        quest.m_nQuestID = info.nQuestID;
+        Quest quest = FromTable(info.nGroupID, info.nQuestID);
         quest.m_nQuestType = info.nQuestType;
         quest.mQuestState = EQuestState.QUEST_STATE_NONE;
         return quest;

@@ -54,6 +54,32 @@ public class SceneManager : UnitySingleton<SceneManager>
     }
 
     /// <summary>
+    /// Takes the map table (DataManager loads it at data initialisation).
+    /// </summary>
+    public void OnLoadMap(Object asset)
+    {
+        MapConfig config = asset as MapConfig;
+        if (config == null)
+            return;
+        MapList.Clear();
+        for (int i = 0; i < config.maps.Count; i++)
+            MapList[config.maps[i].MapID] = config.maps[i];
+    }
+
+    /// <summary>
+    /// The main player is on that map, line and kind of server scene (the enter-game data,
+    /// MSGS2C_CHANGEMAP). Once in the game, the main screen's windows show the new map.
+    /// </summary>
+    public void EnterMap(uint mapID, int line, ServerSceneType sceneType)
+    {
+        CurMapID = mapID;
+        CurMapLine = line;
+        CurServerSceneType = sceneType;
+        if (CurClientSceneType == ClientSceneType.SCENE_MAP)
+            GoMapScene();
+    }
+
+    /// <summary>
     /// The map of that id from the map table; null when the table has none.
     /// </summary>
     public static MapRegion GetMapInfoByID(int mapID)

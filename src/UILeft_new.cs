@@ -930,7 +930,7 @@ public class UILeft_new : UIWindow
 			ElderInfo elderInfo2 = UnitySingleton<DataManager>.Instance.GetElderByEID((uint)MScrList2.scrollID);
 			CurrElderID = elderInfo2.ElderID;
 			//标题类，图片资源，名字，完成度，任务数
-			SetPlotInfo(elderInfo2.BIconName, elderInfo2.ElderNameIndex, elderInfo2.ElderMapNameIndex, 1, 1);
+			SetPlotInfo(elderInfo2.BIconName, elderInfo2.ElderNameIndex, elderInfo2.ElderMapNameIndex, num2, elderInfo2.QuestNum);
 		} else if (NowZXQuest != null) {
 			
 			QusetScrolllist MScrList = UnitySingleton<QuestManager>.Instance.CheckScrListHaveQuest(NowZXQuest.GroupID);
@@ -1027,13 +1027,12 @@ public class UILeft_new : UIWindow
 			}
 		}
 
-		for (int z = 0; z < showList.Count; z++) {
+		for (int z = showList.Count - 1; z >= 0; z--) {
 			Quest q = showList[z];
 			if (q.m_nQuestType == EQuestType.QUESTTYPE_ELDER) {
 				showList.RemoveAt(z);
 			}
-
-			if (q.m_nQuestType == EQuestType.QUESTTYPE_JOB && UnitySingleton<PlayerManager>.Instance.MainPlayer.GetIntData("OccStageStep") == 0 && UnitySingleton<PlayerManager>.Instance.MainPlayer.byLevel < q.m_nQuestLevel) {
+			else if (q.m_nQuestType == EQuestType.QUESTTYPE_JOB && UnitySingleton<PlayerManager>.Instance.MainPlayer.GetIntData("OccStageStep") == 0 && UnitySingleton<PlayerManager>.Instance.MainPlayer.byLevel < q.m_nQuestLevel) {
 				showList.RemoveAt(z);
 			}
 		}

@@ -184,7 +184,7 @@ public class UITopRight_Map : MonoBehaviour
         if (isTop)
         {
             isTop = false;
-            spBtn.flip = UISprite.Flip.Vertically;
+            spBtn.flip = UISprite.Flip.Nothing;
             tweenP.from = tweenP.transform.localPosition;
             tweenP.to = Vector3.zero;
             tweenP.style = UITweener.Style.Once;

@@ -117,6 +117,17 @@ namespace GameServer
         /// </summary>
         [XmlArrayItem("Item")]
         public List<ItemData> Equipment = new List<ItemData>();
+        /// <summary>
+        /// The role's quests (QuestData: state 1 handed in, 3 doing, 4 to hand in, 5 failed).
+        /// </summary>
+        [XmlArrayItem("Quest")]
+        public List<QuestData> Quests = new List<QuestData>();
+        /// <summary>
+        /// The map the role is on, its line and the kind of its scene (ServerSceneType).
+        /// </summary>
+        public uint MapID;
+        public int MapLine;
+        public int SceneType;
 
         public RoleData Copy()
         {
@@ -127,6 +138,7 @@ namespace GameServer
             copy.QuestBag = QuestBag.ConvertAll(i => i.Copy());
             copy.Storage = Storage.ConvertAll(i => i.Copy());
             copy.Equipment = Equipment.ConvertAll(i => i.Copy());
+            copy.Quests = Quests.ConvertAll(q => new QuestData { groupID = q.groupID, questID = q.questID, state = q.state, timeRemain = q.timeRemain, vars = q.vars });
             return copy;
         }
     }

@@ -401,6 +401,10 @@ namespace GameServer
             vitality.WriteInt(0);
             vitality.WriteInt(role.Vitality);
             msg.vitality = vitality.ToArray();
+            msg.quests = role.Quests.ToArray();
+            msg.mapid = role.MapID;
+            msg.mapline = role.MapLine;
+            msg.scenetype = role.SceneType;
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)

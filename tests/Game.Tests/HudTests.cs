@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The main screen (HUD) in the game: quests, map, skills, VIP, team, room, joystick, gifts,
+    /// overlays, daily targets, the activity schedule and the next feature, through the host
+    /// against the server stand-in.
+    /// </summary>
+    public class HudTests : IDisposable
+    {
+        readonly ServerRun game = new ServerRun();
+
+        const string Quests = "_UIRoot/UILeft/Quest/Panel_Quest/Grid_Quest";
+
+        IEnumerable<string> Send(string command) => game.Send(command);
+
+        IEnumerable<string> Steps(params object[] steps)
+        {
+            foreach (object step in steps)
+            {
+                if (step is string line)
+                    yield return line;
+                else
+                    foreach (string command in (IEnumerable<string>)step)
+                        yield return command;
+            }
+        }
+
+        [Fact]
+        public void TrackerShowsTheRolesQuestsTakesUpdatesAndABountyTapOpensItsWindow()
+        {
+            string output = game.Play(() => Steps(
+                "show " + Quests,
+                "show _UIRoot/UILeft/Quest/PlotInfo",
+                Send("send MSGS2C_QUEST_UPDATE groupID=10 questID=1001 state=4 vars=5"),
+                "show " + Quests,
+                Send("send MSGS2C_QUEST_UPDATE groupID=10 questID=1001 state=1"),
+                "show " + Quests,
+                "click " + Quests + "/ItemQuest_4_3_40_4001",
+                "frames 2",
+                "show _UIRoot/UIXuanShang"));
+            string[] lists = output.Split("> show " + Quests + "\n");
+            Assert.Equal(4, lists.Length);
+
+            // The new role's quests: the main quest and the bounty taken, with their goals, then
+            // the quests it can take; the main quest's chapter shows above them.
+            string first = lists[1];
+            Assert.Contains("ItemQuest_0_3_10_1001 [Item_questLeft]", first);
+            Assert.Equal("Label_Type [UILabel text=\"[Main] " + game.Text(910101) + "\"]", GameRun.Part(first, "Label_Type"));
+            Assert.Equal("Label_Num [UILabel text=\"(2/5)\"]", GameRun.Part(first, "Label_Num"));
+            Assert.Contains("ItemQuest_4_3_40_4001 [Item_questLeft]", first);
+            Assert.Contains("ItemQuest_1_2_20_2001 [Item_questLeft]", first);
+            Assert.Contains("ItemQuest_2_2_50_5001 [Item_questLeft]", first);
+            Assert.Equal(4, first.Split("[Item_questLeft]").Length - 1);
+            string plot = GameRun.Shown(output, "show _UIRoot/UILeft/Quest/PlotInfo");
+            Assert.Equal("Reduced_value [UILabel text=\"20%\"]", GameRun.Part(plot, "Reduced_value"));
+            Assert.Equal("Label_Name [UILabel text=\"" + string.Format(game.Text(530510), game.Text(530202)) + "\"]", GameRun.Part(plot, "Label_Name"));
+
+            // Its goal reached, the main quest's row can be handed in.
+            Assert.StartsWith("ItemQuest_0_4_10_1001 [Item_questLeft]", GameRun.Part(lists[2], "ItemQuest_0_4_10_1001"));
+            Assert.Equal("Complete", GameRun.Part(lists[2], "Complete"));
+
+            // Handed in, the next quest of its group (whose previous quest it is) can be taken,
+            // with the level it needs.
+            Assert.Null(GameRun.Part(lists[3], "ItemQuest_0_4_10_1001"));
+            Assert.Contains("ItemQuest_0_2_10_1002 [Item_questLeft]", lists[3]);
+            Assert.Equal("Label_Des [UILabel text=\"" + string.Format(game.Text(90065), 2) + "\"]", GameRun.Part(lists[3], "Label_Des"));
+
+            Assert.StartsWith("UIXuanShang [UIXuanShang]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIXuanShang"), "UIXuanShang"));
+        }
+
+        [Fact]
+        public void MinimapShowsTheMapEnteredAndTheMapChangedTo()
+        {
+            const string Name = "_UIRoot/UITopRight/Map/LabelName";
+            string output = game.Play(() => Steps(
+                "show " + Name,
+                Send("send MSGS2C_CHANGEMAP mapid=2 mapline=0 scenetype=0"),
+                "show " + Name,
+                "click _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale",
+                "show _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale/bg",
+                "click _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale",
+                "show _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale/bg"));
+            string[] names = output.Split("> show " + Name + "\n");
+            Assert.Equal("LabelName [UILabel text=\"" + game.Text(910201) + string.Format(game.Text(100577), 1) + "\"]", GameRun.Part(names[1], "LabelName"));
+            Assert.Equal("LabelName [UILabel text=\"" + game.Text(910202) + "\"]", GameRun.Part(names[2], "LabelName"));
+
+            // The fold button's arrow turns when the minimap folds away and back when it returns.
+            string[] arrows = output.Split("> show _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale/bg\n");
+            Assert.Contains("flip=", GameRun.Part(arrows[1], "bg"));
+            Assert.DoesNotContain("flip=", GameRun.Part(arrows[2], "bg"));
+        }
+
+        public void Dispose()
+        {
+            game.Dispose();
+        }
+    }
+}
