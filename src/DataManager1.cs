@@ -290,12 +290,42 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     public Dictionary<int, SkillOne> mianPlayerSkillIndex = new Dictionary<int, SkillOne>();
 
     /// <summary>
-    /// The skill of that id in the skill table; null when it has none. The skill table is not in
-    /// this build, so there is none.
+    /// The skill table, by skill id; empty until it is loaded.
+    /// </summary>
+    Dictionary<int, SkillOne> skillTable = new Dictionary<int, SkillOne>();
+
+    void OnLoadSkill(UnityEngine.Object asset)
+    {
+        SkillConfig config = asset as SkillConfig;
+        if (config == null)
+            return;
+        skillTable.Clear();
+        for (int i = 0; i < config.skills.Count; i++)
+            skillTable[config.skills[i].ID] = config.skills[i];
+    }
+
+    /// <summary>
+    /// The skill of that id in the skill table; null when it has none.
     /// </summary>
     public SkillOne GetSkillByID(int skillID)
     {
-        return null;
+        SkillOne skill;
+        skillTable.TryGetValue(skillID, out skill);
+        return skill;
+    }
+
+    /// <summary>
+    /// The skills the main player has learned (the enter-game data): their skill table rows.
+    /// </summary>
+    public void SetPlayerSkills(uint[] skills)
+    {
+        mianPlayerSkillIndex.Clear();
+        for (int i = 0; skills != null && i < skills.Length; i++)
+        {
+            SkillOne skill = GetSkillByID((int)skills[i]);
+            if (skill != null)
+                mianPlayerSkillIndex[skill.ID] = skill;
+        }
     }
 
     /// <summary>
@@ -612,6 +642,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         StartCoroutine(LoadTable<GoodsConfig>("goods", UnitySingleton<GoodsManager>.Instance.OnLoadGoods));
         StartCoroutine(LoadTable<QuestConfig>("quest", UnitySingleton<QuestManager>.Instance.OnLoadQuest));
         StartCoroutine(LoadTable<MapConfig>("map", UnitySingleton<SceneManager>.Instance.OnLoadMap));
+        StartCoroutine(LoadTable<SkillConfig>("skill", OnLoadSkill));
         StartCoroutine(LoadTable<XMLCompose>("compose", OnLoadCompose));
         StartCoroutine(LoadTable<GoodSpolish>("recast", OnGoodRecastRead));
         StartCoroutine(LoadTable<BuildingConfig>("building", OnLoadBuildingXml));

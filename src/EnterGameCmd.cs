@@ -97,6 +97,14 @@ public class EnterGameCmd : MsgBase
     public int mapline;
     [MemberAttribute(33)]
     public int scenetype;
+    /// <summary>
+    /// The skills the main player has learned (DataManager.SetPlayerSkills), and its key values
+    /// from key 0 (Player.HotKey: 0 to 6 the skill bar's skills, SETKEY_TYPE).
+    /// </summary>
+    [MemberAttribute(34)]
+    public uint[] skills;
+    [MemberAttribute(35)]
+    public uint[] hotkeys;
 
     public EnterGameCmd()
     {

@@ -28,8 +28,12 @@ public class Item_Skill : MonoBehaviour
         ClearCD();
     }
 
+    /// <summary>
+    /// Shows the skill on the slot (a slot hidden while empty shows again).
+    /// </summary>
     public void SetData(SkillOne skill)
     {
+        gameObject.SetActive(true);
         skillID = skill.ID;
         transform.FindChild("Icon").GetComponent<UISprite>().spriteName = skill.IconName;
         UpdateSkillIconColor();

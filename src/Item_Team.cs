@@ -10,8 +10,13 @@ public class Item_Team : MonoBehaviour
     /// </summary>
     public TeamMemberInfo member;
 
+    /// <summary>
+    /// Shows the member: its name and level.
+    /// </summary>
     public void SetData(TeamMemberInfo info)
     {
         member = info;
+        transform.FindChild("Label_Name").GetComponent<UILabel>().text = info.szName;
+        transform.FindChild("Label_Lv").GetComponent<UILabel>().text = info.nLevel.ToString();
     }
 }

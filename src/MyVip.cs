@@ -22,12 +22,25 @@ public static class MyVip
     public static int vipValue;
 
     /// <summary>
-    /// Takes the main player's new VIP value. The VIP level table that turns a value into a level
-    /// is not in this build, so vipLV keeps the level it has.
+    /// The VIP level table (StreamingAssets/VipConfig.xml); read when first needed.
+    /// </summary>
+    static VipConfig config;
+
+    /// <summary>
+    /// Takes the main player's new VIP value: vipLV is the highest level of the VIP level table
+    /// whose value it reaches, 0 for none.
     /// </summary>
     public static void SetData(int value)
     {
         vipValue = value;
+        if (config == null)
+            config = MyXML.LoadXml<VipConfig>(UnityEngine.Application.streamingAssetsPath + "/VipConfig.xml", true) ?? new VipConfig();
+        vipLV = 0;
+        for (int i = 0; i < config.levels.Count; i++)
+        {
+            if (value >= config.levels[i].Value && config.levels[i].Level > vipLV)
+                vipLV = config.levels[i].Level;
+        }
     }
 
     /// <summary>

@@ -69,6 +69,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_SETKEY.CMD, OnSetKey);
         Register(MSGS2C_QUEST_UPDATE.CMD, OnQuestUpdate);
         Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
+        Register(MSGS2C_TEAM_INFO.CMD, OnTeamInfo);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
@@ -387,6 +388,9 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
         UnitySingleton<QuestManager>.Instance.SetQuests(msg.quests);
         UnitySingleton<SceneManager>.Instance.EnterMap(msg.mapid, msg.mapline, (ServerSceneType)msg.scenetype);
+        UnitySingleton<DataManager>.Instance.SetPlayerSkills(msg.skills);
+        if (msg.hotkeys != null)
+            System.Array.Copy(msg.hotkeys, player.HotKey, System.Math.Min(msg.hotkeys.Length, player.HotKey.Length));
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();

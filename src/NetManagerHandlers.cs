@@ -596,13 +596,29 @@ public partial class NetManager
         MSGS2C_CHANGEMAP msg = MySerializer.Deserialize<MSGS2C_CHANGEMAP>(cmd.body);
         UnitySingleton<SceneManager>.Instance.EnterMap(msg.mapid, msg.mapline, (ServerSceneType)msg.scenetype);
     }
+
+    /// <summary>
+    /// The main player's team as it now is: TeamManager holds it and the left panel's team list
+    /// shows it again.
+    /// </summary>
+    private void OnTeamInfo(CmdInfo cmd)
+    {
+        MSGS2C_TEAM_INFO msg = MySerializer.Deserialize<MSGS2C_TEAM_INFO>(cmd.body);
+        TeamManager team = UnitySingleton<TeamManager>.Instance;
+        team.LeaderID = msg.leaderID;
+        team.teamMember = new System.Collections.Generic.List<TeamMemberInfo>(msg.members ?? new TeamMemberInfo[0]);
+        GameObject left = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UILeft);
+        if (left != null)
+            left.GetComponent<UILeft_new>().UpdateTeam();
+    }
     #endregion
 
     #region 设置
     /// <summary>
     /// One of the main player's key values (SETKEY_TYPE) as the server now holds it, the answer
-    /// to PlayerManager.SendSetKey: it goes in Player.HotKey, the settings window shows it again,
-    /// and the fashion key changes what the model shows.
+    /// to PlayerManager.SendSetKey: it goes in Player.HotKey, the skill bar shows a skill key's
+    /// skill (UIBottomRight.SetSkill), the settings window shows it again, and the fashion key
+    /// changes what the model shows.
     /// </summary>
     private void OnSetKey(CmdInfo cmd)
     {
@@ -610,7 +626,11 @@ public partial class NetManager
         Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
         if (player == null || msg.key >= player.HotKey.Length)
             return;
+        uint preValue = player.HotKey[msg.key];
         player.HotKey[msg.key] = msg.value;
+        GameObject bottomRight = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UIBottomRight);
+        if (bottomRight != null)
+            bottomRight.GetComponent<UIBottomRight>().SetSkill(msg.key, (int)preValue);
         if (msg.key == (byte)SETKEY_TYPE.SHOW_CLOTH)
             player.SetUpdateModel();
         UISysSetting.refreshUI = true;

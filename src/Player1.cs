@@ -77,6 +77,15 @@ public partial class Player : Role
     {
         bAutoFight = bAuto && !bTemp;
         bAutoFightTemp = bAuto && bTemp;
+        // The effect layer shows the auto-fight mark, and the bottom right the skill bar in a
+        // fight (its talk button out of one).
+        UIManager ui = UnitySingleton<UIManager>.Instance;
+        GameObject effect = ui.GetUIByID(UI_ID_NAME.UIEffect);
+        if (effect != null)
+            effect.GetComponent<UIEffect>().ShowAutoFight(bAuto);
+        GameObject bottomRight = ui.GetUIByID(UI_ID_NAME.UIBottomRight);
+        if (bottomRight != null && bottomRight.activeSelf)
+            ui.ShowUIByID(UI_ID_NAME.UIBottomRight);
     }
 
     /// <summary>

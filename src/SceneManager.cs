@@ -227,5 +227,6 @@ public class SceneManager : UnitySingleton<SceneManager>
         ui.Open(UI_ID_NAME.UIBottom);
         ui.Open(UI_ID_NAME.UIBottomLeft);
         ui.Open(UI_ID_NAME.UIBottomRight);
+        ui.Open(UI_ID_NAME.UIEffect);
     }
 }

@@ -128,6 +128,11 @@ namespace GameServer
         public uint MapID;
         public int MapLine;
         public int SceneType;
+        /// <summary>
+        /// The skills the role has learned, and its key values from key 0 (0 to 6: the skill bar).
+        /// </summary>
+        public List<uint> Skills = new List<uint>();
+        public List<uint> HotKeys = new List<uint>();
 
         public RoleData Copy()
         {
@@ -138,6 +143,8 @@ namespace GameServer
             copy.QuestBag = QuestBag.ConvertAll(i => i.Copy());
             copy.Storage = Storage.ConvertAll(i => i.Copy());
             copy.Equipment = Equipment.ConvertAll(i => i.Copy());
+            copy.Skills = new List<uint>(Skills);
+            copy.HotKeys = new List<uint>(HotKeys);
             copy.Quests = Quests.ConvertAll(q => new QuestData { groupID = q.groupID, questID = q.questID, state = q.state, timeRemain = q.timeRemain, vars = q.vars });
             return copy;
         }

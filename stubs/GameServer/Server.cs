@@ -405,6 +405,8 @@ namespace GameServer
             msg.mapid = role.MapID;
             msg.mapline = role.MapLine;
             msg.scenetype = role.SceneType;
+            msg.skills = role.Skills.ToArray();
+            msg.hotkeys = role.HotKeys.ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)

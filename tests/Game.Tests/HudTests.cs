@@ -94,6 +94,43 @@ namespace Game.Tests
             Assert.DoesNotContain("flip=", GameRun.Part(arrows[2], "bg"));
         }
 
+        [Fact]
+        public void AutoFightShowsItsMarkAndTheSkillBarAndASetKeyMovesASkill()
+        {
+            const string Skills = "_UIRoot/UIBottomRight/Fight/SkillList";
+            string output = game.Play(() => Steps(
+                "show _UIRoot/UIBottomRight",
+                "click _UIRoot/UIBottomRight/Btn_AutoFight",
+                "show " + Skills,
+                "show _UIRoot/UIEffect",
+                Send("send MSGS2C_SETKEY key=3 value=1002"),
+                Send("send MSGS2C_SETKEY key=1 value=0"),
+                "show " + Skills));
+            Assert.Equal("Fight (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIBottomRight"), "Fight"));
+            string[] bars = output.Split("> show " + Skills + "\n");
+            Assert.Equal("Icon [UISprite sprite=Skill_Slash]", GameRun.Part(bars[1].Split("Item_Skill1")[0], "Icon"));
+            Assert.Equal("Icon [UISprite sprite=Skill_Whirl]", GameRun.Part(bars[1].Split("Item_Skill1")[1], "Icon"));
+            Assert.Equal("Item_Skill3 (hidden)", GameRun.Part(bars[1], "Item_Skill3"));
+            Assert.Equal("SprAutoFight", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIEffect"), "SprAutoFight"));
+
+            Assert.Equal("Item_Skill1 (hidden)", GameRun.Part(bars[2], "Item_Skill1"));
+            Assert.Equal("Icon [UISprite sprite=Skill_Whirl]", GameRun.Part(bars[2].Split("Item_Skill3")[1], "Icon"));
+        }
+
+        [Fact]
+        public void VipValueShowsTheLevelItReachesInTheVipTable()
+        {
+            string output = game.Play(() => Steps(
+                Send("send MSGS2C_VIP_UPDATEDUETIME nPlayerID=10001 nDueTime=2000000000"),
+                Send("send MSGS2C_UPDATEVIPVALUE nPlayerID=10001 nValue=499"),
+                "show _UIRoot/UITopLeft/Btns/Btn_VIP",
+                Send("send MSGS2C_UPDATEVIPVALUE nPlayerID=10001 nValue=500"),
+                "show _UIRoot/UITopLeft/Btns/Btn_VIP"));
+            string[] vip = output.Split("> show _UIRoot/UITopLeft/Btns/Btn_VIP\n");
+            Assert.Equal("LvL [UILabel text=\"1\"]", GameRun.Part(vip[1], "LvL"));
+            Assert.Equal("LvL [UILabel text=\"2\"]", GameRun.Part(vip[2], "LvL"));
+        }
+
         public void Dispose()
         {
             game.Dispose();
