@@ -70,6 +70,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_QUEST_UPDATE.CMD, OnQuestUpdate);
         Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
         Register(MSGS2C_TEAM_INFO.CMD, OnTeamInfo);
+        Register(MSGS2C_PRE_PRIVILEGEGOODS.CMD, OnPreGift);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);

@@ -353,12 +353,27 @@ public partial class NetManager
 
     /// <summary>
     /// The new player gift: the seconds until it can be taken (UIManager.TimeForNPG, which the
-    /// main screen's top right counts down).
+    /// main screen's top right counts down while it has the gift, UITopRight_Btn.bHaveNPGift).
     /// </summary>
     private void OnNewPlayerGiftInfo(CmdInfo cmd)
     {
         MSGS2C_MISC_NEWPLAYERREWARD msg = MySerializer.Deserialize<MSGS2C_MISC_NEWPLAYERREWARD>(cmd.body);
         UIManager.TimeForNPG = msg.nRemainTime;
+        UITopRight_Btn.bHaveNPGift = true;
+    }
+
+    /// <summary>
+    /// A privilege gift on sale for a time: it replaces the one of the same id in
+    /// UITopLeft_New.giftMsgList, and the main screen's top left shows its button again.
+    /// </summary>
+    private void OnPreGift(CmdInfo cmd)
+    {
+        MSGS2C_PRE_PRIVILEGEGOODS msg = MySerializer.Deserialize<MSGS2C_PRE_PRIVILEGEGOODS>(cmd.body);
+        UITopLeft_New.giftMsgList.RemoveAll(g => g.nID == msg.nID);
+        UITopLeft_New.giftMsgList.Add(msg);
+        GameObject topLeft = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UITopLeft);
+        if (topLeft != null)
+            topLeft.GetComponent<UITopLeft_New>().ShowPreGift();
     }
 
     /// <summary>

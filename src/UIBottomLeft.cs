@@ -43,6 +43,15 @@ public class UIBottomLeft : UIWindow
         ta1 = this.transform.FindChild("Touch/bg").GetComponent<TweenAlpha>();
         ta2 = this.transform.FindChild("Touch/bg1").GetComponent<TweenAlpha>();
         trB = this.transform.FindChild("RoleBtn/bg1").GetComponent<TweenRotation>();
+        UIEventListener.Get(this.transform.FindChild("Touch").gameObject).onDrag = OnTouchDrag;
+    }
+
+    /// <summary>
+    /// A drag on the touch area is the joystick: its screen x and y are the ground's x and z.
+    /// </summary>
+    void OnTouchDrag(GameObject go, Vector2 delta)
+    {
+        SetDir(new Vector3(delta.x, 0f, delta.y));
     }
 
     #region show-hide

@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The day-target panel of the activity window: its refresh flag, its tabs' red-dot checks and
-/// which activities it lists. The panel's list itself is not in this build: it shows and hides.
+/// The day-target panel of the activity window: its refresh flag, its tabs' red-dot checks, which
+/// activities it lists, and the day's vitality: the points against the day's most, and a row per
+/// vitality goal (its name and the points it gives), cloned from Grid/Item_Vitality.
 /// </summary>
 public class UIDayTargetActive : MonoBehaviour
 {
@@ -75,6 +76,25 @@ public class UIDayTargetActive : MonoBehaviour
     public void Show()
     {
         gameObject.SetActive(true);
+        DataManager data = UnitySingleton<DataManager>.Instance;
+        transform.FindChild("Lab_Vitality").GetComponent<UILabel>().text = data.CurGameVitality + "/" + data.CurGameMaxVitality;
+        Transform grid = transform.FindChild("Grid");
+        GameObject item = grid.FindChild("Item_Vitality").gameObject;
+        for (int i = 0; i < data.vitalityConfig.Count; i++)
+        {
+            VitalityInfo goal = data.vitalityConfig[i];
+            string name = "Item_Vitality_" + goal.ScriptEnum;
+            Transform row = grid.FindChild(name);
+            if (row == null)
+            {
+                row = NGUITools.AddChild(grid.gameObject, item).transform;
+                row.name = name;
+            }
+            row.gameObject.SetActive(true);
+            row.FindChild("Label_Name").GetComponent<UILabel>().text = data.GetString(goal.StringID);
+            row.FindChild("Label_Point").GetComponent<UILabel>().text = goal.Point.ToString();
+        }
+        grid.GetComponent<UIGrid>().Reposition();
     }
 
     public void Hide()

@@ -156,9 +156,16 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Seconds left until the new player gift can be taken; 0 or less when it can.
+    /// Seconds left until the new player gift can be taken; 0 or less when it can. It runs down
+    /// with the game's time.
     /// </summary>
     public static float TimeForNPG;
+
+    void Update()
+    {
+        if (TimeForNPG > 0f)
+            TimeForNPG -= Time.deltaTime;
+    }
 
     /// <summary>
     /// The main screen's top left, when it is open.

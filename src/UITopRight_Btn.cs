@@ -218,6 +218,7 @@ public class UITopRight_Btn : MonoBehaviour
 		RedLottery.SetActive(UILottery.RedTip);
 		RedBGift.SetActive(UIBeginActive.HaveRedTip);
 		RedQCT.SetActive(false);
+		transform.FindChild("FunctionBtnList/Btn_All/Btn_DayTarget/Icon_red").gameObject.SetActive(UIGameActive.HaveRewardCanGet);
 		// The first-recharge button visibility is re-applied here using the same rule as
 		// SetChargeBtnState.
 		transform.FindChild("FunctionBtnList/Btn_Base/Btn_FirstRecharge").gameObject.SetActive(DataManager.AppConfig.FunctionCanUse(4) && UIFirstRecharge.State != 2);

@@ -131,6 +131,62 @@ namespace Game.Tests
             Assert.Equal("LvL [UILabel text=\"2\"]", GameRun.Part(vip[2], "LvL"));
         }
 
+        [Fact]
+        public void DragOnTheTouchAreaSetsTheJoystickDirection()
+        {
+            string output = game.Play(() => Steps(
+                "show _UIRoot/UIBottomLeft/Touch",
+                "drag _UIRoot/UIBottomLeft/Touch 30 40",
+                "show _UIRoot/UIBottomLeft/Touch"));
+            string[] touch = output.Split("> show _UIRoot/UIBottomLeft/Touch\n");
+            Assert.Equal("bg [UISprite sprite= alpha=0] [TweenAlpha]", GameRun.Part(touch[1], "bg"));
+            Assert.Equal("bg [UISprite sprite= alpha=0.5] [TweenAlpha]", GameRun.Part(touch[2], "bg"));
+            Assert.Equal("bg1 [UISprite sprite=] [TweenAlpha]", GameRun.Part(touch[2], "bg1"));
+        }
+
+        [Fact]
+        public void GiftMessagesShowThePreGiftAndTheNewPlayerGiftCountdown()
+        {
+            const string Gift = "_UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_NewPlayerGift/Lab_CountDown";
+            string output = game.Play(() => Steps(
+                "show _UIRoot/UITopLeft/Btn_PreGift",
+                Send("send MSGS2C_PRE_PRIVILEGEGOODS nID=1 nStartTime=1 nEndTime=2000000000"),
+                Send("send MSGS2C_MISC_NEWPLAYERREWARD nRemainTime=100"),
+                "show _UIRoot/UITopLeft/Btn_PreGift",
+                "frames 30",
+                "show " + Gift,
+                "frames 60",
+                "show " + Gift));
+            string[] pre = output.Split("> show _UIRoot/UITopLeft/Btn_PreGift\n");
+            Assert.Equal("Btn_PreGift (hidden)", GameRun.Part(pre[1], "Btn_PreGift"));
+            Assert.Equal("Btn_PreGift [UIButton]", GameRun.Part(pre[2], "Btn_PreGift"));
+            string[] left = output.Split("> show " + Gift + "\n");
+            string first = GameRun.Part(left[1], "Lab_CountDown"), later = GameRun.Part(left[2], "Lab_CountDown");
+            Assert.StartsWith("Lab_CountDown [UILabel text=\"00:01:", first);
+            Assert.StartsWith("Lab_CountDown [UILabel text=\"00:01:", later);
+            Assert.True(string.CompareOrdinal(later, first) < 0, first + " then " + later);
+        }
+
+        [Fact]
+        public void DayTargetOpensTheActivityWindowWithItsVitalityAndAReachedStageShowsTheRedDot()
+        {
+            const string DayTarget = "_UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_DayTarget";
+            string output = game.Play(() => Steps(
+                "show " + DayTarget,
+                "click " + DayTarget,
+                "frames 3",
+                "show _UIRoot/UIGameActive/UIDayTarget",
+                Send("send MSGS2C_MISC_VITALITY_STAGE_REACH nStageID=1"),
+                "show " + DayTarget));
+            string[] dots = output.Split("> show " + DayTarget + "\n");
+            Assert.Equal("Icon_red (hidden)", GameRun.Part(dots[1], "Icon_red"));
+            Assert.Equal("Icon_red", GameRun.Part(dots[2], "Icon_red"));
+            string panel = GameRun.Shown(output, "show _UIRoot/UIGameActive/UIDayTarget");
+            Assert.Equal("Label_Name [UILabel text=\"" + game.Text(300101) + "\"]", GameRun.Part(panel.Split("Item_Vitality_1")[1], "Label_Name"));
+            Assert.Equal("Label_Name [UILabel text=\"" + game.Text(300102) + "\"]", GameRun.Part(panel.Split("Item_Vitality_2")[1], "Label_Name"));
+            Assert.Equal("Lab_Vitality [UILabel text=\"0/100\"]", GameRun.Part(panel, "Lab_Vitality"));
+        }
+
         public void Dispose()
         {
             game.Dispose();
