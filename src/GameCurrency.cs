@@ -33,6 +33,17 @@ public static class GameCurrency
     }
 
     /// <summary>
+    /// Takes the player's new amount of one currency from the server.
+    /// </summary>
+    public static void SetMoney(EMoneyList type, uint amount)
+    {
+        int i = (int)type;
+        if (i >= money.Length)
+            System.Array.Resize(ref money, i + 1);
+        money[i] = amount;
+    }
+
+    /// <summary>
     /// The player's amount of that currency; 0 when the server sent none.
     /// </summary>
     public static uint GetCurrency(EMoneyList type)

@@ -48,6 +48,9 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(SelectServerReturnCmd.CMD, OnSelectServerReturn);
         Register(SelectUserInfoListCmd.CMD, OnSelectUserInfoList);
         Register(EnterGameCmd.CMD, OnEnterGame);
+        Register(MSGS2C_GOODS_CHANGE.CMD, OnGoodsChange);
+        Register(MSGS2C_MONEY_CHANGE.CMD, OnMoneyChange);
+        Register(MSGS2C_EXP_CHANGE.CMD, OnExpChange);
         Register(MSGS2C_COPYROOM_INFO.CMD, OnRoomLifeTime);
         Register(MSGS2C_COPYROOM_REENTER.CMD, OnRoomReEnter);
         Register(MSGS2C_COUNTRY.CMD, OnActiveCountry);

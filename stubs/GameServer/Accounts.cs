@@ -93,9 +93,10 @@ namespace GameServer
         /// </summary>
         public uint CreateTime;
         /// <summary>
-        /// Amount of each currency, by its EMoneyList value.
+        /// Amount of each currency it holds, by its EMoneyList type.
         /// </summary>
-        public List<uint> Money = new List<uint>();
+        [XmlArrayItem("Amount")]
+        public List<MoneyData> Money = new List<MoneyData>();
         public int BagSize;
         public int EquipBagSize;
         public int QuestBagSize;
@@ -118,17 +119,27 @@ namespace GameServer
         [XmlArrayItem("Item")]
         public List<ItemData> Equipment = new List<ItemData>();
 
+        /// <summary>
+        /// A deep copy, through the XML form, so a field added to the role is copied too.
+        /// </summary>
         public RoleData Copy()
         {
-            RoleData copy = (RoleData)MemberwiseClone();
-            copy.Money = new List<uint>(Money);
-            copy.Bag = Bag.ConvertAll(i => i.Copy());
-            copy.EquipBag = EquipBag.ConvertAll(i => i.Copy());
-            copy.QuestBag = QuestBag.ConvertAll(i => i.Copy());
-            copy.Storage = Storage.ConvertAll(i => i.Copy());
-            copy.Equipment = Equipment.ConvertAll(i => i.Copy());
-            return copy;
+            XmlSerializer xml = new XmlSerializer(typeof(RoleData));
+            StringWriter text = new StringWriter();
+            xml.Serialize(text, this);
+            return (RoleData)xml.Deserialize(new StringReader(text.ToString()));
         }
+    }
+
+    /// <summary>
+    /// A role's amount of one currency: &lt;Amount Type="EML_GOLD"&gt;5000&lt;/Amount&gt;.
+    /// </summary>
+    public class MoneyData
+    {
+        [XmlAttribute]
+        public EMoneyList Type;
+        [XmlText]
+        public uint Value;
     }
 
     /// <summary>
@@ -139,27 +150,26 @@ namespace GameServer
         /// <summary>
         /// Bag or storage slot; for worn equipment its EQUIP_POS.
         /// </summary>
+        [XmlAttribute]
         public int Pos;
+        [XmlAttribute]
         public uint ID;
+        [XmlAttribute]
         public ulong CreateID;
         /// <summary>
         /// The goods' name in the goods table.
         /// </summary>
+        [XmlAttribute]
         public string OrgName = string.Empty;
+        [XmlAttribute]
         public int Amount = 1;
         /// <summary>
         /// When a time-limited goods ends, server seconds; 0 for never.
         /// </summary>
+        [XmlAttribute]
         public uint ExpireTime;
         [XmlElement("Addon")]
         public List<AddonData> Addons = new List<AddonData>();
-
-        public ItemData Copy()
-        {
-            ItemData copy = (ItemData)MemberwiseClone();
-            copy.Addons = Addons.ConvertAll(a => new AddonData { Type = a.Type, Value = a.Value });
-            return copy;
-        }
     }
 
     /// <summary>

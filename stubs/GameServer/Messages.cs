@@ -153,9 +153,11 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A new message of the named class with the fields set from "field=value" words: numbers,
-        /// enums (name or number), bools, strings, and arrays or lists of those as comma lists
-        /// (byte[] too). Throws ArgumentException naming what is wrong.
+        /// A new message of the named class with the fields set from "field=value" words, each
+        /// value written as the log prints it: numbers, enums (name or number), bools, strings
+        /// (quotes optional), nested classes and structs as {field=value, ...}, and arrays or
+        /// lists of any of those as [a, b] (of plain values also as a,b,c; byte[] too). Fields left
+        /// out keep their defaults. Throws ArgumentException naming what is wrong.
         /// </summary>
         public static MsgBase Build(string name, IEnumerable<string> assignments)
         {
@@ -164,30 +166,38 @@ namespace GameServer
                 throw new ArgumentException("no message class " + name);
             MsgBase msg = (MsgBase)Activator.CreateInstance(t);
             foreach (string a in assignments)
-            {
-                int eq = a.IndexOf('=');
-                if (eq <= 0)
-                    throw new ArgumentException("not field=value: " + a);
-                string fieldName = a.Substring(0, eq);
-                FieldInfo f = MySerializer.GetMembers(t).FirstOrDefault(m => string.Equals(m.Name, fieldName, StringComparison.OrdinalIgnoreCase));
-                if (f == null)
-                    throw new ArgumentException(t.Name + " has no field " + fieldName + " (fields: " + Fields(t) + ")");
-                f.SetValue(msg, Parse(a.Substring(eq + 1), f.FieldType, f.Name));
-            }
+                Assign(msg, t, a);
             return msg;
+        }
+
+        /// <summary>
+        /// Sets one field of obj (of class t) from its "field=value" text.
+        /// </summary>
+        static void Assign(object obj, Type t, string assignment)
+        {
+            int eq = assignment.IndexOf('=');
+            if (eq <= 0)
+                throw new ArgumentException("not field=value: " + assignment);
+            string fieldName = assignment.Substring(0, eq).Trim();
+            FieldInfo f = MySerializer.GetMembers(t).FirstOrDefault(m => string.Equals(m.Name, fieldName, StringComparison.OrdinalIgnoreCase));
+            if (f == null)
+                throw new ArgumentException(t.Name + " has no field " + fieldName + " (fields: " + Fields(t) + ")");
+            f.SetValue(obj, Parse(assignment.Substring(eq + 1).Trim(), f.FieldType, f.Name));
         }
 
         static object Parse(string text, Type type, string field)
         {
             Type element = type.IsArray ? type.GetElementType()
                 : (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) ? type.GetGenericArguments()[0] : null;
+            if (text == "null" && !type.IsValueType)
+                return null;
             if (element != null)
             {
-                string[] parts = text.Length == 0 ? new string[0] : text.Split(',');
-                IList items = type.IsArray ? (IList)Array.CreateInstance(element, parts.Length) : (IList)Activator.CreateInstance(type);
-                for (int i = 0; i < parts.Length; i++)
+                List<string> parts = SplitTop(Inner(text, '[', ']', false, field), field);
+                IList items = type.IsArray ? (IList)Array.CreateInstance(element, parts.Count) : (IList)Activator.CreateInstance(type);
+                for (int i = 0; i < parts.Count; i++)
                 {
-                    object item = ParseSimple(parts[i].Trim(), element, field);
+                    object item = Parse(parts[i], element, field);
                     if (type.IsArray)
                         items[i] = item;
                     else
@@ -195,7 +205,65 @@ namespace GameServer
                 }
                 return items;
             }
+            if (!type.IsPrimitive && !type.IsEnum && type != typeof(string) && type != typeof(decimal))
+            {
+                object obj = Activator.CreateInstance(type, true);
+                foreach (string part in SplitTop(Inner(text, '{', '}', true, field), field))
+                    Assign(obj, type, part);
+                return obj;
+            }
+            if (type == typeof(string) && text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"')
+                return text.Substring(1, text.Length - 2);
             return ParseSimple(text, type, field);
+        }
+
+        /// <summary>
+        /// The text between the open and close brackets around it; without them, the text itself
+        /// unless they are required.
+        /// </summary>
+        static string Inner(string text, char open, char close, bool required, string field)
+        {
+            if (text.Length >= 2 && text[0] == open && text[text.Length - 1] == close)
+                return text.Substring(1, text.Length - 2);
+            if (required || (text.Length > 0 && (text[0] == open || text[text.Length - 1] == close)))
+                throw new ArgumentException(field + ": \"" + text + "\" is not written " + open + "..." + close);
+            return text;
+        }
+
+        /// <summary>
+        /// The text's parts between the commas that stand outside brackets and quotes, trimmed;
+        /// none for blank text.
+        /// </summary>
+        static List<string> SplitTop(string text, string field)
+        {
+            List<string> parts = new List<string>();
+            if (text.Trim().Length == 0)
+                return parts;
+            int depth = 0, start = 0;
+            bool quoted = false;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char ch = text[i];
+                if (ch == '"')
+                    quoted = !quoted;
+                else if (quoted)
+                    continue;
+                else if (ch == '[' || ch == '{')
+                    depth++;
+                else if (ch == ']' || ch == '}')
+                    depth--;
+                else if (ch == ',' && depth == 0)
+                {
+                    parts.Add(text.Substring(start, i - start).Trim());
+                    start = i + 1;
+                }
+                if (depth < 0)
+                    throw new ArgumentException(field + ": unbalanced brackets in " + text);
+            }
+            if (depth != 0 || quoted)
+                throw new ArgumentException(field + ": unbalanced brackets or quotes in " + text);
+            parts.Add(text.Substring(start).Trim());
+            return parts;
         }
 
         static object ParseSimple(string text, Type type, string field)

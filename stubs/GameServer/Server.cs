@@ -388,7 +388,10 @@ namespace GameServer
             msg.maxmp = role.MaxMp;
             msg.exp = role.Exp;
             msg.servertime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-            msg.money = role.Money.ToArray();
+            // The money list holds each currency's amount at its EMoneyList value.
+            msg.money = new uint[role.Money.Count == 0 ? 0 : role.Money.Max(m => (int)m.Type) + 1];
+            foreach (MoneyData money in role.Money)
+                msg.money[(int)money.Type] = money.Value;
             msg.packet = Bag(role.BagSize, role.Bag);
             msg.equippacket = Bag(role.EquipBagSize, role.EquipBag);
             msg.questpacket = Bag(role.QuestBagSize, role.QuestBag);
@@ -448,7 +451,7 @@ namespace GameServer
             switch (words[0].ToLowerInvariant())
             {
                 case "help":
-                    log("send MESSAGE field=value ...   push a message to the connected clients (login commands 1-99 to the login connections, the others to the game connections); lists as a,b,c; quote values with spaces");
+                    log("send MESSAGE field=value ...   push a message to the connected clients (login commands 1-99 to the login connections, the others to the game connections); values as the log prints them: lists [a, b] (or a,b,c), structs {field=value, ...}; quote values with spaces");
                     log("msgs [TEXT]                    the message classes (whose name holds TEXT) with their numbers and fields");
                     log("clients                        the connections");
                     log("quit                           stop");
@@ -509,7 +512,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Words split at spaces; "double quotes" keep spaces in a word (field="a b").
+        /// Words split at spaces; "double quotes" keep spaces in a word (field="a b"), and so do
+        /// brackets (data=[{id=1, lv=2}, {id=3, lv=1}]), inside which the quotes stay for the
+        /// value's parser.
         /// </summary>
         static List<string> Split(string line)
         {
@@ -517,14 +522,23 @@ namespace GameServer
             System.Text.StringBuilder word = new System.Text.StringBuilder();
             bool quoted = false;
             bool any = false;
+            int depth = 0;
             foreach (char ch in line ?? string.Empty)
             {
                 if (ch == '"')
                 {
                     quoted = !quoted;
                     any = true;
+                    if (depth > 0)
+                        word.Append(ch);
                 }
-                else if (char.IsWhiteSpace(ch) && !quoted)
+                else if (!quoted && (ch == '[' || ch == '{' || ch == ']' || ch == '}'))
+                {
+                    depth += ch == '[' || ch == '{' ? 1 : -1;
+                    word.Append(ch);
+                    any = true;
+                }
+                else if (char.IsWhiteSpace(ch) && !quoted && depth <= 0)
                 {
                     if (any)
                         words.Add(word.ToString());
