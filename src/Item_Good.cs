@@ -15,6 +15,10 @@ public class Item_Good : MonoBehaviour
     /// </summary>
     public GoodsData goodsData;
     /// <summary>
+    /// The player's goods shown, when the slot shows one the player holds; else null.
+    /// </summary>
+    public Goods goods;
+    /// <summary>
     /// Whether a click on the slot is to show the goods' tip.
     /// </summary>
     public bool bShowTip;
@@ -42,6 +46,7 @@ public class Item_Good : MonoBehaviour
     {
         InitComponent();
         goodsData = gd;
+        goods = null;
         this.bShowTip = bShowTip;
         sprIcon.color = Color.white;
         if (gd == null)
@@ -63,6 +68,7 @@ public class Item_Good : MonoBehaviour
     public void SetData(Goods gs, long num, bool bShowTip = true)
     {
         SetData(gs == null ? null : UnitySingleton<GoodsManager>.Instance.GetGoods(gs.OrgName), num, bShowTip);
+        goods = gs;
     }
 
     /// <summary>
@@ -118,6 +124,20 @@ public class Item_Good : MonoBehaviour
     {
         InitComponent();
         sprIcon.color = gray ? Color.gray : Color.white;
+    }
+
+    /// <summary>
+    /// A tap on a slot that shows tips opens the goods tip for its goods: the player's own goods
+    /// (with the actions of posType), else the table's goods.
+    /// </summary>
+    void OnClick()
+    {
+        if (!bShowTip || goodsData == null)
+            return;
+        if (goods != null)
+            UnitySingleton<UIManager>.Instance.ShowGoodsTip(goods, posType);
+        else
+            UnitySingleton<UIManager>.Instance.ShowGoodsTip(goodsData, posType);
     }
 
     /// <summary>

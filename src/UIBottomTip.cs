@@ -1,15 +1,25 @@
 using UnityEngine;
 
 /// <summary>
-/// Short bottom tip; guide records whether the tip on screen came from guidance.
+/// Short bottom tip; guide records whether the tip on screen came from guidance. A tip goes
+/// away after ShowTime seconds; a guidance tip stays until HideTip closes it.
 /// </summary>
 public class UIBottomTip : UIWindow
 {
+    const float ShowTime = 3f;
 
     private bool guide;
     public override void Show()
     {
         base.Show();
+        CancelInvoke("TimeUp");
+        if (!guide)
+            Invoke("TimeUp", ShowTime);
+    }
+
+    void TimeUp()
+    {
+        HideTip();
     }
 
     /// <summary>

@@ -63,7 +63,8 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Shows the window, making it first if it is not open yet.
+    /// Shows the window, making it first if it is not open yet. An id with no window class opens
+    /// as a plain window (UIWindow) whose Btn_Close closes it.
     /// </summary>
     public void Open(UI_ID_NAME id)
     {
@@ -77,18 +78,18 @@ public class UIManager : UnitySingleton<UIManager>
             return;
         }
         Type type = GetWindowType(id);
-        if (type == null)
-        {
-            if (LOG.LogError)
-                Debug.LogError("no window class for " + id);
-            return;
-        }
         GameObject obj = new GameObject(id.ToString());
         obj.transform.parent = transform;
         LoadView(obj, id.ToString());
-        window = obj.AddComponent(type) as UIWindow;
+        window = obj.AddComponent(type ?? typeof(UIWindow)) as UIWindow;
         if (window == null)
             return;
+        if (type == null)
+        {
+            // A window whose feature is not in this build: a plain window with a close button.
+            UIButton close = obj.transform.FindChild("Btn_Close").gameObject.AddComponent<UIButton>();
+            close.onClick.Add(new EventDelegate(() => CloseUIByID(id)));
+        }
         window.ID = id;
         windows[id] = window;
         window.InitUI();
@@ -739,19 +740,46 @@ public class UIManager : UnitySingleton<UIManager>
         goodsTipData = gdata;
         goodsTipPosType = itemType;
         goodsTipAddData = adddata;
+        UIGoodsTips tips = OpenGoodsTip();
+        if (tips == null)
+            return;
+        tips.ShowTip(gdata, itemType, adddata);
+        tips.SetUIPos();
+        tips.SetBtnState(0);
+    }
+
+    /// <summary>
+    /// Shows the goods tip for goods the player holds, opened from that place (its actions there).
+    /// </summary>
+    public void ShowGoodsTip(Goods goods, GoodsPosType itemType, object adddata = null)
+    {
+        GoodsData gdata = goods == null ? null : UnitySingleton<GoodsManager>.Instance.GetGoods(goods.OrgName);
+        if (gdata == null)
+            return;
+        goodsTipData = gdata;
+        goodsTipPosType = itemType;
+        goodsTipAddData = adddata;
+        UIGoodsTips tips = OpenGoodsTip();
+        if (tips == null)
+            return;
+        tips.ShowTip(goods, itemType, adddata);
+        tips.SetUIPos();
+        tips.SetBtnState(0);
+    }
+
+    UIGoodsTips OpenGoodsTip()
+    {
         Open(UI_ID_NAME.UIGoodTip);
         UIGoodsTips tips = Find(UI_ID_NAME.UIGoodTip) as UIGoodsTips;
         if (tips == null)
-            return;
+            return null;
         // The goods and totem icon atlases are references the tip's prefab holds; here they are
         // parts of the tip.
         if (tips.atlasGood == null)
             tips.atlasGood = tips.transform.FindChild("AtlasGood").GetComponent<UIAtlas>();
         if (tips.atlasTotem == null)
             tips.atlasTotem = tips.transform.FindChild("AtlasTotem").GetComponent<UIAtlas>();
-        tips.ShowTip(gdata, itemType, adddata);
-        tips.SetUIPos();
-        tips.SetBtnState(0);
+        return tips;
     }
 
     /// <summary>
