@@ -906,7 +906,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
                     {
                         // When a quest condition is configured it decides visibility, and the
                         // script variable is not consulted.
-                        if (ret.checkShowByVar != null && ret.checkShowByVar.questvar.groupid != 0 && ret.checkShowByVar.questvar.questid != 0)
+                        if (ret.checkShowByVar.questvar != null && ret.checkShowByVar.questvar.groupid != 0 && ret.checkShowByVar.questvar.questid != 0)
                         {
                             // The quest state, cast to int, must equal the configured var for the
                             // marker to show.
@@ -976,7 +976,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
                 else
                 {
                     int index2 = ret.IndexOf("@", index1 + 1);
-                    if (index1 == index2)
+                    if (index2 == -1)
                     {
                         if (LOG.LogError)
                             Debug.LogError("任务目标原始名获取错误 " + id);

@@ -112,7 +112,7 @@ public class ItemElderEnchant : MonoBehaviour {
         {
             uint hadCount = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSameGoodsNum(nextEE.elderUpG[0].GoodIndex);
 
-            if (hadCount < nextEE.elderUpG[0].UpStuffCount)
+            if (hadCount < nextEE.elderUpG[0].UpStuffCount || nextEE.BaseRatio + nextEE.elderUpG[0].UpaDDStuffRatio < 8000)
             {
                 return;
             }

@@ -48,6 +48,8 @@ public class ItemPricedUI : MonoBehaviour
             if (LOG.LogError) Debug.LogError("Not Find This currency " + (EMoneyList)CurrencyType);
             // An unknown type clears the slot instead of leaving a previous amount shown.
             CurrencyType = -1;
+            sprIcon.spriteName = string.Empty;
+            labNum.text = string.Empty;
             return;
         }
         goodIndex = info.GoodsIndex;

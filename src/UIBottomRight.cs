@@ -427,7 +427,7 @@ public class UIBottomRight : UIWindow
             }
             else
             {
-                btnAutoFight.SetActive(UnitySingleton<DataManager>.Instance.FunctionCanUse((int)itemConfig.EFunction.AutoFigt, false));
+                btnAutoFight.SetActive(btnAutoFight.activeSelf && UnitySingleton<DataManager>.Instance.FunctionCanUse((int)itemConfig.EFunction.AutoFigt, false));
             }
         }
     }

@@ -127,9 +127,8 @@ public class UICheckData : UIWindow
 
     IEnumerator CheckProgram()
     {
-        // Ordinal string compare, not numeric: a server version of "1.10" sorts below "1.9" and
-        // would not trigger the update prompt.
-        if (string.Compare(DataManager.AppConfig.MyVersion.AppVesion, BaseData.GameBaseVersion) > 0)
+        System.Version serverVersion, localVersion;
+        if (System.Version.TryParse(DataManager.AppConfig.MyVersion.AppVesion, out serverVersion) && System.Version.TryParse(BaseData.GameBaseVersion, out localVersion) && serverVersion > localVersion)
         {
             Debug.LogError(BaseData.GameBaseVersion + " ServerVersion  " + DataManager.AppConfig.MyVersion.AppVesion);
             NeedUpdatePrograma = true;

@@ -109,6 +109,7 @@ public class UIGameActive : UIWindow
         if (RefreshRedTip)
         {
             RefreshRedTip = false;
+            CheckRedTip();
         }
 
         if (NeedReShowType)

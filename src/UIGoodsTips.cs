@@ -640,8 +640,8 @@ public class UIGoodsTips : UIWindow
 
         btnPM.SetActive(bShowPM);
         // Equip and rebuy never show together, because they test GoodsIsEffective oppositely.
-        btnEquip.SetActive(bShowEquip && gs.GoodsIsEffective);
-        btnReBuy.SetActive(bShowReBuy&&!gs.GoodsIsEffective);
+        btnEquip.SetActive(bShowEquip && gs != null && gs.GoodsIsEffective);
+        btnReBuy.SetActive(bShowReBuy && gs != null && !gs.GoodsIsEffective);
         btnUse.SetActive(bShowUse);
         btnCF.SetActive(bCanCF);
         btnMake.SetActive(bShowDZ);
@@ -929,7 +929,7 @@ public class UIGoodsTips : UIWindow
                     labBtnEquip.text = UnitySingleton<DataManager>.Instance.GetString(100079);
                     // PM needs an instance with auction state 1, equipment or material type, and a
                     // positive RecPrice. CF needs a stack above 1.
-                    SetButtonShow(bEquip, canUse, false, DataManager.CanHeCheng(gd.GoodIndex), gs != null && gs.GetAuctionState() == 1 && (gd.Type == GOODS_TYPE.GT_EQUIPMENT || gd.Type == GOODS_TYPE.GT_MATERIAL) && gd.RecPrice > 0, gd.CanBeSale, gd.SchemeType != 0, gd.CanSetQuick, gd.ManuType == 1, gd.XFCost > 0, gs.Amount > 1);
+                    SetButtonShow(bEquip, canUse, false, DataManager.CanHeCheng(gd.GoodIndex), gs != null && gs.GetAuctionState() == 1 && (gd.Type == GOODS_TYPE.GT_EQUIPMENT || gd.Type == GOODS_TYPE.GT_MATERIAL) && gd.RecPrice > 0, gd.CanBeSale, gd.SchemeType != 0, gd.CanSetQuick, gd.ManuType == 1, gd.XFCost > 0, gs != null && gs.Amount > 1);
                 }
                 break;
             case GoodsPosType.ChatShow:

@@ -80,6 +80,8 @@ public class UIReborn : UIWindow
                 break;
         }
         transform.FindChild("Lab_Name").GetComponent<UILabel>().text = MyColor.GetColor(killName, EMyColor.Red);
+        canReborn_place = false;
+        canAutoReborn = false;
 
         if (SceneManager.CurServerSceneType == ServerSceneType.REGIONAI_TYPE_NORMALCOPY
             || SceneManager.CurServerSceneType == ServerSceneType.REGIONAI_TYPE_FVE
@@ -103,6 +105,7 @@ public class UIReborn : UIWindow
             else
             {
                 //自动复活
+                canReborn_place = true;
                 fuBenCDT = 5;
                 labCDT.text = fuBenCDT.ToString();
                 ObjFunction.SetActive(false);
@@ -287,6 +290,17 @@ public class UIReborn : UIWindow
             }
         }
 
+
+        // The revive countdown runs while the player has chosen to revive by itself.
+        if (canAutoReborn && UnitySingleton<PlayerManager>.Instance.MainPlayer.autoFightSetting.AutoReborn)
+        {
+            updatetime -= Time.deltaTime;
+            if (updatetime < 0.01f)
+            {
+                updatetime = 1;
+                UpdateAutoRelive();
+            }
+        }
 
         if (bOutFuben)
         {

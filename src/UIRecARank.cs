@@ -14,7 +14,7 @@ public class UIRecARank : MonoBehaviour
 
 	/// <summary>
 	/// Static message fields are shared by every instance and cleared by
-	/// UIRechargeActive.ClearAllUIData; SetMyData needs the one for the shown type to be non-null.
+	/// UIRechargeActive.ClearAllUIData; without the one for the shown type SetMyData shows no rows.
 	/// </summary>
 	public static MSGS2C_MC_RECHARGERANK_INFO rechargeRankMsg;
 
@@ -186,10 +186,20 @@ public class UIRecARank : MonoBehaviour
 		switch (this.curShowType)
 		{
 		case UIRecAcitve_Type.RechargeRankA:
+			if (UIRecARank.rechargeRankMsg == null)
+			{
+				this.showList = new List<MyRecRankActiveInfo>();
+				break;
+			}
 			this.showList = UIRecARank.rechargeRankMsg.showList;
 			this.SetActiveInfo(UIRecARank.rechargeRankMsg.nMinValue, UIRecARank.rechargeRankMsg.nStartTime, UIRecARank.rechargeRankMsg.nEndTime, UIRecARank.rechargeRankMsg.nRewardStartTime, UIRecARank.rechargeRankMsg.nRewardEndTime);
 			break;
 		case UIRecAcitve_Type.CostRankActive:
+			if (UIRecARank.costRankMsg == null)
+			{
+				this.showList = new List<MyRecRankActiveInfo>();
+				break;
+			}
 			this.showList = UIRecARank.costRankMsg.showList;
 			this.SetActiveInfo(UIRecARank.costRankMsg.nMinValue, UIRecARank.costRankMsg.nStartTime, UIRecARank.costRankMsg.nEndTime, UIRecARank.costRankMsg.nRewardStartTime, UIRecARank.costRankMsg.nRewardEndTime);
 			break;

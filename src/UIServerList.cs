@@ -243,8 +243,8 @@ public class UIServerList : MonoBehaviour
            ServerInfo info = LoginInfo.CheckLastServer();
             if (info != null)
             {
-                curMinServer = info.zoneindex;
-                curMaxServer = info.zoneid;
+                curMinServer = info.zoneid;
+                curMaxServer = info.zoneindex;
 
                 LoginInfo.SetChoseServerInfo(info.zoneid, info.state, info.gametype, info.szName);
             }

@@ -210,11 +210,11 @@ public class UIWorldBoss : UIWindow
             case (int)MINIGAME_TYPE.MINIGAME_CMD_ENTER_XW:
                 int iNumComsumed = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetIntData("day_entercount_room_904");
 
-                // Entries left = base count + VIP bonus - entries used today; only exactly 0
-                // blocks entry.
+                // Entries left = base count + VIP bonus - entries used today; none left blocks
+                // entry.
                 int iNeedX = (UnitySingleton<DataManager>.Instance.bossConfig.EnterXWNum + MyVip.GetVipCountByIndex(51) - iNumComsumed);
                 labEnNumTip.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(500054), iNeedX);
-                if ((iNeedX) == 0)
+                if ((iNeedX) <= 0)
                 {
                     EnterErrorType = 4;
                 }

@@ -83,9 +83,8 @@ public class UI_ProgressBar : UIWindow
                 }
                 else
                 {                    
-                    // Calls the base Hide directly, so IsShow stays true and isbegin keeps this
-                    // branch running every tick afterward.
-                    base.Hide();
+                    isbegin = false;
+                    Hide();
                 }
             }
         }
