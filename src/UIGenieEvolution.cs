@@ -235,11 +235,11 @@ public class UIGenieEvolution : MonoBehaviour
 
     private int SortGenie(GenieEvo gea, GenieEvo geb)
     {
-        // Orders by SortIndex, then by ID. It never returns 0, so a form compared with itself
-        // reports 1.
+        // Orders by SortIndex, then by ID.
         if (gea.SortIndex < geb.SortIndex) return -1;
         if (gea.SortIndex > geb.SortIndex) return 1;
-        return gea.ID >= geb.ID ? 1 : -1;
+        if (gea.ID == geb.ID) return 0;
+        return gea.ID > geb.ID ? 1 : -1;
     }
 
     public void TryUpEvo()
@@ -293,9 +293,9 @@ public class UIGenieEvolution : MonoBehaviour
         objExpInfo.SetActive(false);
 
         #region 模型显示
-        if (info != null)
+        if (info == null)
+            return;
         {
-            // The name, skills and lock branches below still read info even when it is null.
             itemModel.ShowModel(info.ModelID, info.ModelPosY, info.ModelScale, 0, 3);
         }
         #endregion

@@ -84,7 +84,9 @@ namespace Game.Tests
         [Fact]
         public void ANewerAppVersionShowsTheDownloadPromptAndStops()
         {
-            run.Edit("AppConfig.xml", "<AppVesion>1.0.0</AppVesion>", "<AppVesion>1.0.1</AppVesion>");
+            // Compared by number: 1.0.10 is newer than 1.0.9.
+            run.Edit("BaseConfig.unity3d", "<GameBaseVersion>1.0.0</GameBaseVersion>", "<GameBaseVersion>1.0.9</GameBaseVersion>");
+            run.Edit("AppConfig.xml", "<AppVesion>1.0.0</AppVesion>", "<AppVesion>1.0.10</AppVesion>");
             StartWeb();
             string output = run.Play("frames 60", "show _UIRoot", "click _UIRoot/UICheckData/DownTip/GoToDown", "frames 60", "show");
             string shown = GameRun.Shown(output, "show _UIRoot");
