@@ -691,7 +691,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     public void DeserializeTemStorage(byte[] data)
     {
         BinarySerializer bs = new BinarySerializer(data, 0);
-        MaxStorageNum = bs.ReadInt();
+        MaxTemStorageNum = bs.ReadInt();
 
         templeStorageGoods.Clear();
         int numGoods = bs.ReadInt();
@@ -872,7 +872,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     int ComperStoragePos(Goods a, Goods b)
     {
         // Orders goods by PackegPos ascending.
-        return a.PackegPos >= b.PackegPos ? 1 : -1;
+        return a.PackegPos.CompareTo(b.PackegPos);
     }
 
     #endregion

@@ -927,9 +927,11 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
 
     #region 仓库
     /// <summary>
-    /// The storage's slots and the goods in it, in slot order; the temple storage's goods.
+    /// The storage's slots and the goods in it, in slot order; the temple storage's slots and
+    /// goods.
     /// </summary>
     public int MaxStorageNum;
+    public int MaxTemStorageNum;
     public List<Goods> DepotGoods = new List<Goods>();
     public List<Goods> templeStorageGoods = new List<Goods>();
 

@@ -9,4 +9,8 @@ public enum EquipUIType
     Inlay,
     Suit_1,
     Suit_2,
+    /// <summary>
+    /// The enchant tab (UIEnchant).
+    /// </summary>
+    Enchant,
 }

@@ -233,11 +233,11 @@ public class GoodsData
     {
         if (sex == EGENDER.GENDER_FEMALE)
         {
-            return ModelidMale;
+            return ModelidFemale;
         }
         else if (sex == EGENDER.GENDER_MALE)
         {
-            return ModelidFemale;
+            return ModelidMale;
         }
         return -1;
     }

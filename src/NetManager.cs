@@ -70,6 +70,11 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
+        Register(MSGS2C_EQUIP.CMD, OnEquip);
+        Register(MSGS2C_UNEQUIP.CMD, OnUnEquip);
+        Register(MSGS2C_UPGRADEINFO.CMD, OnUpgradeInfo);
+        Register(MSGS2C_ENCHANT_OPT.CMD, OnEnchant);
+        Register(MSGS2C_SUIT_RECAST.CMD, OnSuitRecast);
     }
 
     /// <summary>

@@ -273,7 +273,7 @@ public partial class Player : Role
 
 	int ComperPackegPos(Goods a, Goods b)
 	{
-		return a.PackegPos >= b.PackegPos ? 1 : -1;
+		return a.PackegPos.CompareTo(b.PackegPos);
 	}
 
 	public void UseGoods(Goods goods, int num, bool btips)
@@ -1232,7 +1232,7 @@ public partial class Player : Role
 	public void ChangeEquipment(MSGS2C_EQUIP msg)
 	{
 		Goods goods = GetGoods((uint)msg.nEquipID);
-		GoodsData gd = UnitySingleton<GoodsManager>.Instance.GetGoods(goods.OrgName);
+		GoodsData gd = goods == null ? null : UnitySingleton<GoodsManager>.Instance.GetGoods(goods.OrgName);
 		if (msg.nStatus == (int)ItemChangePos.Exchange)//换装备
 		{
 			Goods _goods = GetEquipment((EQUIP_POS)msg.nEquipPosType);

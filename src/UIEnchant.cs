@@ -198,7 +198,7 @@ public class UIEnchant : MonoBehaviour
 
     /// <summary>
     /// Rings first, then other types by ascending EquipType; within one type, higher Quality first,
-    /// then higher LevelLimit. Ties, and some unequal-type pairs, return 1 rather than 0.
+    /// then higher LevelLimit; equal ones give 0.
     /// </summary>
     int Compare(Goods a, Goods b)
     {
@@ -223,7 +223,7 @@ public class UIEnchant : MonoBehaviour
                 if (dataA.LevelLimit > dataB.LevelLimit)
                     return -1;
                 if (dataA.LevelLimit == dataB.LevelLimit)
-                    return 1;
+                    return 0;
             }
         }
 

@@ -80,13 +80,13 @@ public class UIEquipSuit : MonoBehaviour
     {
         // Skips a redraw for the item already shown. Show and the make-end path reset
         // CurShowEquipID to 0 to force one.
-        if (CurShowEquipID == gs.ID)
+        if (gs != null && CurShowEquipID == gs.ID)
         {
             return;
         }
         // Rebuilt on every redraw so TryMake never reports shortfalls from an earlier item.
         NotEnoughStuffList.Clear();
-        CurShowEquipID = gs.ID;
+        CurShowEquipID = gs == null ? 0 : gs.ID;
         objSuccess.SetActive(showSuccessTip);
         objMakeSuccessTip.SetActive(false);
         canMake = false;

@@ -22,6 +22,7 @@ public class UIEquipment : UIWindow
     private UIInlay uiInlay;
     private UIRefine uirefine;
     private UIEquipSuit uiSuit;//套装
+    private UIEnchant uiEnchant;
 
     private GameObject uiHelp;
     private UILabel labTip;
@@ -60,6 +61,7 @@ public class UIEquipment : UIWindow
         uiInlay = this.transform.FindChild("UIInlay").GetComponent<UIInlay>();
         uirefine = this.transform.FindChild("UIRefine").GetComponent<UIRefine>();
         uiSuit = this.transform.FindChild("UISuit").GetComponent<UIEquipSuit>();
+        uiEnchant = this.transform.FindChild("UIEnchant").GetComponent<UIEnchant>();
 
         uiHelp = this.transform.FindChild("UIEquipHelp").gameObject;
         labTip = this.transform.FindChild("UIEquipHelp/Label_tip").GetComponent<UILabel>();
@@ -117,6 +119,8 @@ public class UIEquipment : UIWindow
     public override void Hide()
     {
         CloseCurUIByType();
+        // Forgets the tab, so that the next Show shows it again.
+        curType = EquipUIType.None;
         base.Hide();
     }
     public override void InitUI()
@@ -182,6 +186,9 @@ public class UIEquipment : UIWindow
             case EquipUIType.Suit_1:
                 uiSuit.Hide();
                 break;
+            case EquipUIType.Enchant:
+                uiEnchant.Hide();
+                break;
         }
     }
 
@@ -215,6 +222,12 @@ public class UIEquipment : UIWindow
             case EquipUIType.Suit_1:
                 upl.ShowByType(curType);
                 uiSuit.Show(1);
+                break;
+            case EquipUIType.Enchant:
+                // The enchant tab shows its scheme list in the equipment list's place until a
+                // scheme is put in.
+                upl.ShowByType(curType);
+                uiEnchant.Show();
                 break;
 
         }
@@ -263,6 +276,24 @@ public class UIEquipment : UIWindow
     public void ShowEquip(bool bShow)
     {
         upl.gameObject.SetActive(bShow);
+    }
+
+    /// <summary>
+    /// Puts the equipment picked in the list (UIEquipmentList.WantPutInGoodID) in the open tab:
+    /// the suit tab shows its suit, the enchant tab takes it as the gear to enchant.
+    /// </summary>
+    public void PutInGoods(uint goodsID)
+    {
+        switch (curType)
+        {
+            case EquipUIType.Suit_1:
+            case EquipUIType.Suit_2:
+                UIEquipSuit.WantShowGoods = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetEquipmentByID(goodsID);
+                break;
+            case EquipUIType.Enchant:
+                uiEnchant.PutEquip(goodsID);
+                break;
+        }
     }
 
     void FixedUpdate()
@@ -316,7 +347,9 @@ public class UIEquipment : UIWindow
                     return;
                 ShowByType(EquipUIType.Suit_1);
                 break;
-
+            case "Btn_Enchant":
+                ShowByType(EquipUIType.Enchant);
+                break;
         }
     }
 

@@ -252,7 +252,7 @@ public class UIGoodsTipEquip : UIGoodsTipBase
                 // strength gives 12.
                 ProNeed[0] = (int)gd.StrenLimit - (int)player.GetPlayerFightProperty(FightShapePropType.FSPT_STRENGTH);
                 totalNeedProPoint += ProNeed[0];
-                strReturn += MyColor.SetColor(string.Format(UnitySingleton<DataManager>.Instance.GetString(501102), gd.StrenLimit + string.Format(sAdd, ProNeed[0])),EMyColor.Red);
+                strReturn += MyColor.SetColor(string.Format(UnitySingleton<DataManager>.Instance.GetString(501102), gd.StrenLimit) + string.Format(sAdd, ProNeed[0]),EMyColor.Red);
             }
             else
             {

@@ -136,7 +136,7 @@ public class UIGoodsTips : UIWindow
         {
             if (null == ph)
             {
-                ph = new Dictionary<string, int>(17);
+                ph = new Dictionary<string, int>(20);
                 ph.Add("CloseTip", 0);
                 ph.Add("Btn_Sale", 1);
                 ph.Add("Btn_PM", 2);
@@ -154,6 +154,9 @@ public class UIGoodsTips : UIWindow
                 ph.Add("Btn_DH", 14);
                 ph.Add("Btn_JS", 15);
                 ph.Add("Btn_XQ", 16);
+                ph.Add("Btn_Enchant", 17);
+                ph.Add("Btn_Compose", 18);
+                ph.Add("Btn_Forging", 19);
             }
             int _index;
             if (ph.TryGetValue(_str, out _index))
@@ -386,6 +389,27 @@ public class UIGoodsTips : UIWindow
                                 UnitySingleton<UIManager>.Instance.ShowEquipmentUI(EquipUIType.Inlay);
                                 Hide();
                             }
+                        }
+                        break;
+                    //附魔
+                    case 17:
+                        {
+                            UnitySingleton<UIManager>.Instance.ShowEquipmentUI(EquipUIType.Enchant);
+                            Hide();
+                        }
+                        break;
+                    //化合
+                    case 18:
+                        {
+                            UIHeCheng.Open(gd.GoodIndex);
+                            Hide();
+                        }
+                        break;
+                    //锻造
+                    case 19:
+                        {
+                            UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIEquipment);
+                            Hide();
                         }
                         break;
                 }

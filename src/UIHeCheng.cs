@@ -444,7 +444,7 @@ public class UIHeCheng : UIWindow
 
 	/// <summary>
 	/// Currency 52 with a cost asks for confirmation first and sends only on OK; with zero cost it
-	/// returns without sending.
+	/// goes on as any other recipe.
 	/// </summary>
 	void SendHC()
 	{
@@ -460,8 +460,8 @@ public class UIHeCheng : UIWindow
 					if (mycompose.cost_value2 != 0)
 					{
 						UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageCanel, string.Format(UnitySingleton<DataManager>.Instance.GetString(160050), GameCurrency.GetCurrencyName(mycompose.cost_type2), mycompose.cost_value2), MessageDisposType.NULL, OnSendHC);
+						return;
 					}
-					return;
 				}
 			}
 			
@@ -517,7 +517,7 @@ public class UIHeCheng : UIWindow
 			spr.localScale = Vector3.one;
 			spr.gameObject.SetActive((value > 0));
 		}
-		else
+		else if (spr != null)
 		{
 			spr.gameObject.SetActive(false);
 		}

@@ -34,6 +34,7 @@ public class UIManager : UnitySingleton<UIManager>
         { UI_ID_NAME.UIRoleMain, "UIRoleMainCtrl" },
         { UI_ID_NAME.UIRecActives, "UIRechargeActive" },
         { UI_ID_NAME.UIGoodTip, "UIGoodsTips" },
+        { UI_ID_NAME.UIRolePackage, "UI_Package" },
         { UI_ID_NAME.UIWIngSystem, "UIWingSystem" },
         { UI_ID_NAME.UIWorldBOSS, "UIWorldBoss" },
         { UI_ID_NAME.UIFashion, "UIRoleFashion" },
