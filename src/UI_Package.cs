@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The bag window (id UIRolePackage): the main player's bag as pages of Item_Good slots, in the
-/// bag's order; a tap on a slot opens the goods' tip with the bag's actions. Its storage part
+/// The bag window (id UIRolePackage): the main player's worn equipment, one Item_Good slot a
+/// slot (EQUIP_POS 1 to 12, a tap opens its tip to take it off), and the bag as pages of Item_Good
+/// slots, in the bag's order; a tap on a slot opens the goods' tip with the bag's actions. Its storage part
 /// (UIDepot) opens beside the bag, and the bag's slots then offer to put goods in storage. The
 /// bag redraws when bRefreshCurShow is set (the bag changed) and turns its page by PageType
 /// (a drag over the slots, Item_DragPackage: 1 the page before, 2 the page after).
@@ -20,6 +21,7 @@ public class UI_Package : UIWindow
 
     int curPage;
     readonly List<Item_Good> slots = new List<Item_Good>();
+    readonly Item_Good[] equipSlots = new Item_Good[12];
     Item_DragPackage drag;
     UILabel labPage;
     UIDepot depot;
@@ -31,6 +33,20 @@ public class UI_Package : UIWindow
         labPage = transform.FindChild("LabPage").GetComponent<UILabel>();
         depot = transform.FindChild("UIDepot").GetComponent<UIDepot>();
         MakeSlots(transform.FindChild("Grid/Item_Good"), slots);
+        Transform template = transform.FindChild("Equip/Item_Equip");
+        template.gameObject.SetActive(false);
+        for (int i = 0; i < equipSlots.Length; i++)
+        {
+            GameObject slot = Instantiate(template.gameObject) as GameObject;
+            slot.name = "Item_Equip" + (i + 1);
+            slot.transform.parent = template.parent;
+            slot.SetActive(true);
+            equipSlots[i] = slot.GetComponent<Item_Good>();
+            equipSlots[i].Init(GoodsPosType.EquipUI, true);
+            // The tip's take-off button takes off the equipment of the slot tapped last.
+            int pos = i + 1;
+            UIEventListener.Get(slot).onClick = go => UnitySingleton<DataManager>.Instance.equipPos = pos;
+        }
     }
 
     /// <summary>
@@ -84,6 +100,14 @@ public class UI_Package : UIWindow
         Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
         drag.itemPosType = depot.gameObject.activeSelf ? GoodsPosType.Packet_Depot : GoodsPosType.Packet;
         curPage = ShowPage(slots, player.PackegGoods, player.MaxPackegItem_N, curPage, drag.itemPosType, labPage);
+        for (int i = 0; i < equipSlots.Length; i++)
+        {
+            Goods goods;
+            if (player.PlayerEquipment.TryGetValue((EQUIP_POS)(i + 1), out goods) && goods != null)
+                equipSlots[i].SetData(goods);
+            else
+                equipSlots[i].ShowEmpty();
+        }
     }
 
     void Update()
