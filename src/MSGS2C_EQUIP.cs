@@ -28,6 +28,11 @@ public class MSGS2C_EQUIP : MsgBase
     /// </summary>
     [MemberAttribute(3)]
     public int nAddBackPackPosIndex;
+    /// <summary>
+    /// The main player's fight power with the new equipment (Player.PowerValue).
+    /// </summary>
+    [MemberAttribute(4)]
+    public int nFightPower;
 
     public MSGS2C_EQUIP()
     {

@@ -20,6 +20,11 @@ public class MSGS2C_UNEQUIP : MsgBase
     /// </summary>
     [MemberAttribute(2)]
     public int nBackPackPosIndex;
+    /// <summary>
+    /// The main player's fight power without it (Player.PowerValue).
+    /// </summary>
+    [MemberAttribute(3)]
+    public int nFightPower;
 
     public MSGS2C_UNEQUIP()
     {

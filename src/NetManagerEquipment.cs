@@ -8,18 +8,29 @@ using UnityEngine;
 public partial class NetManager
 {
     /// <summary>
-    /// Equipment put on from the bag (Player.ChangeEquipment).
+    /// Equipment put on from the bag (Player.ChangeEquipment); the HUD shows the new fight power.
     /// </summary>
     private void OnEquip(CmdInfo cmd)
     {
         MSGS2C_EQUIP msg = MySerializer.Deserialize<MSGS2C_EQUIP>(cmd.body);
         Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
-        if (player != null)
-            player.ChangeEquipment(msg);
+        if (player == null)
+            return;
+        player.ChangeEquipment(msg);
+        SetFightPower(player, msg.nFightPower);
+    }
+
+    static void SetFightPower(Player player, int power)
+    {
+        player.PowerValue = power;
+        GameObject top = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UITopLeft);
+        if (top != null)
+            top.GetComponent<UITopLeft_New>().UpdatePower();
     }
 
     /// <summary>
-    /// Equipment taken off: it leaves its slot and goes to the bag slot named.
+    /// Equipment taken off: it leaves its slot and goes to the bag slot named; the HUD shows the
+    /// new fight power.
     /// </summary>
     private void OnUnEquip(CmdInfo cmd)
     {
@@ -33,6 +44,7 @@ public partial class NetManager
         player.DeleteEquip((EQUIP_POS)msg.nPos);
         goods.PackegPos = msg.nBackPackPosIndex;
         player.AddPackegGoods(goods, PackageTYPE.P_Normal);
+        SetFightPower(player, msg.nFightPower);
     }
 
     /// <summary>
