@@ -82,6 +82,29 @@ public class EnterGameCmd : MsgBase
     public uint maxmp;
     [MemberAttribute(19)]
     public ulong exp;
+    /// <summary>
+    /// The character's state: its fight properties, the fashions it owns and the one it wears
+    /// (0: none), the titles it has and the one it wears (0: none), its medals, and its mount's
+    /// level, experience and the look (rank) it uses.
+    /// </summary>
+    [MemberAttribute(20)]
+    public MyFightProperty[] fightprops;
+    [MemberAttribute(21)]
+    public MyFashionInfo[] fashions;
+    [MemberAttribute(22)]
+    public uint defaultfashion;
+    [MemberAttribute(23)]
+    public MyTitleInfo[] titles;
+    [MemberAttribute(24)]
+    public uint titleid;
+    [MemberAttribute(25)]
+    public MyMedalInfo[] medals;
+    [MemberAttribute(26)]
+    public uint ridelevel;
+    [MemberAttribute(27)]
+    public uint rideexp;
+    [MemberAttribute(28)]
+    public uint riderank;
 
     public EnterGameCmd()
     {

@@ -223,6 +223,8 @@ public class Item_RoleFashion : MonoBehaviour
         FashionLastTime = 0;
         uint curSum = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSameGoodsNum(Info.OrcName);
         labName.text = UnitySingleton<DataManager>.Instance.GetString(Info.NameIndex);
+        FashionInfo target = UnitySingleton<DataManager>.Instance.GetFashionByIndex(Info.TargetIndex);
+        sprIcon.spriteName = target == null ? string.Empty : target.IconName;
         labSuiPian.text = curSum.ToString() + "/" + Info.MaterialCount.ToString();
         sprHB.spriteName = GameCurrency.GetCurrencyIcon(Info.PriceType);
         labPrice.text = Info.Price.ToString();

@@ -10,23 +10,13 @@ public class Item_RoleTitle : MonoBehaviour
       gameObject.SetActive(true);
       titleID = info.TitleID;
       gameObject.name = "Item_RTitle_" + titleID;
-      if (UITitleSystem.NewTitleList.Count != 0)
-      {
-         for (int i = 0; i < UITitleSystem.NewTitleList.Count; i++)
-          {
-              if (UITitleSystem.NewTitleList[i] == titleID)
-              {
-                  // Only switched on, never off, so a reused entry keeps its red dot.
-                  transform.FindChild("Red_Tip").gameObject.SetActive(true);
-                  break;
-              }
-          }
-      }
+      // On for a new title, off otherwise, so a reused entry drops the dot of its last title.
+      transform.FindChild("Red_Tip").gameObject.SetActive(UITitleSystem.NewTitleList.Contains(titleID));
       transform.FindChild("LabName").GetComponent<UILabel>().text = MyColor.GetColor(info.NameIndex, (EMyColor)info.Quality);
 
       // UseTime 0 means no expiry; otherwise it is compared in seconds against the millisecond
       // server clock.
-      bool bTimeOut = info.UseTime != 0 && info.UseTime < (int)(Global.ServerTime / 1000);
+      bool bTimeOut = info.UseTime != 0 && info.UseTime <= (int)(Global.ServerTime / 1000);
       transform.FindChild("LabName").GetComponent<UILabel>().color = (info.IsActivation != 1 || bTimeOut) ? Color.gray : Color.white;
 
       if (info.IsActivation != 1)

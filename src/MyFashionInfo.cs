@@ -3,6 +3,8 @@
 /// </summary>
 public class MyFashionInfo
 {
+    [MemberAttribute(0)]
     public uint Index;
+    [MemberAttribute(1)]
     public int endTime;
 }

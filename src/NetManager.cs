@@ -67,6 +67,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
         Register(MSGS2C_SETKEY.CMD, OnSetKey);
+        RegisterRoleAnswers();
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
@@ -366,6 +367,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.wMp = msg.mp;
         player.MaxMP = msg.maxmp;
         player.Exp = msg.exp;
+        SetRoleState(player, msg);
         players.MainPlayer = player;
         EnterGameData = msg;
         GameCurrency.SetMoney(msg.money);
@@ -386,6 +388,39 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();
+    }
+
+    /// <summary>
+    /// The character's state the enter-game message carries (fight properties, fashions,
+    /// titles, medals, mount).
+    /// </summary>
+    private static void SetRoleState(Player player, EnterGameCmd msg)
+    {
+        if (msg.fightprops != null)
+        {
+            foreach (MyFightProperty pro in msg.fightprops)
+                player.fightProperty[pro.ID] = pro.Value;
+        }
+        if (msg.fashions != null)
+            player.myFashions.AddRange(msg.fashions);
+        player.m_DefaultFashionIndex = msg.defaultfashion;
+        if (msg.titles != null)
+        {
+            foreach (MyTitleInfo title in msg.titles)
+                player.activationTitleList[title.TitleID] = title.endTime;
+        }
+        player.TitleID = msg.titleid;
+        if (msg.medals != null)
+        {
+            foreach (MyMedalInfo medal in msg.medals)
+            {
+                player.activateMedalLv[medal.MedalID] = medal.Lv;
+                player.activateMedalExp[medal.MedalID] = medal.Exp;
+            }
+        }
+        player.myRideLevel = msg.ridelevel;
+        player.myRideExp = msg.rideexp;
+        player.myRideUseRank = msg.riderank;
     }
 
     /// <summary>

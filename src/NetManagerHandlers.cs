@@ -80,11 +80,19 @@ public partial class NetManager
     }
 
     /// <summary>
-    /// The main player's fashion hit effect changed. The fashions' data and message are not in
-    /// this build; there is nothing to hand the notice to.
+    /// The fashion the main player wears changed (the answer to wearing or taking one off): its
+    /// index and model; the player's model and the wardrobe's rows show it.
     /// </summary>
     private void OnFashionChange(CmdInfo cmd)
     {
+        MSGS2C_MISC_FASHION_CHANGE msg = MySerializer.Deserialize<MSGS2C_MISC_FASHION_CHANGE>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (player == null)
+            return;
+        player.m_DefaultFashionIndex = msg.index;
+        player.CurFashionModelID = msg.modelid;
+        player.SetUpdateModel();
+        UIRoleFashion.RefreshUI = true;
     }
 
     /// <summary>

@@ -370,11 +370,13 @@ public class UIMedal : UIWindow
     }
     private void ShowMedal(uint id)
     {
-        for (int i = 0; i < mInfoList.Count; i++)
+        for (int i = 0; i < item_Targets.Length; i++)
         {
-            // Rows are matched to mInfoList by position. Rows past the list count are never hidden
-            // here.
-            item_Targets[i].ShowThisInfo(mInfoList[i], NowMedalID);
+            // Rows are matched to mInfoList by position; rows past the list count are hidden.
+            if (i < mInfoList.Count)
+                item_Targets[i].ShowThisInfo(mInfoList[i], NowMedalID);
+            else
+                item_Targets[i].Hide();
         }
 
         ShowMedalInfo(id);

@@ -127,14 +127,14 @@ public class UIOffLineSetting : MonoBehaviour
 
     public void ChangeHp()
     {
-        int num = Mathf.CeilToInt(sliderHP.value * 100.0f);
+        int num = Mathf.RoundToInt(sliderHP.value * 100.0f);
 
         SetSlider(null, sliderHPValue, num);
     }
 
     public void ChangeMp()
     {
-        int num = Mathf.CeilToInt(sliderMP.value * 100.0f);
+        int num = Mathf.RoundToInt(sliderMP.value * 100.0f);
 
         SetSlider(null, sliderMPValue, num);
     }

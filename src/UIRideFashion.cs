@@ -102,6 +102,8 @@ public class UIRideFashion : MonoBehaviour
 			{
 				// A missing look (-1) or a position of 5 or lower keeps the list at the top.
 				num = ((num3 - num2 <= 0) ? 0 : (num3 - num2));
+				// No further than the last six, so every slot has a look to show.
+				num = Mathf.Min(num, showList.Count - 6);
 			}
 			ShowUIListData(num);
 		}

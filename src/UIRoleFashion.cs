@@ -286,15 +286,11 @@ public class UIRoleFashion : UIWindow
     {
         float tMyIntA = (float)(UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSameGoodsNum(fcA.OrcName)) * 1.0f / (float)fcA.MaterialCount;
         float tMyIntB = (float)(UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSameGoodsNum(fcB.OrcName)) * 1.0f / (float)fcB.MaterialCount;
-        if (tMyIntA > tMyIntB)
+        if (tMyIntA != tMyIntB)
         {
-            return -1;
+            return tMyIntA > tMyIntB ? -1 : 1;
         }
-        if (fcA.TargetIndex >= fcB.TargetIndex)
-        {
-            return 1;
-        }
-        return -1;
+        return fcA.TargetIndex.CompareTo(fcB.TargetIndex);
 
     }
     /// <summary>
@@ -341,6 +337,7 @@ public class UIRoleFashion : UIWindow
                 curShowFashionInfo = null;
                 objCanBuy.SetActive(false);
                 objNoBuyTip.SetActive(false);
+                labName.text = labGetWay.text = labFight.text = labProL.text = labProR.text = string.Empty;
             }
             for (int a = 0; a < itemList.Count; a++)
             {

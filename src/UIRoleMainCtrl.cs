@@ -275,8 +275,8 @@ public class UIRoleMainCtrl : UIWindow
     static bool bSetCheck = false;
     /// <summary>
     /// Tab rows are 90 units apart, starting at y = 230. Stats and mount or medal use different
-    /// enum offsets, so the mapping depends on the EMainUIType values. The wardrobe gets no
-    /// position case.
+    /// enum offsets, so the mapping depends on the EMainUIType values. The wardrobe is the fourth
+    /// row.
     /// </summary>
     void SetCheck()
     {
@@ -293,6 +293,9 @@ public class UIRoleMainCtrl : UIWindow
                     break;
                 case EMainUIType.UIMedel:
                     tranCheck.localPosition = new Vector3(-550, 230 - ((int)curShowType-2) * 90, 0);
+                    break;
+                case EMainUIType.UIFashion:
+                    tranCheck.localPosition = new Vector3(-550, 230 - ((int)curShowType+1) * 90, 0);
                     break;
             }
         }

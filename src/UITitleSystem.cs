@@ -250,7 +250,7 @@ public class UITitleSystem : UIWindow {
                 if (curTitle.UseTime != 0) {
                     // ServerTime is in milliseconds, so dividing by 1000 compares it against
                     // UseTime in seconds.
-                    if (curTitle.UseTime < (int)(Global.ServerTime / 1000)) {
+                    if (curTitle.UseTime <= (int)(Global.ServerTime / 1000)) {
                         lTitleTimeLimit.text = UnitySingleton<DataManager>.Instance.GetString(100388);
                         btn_UseTitle.SetActive(false);
                     } else {

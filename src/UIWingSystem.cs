@@ -45,9 +45,9 @@ public class UIWingSystem : UIWindow
         
         InitComponet();
 
-        // Cleared so ShowUIByType does not return early, and the make tab opens again after every
-        // Show.
-        CurShowType = WingUIType.NULL;
+        // The tab left open is closed (and CurShowType cleared) so ShowUIByType does not return
+        // early, and the make tab opens again after every Show.
+        CloseCurShow();
 
         ShowUIByType(WingUIType.WMake);
     }

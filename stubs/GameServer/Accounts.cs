@@ -117,6 +117,29 @@ namespace GameServer
         /// </summary>
         [XmlArrayItem("Item")]
         public List<ItemData> Equipment = new List<ItemData>();
+        /// <summary>
+        /// 1 when the role's name must change before it enters the game (the client's rename
+        /// window; SelectChangeName renames it and enters).
+        /// </summary>
+        public byte ChangeName;
+        /// <summary>
+        /// The character's state (EnterGameCmd): fight properties, the fashions owned and the one
+        /// worn, the titles had and the one worn, the medals, and the mount's level, experience
+        /// and look.
+        /// </summary>
+        [XmlArrayItem("Property")]
+        public List<MyFightProperty> FightProperties = new List<MyFightProperty>();
+        [XmlArrayItem("Fashion")]
+        public List<MyFashionInfo> Fashions = new List<MyFashionInfo>();
+        public uint DefaultFashion;
+        [XmlArrayItem("Title")]
+        public List<MyTitleInfo> Titles = new List<MyTitleInfo>();
+        public uint TitleID;
+        [XmlArrayItem("Medal")]
+        public List<MyMedalInfo> Medals = new List<MyMedalInfo>();
+        public uint RideLevel;
+        public uint RideExp;
+        public uint RideRank;
 
         public RoleData Copy()
         {

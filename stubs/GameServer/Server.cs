@@ -401,6 +401,15 @@ namespace GameServer
             vitality.WriteInt(0);
             vitality.WriteInt(role.Vitality);
             msg.vitality = vitality.ToArray();
+            msg.fightprops = role.FightProperties.ToArray();
+            msg.fashions = role.Fashions.ToArray();
+            msg.defaultfashion = role.DefaultFashion;
+            msg.titles = role.Titles.ToArray();
+            msg.titleid = role.TitleID;
+            msg.medals = role.Medals.ToArray();
+            msg.ridelevel = role.RideLevel;
+            msg.rideexp = role.RideExp;
+            msg.riderank = role.RideRank;
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
