@@ -134,14 +134,13 @@ public class UIGenieUp : MonoBehaviour
 
     public void Hide()
     {
-        // objUpTip exists only after InitComponent, and Hide can run before Show.
+        // objUpTip and uiJP exist only after InitComponent, and Hide can run before Show.
         if (bInit)
         {
             bTipTimeGo = false;
             objUpTip.SetActive(false);
+            CloseRideJP();
         }
-
-        CloseRideJP();
 
         gameObject.SetActive(false);
 

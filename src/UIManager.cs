@@ -430,15 +430,21 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Calls the method on the nearest component above the part that has it.
+    /// Calls the method on the nearest component above the part that has it; "Class.Method" on
+    /// the nearest component of that class (a button the prefab wired past a nearer panel).
     /// </summary>
     public static void CallUp(GameObject part, string method)
     {
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        int dot = method.IndexOf('.');
+        string owner = dot > 0 ? method.Substring(0, dot) : null;
+        method = method.Substring(dot + 1);
         for (Transform t = part.transform.parent; t != null; t = t.parent)
         {
             foreach (Component component in t.GetComponents<Component>())
             {
+                if (owner != null && component.GetType().Name != owner)
+                    continue;
                 MethodInfo withName = component.GetType().GetMethod(method, flags, null, new[] { typeof(string) }, null);
                 if (withName != null)
                 {

@@ -291,7 +291,7 @@ public class UIPetDetailInfo : MonoBehaviour
         // With refreshAll false, UpdateUpSlider owns the exp bar, so the bar is not reset in the
         // middle of the animation.
         if (refreshAll)//是否是经验变化刷新
-            sprExp.fillAmount = 1f*pd.CurExp / pd.CurMaxExp;
+            sprExp.fillAmount = pd.CurMaxExp == 0 ? 1f : 1f*pd.CurExp / pd.CurMaxExp;
         //技能
         for (int i = 0; i < PetSkillMaxNum; ++i)
         {
@@ -440,9 +440,9 @@ public class UIPetDetailInfo : MonoBehaviour
     {
         sliGoTime = 0.5f;
         sliToOne = curPetLv != pData.level;//是否升级
-        // The target fill is the exp fraction, e.g. 30 of 120 gives 0.25; a CurMaxExp of 0 gives a
-        // non-finite value.
-        sliEndValue = 1f*pData.CurExp/pData.CurMaxExp;
+        // The target fill is the exp fraction, e.g. 30 of 120 gives 0.25; a CurMaxExp of 0 (no
+        // experience to take) shows a full bar.
+        sliEndValue = pData.CurMaxExp == 0 ? 1f : 1f*pData.CurExp/pData.CurMaxExp;
         GoSlider = true;
         UpdateUpSlider();
     }
