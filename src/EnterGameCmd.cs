@@ -82,6 +82,45 @@ public class EnterGameCmd : MsgBase
     public uint maxmp;
     [MemberAttribute(19)]
     public ulong exp;
+    /// <summary>
+    /// The genie: its level, the exp gained in it, the evolution form it shows, the evolution
+    /// exp, and the unlocked forms with their levels (Player.SetGenie).
+    /// </summary>
+    [MemberAttribute(40)]
+    public uint genielevel;
+    [MemberAttribute(41)]
+    public uint genieupexp;
+    [MemberAttribute(42)]
+    public uint genieuseevoid;
+    [MemberAttribute(43)]
+    public uint genieevoexp;
+    [MemberAttribute(44)]
+    public uint[] genieevoids;
+    [MemberAttribute(45)]
+    public uint[] genieevolvs;
+    /// <summary>
+    /// The runes: ids, table indexes, levels and the slot each is in (0: none), the runes the bag
+    /// holds at most, and the thousand-tower floor passed (Player.SetRunes).
+    /// </summary>
+    [MemberAttribute(46)]
+    public int[] runeids;
+    [MemberAttribute(47)]
+    public int[] runeindexes;
+    [MemberAttribute(48)]
+    public int[] runelevels;
+    [MemberAttribute(49)]
+    public int[] runepos;
+    [MemberAttribute(50)]
+    public int runespace;
+    [MemberAttribute(51)]
+    public int thousandoverlayer;
+    /// <summary>
+    /// The script values (Player.scriptData): names and values.
+    /// </summary>
+    [MemberAttribute(52)]
+    public string[] scriptnames;
+    [MemberAttribute(53)]
+    public int[] scriptvalues;
 
     public EnterGameCmd()
     {

@@ -61,7 +61,8 @@ public class ItemGenieEvo : MonoBehaviour
     public void refreshMe(uint curUseEvoID, uint CurShowEvoID)
     {
         // Reads myEvoID, EvoOpenID and EvoOpenLv, so SetData must run first; before that they are
-        // zero.
+        // zero. A row never set (a hidden one) still has its parts looked up.
+        this.InitComponent();
         bool bLock = (!PlayerManager.Instance.MainPlayer.GenieEvoIsUnlock(myEvoID));
         // Cleared first so a refresh never keeps the flag from an earlier state.
         objRed.SetActive(false);

@@ -58,11 +58,15 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_WINDOWSEFFECT.CMD, OnPostEffect);
         Register(RelationUserListCmd.CMD, OnRankList);
         Register(MSGS2C_TOTEM_LOTTERY.CMD, OnTotemLottery);
+        Register(MSGS2C_RUNE_UPGRADE.CMD, OnRuneUpgrade);
         Register(MSGS2C_MC_RECHARGERANK_INFO.CMD, OnRechargeRankInfo);
         Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
         Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
+        Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
+        Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);
+        Register(MSGS2C_PET_CHANGE_EVO.CMD, OnGenieChangeEvo);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
@@ -383,6 +387,9 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
         if (HasData(msg.vitality))
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
+        player.SetGenie(msg);
+        player.SetRunes(msg);
+        player.SetScriptData(msg.scriptnames, msg.scriptvalues);
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();

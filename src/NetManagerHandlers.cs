@@ -456,6 +456,24 @@ public partial class NetManager
     }
 
     /// <summary>
+    /// A rune's upgrade: the rune takes its new level; the rune list, the rune's info and the
+    /// slots show it again, and the totem's red dots are checked again.
+    /// </summary>
+    private void OnRuneUpgrade(CmdInfo cmd)
+    {
+        MSGS2C_RUNE_UPGRADE msg = MySerializer.Deserialize<MSGS2C_RUNE_UPGRADE>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        MyTotemRuneInfo rune = player == null ? null : player.GetRuneByID(msg.nID);
+        if (rune == null)
+            return;
+        rune.TotemRuneLevel = msg.nLevel;
+        UITotemList.bRefreshRuneData = true;
+        UITotemInfo.bRefreshRune = true;
+        UIMyTotem.RefreshSelectPos = true;
+        UITotem.CheckAllRedTip();
+    }
+
+    /// <summary>
     /// The recharge ranking event (UIRecARank.rechargeRankMsg); the main screen shows its button.
     /// </summary>
     private void OnRechargeRankInfo(CmdInfo cmd)
@@ -542,6 +560,43 @@ public partial class NetManager
         if (UIPet.CurShowPet == pet)
             UIPetDetailInfo.bNeedRefreshPetData = true;
         UIPet.CheckPetAllFunction();
+    }
+
+    /// <summary>
+    /// A genie form evolved: its level and the evolution exp left; the evolution page shows it
+    /// again with its effect.
+    /// </summary>
+    private void OnGenieEvolution(CmdInfo cmd)
+    {
+        MSGS2C_PET_EVOLUTION msg = MySerializer.Deserialize<MSGS2C_PET_EVOLUTION>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        player.genieEvoLv[msg.nEvoID] = msg.nLevel;
+        player.GenieEvoExp = msg.nEvoExp;
+        UIGenieEvolution.CheckRed();
+        UIGenieEvolution.refreshUI = true;
+        UIGenieEvolution.showEvoUpEffect = true;
+    }
+
+    /// <summary>
+    /// A genie form unlocked, at level 1: the evolution page shows it anew.
+    /// </summary>
+    private void OnGenieEvoUnlock(CmdInfo cmd)
+    {
+        MSGS2C_PET_EVOUNLOCK msg = MySerializer.Deserialize<MSGS2C_PET_EVOUNLOCK>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.genieEvoLv[msg.nEvoID] = 1;
+        UIGenieEvolution.CheckRed();
+        UIGenieEvolution.refreshID = msg.nEvoID;
+    }
+
+    /// <summary>
+    /// The genie shows another form: the level and evolution pages show it again.
+    /// </summary>
+    private void OnGenieChangeEvo(CmdInfo cmd)
+    {
+        MSGS2C_PET_CHANGE_EVO msg = MySerializer.Deserialize<MSGS2C_PET_CHANGE_EVO>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.GenieUseEvoID = msg.nModelID;
+        UIGenieEvolution.refreshUI = true;
+        UIGenieUp.refreshUI = true;
     }
     #endregion
 

@@ -11,6 +11,15 @@ public partial class Player : Role
     public Dictionary<string, int> scriptData = new Dictionary<string, int>();
 
     /// <summary>
+    /// Takes the script values the server sent: names and their values.
+    /// </summary>
+    public void SetScriptData(string[] names, int[] values)
+    {
+        for (int i = 0; names != null && values != null && i < names.Length && i < values.Length; i++)
+            scriptData[names[i]] = values[i];
+    }
+
+    /// <summary>
     /// The script value of that name, 0 when the server has sent none.
     /// </summary>
     public int GetIntData(string name)
@@ -580,6 +589,23 @@ public partial class Player : Role
     public int m_CurTotemRuneSpace;
     public int m_ThousandOverLayer;
 
+    /// <summary>
+    /// Takes the runes, their slots, the rune space and the tower floor of the enter-game data.
+    /// </summary>
+    public void SetRunes(EnterGameCmd msg)
+    {
+        runeList.Clear();
+        myTotemPos.Clear();
+        for (int i = 0; msg.runeids != null && i < msg.runeids.Length && i < msg.runeindexes.Length && i < msg.runelevels.Length && i < msg.runepos.Length; i++)
+        {
+            runeList.Add(new MyTotemRuneInfo { TotemRuneID = msg.runeids[i], TotemRuneIndex = msg.runeindexes[i], TotemRuneLevel = msg.runelevels[i], IsEquip = msg.runepos[i] > 0 });
+            if (msg.runepos[i] > 0)
+                myTotemPos[msg.runepos[i]] = msg.runeids[i];
+        }
+        m_CurTotemRuneSpace = msg.runespace;
+        m_ThousandOverLayer = msg.thousandoverlayer;
+    }
+
     public Dictionary<int, int> GetMyTotemPosInfo()
     {
         return myTotemPos;
@@ -658,6 +684,20 @@ public partial class Player : Role
     /// The level of each evolution form the genie has unlocked, by form id.
     /// </summary>
     public Dictionary<uint, uint> genieEvoLv = new Dictionary<uint, uint>();
+
+    /// <summary>
+    /// Takes the genie's state of the enter-game data.
+    /// </summary>
+    public void SetGenie(EnterGameCmd msg)
+    {
+        GenieLevel = msg.genielevel;
+        GenieUpExp = msg.genieupexp;
+        GenieUseEvoID = msg.genieuseevoid;
+        GenieEvoExp = msg.genieevoexp;
+        genieEvoLv.Clear();
+        for (int i = 0; msg.genieevoids != null && i < msg.genieevoids.Length && i < msg.genieevolvs.Length; i++)
+            genieEvoLv[msg.genieevoids[i]] = msg.genieevolvs[i];
+    }
 
     /// <summary>
     /// That evolution form's level; 0 while it is locked.

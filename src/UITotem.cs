@@ -27,6 +27,7 @@ public class UITotem : UIWindow
     UITotemDecompose totemDecompose;
     UITotemList totemList;
     UITotemExchange UIToEx;
+    UITotemInfo totemInfo;
 
     Transform tranCheck;
     TotemUIType CurShowUIType = TotemUIType.ERROR;
@@ -93,9 +94,7 @@ public class UITotem : UIWindow
             }
             else//不存在数据，则为未装备状态
             {
-                // The unlock level is looked up with i + 1 while the slot key is i, so slot 1
-                // checks the limit stored for 2.
-                if (UnitySingleton<DataManager>.Instance.GetRunePosLevelLimit(i + 1) <= mainPlayer.m_ThousandOverLayer)
+                if (UnitySingleton<DataManager>.Instance.GetRunePosLevelLimit(i) <= mainPlayer.m_ThousandOverLayer)
                 {
                     bEmpty = true;
                 }
@@ -149,10 +148,9 @@ public class UITotem : UIWindow
             }
 
             MyTotemRuneInfo myTR = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetRuneByID(runeID);
-            // Returns rather than continues, so slots after a missing rune are not checked.
             if (myTR == null)
             {
-                return;
+                continue;
             }
 
             TotemRuneInfo tR = UnitySingleton<DataManager>.Instance.GetTotemRuneByIndex(myTR.TotemRuneIndex);
@@ -164,7 +162,7 @@ public class UITotem : UIWindow
             RuneLevelInfo rlI = tR.GetRuneLevelInfo(myTR.TotemRuneLevel);
             if (rlI == null)
             {
-                return;
+                continue;
             }
 
             if (rlI.nextExp > 0 && haveExp >= rlI.nextExp)
@@ -189,6 +187,7 @@ public class UITotem : UIWindow
         totemList = transform.FindChild("TotemList").GetComponent<UITotemList>();
         totemDecompose = transform.FindChild("UIDecomposeTotem").GetComponent<UITotemDecompose>();
         UIToEx = transform.FindChild("UITotemEX").GetComponent<UITotemExchange>();
+        totemInfo = transform.FindChild("UITotemInfo").GetComponent<UITotemInfo>();
         objRed = transform.FindChild("TogglesTotem/Btn_TotemEQ/Icon_red").gameObject;
     }
 
@@ -204,6 +203,11 @@ public class UITotem : UIWindow
                 break;
             case "Btn_TotemGet":
                 ShowRightByType(TotemUIType.TotenDH);
+                break;
+            default:
+                // A rune of the list (Item_Totem1..) shows its info.
+                if (btnName.StartsWith("Item_Totem"))
+                    totemInfo.SetData(totemList.GetRuneID(int.Parse(btnName.Replace("Item_Totem", string.Empty)) - 1));
                 break;
         }
 
@@ -306,7 +310,9 @@ public class UITotem : UIWindow
         myTotem.Show();
         SetRed();
 
-        // Opening from another screen picks the tab; otherwise it defaults to the equip tab.
+        // Opening from another screen picks the tab; otherwise it defaults to the equip tab. The
+        // tab is laid out anew, as the equip panel was just shown whichever tab was left open.
+        CurShowUIType = TotemUIType.ERROR;
         if (specialType > 0)//跳转过来的
         {
             ShowRightByType((TotemUIType)(specialType));

@@ -12,9 +12,15 @@ public class UITotemInfo : MonoBehaviour {
 
     int myRuneID = 0;
     /// <summary>
-    /// 0 can upgrade, 1 lacks currency, 2 is at max level; TryUpRune acts on it.
+    /// 0 can upgrade, 1 lacks currency, 2 is at max level, -1 no rune or level row to upgrade;
+    /// TryUpRune acts on it.
     /// </summary>
     int ErrorType = 0;
+
+    /// <summary>
+    /// Set when the shown rune changed (its upgrade's reply): the panel shows it again.
+    /// </summary>
+    public static bool bRefreshRune = false;
 
     bool bInit = false;
    
@@ -37,12 +43,12 @@ public class UITotemInfo : MonoBehaviour {
     public void SetData(int RuneID)
     {
         InitComponent();
-        ErrorType = 0;
+        ErrorType = -1;
         gameObject.SetActive(true);
 
         MyTotemRuneInfo myRune = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetRuneByID(RuneID);
         // If the rune id is unknown, the panel stays visible with its earlier contents and
-        // ErrorType stays 0.
+        // nothing can be upgraded.
         if (myRune == null)
             return;
         myRuneID = RuneID;
@@ -117,5 +123,14 @@ public class UITotemInfo : MonoBehaviour {
     {
         ErrorType = 0;
         gameObject.SetActive(false);
+    }
+
+    void FixedUpdate()
+    {
+        if (bRefreshRune)
+        {
+            bRefreshRune = false;
+            SetData(myRuneID);
+        }
     }
 }

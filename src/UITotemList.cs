@@ -88,8 +88,14 @@ public class UITotemList : MonoBehaviour {
                 break;
             case 2:
             case 3:
+                NowCannotEquipProList.Clear();
+                showList = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerRuneList(0);
+                showList.Sort(_SortInAll);
                 break;
             case 4:
+                NowCannotEquipProList.Clear();
+                showList = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerRuneList(0).FindAll(r => !r.IsEquip);
+                showList.Sort(_SortForUp);
                 break;
         }
 
@@ -218,7 +224,7 @@ public class UITotemList : MonoBehaviour {
     void OnDragNotification()
     {
         //showList中始终按顺序，minIndex只有0和负
-        if (myWrap != null && myWrap.minIndex == 1 - MaxItemNum)
+        if (myWrap != null && myWrap.minIndex < 1 - MaxItemNum)
         {
             if (!objUp.activeSelf)
             {
@@ -281,7 +287,7 @@ public class UITotemList : MonoBehaviour {
             {
                 Items[i].gameObject.SetActive(true);
                 Items[i].transform.localPosition = new Vector3(0, -myWrap.itemSize * i, 0);
-                Items[i].SetData(showList[i], curShowListType, i, !NowCannotEquipProList.Contains(showList[i].RuneProID));
+                Items[i].SetData(showList[i], curShowListType, -i, !NowCannotEquipProList.Contains(showList[i].RuneProID));
             }
             panelView.ResetPosition();
             // The forced rewrap waits for the next FixedUpdate, after ResetPosition.
@@ -304,7 +310,7 @@ public class UITotemList : MonoBehaviour {
                     Items[i].Hide();
                 }
                 else {
-                    Items[i].SetData(showList[i], curShowListType, i, !NowCannotEquipProList.Contains(showList[i].RuneProID));
+                    Items[i].SetData(showList[i], curShowListType, -i, !NowCannotEquipProList.Contains(showList[i].RuneProID));
                 }
             }
 
@@ -358,6 +364,15 @@ public class UITotemList : MonoBehaviour {
                 Items[index - 1].SetData(showList[nowIndex], curShowListType, realIndex, !NowCannotEquipProList.Contains(showList[nowIndex].RuneProID));
             }
         }
+    }
+
+    /// <summary>
+    /// The id of the rune the row of that place shows (0 for the first row); 0 for none.
+    /// </summary>
+    public int GetRuneID(int row)
+    {
+        int index = -Items[row].RealIndex;
+        return index < showList.Count ? showList[index].TotemRuneID : 0;
     }
 
     public void GoToLottery()

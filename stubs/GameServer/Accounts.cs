@@ -117,6 +117,29 @@ namespace GameServer
         /// </summary>
         [XmlArrayItem("Item")]
         public List<ItemData> Equipment = new List<ItemData>();
+        /// <summary>
+        /// The genie: its level, the exp gained in it, the evolution form it shows, the evolution
+        /// exp, and the unlocked forms' levels.
+        /// </summary>
+        public uint GenieLevel;
+        public uint GenieUpExp;
+        public uint GenieUseEvoID;
+        public uint GenieEvoExp;
+        [XmlArrayItem("Evo")]
+        public List<GenieEvoData> GenieEvos = new List<GenieEvoData>();
+        /// <summary>
+        /// The runes (a rune's Pos is its slot, 1 to 8; 0: in the bag), the runes the bag holds at
+        /// most, and the thousand-tower floor passed, which opens the slots.
+        /// </summary>
+        [XmlArrayItem("Rune")]
+        public List<RuneData> Runes = new List<RuneData>();
+        public int RuneSpace;
+        public int ThousandOverLayer;
+        /// <summary>
+        /// The script values (daily counts and the like) by name.
+        /// </summary>
+        [XmlArrayItem("Value")]
+        public List<ScriptValue> ScriptData = new List<ScriptValue>();
 
         public RoleData Copy()
         {
@@ -127,6 +150,9 @@ namespace GameServer
             copy.QuestBag = QuestBag.ConvertAll(i => i.Copy());
             copy.Storage = Storage.ConvertAll(i => i.Copy());
             copy.Equipment = Equipment.ConvertAll(i => i.Copy());
+            copy.GenieEvos = GenieEvos.ConvertAll(e => new GenieEvoData { ID = e.ID, Lv = e.Lv });
+            copy.Runes = Runes.ConvertAll(r => new RuneData { ID = r.ID, Index = r.Index, Level = r.Level, Pos = r.Pos });
+            copy.ScriptData = ScriptData.ConvertAll(v => new ScriptValue { Name = v.Name, Value = v.Value });
             return copy;
         }
     }
@@ -160,6 +186,43 @@ namespace GameServer
             copy.Addons = Addons.ConvertAll(a => new AddonData { Type = a.Type, Value = a.Value });
             return copy;
         }
+    }
+
+    /// <summary>
+    /// An unlocked genie evolution form and its level.
+    /// </summary>
+    public class GenieEvoData
+    {
+        [XmlAttribute]
+        public uint ID;
+        [XmlAttribute]
+        public uint Lv;
+    }
+
+    /// <summary>
+    /// A rune of a role: its id, table index, level and slot (0: in the bag).
+    /// </summary>
+    public class RuneData
+    {
+        [XmlAttribute]
+        public int ID;
+        [XmlAttribute]
+        public int Index;
+        [XmlAttribute]
+        public int Level;
+        [XmlAttribute]
+        public int Pos;
+    }
+
+    /// <summary>
+    /// A script value of a role.
+    /// </summary>
+    public class ScriptValue
+    {
+        [XmlAttribute]
+        public string Name;
+        [XmlAttribute]
+        public int Value;
     }
 
     /// <summary>

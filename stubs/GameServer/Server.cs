@@ -401,6 +401,20 @@ namespace GameServer
             vitality.WriteInt(0);
             vitality.WriteInt(role.Vitality);
             msg.vitality = vitality.ToArray();
+            msg.genielevel = role.GenieLevel;
+            msg.genieupexp = role.GenieUpExp;
+            msg.genieuseevoid = role.GenieUseEvoID;
+            msg.genieevoexp = role.GenieEvoExp;
+            msg.genieevoids = role.GenieEvos.Select(e => e.ID).ToArray();
+            msg.genieevolvs = role.GenieEvos.Select(e => e.Lv).ToArray();
+            msg.runeids = role.Runes.Select(r => r.ID).ToArray();
+            msg.runeindexes = role.Runes.Select(r => r.Index).ToArray();
+            msg.runelevels = role.Runes.Select(r => r.Level).ToArray();
+            msg.runepos = role.Runes.Select(r => r.Pos).ToArray();
+            msg.runespace = role.RuneSpace;
+            msg.thousandoverlayer = role.ThousandOverLayer;
+            msg.scriptnames = role.ScriptData.Select(v => v.Name).ToArray();
+            msg.scriptvalues = role.ScriptData.Select(v => v.Value).ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
