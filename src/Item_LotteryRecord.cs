@@ -56,8 +56,8 @@ public class Item_LotteryRecord : MonoBehaviour
         if (!isPressed && IsDrag)
         {
             IsDrag = false;
-            // A swipe to the right goes forward and a swipe to the left goes back; 10 units or
-            // less does nothing.
+            // A swipe to the right goes back a page (page up) and a swipe to the left goes
+            // forward, as pages turn; 10 units or less does nothing.
             if (DragX > 10)
             {
                 UILotteryRecord.changePage(true);

@@ -390,6 +390,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.SetGenie(msg);
         player.SetRunes(msg);
         player.SetScriptData(msg.scriptnames, msg.scriptvalues);
+        UILottery.CheckLottery();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();

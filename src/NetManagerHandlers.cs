@@ -119,11 +119,18 @@ public partial class NetManager
     }
 
     /// <summary>
-    /// The lottery's time left. Its message is not in this build; there is nothing to hand the
-    /// notice to.
+    /// The lottery's time: when the next free totem draw comes (the script value "LotteryRune").
+    /// The lottery window, when made, shows its totem draw again, and the red dots follow.
     /// </summary>
     private void OnLotteryTime(CmdInfo cmd)
     {
+        MSGS2C_MISC_LOTTERY_TIME msg = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY_TIME>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.scriptData["LotteryRune"] = msg.time;
+        UILottery.CheckLottery();
+        GameObject ui = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UILottery);
+        if (ui != null)
+            ui.GetComponent<UILottery>().ShowTotem();
+        UnitySingleton<UIManager>.Instance.ShowAllUIRedTip();
     }
     #endregion
 

@@ -573,32 +573,36 @@ public class UILottery : UIWindow
                 {
                     return;
                 }
+                bool sent = false;
                 if (showType == LotteryType.TOTEM_LOTTERY)
                 {
                     if (number == 1)
                     {
-                        TrySendOneTotem();
+                        sent = TrySendOneTotem();
                     }
                     else if (number == 10)
                     {
-                        TrySendTenTotem();
+                        sent = TrySendTenTotem();
                     }
                 }
                 else if (showType == LotteryType.EQUIP_LOTTERY)
                 {
                     if (number == 1)
                     {
-                        TrySendOneEquip();
+                        sent = TrySendOneEquip();
                     }
                     else if (number == 10)
                     {
-                        TrySendTenEquip();
+                        sent = TrySendTenEquip();
                     }
                 }
-                // These are set even if the send was refused for lack of gems. In that case no
-                // result arrives and canLottery stays false.
-                bAgain = true;
-                canLottery = false;
+                // Only a draw sent waits for its result; one refused for lack of gems leaves the
+                // window as it was.
+                if (sent)
+                {
+                    bAgain = true;
+                    canLottery = false;
+                }
                
                 break;
             }
@@ -721,11 +725,11 @@ public class UILottery : UIWindow
         ShowUIListData();
     }
 
-    public void TrySendOneEquip()
+    public bool TrySendOneEquip()
     {
         if (!canLottery)
         {
-            return;
+            return false;
         }
         // Compares against gems only locally. The result comes back through Reward.
         if (equipOCost <= GameCurrency.Gem)
@@ -737,18 +741,20 @@ public class UILottery : UIWindow
             price = equipOCost;
             priceType = 52;
             number = 1;
+            return true;
         }
         else
         {
             UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(52), 0);
+            return false;
         }
     }
 
-    public void TrySendTenEquip()
+    public bool TrySendTenEquip()
     {
         if (!canLottery)
         {
-            return;
+            return false;
         }
         if (equipTCost <= GameCurrency.Gem)
         {
@@ -759,10 +765,12 @@ public class UILottery : UIWindow
             price = equipTCost;
             priceType = 52;
             number = 10;
+            return true;
         }
         else
         {
             UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(52), 0);
+            return false;
         }
     }
 
@@ -839,11 +847,11 @@ public class UILottery : UIWindow
         }
     }
 
-    public void TrySendOneTotem()
+    public bool TrySendOneTotem()
     {
         if (!canLottery)
         {
-            return;
+            return false;
         }
         // A free draw skips the gem check. The free flag is cleared as soon as the request is
         // sent, so a second click is charged.
@@ -856,18 +864,20 @@ public class UILottery : UIWindow
             bTotemOneFree = false;
             priceType = 52;
             number = 1;
+            return true;
         }
         else
         {
             UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(52), 0);
+            return false;
         }
     }
 
-    public void TrySendTenTotem()
+    public bool TrySendTenTotem()
     {
         if (!canLottery)
         {
-            return;
+            return false;
         }
         if (totemTCost <= GameCurrency.Gem)
         {
@@ -877,10 +887,12 @@ public class UILottery : UIWindow
             price = totemTCost;
             priceType = 52;
             number = 10;
+            return true;
         }
         else
         {
             UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(52), 0);
+            return false;
         }
     }
 
