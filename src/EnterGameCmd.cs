@@ -121,6 +121,18 @@ public class EnterGameCmd : MsgBase
     public string[] scriptnames;
     [MemberAttribute(53)]
     public int[] scriptvalues;
+    /// <summary>
+    /// The elders opened, and their skill enchants' levels: elder, enchant and level
+    /// (Player.SetElders).
+    /// </summary>
+    [MemberAttribute(54)]
+    public int[] elderids;
+    [MemberAttribute(55)]
+    public int[] enchantelders;
+    [MemberAttribute(56)]
+    public int[] enchantids;
+    [MemberAttribute(57)]
+    public int[] enchantlvs;
 
     public EnterGameCmd()
     {

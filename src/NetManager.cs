@@ -67,6 +67,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
         Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);
         Register(MSGS2C_PET_CHANGE_EVO.CMD, OnGenieChangeEvo);
+        Register(MSGS2C_ELDER_POTENLEVELUP.CMD, OnElderPotenLevelUp);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
@@ -389,6 +390,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
         player.SetGenie(msg);
         player.SetRunes(msg);
+        player.SetElders(msg);
         player.SetScriptData(msg.scriptnames, msg.scriptvalues);
         UILottery.CheckLottery();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);

@@ -596,6 +596,16 @@ public partial class NetManager
     }
 
     /// <summary>
+    /// An elder's skill enchant upgraded: its level; the upgrade panel shows it again.
+    /// </summary>
+    private void OnElderPotenLevelUp(CmdInfo cmd)
+    {
+        MSGS2C_ELDER_POTENLEVELUP msg = MySerializer.Deserialize<MSGS2C_ELDER_POTENLEVELUP>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.SetElderEnchantLv(msg.nElderID, msg.nPotenID, msg.nLevel);
+        UIElderSkillUP.upSkillResult = 1;
+    }
+
+    /// <summary>
     /// The genie shows another form: the level and evolution pages show it again.
     /// </summary>
     private void OnGenieChangeEvo(CmdInfo cmd)

@@ -822,11 +822,30 @@ public partial class Player : Role
 
     /// <summary>
     /// The main player's elders: the ids of those it has opened, and the level of each skill
-    /// enchant by elder id, then enchant id. The server's elder message is not in this build, so
-    /// nothing fills them yet.
+    /// enchant by elder id, then enchant id, as the enter-game data and the upgrades' replies
+    /// give them.
     /// </summary>
     public List<int> openElders = new List<int>();
     public Dictionary<int, Dictionary<int, int>> elderEnchantLv = new Dictionary<int, Dictionary<int, int>>();
+
+    /// <summary>
+    /// Takes the elders opened and their enchants' levels of the enter-game data.
+    /// </summary>
+    public void SetElders(EnterGameCmd msg)
+    {
+        openElders = new List<int>(msg.elderids ?? new int[0]);
+        elderEnchantLv.Clear();
+        for (int i = 0; msg.enchantelders != null && i < msg.enchantelders.Length && i < msg.enchantids.Length && i < msg.enchantlvs.Length; i++)
+            SetElderEnchantLv(msg.enchantelders[i], msg.enchantids[i], msg.enchantlvs[i]);
+    }
+
+    public void SetElderEnchantLv(int elderID, int enchantID, int lv)
+    {
+        Dictionary<int, int> levels;
+        if (!elderEnchantLv.TryGetValue(elderID, out levels))
+            elderEnchantLv[elderID] = levels = new Dictionary<int, int>();
+        levels[enchantID] = lv;
+    }
 
     public bool GetElderIsOpen(int elderID)
     {

@@ -194,6 +194,9 @@ public class UIElderSkillUP : MonoBehaviour
         if (NeedCZ)
             UseUpGoodIndex = 0;
 
+        ///关闭附加道具信息,这个必须放在所有返回之前先执行
+        CloseChooseUpGoodUI();
+
         //当前技能信息
         ElderEnchant tCEnchant = ei.GetEnchantLvInfo(EnchantID, curLv);
         // Level 0 has no current-level row, so a null is only treated as missing data when the
@@ -203,15 +206,16 @@ public class UIElderSkillUP : MonoBehaviour
 
         strErrorTip = string.Empty;
 
-        ///关闭附加道具信息,这个必须放在所有返回之前先执行
-        CloseChooseUpGoodUI();
-
         ElderEnchant tNEnchant = ei.GetEnchantLvInfo(EnchantID, curLv + 1);
 
         // ErrorType priority: a later failing check overwrites an earlier one, so the tip shown is
-        // the last failing rule (currency over prerequisite over level).
+        // the last failing rule (currency over prerequisite over level). A branch with no row at
+        // all has no level to go to, as a full one.
         if (tCEnchant == null && tNEnchant == null)
+        {
+            ErrorType = 5;
             return;
+        }
 
         // At level 0 only the next level's row exists, so the name and max level are taken from
         // it.

@@ -140,6 +140,13 @@ namespace GameServer
         /// </summary>
         [XmlArrayItem("Value")]
         public List<ScriptValue> ScriptData = new List<ScriptValue>();
+        /// <summary>
+        /// The elders opened, and their skill enchants' levels.
+        /// </summary>
+        [XmlArrayItem("Elder")]
+        public List<int> OpenElders = new List<int>();
+        [XmlArrayItem("Enchant")]
+        public List<ElderEnchantData> ElderEnchants = new List<ElderEnchantData>();
 
         public RoleData Copy()
         {
@@ -153,6 +160,8 @@ namespace GameServer
             copy.GenieEvos = GenieEvos.ConvertAll(e => new GenieEvoData { ID = e.ID, Lv = e.Lv });
             copy.Runes = Runes.ConvertAll(r => new RuneData { ID = r.ID, Index = r.Index, Level = r.Level, Pos = r.Pos });
             copy.ScriptData = ScriptData.ConvertAll(v => new ScriptValue { Name = v.Name, Value = v.Value });
+            copy.OpenElders = new List<int>(OpenElders);
+            copy.ElderEnchants = ElderEnchants.ConvertAll(e => new ElderEnchantData { Elder = e.Elder, ID = e.ID, Lv = e.Lv });
             return copy;
         }
     }
@@ -212,6 +221,19 @@ namespace GameServer
         public int Level;
         [XmlAttribute]
         public int Pos;
+    }
+
+    /// <summary>
+    /// The level of an elder's skill enchant.
+    /// </summary>
+    public class ElderEnchantData
+    {
+        [XmlAttribute]
+        public int Elder;
+        [XmlAttribute]
+        public int ID;
+        [XmlAttribute]
+        public int Lv;
     }
 
     /// <summary>

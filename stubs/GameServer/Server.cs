@@ -415,6 +415,10 @@ namespace GameServer
             msg.thousandoverlayer = role.ThousandOverLayer;
             msg.scriptnames = role.ScriptData.Select(v => v.Name).ToArray();
             msg.scriptvalues = role.ScriptData.Select(v => v.Value).ToArray();
+            msg.elderids = role.OpenElders.ToArray();
+            msg.enchantelders = role.ElderEnchants.Select(e => e.Elder).ToArray();
+            msg.enchantids = role.ElderEnchants.Select(e => e.ID).ToArray();
+            msg.enchantlvs = role.ElderEnchants.Select(e => e.Lv).ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
