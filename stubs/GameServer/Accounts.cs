@@ -141,6 +141,36 @@ namespace GameServer
         public uint RideLevel;
         public uint RideExp;
         public uint RideRank;
+        /// <summary>
+        /// The genie: its level, the exp gained in it, the evolution form it shows, the evolution
+        /// exp, and the unlocked forms' levels.
+        /// </summary>
+        public uint GenieLevel;
+        public uint GenieUpExp;
+        public uint GenieUseEvoID;
+        public uint GenieEvoExp;
+        [XmlArrayItem("Evo")]
+        public List<GenieEvoData> GenieEvos = new List<GenieEvoData>();
+        /// <summary>
+        /// The runes (a rune's Pos is its slot, 1 to 8; 0: in the bag), the runes the bag holds at
+        /// most, and the thousand-tower floor passed, which opens the slots.
+        /// </summary>
+        [XmlArrayItem("Rune")]
+        public List<RuneData> Runes = new List<RuneData>();
+        public int RuneSpace;
+        public int ThousandOverLayer;
+        /// <summary>
+        /// The script values (daily counts and the like) by name.
+        /// </summary>
+        [XmlArrayItem("Value")]
+        public List<ScriptValue> ScriptData = new List<ScriptValue>();
+        /// <summary>
+        /// The elders opened, and their skill enchants' levels.
+        /// </summary>
+        [XmlArrayItem("Elder")]
+        public List<int> OpenElders = new List<int>();
+        [XmlArrayItem("Enchant")]
+        public List<ElderEnchantData> ElderEnchants = new List<ElderEnchantData>();
 
         /// <summary>
         /// A deep copy, through the XML form, so a field added to the role is copied too.
@@ -193,6 +223,56 @@ namespace GameServer
         public uint ExpireTime;
         [XmlElement("Addon")]
         public List<AddonData> Addons = new List<AddonData>();
+    }
+
+    /// <summary>
+    /// An unlocked genie evolution form and its level.
+    /// </summary>
+    public class GenieEvoData
+    {
+        [XmlAttribute]
+        public uint ID;
+        [XmlAttribute]
+        public uint Lv;
+    }
+
+    /// <summary>
+    /// A rune of a role: its id, table index, level and slot (0: in the bag).
+    /// </summary>
+    public class RuneData
+    {
+        [XmlAttribute]
+        public int ID;
+        [XmlAttribute]
+        public int Index;
+        [XmlAttribute]
+        public int Level;
+        [XmlAttribute]
+        public int Pos;
+    }
+
+    /// <summary>
+    /// The level of an elder's skill enchant.
+    /// </summary>
+    public class ElderEnchantData
+    {
+        [XmlAttribute]
+        public int Elder;
+        [XmlAttribute]
+        public int ID;
+        [XmlAttribute]
+        public int Lv;
+    }
+
+    /// <summary>
+    /// A script value of a role.
+    /// </summary>
+    public class ScriptValue
+    {
+        [XmlAttribute]
+        public string Name;
+        [XmlAttribute]
+        public int Value;
     }
 
     /// <summary>

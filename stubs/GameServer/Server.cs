@@ -413,6 +413,24 @@ namespace GameServer
             msg.ridelevel = role.RideLevel;
             msg.rideexp = role.RideExp;
             msg.riderank = role.RideRank;
+            msg.genielevel = role.GenieLevel;
+            msg.genieupexp = role.GenieUpExp;
+            msg.genieuseevoid = role.GenieUseEvoID;
+            msg.genieevoexp = role.GenieEvoExp;
+            msg.genieevoids = role.GenieEvos.Select(e => e.ID).ToArray();
+            msg.genieevolvs = role.GenieEvos.Select(e => e.Lv).ToArray();
+            msg.runeids = role.Runes.Select(r => r.ID).ToArray();
+            msg.runeindexes = role.Runes.Select(r => r.Index).ToArray();
+            msg.runelevels = role.Runes.Select(r => r.Level).ToArray();
+            msg.runepos = role.Runes.Select(r => r.Pos).ToArray();
+            msg.runespace = role.RuneSpace;
+            msg.thousandoverlayer = role.ThousandOverLayer;
+            msg.scriptnames = role.ScriptData.Select(v => v.Name).ToArray();
+            msg.scriptvalues = role.ScriptData.Select(v => v.Value).ToArray();
+            msg.elderids = role.OpenElders.ToArray();
+            msg.enchantelders = role.ElderEnchants.Select(e => e.Elder).ToArray();
+            msg.enchantids = role.ElderEnchants.Select(e => e.ID).ToArray();
+            msg.enchantlvs = role.ElderEnchants.Select(e => e.Lv).ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
