@@ -156,6 +156,29 @@ public class EnterGameCmd : MsgBase
     public int[] enchantids;
     [MemberAttribute(57)]
     public int[] enchantlvs;
+    /// <summary>
+    /// The main player's quests, those handed in included: QuestManager.SetQuests.
+    /// </summary>
+    [MemberAttribute(30)]
+    public QuestData[] quests;
+    /// <summary>
+    /// The map the main player is on, its line (0: the map has one) and the kind of its server
+    /// scene (ServerSceneType): SceneManager.EnterMap.
+    /// </summary>
+    [MemberAttribute(31)]
+    public uint mapid;
+    [MemberAttribute(32)]
+    public int mapline;
+    [MemberAttribute(33)]
+    public int scenetype;
+    /// <summary>
+    /// The skills the main player has learned (DataManager.SetPlayerSkills), and its key values
+    /// from key 0 (Player.HotKey: 0 to 6 the skill bar's skills, SETKEY_TYPE).
+    /// </summary>
+    [MemberAttribute(34)]
+    public uint[] skills;
+    [MemberAttribute(35)]
+    public uint[] hotkeys;
 
     public EnterGameCmd()
     {

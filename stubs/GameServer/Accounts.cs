@@ -171,6 +171,22 @@ namespace GameServer
         public List<int> OpenElders = new List<int>();
         [XmlArrayItem("Enchant")]
         public List<ElderEnchantData> ElderEnchants = new List<ElderEnchantData>();
+        /// <summary>
+        /// The role's quests (QuestData: state 1 handed in, 3 doing, 4 to hand in, 5 failed).
+        /// </summary>
+        [XmlArrayItem("Quest")]
+        public List<QuestData> Quests = new List<QuestData>();
+        /// <summary>
+        /// The map the role is on, its line and the kind of its scene (ServerSceneType).
+        /// </summary>
+        public uint MapID;
+        public int MapLine;
+        public int SceneType;
+        /// <summary>
+        /// The skills the role has learned, and its key values from key 0 (0 to 6: the skill bar).
+        /// </summary>
+        public List<uint> Skills = new List<uint>();
+        public List<uint> HotKeys = new List<uint>();
 
         /// <summary>
         /// A deep copy, through the XML form, so a field added to the role is copied too.

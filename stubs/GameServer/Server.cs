@@ -431,6 +431,12 @@ namespace GameServer
             msg.enchantelders = role.ElderEnchants.Select(e => e.Elder).ToArray();
             msg.enchantids = role.ElderEnchants.Select(e => e.ID).ToArray();
             msg.enchantlvs = role.ElderEnchants.Select(e => e.Lv).ToArray();
+            msg.quests = role.Quests.ToArray();
+            msg.mapid = role.MapID;
+            msg.mapline = role.MapLine;
+            msg.scenetype = role.SceneType;
+            msg.skills = role.Skills.ToArray();
+            msg.hotkeys = role.HotKeys.ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
