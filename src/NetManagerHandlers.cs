@@ -80,11 +80,19 @@ public partial class NetManager
     }
 
     /// <summary>
-    /// The main player's fashion hit effect changed. The fashions' data and message are not in
-    /// this build; there is nothing to hand the notice to.
+    /// The fashion the main player wears changed (the answer to wearing or taking one off): its
+    /// index and model; the player's model and the wardrobe's rows show it.
     /// </summary>
     private void OnFashionChange(CmdInfo cmd)
     {
+        MSGS2C_MISC_FASHION_CHANGE msg = MySerializer.Deserialize<MSGS2C_MISC_FASHION_CHANGE>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        if (player == null)
+            return;
+        player.m_DefaultFashionIndex = msg.index;
+        player.CurFashionModelID = msg.modelid;
+        player.SetUpdateModel();
+        UIRoleFashion.RefreshUI = true;
     }
 
     /// <summary>
@@ -119,11 +127,18 @@ public partial class NetManager
     }
 
     /// <summary>
-    /// The lottery's time left. Its message is not in this build; there is nothing to hand the
-    /// notice to.
+    /// The lottery's time: when the next free totem draw comes (the script value "LotteryRune").
+    /// The lottery window, when made, shows its totem draw again, and the red dots follow.
     /// </summary>
     private void OnLotteryTime(CmdInfo cmd)
     {
+        MSGS2C_MISC_LOTTERY_TIME msg = MySerializer.Deserialize<MSGS2C_MISC_LOTTERY_TIME>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.scriptData["LotteryRune"] = msg.time;
+        UILottery.CheckLottery();
+        GameObject ui = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UILottery);
+        if (ui != null)
+            ui.GetComponent<UILottery>().ShowTotem();
+        UnitySingleton<UIManager>.Instance.ShowAllUIRedTip();
     }
     #endregion
 
@@ -471,6 +486,24 @@ public partial class NetManager
     }
 
     /// <summary>
+    /// A rune's upgrade: the rune takes its new level; the rune list, the rune's info and the
+    /// slots show it again, and the totem's red dots are checked again.
+    /// </summary>
+    private void OnRuneUpgrade(CmdInfo cmd)
+    {
+        MSGS2C_RUNE_UPGRADE msg = MySerializer.Deserialize<MSGS2C_RUNE_UPGRADE>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        MyTotemRuneInfo rune = player == null ? null : player.GetRuneByID(msg.nID);
+        if (rune == null)
+            return;
+        rune.TotemRuneLevel = msg.nLevel;
+        UITotemList.bRefreshRuneData = true;
+        UITotemInfo.bRefreshRune = true;
+        UIMyTotem.RefreshSelectPos = true;
+        UITotem.CheckAllRedTip();
+    }
+
+    /// <summary>
     /// The recharge ranking event (UIRecARank.rechargeRankMsg); the main screen shows its button.
     /// </summary>
     private void OnRechargeRankInfo(CmdInfo cmd)
@@ -557,6 +590,53 @@ public partial class NetManager
         if (UIPet.CurShowPet == pet)
             UIPetDetailInfo.bNeedRefreshPetData = true;
         UIPet.CheckPetAllFunction();
+    }
+
+    /// <summary>
+    /// A genie form evolved: its level and the evolution exp left; the evolution page shows it
+    /// again with its effect.
+    /// </summary>
+    private void OnGenieEvolution(CmdInfo cmd)
+    {
+        MSGS2C_PET_EVOLUTION msg = MySerializer.Deserialize<MSGS2C_PET_EVOLUTION>(cmd.body);
+        Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
+        player.genieEvoLv[msg.nEvoID] = msg.nLevel;
+        player.GenieEvoExp = msg.nEvoExp;
+        UIGenieEvolution.CheckRed();
+        UIGenieEvolution.refreshUI = true;
+        UIGenieEvolution.showEvoUpEffect = true;
+    }
+
+    /// <summary>
+    /// A genie form unlocked, at level 1: the evolution page shows it anew.
+    /// </summary>
+    private void OnGenieEvoUnlock(CmdInfo cmd)
+    {
+        MSGS2C_PET_EVOUNLOCK msg = MySerializer.Deserialize<MSGS2C_PET_EVOUNLOCK>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.genieEvoLv[msg.nEvoID] = 1;
+        UIGenieEvolution.CheckRed();
+        UIGenieEvolution.refreshID = msg.nEvoID;
+    }
+
+    /// <summary>
+    /// An elder's skill enchant upgraded: its level; the upgrade panel shows it again.
+    /// </summary>
+    private void OnElderPotenLevelUp(CmdInfo cmd)
+    {
+        MSGS2C_ELDER_POTENLEVELUP msg = MySerializer.Deserialize<MSGS2C_ELDER_POTENLEVELUP>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.SetElderEnchantLv(msg.nElderID, msg.nPotenID, msg.nLevel);
+        UIElderSkillUP.upSkillResult = 1;
+    }
+
+    /// <summary>
+    /// The genie shows another form: the level and evolution pages show it again.
+    /// </summary>
+    private void OnGenieChangeEvo(CmdInfo cmd)
+    {
+        MSGS2C_PET_CHANGE_EVO msg = MySerializer.Deserialize<MSGS2C_PET_CHANGE_EVO>(cmd.body);
+        UnitySingleton<PlayerManager>.Instance.MainPlayer.GenieUseEvoID = msg.nModelID;
+        UIGenieEvolution.refreshUI = true;
+        UIGenieUp.refreshUI = true;
     }
     #endregion
 
