@@ -49,7 +49,7 @@ namespace Game.Tests
             // the quests it can take; the main quest's chapter shows above them.
             string first = lists[1];
             Assert.Contains("ItemQuest_0_3_10_1001 [Item_questLeft]", first);
-            Assert.Equal("Label_Type [UILabel text=\"[Main] " + game.Text(910101) + "\"]", GameRun.Part(first, "Label_Type"));
+            Assert.Equal("Label_Type [UILabel text=\"[Main] " + game.Text(1010101) + "\"]", GameRun.Part(first, "Label_Type"));
             Assert.Equal("Label_Num [UILabel text=\"(2/5)\"]", GameRun.Part(first, "Label_Num"));
             Assert.Contains("ItemQuest_4_3_40_4001 [Item_questLeft]", first);
             Assert.Contains("ItemQuest_1_2_20_2001 [Item_questLeft]", first);
@@ -85,8 +85,8 @@ namespace Game.Tests
                 "click _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale",
                 "show _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale/bg"));
             string[] names = output.Split("> show " + Name + "\n");
-            Assert.Equal("LabelName [UILabel text=\"" + game.Text(910201) + string.Format(game.Text(100577), 1) + "\"]", GameRun.Part(names[1], "LabelName"));
-            Assert.Equal("LabelName [UILabel text=\"" + game.Text(910202) + "\"]", GameRun.Part(names[2], "LabelName"));
+            Assert.Equal("LabelName [UILabel text=\"" + game.Text(1010201) + string.Format(game.Text(100577), 1) + "\"]", GameRun.Part(names[1], "LabelName"));
+            Assert.Equal("LabelName [UILabel text=\"" + game.Text(1010202) + "\"]", GameRun.Part(names[2], "LabelName"));
 
             // The fold button's arrow turns when the minimap folds away and back when it returns.
             string[] arrows = output.Split("> show _UIRoot/UITopRight/Map/ObjDetail/Btn_Scale/bg\n");
