@@ -187,6 +187,25 @@ namespace Game.Tests
             Assert.Equal("Lab_Vitality [UILabel text=\"0/100\"]", GameRun.Part(panel, "Lab_Vitality"));
         }
 
+        [Fact]
+        public void TeamDataListsTheMembersAndLeaveAsksTheServer()
+        {
+            string output = game.Play(() => Steps(
+                Send("send MSGS2C_TEAM_INFO leaderID=10001 members=[{dwUserID=10001, szName=carol3, nLevel=1}, {dwUserID=7, szName=bob, nLevel=5}]"),
+                "click _UIRoot/UILeft/Btn_team",
+                "show _UIRoot/UILeft/Panel_Team",
+                "click _UIRoot/UILeft/Panel_Team/Btn_LikiDuiwu",
+                game.WaitFor("MSGC2S_LEAVETEAM"),
+                Send("send MSGS2C_TEAM_INFO leaderID=0 members=[]"),
+                "show _UIRoot/UILeft/Panel_Team"));
+            string[] team = output.Split("> show _UIRoot/UILeft/Panel_Team\n");
+            Assert.Equal("Label_Name [UILabel text=\"bob\"]", GameRun.Part(team[1].Split("Item_Team7 ")[1], "Label_Name"));
+            Assert.Equal("Label_ExAdd [UILabel text=\"" + game.Text(530626) + "\"]", GameRun.Part(team[1], "Label_ExAdd"));
+            Assert.Equal("Item_No (hidden)", GameRun.Part(team[1], "Item_No"));
+            Assert.Equal("Item_No [UIButton]", GameRun.Part(team[2], "Item_No"));
+            Assert.Equal("Btn_LikiDuiwu (hidden)", GameRun.Part(team[2], "Btn_LikiDuiwu"));
+        }
+
         public void Dispose()
         {
             game.Dispose();
