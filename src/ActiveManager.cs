@@ -305,6 +305,7 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
         // far, so a later slot cannot lower a running (4) or pre-start (3) result.
         actives[pos].ActiveSpcial = 0;
         int iTempState = -1;
+        int iLastState = actives[pos].ActiveState;
         actives[pos].ActiveState = -1;
         //活动前10分钟提示
         int iTempTime = 0;
@@ -365,6 +366,11 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
 			            // state 3, and the refresh is scheduled at the start time.
 			            if (iNextTime <= 600 && iNextTime > 0)
 			            {
+			                // A slot already running (4) stays so.
+			                if (iTempState > 3)
+			                {
+			                    continue;
+			                }
 			                actives[pos].ActiveState = 3;
 			                iTempState = 3;
 			                AddRefrshTime(good);
@@ -376,7 +382,7 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
 			            {
 			                // Raises the daily-target refresh flag only on the transition into
 			                // running.
-			                if (actives[pos].ActiveState != 4)
+			                if (iLastState != 4)
 			                {
                                 
 			                    UIDayTargetActive.bRefresh = true;
@@ -487,6 +493,9 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
         for (int i = 0; i < info.time.timeinfo.Count; i++)
         {
 			TimeInfo tInfo = info.time.timeinfo[i];
+			// A whole-day slot (-1, -1) has no start time.
+			if (tInfo.Hour == -1 || tInfo.Min == -1)
+				continue;
 			DateTime tTime = new DateTime(now.Year, now.Month, now.Day, tInfo.Hour, tInfo.Min, 0);
 			TimeSpan ts = tTime.Subtract(now);
             int iNextTime = (int)ts.TotalSeconds;
@@ -506,6 +515,8 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
             for (int i = 0; i < info.time.timeinfo.Count; i++)
             {
                 TimeInfo tInfo = info.time.timeinfo[i];
+                if (tInfo.Hour == -1 || tInfo.Min == -1)
+                    continue;
                 DateTime tTime = new DateTime(now.Year, now.Month, now.Day, tInfo.Hour, tInfo.Min, 0);
                 tTime = tTime.AddDays(1);
                 int iNextTime = (int)tTime.Subtract(now).TotalSeconds;
@@ -657,7 +668,7 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
         }
         else
         {
-            int iVipCount = 0;
+            int iVipCount = MyVip.GetVipCountByIndex(info.VipIndex);
             
             if (iVipCount <= 0)
             {

@@ -643,6 +643,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         StartCoroutine(LoadTable<QuestConfig>("quest", UnitySingleton<QuestManager>.Instance.OnLoadQuest));
         StartCoroutine(LoadTable<MapConfig>("map", UnitySingleton<SceneManager>.Instance.OnLoadMap));
         StartCoroutine(LoadTable<SkillConfig>("skill", OnLoadSkill));
+        StartCoroutine(LoadTable<ActiveConfig>("active", UnitySingleton<ActiveManager>.Instance.OnActiveRead));
         StartCoroutine(LoadTable<XMLCompose>("compose", OnLoadCompose));
         StartCoroutine(LoadTable<GoodSpolish>("recast", OnGoodRecastRead));
         StartCoroutine(LoadTable<BuildingConfig>("building", OnLoadBuildingXml));

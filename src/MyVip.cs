@@ -33,23 +33,34 @@ public static class MyVip
     public static void SetData(int value)
     {
         vipValue = value;
-        if (config == null)
-            config = MyXML.LoadXml<VipConfig>(UnityEngine.Application.streamingAssetsPath + "/VipConfig.xml", true) ?? new VipConfig();
         vipLV = 0;
-        for (int i = 0; i < config.levels.Count; i++)
+        foreach (VipLevelInfo level in Levels())
         {
-            if (value >= config.levels[i].Value && config.levels[i].Level > vipLV)
-                vipLV = config.levels[i].Level;
+            if (value >= level.Value && level.Level > vipLV)
+                vipLV = level.Level;
         }
     }
 
+    static System.Collections.Generic.List<VipLevelInfo> Levels()
+    {
+        if (config == null)
+            config = MyXML.LoadXml<VipConfig>(UnityEngine.Application.streamingAssetsPath + "/VipConfig.xml", true) ?? new VipConfig();
+        return config.levels;
+    }
+
     /// <summary>
-    /// How many of that privilege (by its index in the VIP privilege table, e.g. 101: free
-    /// teleports) the player's VIP level gives. The VIP privilege table is not in this build, so
-    /// no level gives any: 0.
+    /// How many of that privilege (by its index, e.g. 101: free teleports) the player's VIP level
+    /// gives in the VIP level table; 0 when it gives none.
     /// </summary>
     public static int GetVipCountByIndex(int index)
     {
+        foreach (VipLevelInfo level in Levels())
+        {
+            if (level.Level != vipLV)
+                continue;
+            VipPrivilegeCount privilege = level.privileges.Find(p => p.Index == index);
+            return privilege == null ? 0 : privilege.Count;
+        }
         return 0;
     }
 }

@@ -80,6 +80,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
         Register(MSGS2C_TEAM_INFO.CMD, OnTeamInfo);
         Register(MSGS2C_PRE_PRIVILEGEGOODS.CMD, OnPreGift);
+        Register(MSGS2C_MISC_NEWFUNC_ACHIEVE.CMD, OnNewFunction);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
@@ -414,6 +415,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             System.Array.Copy(msg.hotkeys, player.HotKey, System.Math.Min(msg.hotkeys.Length, player.HotKey.Length));
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
+        UnitySingleton<ActiveManager>.Instance.StartCheck();
         UnitySingleton<SceneManager>.Instance.GoMapScene();
     }
 

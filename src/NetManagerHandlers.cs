@@ -378,6 +378,17 @@ public partial class NetManager
     }
 
     /// <summary>
+    /// The feature to announce next: DataManager holds it and the preview window shows it (it
+    /// closes itself when the table has no such feature).
+    /// </summary>
+    private void OnNewFunction(CmdInfo cmd)
+    {
+        MSGS2C_MISC_NEWFUNC_ACHIEVE msg = MySerializer.Deserialize<MSGS2C_MISC_NEWFUNC_ACHIEVE>(cmd.body);
+        UnitySingleton<DataManager>.Instance.newFunctionID = (int)msg.nID;
+        UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UINewFunction);
+    }
+
+    /// <summary>
     /// A privilege gift on sale for a time: it replaces the one of the same id in
     /// UITopLeft_New.giftMsgList, and the main screen's top left shows its button again.
     /// </summary>

@@ -4,7 +4,9 @@ using UnityEngine;
 /// <summary>
 /// The day-target panel of the activity window: its refresh flag, its tabs' red-dot checks, which
 /// activities it lists, and the day's vitality: the points against the day's most, and a row per
-/// vitality goal (its name and the points it gives), cloned from Grid/Item_Vitality.
+/// vitality goal (its name and the points it gives), cloned from Grid/Item_Vitality. Below, a row
+/// per activity it lists (ActiveList/Item_Active): under way or when it starts next, the times done
+/// of its most, and the VIP's extra times.
 /// </summary>
 public class UIDayTargetActive : MonoBehaviour
 {
@@ -95,6 +97,25 @@ public class UIDayTargetActive : MonoBehaviour
             row.FindChild("Label_Point").GetComponent<UILabel>().text = goal.Point.ToString();
         }
         grid.GetComponent<UIGrid>().Reposition();
+
+        ActiveManager actives = UnitySingleton<ActiveManager>.Instance;
+        Transform list = transform.FindChild("ActiveList");
+        GameObject activeItem = list.FindChild("Item_Active").gameObject;
+        for (int i = list.childCount - 1; i >= 0; i--)
+        {
+            if (list.GetChild(i).gameObject != activeItem)
+                DestroyImmediate(list.GetChild(i).gameObject);
+        }
+        foreach (ActiveInfo info in actives.GetActiveListByDay(showType))
+        {
+            GameObject row = NGUITools.AddChild(list.gameObject, activeItem);
+            row.name = "Item_Active_" + info.ID;
+            row.SetActive(true);
+            row.transform.FindChild("Label_Time").GetComponent<UILabel>().text = actives.GetActiveIsOpen(info.ID) ? data.GetString(1010401) : actives.GetActiveNextTime(info.ID);
+            row.transform.FindChild("Label_Count").GetComponent<UILabel>().text = actives.GetActiveCountStr(info.ID);
+            row.transform.FindChild("Label_Vip").GetComponent<UILabel>().text = actives.GetVipCountStr(info.ID);
+        }
+        list.GetComponent<UIGrid>().Reposition();
     }
 
     public void Hide()

@@ -59,9 +59,9 @@ public class UITeamApplyTip : UIWindow {
             go.SetActive(true);
         }
         Grid.repositionNow = true;
-        // This assumes teamInvite has at least one entry. The first child of the grid may still be
-        // an old row that is waiting to be destroyed.
-        Grid.GetChild(0).transform.GetComponent<UIToggle>().value = true;
+        // This assumes teamInvite has at least one entry. The old rows, waiting to be destroyed,
+        // still come first, so the first new row is child count.
+        Grid.GetChild(count).transform.GetComponent<UIToggle>().value = true;
         // By default the first invitation is the one that gets accepted, so it matches the toggle
         // that is preselected.
         TeamID = teamInvite[0].dwTeamID;

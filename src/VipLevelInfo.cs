@@ -1,7 +1,8 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 /// <summary>
-/// A VIP level of the VIP level table and the VIP value that reaches it.
+/// A VIP level of the VIP level table, the VIP value that reaches it and the privileges it gives.
 /// </summary>
 public class VipLevelInfo
 {
@@ -9,4 +10,6 @@ public class VipLevelInfo
     public int Level;
     [XmlAttribute("Value")]
     public int Value;
+    [XmlElement("Privilege")]
+    public List<VipPrivilegeCount> privileges = new List<VipPrivilegeCount>();
 }

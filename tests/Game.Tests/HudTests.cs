@@ -206,6 +206,57 @@ namespace Game.Tests
             Assert.Equal("Btn_LikiDuiwu (hidden)", GameRun.Part(team[2], "Btn_LikiDuiwu"));
         }
 
+        [Fact]
+        public void NextFeatureMessageOpensThePreviewAndItsButtonReportsTheFeature()
+        {
+            string output = game.Play(() => Steps(
+                Send("send MSGS2C_MISC_NEWFUNC_ACHIEVE nID=1"),
+                "show _UIRoot/UINewFunction",
+                Send("send MSGS2C_MISC_NEWFUNC_ACHIEVE nID=2"),
+                "show _UIRoot/UINewFunction",
+                "click _UIRoot/UINewFunction/Btn_Get",
+                game.WaitFor("MSGC2S_MISC_NEWFUNC_ACHIEVE {cmd=1027, msgtype=0, nID=2}"),
+                "show _UIRoot/UINewFunction"));
+            string[] shown = output.Split("> show _UIRoot/UINewFunction\n");
+            Assert.Equal("Lab_Name [UILabel text=\"" + game.Text(541721) + "\"]", GameRun.Part(shown[1], "Lab_Name"));
+            Assert.Equal("ObjNoReach", GameRun.Part(shown[1], "ObjNoReach"));
+            Assert.Equal("Btn_Get (hidden)", GameRun.Part(shown[1], "Btn_Get"));
+            // The second feature is reached by its quest state and has a reward to take.
+            Assert.Equal("Lab_Name [UILabel text=\"" + game.Text(541724) + "\"]", GameRun.Part(shown[2], "Lab_Name"));
+            Assert.Equal("Btn_Get [UIButton]", GameRun.Part(shown[2], "Btn_Get"));
+            Assert.Equal("UINewFunction (hidden)", GameRun.Part(shown[3], "UINewFunction"));
+        }
+
+        [Fact]
+        public void ScheduleShowsActivitiesUnderWayOrWhenTheyStartAndTheVipExtraTimes()
+        {
+            // Activity 3 runs all day from 00:00 and has a later slot in five minutes; activity 4
+            // runs all day tomorrow only (a whole-day slot has no start time to show).
+            DateTime now = DateTime.UtcNow, soon = now.AddMinutes(5);
+            game.Run.Edit("PC/b.config.unity3d/active.xml", "<ActiveItem Index=\"1\" ActiveSList=\"1，2，50\" />",
+                "<Active ID=\"3\" LevelLimit=\"1\" LastTime=\"86400\" MaxCount=\"1\" ShowInDay=\"1\"><time><timeinfo Week=\"-1\" Hour=\"0\" Min=\"0\" /><timeinfo Week=\"-1\" Hour=\"" + soon.Hour + "\" Min=\"" + soon.Minute + "\" /></time></Active>"
+                + "<Active ID=\"4\" LevelLimit=\"1\" LastTime=\"600\" MaxCount=\"1\" ShowInDay=\"1\"><time><timeinfo Week=\"" + ((int)now.DayOfWeek + 1) % 7 + "\" Hour=\"-1\" Min=\"-1\" /></time></Active>"
+                + "<ActiveItem Index=\"1\" ActiveSList=\"1，2，3，4，50\" />");
+            const string List = "_UIRoot/UIGameActive/UIDayTarget/ActiveList";
+            string output = game.Play(() => Steps(
+                Send("send MSGS2C_VIP_UPDATEDUETIME nPlayerID=10001 nDueTime=2000000000"),
+                Send("send MSGS2C_UPDATEVIPVALUE nPlayerID=10001 nValue=500"),
+                "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_DayTarget",
+                "frames 3",
+                "show " + List));
+            string list = GameRun.Shown(output, "show " + List);
+            string Row(int id) => list.Split("Item_Active_" + id + "\n")[1];
+            string underWay = "Label_Time [UILabel text=\"" + game.Text(1010401) + "\"]";
+            Assert.Equal(underWay, GameRun.Part(Row(1), "Label_Time"));
+            Assert.Equal(underWay, GameRun.Part(Row(2), "Label_Time"));
+            Assert.Equal(underWay, GameRun.Part(Row(3), "Label_Time"));
+            Assert.Equal("Label_Time [UILabel text=\"\"]", GameRun.Part(Row(4), "Label_Time"));
+            string at = string.Format(game.Text(now.Hour < 20 ? 100379 : 100380), "20:00");
+            Assert.Equal("Label_Time [UILabel text=\"" + at + "\"]", GameRun.Part(Row(50), "Label_Time"));
+            Assert.Equal("Label_Count [UILabel text=\"[00ff00]0/3[-]\"]", GameRun.Part(Row(1), "Label_Count"));
+            Assert.Equal("Label_Vip [UILabel text=\"[00ff00]" + game.Text(199003) + "0/2[-]\"]", GameRun.Part(Row(1), "Label_Vip"));
+        }
+
         public void Dispose()
         {
             game.Dispose();
