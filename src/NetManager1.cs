@@ -35,6 +35,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         // time already passed gives a negative value.
         Global.LifeTime = (int)(LiftTimeMsg.endtime - Global.ServerTimeForSecond);
         UnitySingleton<UIManager>.Instance.ShowCountDown();
+        ShowRoomInfo(LiftTimeMsg);
     }
     /// <summary>
     /// 符印置换消息

@@ -378,6 +378,23 @@ public partial class NetManager
     }
 
     /// <summary>
+    /// The room's grade, wave and target: DataManager holds them, and the left panel shows the
+    /// target (SetRoomStage) and the grade with its countdown (bRoomScore).
+    /// </summary>
+    private void ShowRoomInfo(MSGS2C_COPYROOM_INFO msg)
+    {
+        DataManager data = UnitySingleton<DataManager>.Instance;
+        data.CurChallRoomStage = msg.stage;
+        data.ChallRoomStageTime[msg.stage] = msg.stagetime;
+        data.CurChallRoomBatch = msg.batch;
+        data.CurChallRoomSum = msg.batchsum;
+        UILeft_new.bRoomScore = true;
+        GameObject left = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UILeft);
+        if (left != null)
+            left.GetComponent<UILeft_new>().SetRoomStage(EShowRoomType.ESHOW_LEFTTYPE1, msg.roomindex, msg.targetstrid, msg.stage, msg.targetdes);
+    }
+
+    /// <summary>
     /// The feature to announce next: DataManager holds it and the preview window shows it (it
     /// closes itself when the table has no such feature).
     /// </summary>

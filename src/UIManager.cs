@@ -549,19 +549,21 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Whether the room's time left (Global.LifeTime) shows on the main screen. That countdown's
-    /// view is not in this build; the flag keeps what was asked for.
+    /// Whether the room's time left (Global.LifeTime) shows on the main screen: the top right's
+    /// room buttons count it down (UITopRight_Btn.ExitCountdown) and leave the room at its end.
     /// </summary>
     public bool bShowCountDown;
 
     public void ShowCountDown()
     {
         bShowCountDown = true;
+        UITopRight_Btn.ExitCountdown = Global.LifeTime;
     }
 
     public void HideCountDown()
     {
         bShowCountDown = false;
+        UITopRight_Btn.bStartCountDown = false;
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ public class UIMessageTip : UIWindow
     /// <summary>
     /// The OK and cancel buttons: the box goes, then its handler gets the answer (and whether
     /// the check was ticked), so a handler may show another message. A box with no handler does
-    /// its disposition itself on OK: back to login, or quit the game.
+    /// its disposition itself on OK: back to login, quit the game, or back into the room.
     /// </summary>
     void _OnClick(string name)
     {
@@ -72,5 +72,12 @@ public class UIMessageTip : UIWindow
             UnitySingleton<UIManager>.Instance.ReturnLogin();
         else if (answer == EBtnType.OK && disposType == MessageDisposType.QuitGame)
             Application.Quit();
+        else if (answer == EBtnType.OK && disposType == MessageDisposType.ReEnteringRoom)
+        {
+            // Back into the room the player was in.
+            MSGC2S_COPYROOM_ENTER enter = new MSGC2S_COPYROOM_ENTER();
+            enter.index = UnitySingleton<DataManager>.Instance.PlayerRoomIndex;
+            UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(enter));
+        }
     }
 }

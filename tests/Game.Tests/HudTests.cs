@@ -41,7 +41,13 @@ namespace Game.Tests
                 "show " + Quests,
                 "click " + Quests + "/ItemQuest_4_3_40_4001",
                 "frames 2",
-                "show _UIRoot/UIXuanShang"));
+                "show _UIRoot/UIXuanShang",
+                "click " + Quests + "/ItemQuest_2_2_50_5001",
+                "frames 2",
+                "show _UIRoot/UIAwakeSystem",
+                "click _UIRoot/UILeft/Quest/PlotInfo",
+                "frames 2",
+                "show _UIRoot/UIElderScrolls"));
             string[] lists = output.Split("> show " + Quests + "\n");
             Assert.Equal(4, lists.Length);
 
@@ -70,6 +76,9 @@ namespace Game.Tests
             Assert.Equal("Label_Des [UILabel text=\"" + string.Format(game.Text(90065), 2) + "\"]", GameRun.Part(lists[3], "Label_Des"));
 
             Assert.StartsWith("UIXuanShang [UIXuanShang]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIXuanShang"), "UIXuanShang"));
+            // The job quest opens the awakening, the chapter its elder.
+            Assert.StartsWith("UIAwakeSystem [UIAwakeSystem]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIAwakeSystem"), "UIAwakeSystem"));
+            Assert.StartsWith("UIElderScrolls [UIElderScrolls]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIElderScrolls"), "UIElderScrolls"));
         }
 
         [Fact]
@@ -255,6 +264,30 @@ namespace Game.Tests
             Assert.Equal("Label_Time [UILabel text=\"" + at + "\"]", GameRun.Part(Row(50), "Label_Time"));
             Assert.Equal("Label_Count [UILabel text=\"[00ff00]0/3[-]\"]", GameRun.Part(Row(1), "Label_Count"));
             Assert.Equal("Label_Vip [UILabel text=\"[00ff00]" + game.Text(199003) + "0/2[-]\"]", GameRun.Part(Row(1), "Label_Vip"));
+        }
+
+        [Fact]
+        public void RoomInfoShowsTheTargetTheGradeAndTheCountdownAndReEnteringAsksForTheRoom()
+        {
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            string output = game.Play(() => Steps(
+                Send("send MSGS2C_CHANGEMAP mapid=101 mapline=0 scenetype=101"),
+                Send("send MSGS2C_COPYROOM_INFO roomindex=101 isfirst=1 endtime=" + (now + 600) + " stage=4 stagetime=" + (now + 300) + " batch=1 batchsum=3 targetstrid=1010501 targetdes=10_0，10"),
+                "frames 30",
+                "show _UIRoot/UILeft",
+                "show _UIRoot/UITopRight/Btn/RoomBtnList",
+                Send("send MSGS2C_COPYROOM_REENTER remaincount=2"),
+                "click _UIRoot/UIMessageTip/BtnOK",
+                game.WaitFor("MSGC2S_COPYROOM_ENTER {cmd=1007, msgtype=0, index=101}")));
+            string left = GameRun.Shown(output, "show _UIRoot/UILeft");
+            Assert.Equal("Quest (hidden)", GameRun.Part(left, "Quest"));
+            Assert.Equal("Panel_Room [UIButton]", GameRun.Part(left, "Panel_Room"));
+            Assert.Equal("Lab_Top [UILabel text=\"" + string.Format(game.Text(1010501), 0, 10) + "\"]", GameRun.Part(left, "Lab_Top"));
+            Assert.Equal("Score [UISprite sprite=jiesuan_a]", GameRun.Part(left.Split("evaluate")[1], "Score"));
+            Assert.Contains("(wave 1)", GameRun.Part(left.Split("evaluate")[1], "Lab_CultDown"));
+            string buttons = GameRun.Shown(output, "show _UIRoot/UITopRight/Btn/RoomBtnList");
+            Assert.StartsWith("RoomBtnList [", GameRun.Part(buttons, "RoomBtnList"));
+            Assert.Matches("Time \\[UILabel text=\"Leaving in 5[89][0-9]s\"\\]", GameRun.Part(buttons, "Time"));
         }
 
         public void Dispose()
