@@ -30,6 +30,7 @@ public class UIManager : UnitySingleton<UIManager>
         { UI_ID_NAME.UISystemSetting, "UISysSetting" },
         { UI_ID_NAME.UIActiveUnchard, "UIActiveUnchar" },
         { UI_ID_NAME.UITeamTip, "UITeamApplyTip" },
+        { UI_ID_NAME.UIProgressBar, "UI_ProgressBar" },
         { UI_ID_NAME.UIRechargeSystem, "UIRechargeSyetem" },
         { UI_ID_NAME.UIRoleMain, "UIRoleMainCtrl" },
         { UI_ID_NAME.UIRecActives, "UIRechargeActive" },

@@ -290,6 +290,29 @@ namespace Game.Tests
             Assert.Matches("Time \\[UILabel text=\"Leaving in 5[89][0-9]s\"\\]", GameRun.Part(buttons, "Time"));
         }
 
+        [Fact]
+        public void TeamInvitationsKeepTheQuestTabAndChooseTheNewFirstRowOnASecondOpening()
+        {
+            const string Open = "click _UIRoot/UIBottom/UIChat/BtnList/BtnTeam";
+            string output = game.Play(() => Steps(
+                Send("send MSGS2C_QUESTIFAGREED2JOINTEAM dwTeamID=5 dwReqUserID=7"),
+                Open,
+                "frames 2",
+                "show _UIRoot/UILeft/Btn_quest",
+                "click _UIRoot/UITeamTip/Btn_Close",
+                "frames 2",
+                Send("send MSGS2C_QUESTIFAGREED2JOINTEAM dwTeamID=6 dwReqUserID=8"),
+                Open,
+                "frames 2",
+                "show _UIRoot/UITeamTip/PanelInvite/Grid",
+                "click _UIRoot/UITeamTip/Btn_Yes",
+                game.WaitFor("MSGC2S_ANSWERINVITE2TEAM")));
+            Assert.Equal("Btn_quest [UIButton] [UIToggle value=True group=1]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UILeft/Btn_quest"), "Btn_quest"));
+            string rows = GameRun.Shown(output, "show _UIRoot/UITeamTip/PanelInvite/Grid");
+            Assert.StartsWith("ID_0 [Item_TeamApplyTip] [UIToggle value=True", GameRun.Part(rows, "ID_0"));
+            Assert.True(game.Logged("dwTeamID=6, dwReqUserID=8"));
+        }
+
         public void Dispose()
         {
             game.Dispose();
