@@ -186,9 +186,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             case (int)WINDOWS_EFFECT.SHAKE_SCREEN:
             case (int)WINDOWS_EFFECT.MIST_SCREEN:
             case (int)WINDOWS_EFFECT.BOUNCY:
-                // Integer division drops the fraction, so an nTime of 2500 reaches ShowEffect as
-                // 2, and anything under 1000 reaches it as 0.
-                UnitySingleton<UIManager>.Instance.ShowEffect(wef.nTime / 1000, wef.nType, wef.nPara1, wef.nPara2);
+                UnitySingleton<UIManager>.Instance.ShowEffect(wef.nTime / 1000.0f, wef.nType, wef.nPara1, wef.nPara2);
                 break;
             case (int)WINDOWS_EFFECT.TIMELAPSE:
                 // Float division keeps fractions here, so 2500 becomes 2.5. Both parameters are

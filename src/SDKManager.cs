@@ -63,6 +63,7 @@ public class SDKManager : MonoBehaviour
             {
                 switch (BaseData.appSDKType)
                 {
+                    case APPSDKType.Local:
                     case APPSDKType.MySDK:
                         sdk_ = new MySDK();
                         break;

@@ -27,6 +27,8 @@ public class UIEffect : UIWindow
     private Vector3 sPos;
     private float delayTime_effect;
     private float delayTime_lab;
+    private float delayTime_screen;
+    private GameObject objScreenEffect;
 
     private bool bLoading;
     private bool bShowLvUp;
@@ -164,6 +166,21 @@ public class UIEffect : UIWindow
             eID = effectID;
             LoadEffect(addType, addData);
         }
+    }
+
+    /// <summary>
+    /// Plays a screen effect (WINDOWS_EFFECT: shake, mist or bounce) for time seconds: the
+    /// layer's part named after the effect shows until then. para1 and para2 are the effect's own
+    /// settings; nothing is drawn here, so they are kept unused.
+    /// </summary>
+    public void ShowScreenEffect(float time, int type, int para1, int para2)
+    {
+        Show();
+        if (objScreenEffect != null)
+            objScreenEffect.SetActive(false);
+        objScreenEffect = transform.FindChild(((WINDOWS_EFFECT)type).ToString()).gameObject;
+        objScreenEffect.SetActive(true);
+        delayTime_screen = time;
     }
 
     // 显示文字
@@ -326,6 +343,15 @@ public class UIEffect : UIWindow
                 DestroyEffect();
 
                 bShowEffect = false;
+            }
+        }
+
+        if (objScreenEffect != null && objScreenEffect.activeSelf)
+        {
+            delayTime_screen -= Time.deltaTime;
+            if (delayTime_screen <= 0)
+            {
+                objScreenEffect.SetActive(false);
             }
         }
 

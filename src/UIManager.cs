@@ -641,24 +641,14 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// The screen effect asked for last (WINDOWS_EFFECT: shake, mist or bounce), for how many
-    /// seconds, and its two parameters.
+    /// Plays a screen effect (WINDOWS_EFFECT) for time seconds on the effect layer (UIEffect),
+    /// when it is open.
     /// </summary>
-    public int screenEffectType;
-    public int screenEffectTime;
-    public int screenEffectPara1;
-    public int screenEffectPara2;
-
-    /// <summary>
-    /// Plays a screen effect (WINDOWS_EFFECT) for time seconds. The screen effects are not drawn
-    /// in this build; the effect asked for is kept.
-    /// </summary>
-    public void ShowEffect(int time, int type, int para1, int para2)
+    public void ShowEffect(float time, int type, int para1, int para2)
     {
-        screenEffectTime = time;
-        screenEffectType = type;
-        screenEffectPara1 = para1;
-        screenEffectPara2 = para2;
+        GameObject effect = GetUIByID(UI_ID_NAME.UIEffect);
+        if (effect != null)
+            effect.GetComponent<UIEffect>().ShowScreenEffect(time, type, para1, para2);
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: loads the start scene (one object with the game's GameStart
 // component), runs frames, and takes a person's typed commands:
-//   frames N | click PATH | type PATH TEXT | drag PATH DX DY | show [PATH] | quit
+//   frames N | click PATH | type PATH TEXT | drag PATH DX DY | key KEY | show [PATH] | quit
 // PATH is an object's '/'-separated path from a scene root, e.g. _UIRoot/UICheckData/Try.
 using System;
 using System.Collections.Generic;
@@ -66,6 +66,19 @@ namespace UnityHost
                         WithObject(args[0], go => { UICamera.Drag(go, delta); Engine.Frame(); });
                     }
                     break;
+                case "key":
+                    {
+                        // A press and release of the key (a KeyCode name, e.g. Escape): two frames.
+                        KeyCode key;
+                        if (!Enum.TryParse(rest, out key))
+                        {
+                            output.WriteLine("no key " + rest);
+                            break;
+                        }
+                        Engine.PressKey(key);
+                        Engine.Frames(2);
+                    }
+                    break;
                 case "show":
                     if (rest.Length == 0)
                     {
@@ -81,7 +94,7 @@ namespace UnityHost
                     Engine.Quit();
                     return false;
                 default:
-                    output.WriteLine("unknown command: " + parts[0] + " (frames N, click PATH, type PATH TEXT, drag PATH DX DY, show [PATH], quit)");
+                    output.WriteLine("unknown command: " + parts[0] + " (frames N, click PATH, type PATH TEXT, drag PATH DX DY, key KEY, show [PATH], quit)");
                     break;
             }
             return true;

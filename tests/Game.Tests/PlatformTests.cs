@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The platform parts: the recharge window and payment, the back key, the GM page,
+    /// notifications, the screen effect and the pushes that change data, through the host against
+    /// the server stand-in.
+    /// </summary>
+    public class PlatformTests : IDisposable
+    {
+        readonly ServerRun game = new ServerRun();
+
+        GameRun run => game.Run;
+
+        IEnumerable<string> BackKey()
+        {
+            yield return "key Escape";
+            yield return "show _UIRoot/UIMessageTip";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            yield return "frames 5";
+            yield return "show _UIRoot";
+        }
+
+        [Fact]
+        public void TheBackKeyAsksToLeaveAndOkReturnsToLogin()
+        {
+            // The Local sign-in type, whose SDK the back key reaches too.
+            run.Edit("BaseConfig.unity3d", "<SDKType>1</SDKType>", "<SDKType>0</SDKType>");
+            string output = game.Play(BackKey);
+            string tip = GameRun.Shown(output, "show _UIRoot/UIMessageTip");
+            Assert.Equal("Content [UILabel text=\"" + game.Text(100056) + "\"]", GameRun.Part(tip, "Content"));
+            string after = GameRun.Shown(output, "show _UIRoot");
+            Assert.StartsWith("UILogin [UILogin]", GameRun.Part(after, "UILogin"));
+            Assert.Null(GameRun.Part(after, "UITopLeft"));
+        }
+
+        IEnumerable<string> ShakeScreen()
+        {
+            // The message arrives within the 9 frames Send runs; 2.5 s is 75 frames.
+            foreach (string command in game.Send("send MSGS2C_WINDOWSEFFECT nType=1 nTime=2500"))
+                yield return command;
+            yield return "frames 50";
+            yield return "show _UIRoot/UIEffect/SHAKE_SCREEN";
+            yield return "frames 10";
+            yield return "show _UIRoot/UIEffect/SHAKE_SCREEN";
+            yield return "frames 15";
+            yield return "show _UIRoot/UIEffect/SHAKE_SCREEN";
+        }
+
+        [Fact]
+        public void TheScreenShakesForTwoAndAHalfSeconds()
+        {
+            string[] shown = game.Play(ShakeScreen).Split("> show _UIRoot/UIEffect/SHAKE_SCREEN");
+            Assert.Equal(4, shown.Length);
+            Assert.Equal("SHAKE_SCREEN", GameRun.Part(shown[1], "SHAKE_SCREEN"));
+            Assert.Equal("SHAKE_SCREEN", GameRun.Part(shown[2], "SHAKE_SCREEN"));
+            Assert.Equal("SHAKE_SCREEN (hidden)", GameRun.Part(shown[3], "SHAKE_SCREEN"));
+        }
+
+        public void Dispose()
+        {
+            game.Dispose();
+        }
+    }
+}
