@@ -23,7 +23,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     public Dictionary<int, string> LanguageData = new Dictionary<int, string>();
 
     /// <summary>
-    /// The products that can be bought; empty until a recharge table is loaded.
+    /// The products that can be bought; empty until the recharge table is loaded.
     /// </summary>
     public RechargeConfig rechargeConfig = new RechargeConfig();
 
@@ -631,6 +631,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         StartCoroutine(LoadTable<NewFunctionConfig>("newfunction", OnLoadNewFunction));
         StartCoroutine(LoadTable<LegendConfig>("legend", OnLoadLegend));
         StartCoroutine(LoadTable<LinkConfig>("link", OnLoadLink));
+        StartCoroutine(LoadTable<RechargeConfig>("recharge", table => rechargeConfig = (RechargeConfig)table));
     }
 
     /// <summary>

@@ -1,8 +1,17 @@
+using UnityEngine;
+
 /// <summary>
 /// The game's own accounts: the player types an account and password in the login window, and
 /// SDKManager.LS_login sends them to the game's login server (BaseSDK.LS_SendLoginMsg). No
-/// platform sign-in and no store: BaseSDK's plain answers stand (Pay takes no payment).
+/// platform sign-in, and no store: it stands in for billing, and a payment is answered unpaid.
 /// </summary>
 public class MySDK : BaseSDK
 {
+    /// <summary>
+    /// Takes no payment: the order stays unpaid, so the server adds no gems; the log says so.
+    /// </summary>
+    public override void Pay(PayParams data)
+    {
+        Debug.Log("pay " + data.productId + " (" + data.coinNum + " gems, price " + data.price + "): unpaid");
+    }
 }

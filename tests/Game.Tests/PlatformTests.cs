@@ -15,6 +15,38 @@ namespace Game.Tests
 
         GameRun run => game.Run;
 
+        IEnumerable<string> Recharge()
+        {
+            yield return "click _UIRoot/UITopLeft/Btns/Btn_VIP";
+            yield return "show _UIRoot/UIRechargeSystem";
+            yield return "click _UIRoot/UIRechargeSystem/Toggles/Toggle_Recharge";
+            yield return "click _UIRoot/UIRechargeSystem/UIRecharge/Grid/Item_Recharge_2";
+            yield return "frames 5";
+            yield return "show _UIRoot/UIRechargeSystem/UIRecharge";
+            yield return "show _UIRoot/UIMessageTip";
+            foreach (string command in game.Send("send MSGS2C_MISC_VIPRECHARGE_INTERFACE nRechargeGem=300 nSumGem=330"))
+                yield return command;
+            yield return "show _UIRoot/UIMessageTip/Content";
+            yield return "click _UIRoot/UIRechargeSystem/Btn_Close";
+            yield return "show _UIRoot";
+        }
+
+        [Fact]
+        public void BtnVipOpensTheRechargeWindowWhoseRowPaysUnpaidAndItsCloseButtonClosesIt()
+        {
+            string output = game.Play(Recharge);
+            string window = GameRun.Shown(output, "show _UIRoot/UIRechargeSystem");
+            Assert.StartsWith("UIVipSystem [UIVipSystem]", GameRun.Part(window, "UIVipSystem"));
+            Assert.Equal("UIRecharge (hidden)", GameRun.Part(window, "UIRecharge"));
+            string page = GameRun.Shown(output, "show _UIRoot/UIRechargeSystem/UIRecharge");
+            Assert.Equal("Lab_Name [UILabel text=\"300 Gems\"]", GameRun.Part(page.Substring(page.IndexOf("Item_Recharge_2")), "Lab_Name"));
+            Assert.Contains("pay gem_300 (300 gems, price 30): unpaid", output);
+            Assert.StartsWith("> show _UIRoot/UIMessageTip\nno object", GameRun.Shown(output, "show _UIRoot/UIMessageTip"));
+            // The server's word of a recharge shows its box.
+            Assert.Equal("Content [UILabel text=\"" + string.Format(game.Text(502206), 330, 30) + "\"]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIMessageTip/Content"), "Content"));
+            Assert.Equal("UIRechargeSystem (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot"), "UIRechargeSystem"));
+        }
+
         IEnumerable<string> BackKey()
         {
             yield return "key Escape";
