@@ -163,7 +163,7 @@ public class App : UnitySingleton<App>, IManager
         manager.AddComponent<PoolManager>();
         manager.AddComponent<NetManager>();
         manager.AddComponent<TradeManager>();
-        manager.AddComponent<NotificationManager>();
+        manager.AddComponent<NotificationManager>().Init();
         manager.AddComponent<EffectManager>();
         manager.AddComponent<MyScriptController>();
         manager.AddComponent<GoodsManager>();

@@ -632,6 +632,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         StartCoroutine(LoadTable<LegendConfig>("legend", OnLoadLegend));
         StartCoroutine(LoadTable<LinkConfig>("link", OnLoadLink));
         StartCoroutine(LoadTable<RechargeConfig>("recharge", table => rechargeConfig = (RechargeConfig)table));
+        StartCoroutine(LoadTable<NotificationConfig>("notification", UnitySingleton<NotificationManager>.Instance.OnReadNotificationConfig));
     }
 
     /// <summary>

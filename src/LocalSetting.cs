@@ -52,4 +52,10 @@ public static class LocalSetting
     {
         return PlayerPrefs.GetInt("Notify@" + script, 1) == 1;
     }
+
+    public static void SetActiveNotificationState(string script, bool active)
+    {
+        PlayerPrefs.SetInt("Notify@" + script, active ? 1 : 0);
+        PlayerPrefs.Save();
+    }
 }

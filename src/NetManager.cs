@@ -383,6 +383,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
         if (HasData(msg.vitality))
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
+        // The activities' reminders are set for the player now in the game.
+        UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();

@@ -55,8 +55,8 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
             throw new System.ArgumentException("title");
         }
 		
-        // The content is passed as the name argument as well as the content argument.
-        m_notification.Register(id, content, title, content, triggerTime, repeat);
+        // The notification is named by its id.
+        m_notification.Register(id, id.ToString(), title, content, triggerTime, repeat);
 
 
         if(LOG.LogError) Debug.LogError(string.Format(@"local push, id: {0}, title: {1},  content: {2},  Time: {3}  repeat: {4}", id, title, content, triggerTime, repeat));

@@ -47,6 +47,38 @@ namespace Game.Tests
             Assert.Equal("UIRechargeSystem (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot"), "UIRechargeSystem"));
         }
 
+        const string NotificationPage = "_UIRoot/UISystemSetting/UIPersonalTailor";
+
+        IEnumerable<string> Notifications()
+        {
+            yield return "show AndroidNotification";
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "frames 15";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_System";
+            yield return "click _UIRoot/UISystemSetting/Toggles/Btn_Social";
+            yield return "show " + NotificationPage;
+            yield return "click " + NotificationPage + "/Grid/Item_Notification_1";
+            yield return "show " + NotificationPage + "/Grid";
+            yield return "show AndroidNotification";
+        }
+
+        [Fact]
+        public void TheTableNotificationsAreRegisteredListedOnTheSettingsPageAndOneTurnedOffIsUnregistered()
+        {
+            string output = game.Play(Notifications);
+            string[] kept = output.Split("> show AndroidNotification");
+            Assert.Equal(3, kept.Length);
+            // The world boss daily at 20:00, the trade battle on Saturday at 21:30, once.
+            Assert.Matches("1: 1 \\| Game \\| " + game.Text(590001) + " \\| [0-9-]+ 20:00 daily", kept[1]);
+            Assert.Matches("2: 2 \\| Game \\| " + game.Text(590002) + " \\| [0-9-]+ 21:30\\n", kept[1]);
+            string page = GameRun.Shown(output, "show " + NotificationPage);
+            Assert.Equal("Lab_Name [UILabel text=\"" + game.Text(590001) + "\"]", GameRun.Part(page, "Lab_Name"));
+            Assert.Equal("Toggle [UIToggle value=True]", GameRun.Part(page, "Toggle"));
+            Assert.Equal("Toggle [UIToggle value=False]", GameRun.Part(GameRun.Shown(output, "show " + NotificationPage + "/Grid"), "Toggle"));
+            Assert.DoesNotContain("1: 1 |", kept[2]);
+            Assert.Contains("2: 2 |", kept[2]);
+        }
+
         IEnumerable<string> BackKey()
         {
             yield return "key Escape";
