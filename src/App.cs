@@ -368,6 +368,7 @@ public class BaseData
                     }
                     SDKManager.channelID = config.ChannelID;
                     SDKManager.TokenURL = config.TokenURL;
+                    SDKManager.webUrl = config.GMURL;
                     SDKManager.gm_cid = config.TT_cid;
                     SDKManager.uwid = config.TT_uwid;
 

@@ -12,6 +12,10 @@ public class BaseInfo
     public int Log;
     public int ChannelID;
     public string TokenURL;
+    /// <summary>
+    /// The GM page's address (SDKManager.openWeb_GM), its query to follow.
+    /// </summary>
+    public string GMURL;
     public int TT_cid;
     public int TT_uwid;
 }

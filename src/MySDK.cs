@@ -8,6 +8,14 @@ using UnityEngine;
 public class MySDK : BaseSDK
 {
     /// <summary>
+    /// Opens the page in the device's browser.
+    /// </summary>
+    public override void OpenWebView(string url)
+    {
+        Application.OpenURL(url);
+    }
+
+    /// <summary>
     /// Takes no payment: the order stays unpaid, so the server adds no gems; the log says so.
     /// </summary>
     public override void Pay(PayParams data)

@@ -250,6 +250,12 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             return;
         }
         LoginInfo.Accid = msg.accid;
+        // An account of the game's own signs in here, not through a platform SDK: the account
+        // the login server took is the current one.
+        if (SDKManager.CurLoginAcc == null || SDKManager.CurLoginAcc.sdkUsername != LoginInfo.UserID)
+        {
+            SDKManager.CurLoginAcc = new LoginResult { isSuc = true, sdkUsername = LoginInfo.UserID, sdkUserID = msg.accid.ToString(), token = LoginInfo.PassWord };
+        }
     }
 
     private void OnRegisterReturn(CmdInfo cmd)

@@ -9,7 +9,10 @@ using System.Security.Cryptography;
 
 public class SDKManager : MonoBehaviour
 {
-    const string webUrl = "http://gm.example/mobile_client.index.php?";
+    /// <summary>
+    /// The GM page's address, from BaseConfig (GMURL).
+    /// </summary>
+    public static string webUrl = string.Empty;
     const string encryptKey = "ENCRYPT_KEY_PLACEHOLDER";
     const int uic = 7;
     #region  sdk功能代理

@@ -52,9 +52,8 @@ namespace Game.Tests
         IEnumerable<string> Notifications()
         {
             yield return "show AndroidNotification";
-            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
-            yield return "frames 15";
-            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_System";
+            foreach (string command in OpenSettings())
+                yield return command;
             yield return "click _UIRoot/UISystemSetting/Toggles/Btn_Social";
             yield return "show " + NotificationPage;
             yield return "click " + NotificationPage + "/Grid/Item_Notification_1";
@@ -77,6 +76,30 @@ namespace Game.Tests
             Assert.Equal("Toggle [UIToggle value=False]", GameRun.Part(GameRun.Shown(output, "show " + NotificationPage + "/Grid"), "Toggle"));
             Assert.DoesNotContain("1: 1 |", kept[2]);
             Assert.Contains("2: 2 |", kept[2]);
+        }
+
+        IEnumerable<string> OpenSettings()
+        {
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "frames 15";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_System";
+        }
+
+        IEnumerable<string> GmPage()
+        {
+            foreach (string command in OpenSettings())
+                yield return command;
+            yield return "click _UIRoot/UISystemSetting/UISystem/Btn_Feed";
+            yield return "show _UIRoot/UISystemSetting/UIFeedBack";
+        }
+
+        [Fact]
+        public void WithAChannelTheFeedbackButtonOpensTheConfiguredGmPage()
+        {
+            run.Edit("BaseConfig.unity3d", "<ChannelID>0</ChannelID>", "<ChannelID>3</ChannelID>");
+            string output = game.Play(GmPage);
+            Assert.Matches("OpenURL: http://127.0.0.1:[0-9]+/mobile_client.index.php\\?uname=carol3&sign=[0-9a-f]{32}&sid=1&time=[0-9]+&uid=[0-9]+&openid=[0-9]+&ac=1&cid=0&pay=0\\n", output);
+            Assert.Equal("UIFeedBack (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UISystemSetting/UIFeedBack"), "UIFeedBack"));
         }
 
         IEnumerable<string> BackKey()
