@@ -16,7 +16,7 @@ public class AssetBundleLoadLevelOperation : AssetBundleLoadOperation
 
     /// <summary>
     /// Returning true keeps this operation in the manager's in-progress list. Returning false
-    /// removes it, which happens once the scene load has been started.
+    /// removes it, which happens once the scene load has been started or the download failed.
     /// </summary>
     public override bool Update()
     {
@@ -34,8 +34,9 @@ public class AssetBundleLoadLevelOperation : AssetBundleLoadOperation
         }
         else
         {
-            // The bundle or one of its dependencies is not ready yet, so keep polling.
-            return true;
+            // The bundle or one of its dependencies is not ready yet: keep polling, unless the
+            // download failed.
+            return downloadingError == null;
         }
     }
 

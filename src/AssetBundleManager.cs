@@ -54,6 +54,10 @@ public class AssetBundleManager : MonoBehaviour
     static Dictionary<string, LoadedAssetBundle> m_LoadedAssetBundles = new Dictionary<string, LoadedAssetBundle>();
     static Dictionary<string, WWW> m_DownloadingWWWs = new Dictionary<string, WWW>();
     /// <summary>
+    /// The users of each bundle being downloaded: its count once it is loaded.
+    /// </summary>
+    static Dictionary<string, int> m_DownloadingReferences = new Dictionary<string, int>();
+    /// <summary>
     /// Entries are only ever added, so a bundle that failed once keeps returning its error from
     /// GetLoadedAssetBundle.
     /// </summary>
@@ -274,10 +278,13 @@ public class AssetBundleManager : MonoBehaviour
             return true;
         }
 
-        // If a download is already running, no new request is made and no reference is added. The
-        // count starts at 1 when the download completes.
+        // If a download is already running, no new request is made; the user is counted when the
+        // download completes.
         if (m_DownloadingWWWs.ContainsKey(assetBundleName))
+        {
+            m_DownloadingReferences[assetBundleName]++;
             return true;
+        }
 
         WWW download = null;
         // The location prefix and the name are joined directly, so the prefix must end with its
@@ -285,6 +292,7 @@ public class AssetBundleManager : MonoBehaviour
         string url = GetAssetPath(assetBundleName) + assetBundleName;
         download = new WWW(url);
         m_DownloadingWWWs.Add(assetBundleName, download);
+        m_DownloadingReferences[assetBundleName] = 1;
         return false;
     }
 
@@ -349,9 +357,10 @@ public class AssetBundleManager : MonoBehaviour
                 }
                 else if (current.Value.isDone)
                 {
-                    // The new entry starts with one reference, which stands for the request that
-                    // started the download.
-                    m_LoadedAssetBundles.Add(current.Key, new LoadedAssetBundle(current.Key, current.Value.assetBundle));
+                    // The new entry counts every request made while it downloaded.
+                    LoadedAssetBundle loaded = new LoadedAssetBundle(current.Key, current.Value.assetBundle);
+                    loaded.ReferencedCount = m_DownloadingReferences[current.Key];
+                    m_LoadedAssetBundles.Add(current.Key, loaded);
                     keysToRemove.Add(current.Key);
                 }
             }
@@ -360,6 +369,7 @@ public class AssetBundleManager : MonoBehaviour
             {
                 WWW w = m_DownloadingWWWs[keysToRemove[i]];
                 m_DownloadingWWWs.Remove(keysToRemove[i]);
+                m_DownloadingReferences.Remove(keysToRemove[i]);
                 // Disposing the WWW after the bundle has been taken from it leaves the bundle
                 // loaded.
                 w.Dispose();
@@ -442,10 +452,9 @@ public class AssetBundleManager : MonoBehaviour
     /// <param name="assetBundleName"></param>
     protected static void UnloadAssetBundleInternal(string assetBundleName)
     {
-        string error;
-        // Nothing is decremented if the bundle has a recorded error or a dependency is not loaded.
-        LoadedAssetBundle bundle = GetLoadedAssetBundle(assetBundleName, out error);
-        if (bundle == null)
+        // Nothing is decremented if the bundle is not loaded; its dependencies' state does not matter.
+        LoadedAssetBundle bundle;
+        if (!m_LoadedAssetBundles.TryGetValue(assetBundleName, out bundle) || bundle == null)
             return;
 
         // At zero users, Unload(false) frees the bundle but keeps assets already taken from it.

@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine: UnityEngine.WWW and WWWForm.
 // The request is done at once, in the constructor, so a run repeats exactly: file:// URLs and plain
-// paths read the file (a folder is an asset bundle, see AssetBundle.cs); http(s):// URLs make a real
+// paths read the file (a folder is an asset bundle, see AssetBundle.cs; one under StreamingAssets that
+// the data does not hold is an empty bundle, its assets blank placeholders); http(s):// URLs make a real
 // HTTP request with a 10 s timeout. Afterwards isDone is true and progress 1.
 using System;
 using System.Collections.Generic;
@@ -55,7 +56,7 @@ namespace UnityEngine
             localPath = ToLocalPath(url);
             try
             {
-                if (Directory.Exists(localPath))
+                if (Directory.Exists(localPath) || (!File.Exists(localPath) && IsStreamingAsset(localPath)))
                 {
                     localFolder = true;
                     bytes = new byte[0];
@@ -73,6 +74,12 @@ namespace UnityEngine
             {
                 error = e.Message;
             }
+        }
+
+        private static bool IsStreamingAsset(string path)
+        {
+            string root = Path.GetFullPath(Application.streamingAssetsPath) + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(root, StringComparison.Ordinal);
         }
 
         private static string ToLocalPath(string url)
