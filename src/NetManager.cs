@@ -56,6 +56,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_SEALEXCHANGE.CMD, OnReSealExchangeMsg);
         Register(MSGS2C_VIPMATCH.CMD, OnVIPMessage);
         Register(MSGS2C_WINDOWSEFFECT.CMD, OnPostEffect);
+        Register(MSGS2C_LIMITSTATE.CMD, OnLimitState);
         Register(RelationUserListCmd.CMD, OnRankList);
         Register(MSGS2C_TOTEM_LOTTERY.CMD, OnTotemLottery);
         Register(MSGS2C_MC_RECHARGERANK_INFO.CMD, OnRechargeRankInfo);

@@ -88,6 +88,15 @@ public partial class NetManager
     }
 
     /// <summary>
+    /// One of the main player's state limits changed (e.g. using goods forbidden).
+    /// </summary>
+    private void OnLimitState(CmdInfo cmd)
+    {
+        MSGS2C_LIMITSTATE msg = MySerializer.Deserialize<MSGS2C_LIMITSTATE>(cmd.body);
+        LimitState.flags.SetState((ESHAPE_STATE_LIMIT)msg.nFlag, msg.nValue);
+    }
+
+    /// <summary>
     /// The payment lock. Payment is not rebuilt here (billing always answers unpaid); there is
     /// nothing to hand the notice to.
     /// </summary>
