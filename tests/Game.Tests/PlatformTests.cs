@@ -47,6 +47,34 @@ namespace Game.Tests
             Assert.Equal("UIRechargeSystem (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot"), "UIRechargeSystem"));
         }
 
+        const string RechargeWindow = "_UIRoot/UIRechargeSystem";
+
+        IEnumerable<string> MonthCard()
+        {
+            foreach (string command in game.Send("send MSGS2C_MISC_MCARD_STATUS curday=3"))
+                yield return command;
+            yield return "click _UIRoot/UITopLeft/Btns/Btn_VIP";
+            yield return "click " + RechargeWindow + "/Toggles/Toggle_Month";
+            yield return "show " + RechargeWindow;
+            // Today's reward taken (MSGS2C_MISC_REWARD_SUCCEED).
+            foreach (string command in game.Send("send MSGS2C_MISC msgtype=79"))
+                yield return command;
+            yield return "show " + RechargeWindow;
+        }
+
+        [Fact]
+        public void TheMonthCardShowsItsDayAndItsRedDotUntilTodaysRewardIsTaken()
+        {
+            string[] shown = game.Play(MonthCard).Split("> show " + RechargeWindow + "\n");
+            Assert.Equal(3, shown.Length);
+            Assert.Equal("sprRedTip", GameRun.Part(shown[1], "sprRedTip"));
+            Assert.Equal("Lab_Day [UILabel text=\"3\"]", GameRun.Part(shown[1], "Lab_Day"));
+            Assert.Equal("UIRecharge (hidden)", GameRun.Part(shown[1], "UIRecharge"));
+            Assert.Equal("sprRedTip (hidden)", GameRun.Part(shown[2], "sprRedTip"));
+            Assert.Equal("Lab_Day [UILabel text=\"3\"]", GameRun.Part(shown[2], "Lab_Day"));
+            Assert.DoesNotContain("sprRedTip\n", shown[2]);
+        }
+
         const string NotificationPage = "_UIRoot/UISystemSetting/UIPersonalTailor";
 
         IEnumerable<string> Notifications()
