@@ -48,6 +48,9 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(SelectServerReturnCmd.CMD, OnSelectServerReturn);
         Register(SelectUserInfoListCmd.CMD, OnSelectUserInfoList);
         Register(EnterGameCmd.CMD, OnEnterGame);
+        Register(MSGS2C_GOODS_CHANGE.CMD, OnGoodsChange);
+        Register(MSGS2C_MONEY_CHANGE.CMD, OnMoneyChange);
+        Register(MSGS2C_EXP_CHANGE.CMD, OnExpChange);
         Register(MSGS2C_COPYROOM_INFO.CMD, OnRoomLifeTime);
         Register(MSGS2C_COPYROOM_REENTER.CMD, OnRoomReEnter);
         Register(MSGS2C_COUNTRY.CMD, OnActiveCountry);
@@ -59,18 +62,29 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_LIMITSTATE.CMD, OnLimitState);
         Register(RelationUserListCmd.CMD, OnRankList);
         Register(MSGS2C_TOTEM_LOTTERY.CMD, OnTotemLottery);
+        Register(MSGS2C_RUNE_UPGRADE.CMD, OnRuneUpgrade);
         Register(MSGS2C_MC_RECHARGERANK_INFO.CMD, OnRechargeRankInfo);
         Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
         Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
+        Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
+        Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);
+        Register(MSGS2C_PET_CHANGE_EVO.CMD, OnGenieChangeEvo);
+        Register(MSGS2C_ELDER_POTENLEVELUP.CMD, OnElderPotenLevelUp);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
         Register(MSGS2C_SETKEY.CMD, OnSetKey);
+        RegisterRoleAnswers();
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
+        Register(MSGS2C_EQUIP.CMD, OnEquip);
+        Register(MSGS2C_UNEQUIP.CMD, OnUnEquip);
+        Register(MSGS2C_UPGRADEINFO.CMD, OnUpgradeInfo);
+        Register(MSGS2C_ENCHANT_OPT.CMD, OnEnchant);
+        Register(MSGS2C_SUIT_RECAST.CMD, OnSuitRecast);
     }
 
     /// <summary>
@@ -373,6 +387,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.wMp = msg.mp;
         player.MaxMP = msg.maxmp;
         player.Exp = msg.exp;
+        SetRoleState(player, msg);
         players.MainPlayer = player;
         EnterGameData = msg;
         GameCurrency.SetMoney(msg.money);
@@ -390,11 +405,49 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
         if (HasData(msg.vitality))
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
+        player.SetGenie(msg);
+        player.SetRunes(msg);
+        player.SetElders(msg);
+        player.SetScriptData(msg.scriptnames, msg.scriptvalues);
+        UILottery.CheckLottery();
         // The activities' reminders are set for the player now in the game.
         UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();
+    }
+
+    /// <summary>
+    /// The character's state the enter-game message carries (fight properties, fashions,
+    /// titles, medals, mount).
+    /// </summary>
+    private static void SetRoleState(Player player, EnterGameCmd msg)
+    {
+        if (msg.fightprops != null)
+        {
+            foreach (MyFightProperty pro in msg.fightprops)
+                player.fightProperty[pro.ID] = pro.Value;
+        }
+        if (msg.fashions != null)
+            player.myFashions.AddRange(msg.fashions);
+        player.m_DefaultFashionIndex = msg.defaultfashion;
+        if (msg.titles != null)
+        {
+            foreach (MyTitleInfo title in msg.titles)
+                player.activationTitleList[title.TitleID] = title.endTime;
+        }
+        player.TitleID = msg.titleid;
+        if (msg.medals != null)
+        {
+            foreach (MyMedalInfo medal in msg.medals)
+            {
+                player.activateMedalLv[medal.MedalID] = medal.Lv;
+                player.activateMedalExp[medal.MedalID] = medal.Exp;
+            }
+        }
+        player.myRideLevel = msg.ridelevel;
+        player.myRideExp = msg.rideexp;
+        player.myRideUseRank = msg.riderank;
     }
 
     /// <summary>
