@@ -11,7 +11,8 @@ namespace Game.Tests
     /// </summary>
     public class PlatformTests : IDisposable
     {
-        readonly ServerRun game = new ServerRun();
+        // The new role has a healing potion in the bag.
+        readonly ServerRun game = new ServerRun(xml => xml.Replace("<Bag />", "<Bag><Item Pos=\"0\" ID=\"7\" OrgName=\"hp_potion\" Amount=\"1\" /></Bag>"));
 
         GameRun run => game.Run;
 
@@ -128,6 +129,25 @@ namespace Game.Tests
             string output = game.Play(GmPage);
             Assert.Matches("OpenURL: http://127.0.0.1:[0-9]+/mobile_client.index.php\\?uname=carol3&sign=[0-9a-f]{32}&sid=1&time=[0-9]+&uid=[0-9]+&openid=[0-9]+&ac=1&cid=0&pay=0\\n", output);
             Assert.Equal("UIFeedBack (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UISystemSetting/UIFeedBack"), "UIFeedBack"));
+        }
+
+        IEnumerable<string> UseGoodsLimited()
+        {
+            foreach (string command in game.Send("send MSGS2C_LIMITSTATE nFlag=3 nValue=1"))
+                yield return command;
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "frames 15";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_Package";
+            yield return "click _UIRoot/UIRolePackage/Grid/Item_Good1";
+            yield return "click _UIRoot/UIGoodTip/Bottons/Btn_Use";
+            yield return "show _UIRoot/UIBottomTip";
+        }
+
+        [Fact]
+        public void TheServersLimitStateForbidsUsingGoods()
+        {
+            string output = game.Play(UseGoodsLimited);
+            Assert.Equal("Label [UILabel text=\"" + game.Text(100124) + "\"]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIBottomTip"), "Label"));
         }
 
         IEnumerable<string> BackKey()
