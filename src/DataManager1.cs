@@ -1837,11 +1837,29 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     }
 
     #region 好友邀请
+    InvitationConfig _invitationConfig;
+
     /// <summary>
     /// The invitation table: the level up to which a code can be bound, the script value of the
-    /// bind reward and the targets. The table is not in this build, so it is empty.
+    /// bind reward and the targets, from StreamingAssets/InvitationConfig.xml, read on first use.
     /// </summary>
-    public InvitationConfig invitationConfig = ScriptableObject.CreateInstance<InvitationConfig>();
+    public InvitationConfig invitationConfig
+    {
+        get
+        {
+            if (_invitationConfig == null)
+            {
+                _invitationConfig = MyXML.LoadXml<InvitationConfig>(Application.streamingAssetsPath + "/InvitationConfig.xml", true);
+                if (_invitationConfig == null)
+                {
+                    if (LOG.LogError)
+                        Debug.LogError("invitation table missing");
+                    _invitationConfig = ScriptableObject.CreateInstance<InvitationConfig>();
+                }
+            }
+            return _invitationConfig;
+        }
+    }
 
     /// <summary>
     /// The player's own invite code, and the code of the inviter the player is bound to (0 for
@@ -1856,6 +1874,24 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     /// </summary>
     public Dictionary<int, int> invitationValues = new Dictionary<int, int>();
     public Dictionary<int, int> invitationRewards = new Dictionary<int, int>();
+
+    /// <summary>
+    /// Takes the player's invitation state as the enter-game message tells it: the codes, and for
+    /// each target (invitetargets[i], type &lt;&lt; 16 | idx) its progress and whether its reward
+    /// was taken.
+    /// </summary>
+    public void SetInvitation(EnterGameCmd msg)
+    {
+        selfInviteCode = msg.invitecode;
+        bindInviteCode = msg.bindinvitecode;
+        invitationValues.Clear();
+        invitationRewards.Clear();
+        for (int i = 0; i < msg.invitetargets.Length && i < msg.invitevalues.Length && i < msg.invitetaken.Length; i++)
+        {
+            invitationValues[msg.invitetargets[i]] = msg.invitevalues[i];
+            invitationRewards[msg.invitetargets[i]] = msg.invitetaken[i];
+        }
+    }
 
     /// <summary>
     /// How far the player has come toward that invitation target; 0 when the server has told

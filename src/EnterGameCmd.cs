@@ -82,6 +82,59 @@ public class EnterGameCmd : MsgBase
     public uint maxmp;
     [MemberAttribute(19)]
     public ulong exp;
+    /// <summary>
+    /// The player's trade (guild): its id (0: none) and the player's job in it; the trade skills'
+    /// levels (familyskilllvs[i] of skill familyskills[i]); the trade's activity points today and
+    /// the state of its reward stages (familystagestates[i] of stage familystages[i]); its members,
+    /// its war officers, the war's strongholds (battleresstates[i] of stronghold battleres[i]),
+    /// fighters and teams (TradeManager).
+    /// </summary>
+    [MemberAttribute(40)]
+    public uint familyid;
+    [MemberAttribute(41)]
+    public int familyjob;
+    [MemberAttribute(42)]
+    public int[] familyskills;
+    [MemberAttribute(43)]
+    public int[] familyskilllvs;
+    [MemberAttribute(44)]
+    public int familyvitality;
+    [MemberAttribute(45)]
+    public int[] familystages;
+    [MemberAttribute(46)]
+    public int[] familystagestates;
+    [MemberAttribute(47)]
+    public TradeMemberInfo[] familymembers;
+    [MemberAttribute(48)]
+    public TradeWarOffcialInfo[] familyofficials;
+    [MemberAttribute(49)]
+    public int[] battleres;
+    [MemberAttribute(50)]
+    public int[] battleresstates;
+    [MemberAttribute(51)]
+    public TradeBattleMInfo[] familybattle;
+    [MemberAttribute(52)]
+    public TradeWarTeamInfo[] familywarteams;
+    /// <summary>
+    /// The player's camp (CampMode; Player.m_btCamp), 0 for none.
+    /// </summary>
+    [MemberAttribute(53)]
+    public byte camp;
+    /// <summary>
+    /// The player's invite code and the code of the inviter bound (0: none); each invitation
+    /// target (type &lt;&lt; 16 | idx) with its progress and 1 when its reward was taken
+    /// (DataManager.SetInvitation).
+    /// </summary>
+    [MemberAttribute(54)]
+    public uint invitecode;
+    [MemberAttribute(55)]
+    public uint bindinvitecode;
+    [MemberAttribute(56)]
+    public int[] invitetargets;
+    [MemberAttribute(57)]
+    public int[] invitevalues;
+    [MemberAttribute(58)]
+    public int[] invitetaken;
 
     public EnterGameCmd()
     {

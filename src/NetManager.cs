@@ -70,6 +70,12 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
+        Register(MSGS2C_FAMILY_UPGRADESKILL.CMD, OnTradeSkillUp);
+        Register(MSGS2C_FAMILY_VITALITYREWARD.CMD, OnTradeVitalityReward);
+        Register(MSGS2C_NEWFVF_APPOINT.CMD, OnTradeWarAppoint);
+        Register(MSGS2C_NRELATION_INVITEBIND.CMD, OnInviteBind);
+        Register(MSGS2C_NRELATION_INVITEREWARD.CMD, OnInviteReward);
+        Register(MSGS2C_NRELATION_BEINVITEREWARD.CMD, OnBeInviteReward);
     }
 
     /// <summary>
@@ -366,6 +372,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.wMp = msg.mp;
         player.MaxMP = msg.maxmp;
         player.Exp = msg.exp;
+        player.m_btCamp = msg.camp;
         players.MainPlayer = player;
         EnterGameData = msg;
         GameCurrency.SetMoney(msg.money);
@@ -383,6 +390,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
         if (HasData(msg.vitality))
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
+        UnitySingleton<TradeManager>.Instance.SetMainTrade(msg);
+        UnitySingleton<DataManager>.Instance.SetInvitation(msg);
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();

@@ -72,11 +72,14 @@ public partial class NetManager
     #endregion
 
     /// <summary>
-    /// The world war's report (its two sides' scores, UIWorldWarReport.ShowThis). The report's
-    /// message is not in this build; there is nothing to read the scores from.
+    /// The world war's report: its two sides' scores (UIWorldWarReport.ShowThis), and the prompt
+    /// to join it (UIWorldWard).
     /// </summary>
     private void OnWorldWarReport(CmdInfo cmd)
     {
+        MSGS2C_MISC_ENTERWORLDWAR msg = MySerializer.Deserialize<MSGS2C_MISC_ENTERWORLDWAR>(cmd.body);
+        UnitySingleton<UIManager>.Instance.ShowPanel<UIWorldWarReport>().ShowThis(msg.clanValue, msg.allianceValue);
+        UnitySingleton<UIManager>.Instance.ShowPanel<UIWorldWard>();
     }
 
     /// <summary>

@@ -4,10 +4,16 @@
 /// </summary>
 public class TradeBattleMInfo
 {
+    [MemberAttribute(0)]
     public int rank;
+    [MemberAttribute(1, 32)]
     public string szName = string.Empty;
+    [MemberAttribute(2)]
     public byte knight;
+    [MemberAttribute(3)]
     public int kills;
+    [MemberAttribute(4)]
     public int dies;
+    [MemberAttribute(5)]
     public int assists;
 }

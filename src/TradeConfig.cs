@@ -27,4 +27,12 @@ public class TradeConfig
     /// </summary>
     [System.Xml.Serialization.XmlElement("Job")]
     public System.Collections.Generic.List<TradeJobInfo> jobs = new System.Collections.Generic.List<TradeJobInfo>();
+
+    /// <summary>
+    /// The trade war's offices (UIMyTradeWar's officer rows) and its strongholds.
+    /// </summary>
+    [System.Xml.Serialization.XmlElement("WarJob")]
+    public System.Collections.Generic.List<TradeJobInfo> warJobs = new System.Collections.Generic.List<TradeJobInfo>();
+    [System.Xml.Serialization.XmlElement("Blwark")]
+    public System.Collections.Generic.List<TradeWarBlwarkC> blwarks = new System.Collections.Generic.List<TradeWarBlwarkC>();
 }

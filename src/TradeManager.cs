@@ -61,6 +61,49 @@ public class TradeManager : UnitySingleton<TradeManager>
         return mainTradeID;
     }
 
+    /// <summary>
+    /// The trade's members, its war officers, and the last war's fighters and teams, as the server
+    /// tells them.
+    /// </summary>
+    public System.Collections.Generic.List<TradeMemberInfo> members = new System.Collections.Generic.List<TradeMemberInfo>();
+    public System.Collections.Generic.List<TradeWarOffcialInfo> warOfficials = new System.Collections.Generic.List<TradeWarOffcialInfo>();
+    public System.Collections.Generic.List<TradeBattleMInfo> warFighters = new System.Collections.Generic.List<TradeBattleMInfo>();
+    public System.Collections.Generic.List<TradeWarTeamInfo> warTeams = new System.Collections.Generic.List<TradeWarTeamInfo>();
+
+    /// <summary>
+    /// The officer in that office; null when it is vacant.
+    /// </summary>
+    public TradeWarOffcialInfo GetWarOfficial(int pos)
+    {
+        return warOfficials.Find(o => o.ucPos == pos && o.nRoleID != 0);
+    }
+
+    /// <summary>
+    /// Takes the player's trade as the enter-game message tells it (EnterGameCmd's family
+    /// fields): id and job, skill levels, activity, members and war; the strongholds' states go
+    /// to DataManager.battleResState.
+    /// </summary>
+    public void SetMainTrade(EnterGameCmd msg)
+    {
+        mainTradeID = msg.familyid;
+        mainTradeJob = msg.familyjob;
+        tradeSkillLevels.Clear();
+        for (int i = 0; msg.familyskills != null && i < msg.familyskills.Length && i < msg.familyskilllvs.Length; i++)
+            tradeSkillLevels[msg.familyskills[i]] = msg.familyskilllvs[i];
+        CurGameVitality = msg.familyvitality;
+        vitalityStageStates.Clear();
+        for (int i = 0; msg.familystages != null && i < msg.familystages.Length && i < msg.familystagestates.Length; i++)
+            vitalityStageStates[msg.familystages[i]] = msg.familystagestates[i];
+        members = new System.Collections.Generic.List<TradeMemberInfo>(msg.familymembers ?? new TradeMemberInfo[0]);
+        warOfficials = new System.Collections.Generic.List<TradeWarOffcialInfo>(msg.familyofficials ?? new TradeWarOffcialInfo[0]);
+        warFighters = new System.Collections.Generic.List<TradeBattleMInfo>(msg.familybattle ?? new TradeBattleMInfo[0]);
+        warTeams = new System.Collections.Generic.List<TradeWarTeamInfo>(msg.familywarteams ?? new TradeWarTeamInfo[0]);
+        System.Collections.Generic.Dictionary<int, int> states = UnitySingleton<DataManager>.Instance.battleResState;
+        states.Clear();
+        for (int i = 0; msg.battleres != null && i < msg.battleres.Length && i < msg.battleresstates.Length; i++)
+            states[msg.battleres[i]] = msg.battleresstates[i];
+    }
+
     public int GetMianTradeJob()
     {
         return mainTradeJob;

@@ -4,7 +4,10 @@
 /// </summary>
 public class TradeWarOffcialInfo
 {
+    [MemberAttribute(0)]
     public byte ucPos;
+    [MemberAttribute(1)]
     public uint nRoleID;
+    [MemberAttribute(2, 32)]
     public string szRoleName = string.Empty;
 }

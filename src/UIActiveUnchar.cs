@@ -38,12 +38,18 @@ public class UIActiveUnchar : UIWindow
     }
 
     /// <summary>
-    /// A new item is cloned for every map entry each time the window opens, and the list keeps the
-    /// items from earlier openings.
+    /// A new item is cloned for every map entry each time the window opens, in place of the items
+    /// of earlier openings.
     /// </summary>
     void SetUIData()
     {
         GameObject objPrefab = transform.FindChild("Item_Unchared").gameObject;
+        for (int i = 0; i < items.Count; ++i)
+        {
+            items[i].transform.parent = null;
+            Destroy(items[i].gameObject);
+        }
+        items.Clear();
 
         for (int i = 0; i < UnitySingleton<DataManager>.Instance.miscConfig.mjInfos.Count; ++i)
         {

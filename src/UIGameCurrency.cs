@@ -40,13 +40,19 @@ public class UIGameCurrency : UIWindow
     }
 
     /// <summary>
-    /// Clones the row template once for each visible currency; rows are never removed, so each Show
-    /// call adds another set of rows.
+    /// Clones the row template once for each visible currency, in place of the rows of the last
+    /// Show.
     /// </summary>
     void _SetData()
     {
         GameObject cPrefab = transform.FindChild("Item_Currency").gameObject;
         UIGrid grid = transform.FindChild("Panel/Grid").GetComponent<UIGrid>();
+        for (int i = grid.transform.childCount - 1; i >= 0; i--)
+        {
+            Transform row = grid.transform.GetChild(i);
+            row.parent = null;
+            Destroy(row.gameObject);
+        }
         int showNumI = 0;
         for (int i = 0, imax = GameCurrency.currencyList.Count; i < imax; i++)
         {

@@ -96,6 +96,47 @@ public class UIManager : UnitySingleton<UIManager>
         CallOpenEvent(id);
     }
 
+    /// <summary>
+    /// The index-th row of a list whose rows are clones of its first: the first row for 0, else
+    /// its clone beside it (FIRST_index), made when first asked for.
+    /// </summary>
+    public static Transform ListRow(Transform first, int index)
+    {
+        if (index == 0)
+            return first;
+        string name = first.name + "_" + index;
+        for (int i = 0; i < first.parent.childCount; i++)
+        {
+            if (first.parent.GetChild(i).name == name)
+                return first.parent.GetChild(i);
+        }
+        Transform row = Instantiate(first.gameObject).transform;
+        row.parent = first.parent;
+        row.name = name;
+        return row;
+    }
+
+    /// <summary>
+    /// Shows a panel that has no window id (a controller the code shows itself), made the first
+    /// time under _UIRoot as an object named after its class, with its view (View/CLASS.txt).
+    /// </summary>
+    public T ShowPanel<T>() where T : Component
+    {
+        string name = typeof(T).Name;
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            if (transform.GetChild(i).name == name)
+            {
+                transform.GetChild(i).gameObject.SetActive(true);
+                return transform.GetChild(i).GetComponent<T>();
+            }
+        }
+        GameObject obj = new GameObject(name);
+        obj.transform.parent = transform;
+        LoadView(obj, name);
+        return obj.AddComponent<T>();
+    }
+
     public bool HasThisUI(UI_ID_NAME id)
     {
         return Find(id) != null;

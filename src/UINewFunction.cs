@@ -39,9 +39,8 @@ public class UINewFunction : UIWindow
                 {
                     Debug.LogError("没有找到预告奖励物品 " + rewardGoodIndex);
                 }
-                // If the reward item is missing, the window hides but execution still falls
-                // through to _SetBtnShow.
                 Hide();
+                return;
             }
             else
             {

@@ -302,7 +302,7 @@ public class UIRechargeActive : UIWindow
 	{
 		if (gwInfo.SpecialType > 0)
 		{
-			if (UnitySingleton<UIManager>.Instance.HasThisUI(UI_ID_NAME.UIRechargeSystem))
+			if (UnitySingleton<UIManager>.Instance.HasThisUI(UI_ID_NAME.UIRecActives))
 			{
 				UIRechargeActive.openGoUIType = (UIRecAcitve_Type)gwInfo.SpecialType;
 			}

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The buildings tab of the own-guild screen (UIMyTrade). The guild's buildings (their data and
-/// messages) are not in this build; the tab only shows and hides.
+/// The buildings tab of the own-guild screen (UIMyTrade): it shows the trade skills (UITradeSkill)
+/// and the trade's daily activity (UITradeTarget). The guild's buildings themselves (their data
+/// and messages) are not in this build.
 /// </summary>
 public class UITradeActive : MonoBehaviour
 {
@@ -15,19 +16,23 @@ public class UITradeActive : MonoBehaviour
     public void Show()
     {
         gameObject.SetActive(true);
+        transform.FindChild("UITradeSkill").GetComponent<UITradeSkill>().Show();
+        transform.FindChild("UITradeTarget").GetComponent<UITradeTarget>().Show();
     }
 
     public void Hide()
     {
+        transform.FindChild("UITradeSkill").GetComponent<UITradeSkill>().HIde();
+        transform.FindChild("UITradeTarget").GetComponent<UITradeTarget>().Hide();
         gameObject.SetActive(false);
     }
 
     /// <summary>
-    /// Shows the buildings' data again. The buildings are not in this build, so there is nothing
-    /// to show.
+    /// Shows the trade's activity again (UITradeTarget.bRefreshData).
     /// </summary>
     public void RefreshData()
     {
+        UITradeTarget.bRefreshData = true;
     }
 
     /// <summary>

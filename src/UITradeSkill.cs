@@ -66,9 +66,7 @@ public class UITradeSkill : MonoBehaviour
         // Stays 0 on the max-level branch, so the red dot below only shows when a next level has a
         // cost.
         long money = 0L;
-        // The test is MaxLevel >= lv, so a skill at exactly MaxLevel still takes this branch and
-        // asks for the cost of lv + 1.
-        if (info.MaxLevel >= lv)
+        if (info.MaxLevel > lv)
         {
             money = UnitySingleton<TradeManager>.Instance.GetTradeSkillCost(info.Skillid, lv + 1);
             this.labNPro.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501632), str, UnitySingleton<TradeManager>.Instance.GetSkillPro(lv + 1));
@@ -202,12 +200,9 @@ public class UITradeSkill : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// Only the first three of the four slots are refreshed here and in CheckSKillItem.
-    /// </summary>
     private void RefreshSKillItem()
     {
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < MaxItemNum; i++)
         {
             this.items[i].RefreshMe();
         }
@@ -215,7 +210,7 @@ public class UITradeSkill : MonoBehaviour
 
     private void CheckSKillItem()
     {
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < MaxItemNum; i++)
         {
             this.items[i].CheckMe(this.CurShowSkillID);
         }

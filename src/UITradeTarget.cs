@@ -10,8 +10,7 @@ public class UITradeTarget : MonoBehaviour
 {
     private const int MaxItemNum = 7;
     /// <summary>
-    /// Once set, it is never cleared in this file, so every FixedUpdate from then on refreshes the
-    /// rows and the tier rewards.
+    /// Set to have the next FixedUpdate refresh the rows and the tier rewards; cleared once done.
     /// </summary>
     public static bool bRefreshData;
     private bool bInit;
@@ -70,9 +69,10 @@ public class UITradeTarget : MonoBehaviour
 
     private void ShowStageInfo()
     {
-        // The current points divided by the maximum, for example 30 / 120 = 0.25 of the bar. A
-        // zero maximum gives infinity or NaN.
-        this.sliReward.value = (1f * UnitySingleton<TradeManager>.Instance.CurGameVitality) / ((float)UnitySingleton<TradeManager>.Instance.CurGameMaxVitality);
+        // The current points divided by the maximum, for example 30 / 120 = 0.25 of the bar; an
+        // empty bar when there is no maximum.
+        int max = UnitySingleton<TradeManager>.Instance.CurGameMaxVitality;
+        this.sliReward.value = max > 0 ? (1f * UnitySingleton<TradeManager>.Instance.CurGameVitality) / max : 0f;
         this.labCurPoint.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(100437), UnitySingleton<TradeManager>.Instance.CurGameVitality);
         // All tiers are hidden first, so a tier missing from vitalityStage stays hidden.
         for (int i = 0; i < 4; i++)
@@ -82,7 +82,11 @@ public class UITradeTarget : MonoBehaviour
         for (int j = 0; j < UnitySingleton<TradeManager>.Instance.vitalityStage.Count; j++)
         {
             int index = UnitySingleton<TradeManager>.Instance.vitalityStage[j].Index;
-            // Stage Index is 1-based and must be 1..4 to fit the four reward slots.
+            // Stage Index is 1-based; a stage past the four reward slots is not shown.
+            if (index < 1 || index > this.rewards.Length)
+            {
+                continue;
+            }
             this.rewards[index - 1].SetData(UnitySingleton<TradeManager>.Instance.vitalityStage[j]);
         }
     }
@@ -198,6 +202,7 @@ public class UITradeTarget : MonoBehaviour
         {
             if (bRefreshData)
             {
+                bRefreshData = false;
                 this.RefreshAllItem();
                 this.ShowStageInfo();
             }

@@ -1,5 +1,6 @@
 /// <summary>
-/// The welfare window. HaveRedTip tells whether it has a reward waiting for the player.
+/// The welfare window. HaveRedTip tells whether it has a reward waiting for the player. Its page
+/// in this build is the invitation (UIInvitation).
 /// </summary>
 public class UIWelfare : UIWindow
 {
@@ -8,4 +9,10 @@ public class UIWelfare : UIWindow
     /// Set when a page's reward changed, so the open window shows its red dots again.
     /// </summary>
     public static bool ReSetRedTipShow;
+
+    public override void Show()
+    {
+        base.Show();
+        transform.FindChild("UIInvitation").GetComponent<UIInvitation>().Show();
+    }
 }

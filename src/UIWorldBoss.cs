@@ -131,11 +131,10 @@ public class UIWorldBoss : UIWindow
         int showItemPos = 0;
         if (showList.Count > 0)
         {
-            // Shows the first boss in the detail pane; _ShowD sets CurShowBossID, so the lookup
-            // below normally returns 0 and the list starts at the top.
+            // The shown boss's place is looked up before the first boss takes the detail pane.
+            int curBossPos = FindBossInListPos(CurShowBossID);
             _ShowD(showList[0]);
             const int helfShowNum = 6;
-            int curBossPos = FindBossInListPos(CurShowBossID);
             if (showList.Count > MaxItemNum && curBossPos > 0)
             {
                 // Scrolls so the current boss sits up to six rows down, e.g. position 10 gives a

@@ -117,6 +117,40 @@ namespace GameServer
         /// </summary>
         [XmlArrayItem("Item")]
         public List<ItemData> Equipment = new List<ItemData>();
+        /// <summary>
+        /// The role's trade (guild), as EnterGameCmd's family fields send it: id (0: none), job,
+        /// skill levels, activity, members and war.
+        /// </summary>
+        /// <summary>
+        /// The role's invite code, the inviter's code bound (0: none), and its invitation targets
+        /// (type &lt;&lt; 16 | idx), their progress and whether their reward was taken (1).
+        /// </summary>
+        public uint InviteCode;
+        public uint BindInviteCode;
+        public List<int> InviteTargets = new List<int>();
+        public List<int> InviteValues = new List<int>();
+        public List<int> InviteTaken = new List<int>();
+        public uint FamilyId;
+        /// <summary>
+        /// The role's camp (CampMode), 0 for none.
+        /// </summary>
+        public byte Camp;
+        public int FamilyJob;
+        public List<int> FamilySkills = new List<int>();
+        public List<int> FamilySkillLvs = new List<int>();
+        public int FamilyVitality;
+        public List<int> FamilyStages = new List<int>();
+        public List<int> FamilyStageStates = new List<int>();
+        [XmlArrayItem("Member")]
+        public List<TradeMemberInfo> FamilyMembers = new List<TradeMemberInfo>();
+        [XmlArrayItem("Officer")]
+        public List<TradeWarOffcialInfo> FamilyOfficials = new List<TradeWarOffcialInfo>();
+        public List<int> BattleRes = new List<int>();
+        public List<int> BattleResStates = new List<int>();
+        [XmlArrayItem("Fighter")]
+        public List<TradeBattleMInfo> FamilyBattle = new List<TradeBattleMInfo>();
+        [XmlArrayItem("Team")]
+        public List<TradeWarTeamInfo> FamilyWarTeams = new List<TradeWarTeamInfo>();
 
         public RoleData Copy()
         {

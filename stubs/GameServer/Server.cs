@@ -401,6 +401,25 @@ namespace GameServer
             vitality.WriteInt(0);
             vitality.WriteInt(role.Vitality);
             msg.vitality = vitality.ToArray();
+            msg.invitecode = role.InviteCode;
+            msg.bindinvitecode = role.BindInviteCode;
+            msg.invitetargets = role.InviteTargets.ToArray();
+            msg.invitevalues = role.InviteValues.ToArray();
+            msg.invitetaken = role.InviteTaken.ToArray();
+            msg.familyid = role.FamilyId;
+            msg.camp = role.Camp;
+            msg.familyjob = role.FamilyJob;
+            msg.familyskills = role.FamilySkills.ToArray();
+            msg.familyskilllvs = role.FamilySkillLvs.ToArray();
+            msg.familyvitality = role.FamilyVitality;
+            msg.familystages = role.FamilyStages.ToArray();
+            msg.familystagestates = role.FamilyStageStates.ToArray();
+            msg.familymembers = role.FamilyMembers.ToArray();
+            msg.familyofficials = role.FamilyOfficials.ToArray();
+            msg.battleres = role.BattleRes.ToArray();
+            msg.battleresstates = role.BattleResStates.ToArray();
+            msg.familybattle = role.FamilyBattle.ToArray();
+            msg.familywarteams = role.FamilyWarTeams.ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
