@@ -22,6 +22,11 @@ public class MSGS2C_PRE_CUMUCOST : MsgBase
     /// </summary>
     [MemberAttribute(2)]
     public AccumulateInfo[] Info;
+    /// <summary>
+    /// 1: the daily event, 0: the total one (as the request's nType).
+    /// </summary>
+    [MemberAttribute(3)]
+    public int nType;
 
     public MSGS2C_PRE_CUMUCOST()
     {

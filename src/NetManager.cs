@@ -62,7 +62,11 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
         Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
+        Register(MSGS2C_PRE_CUMURECHARGE.CMD, OnCumuRecharge);
+        Register(MSGS2C_PRE_CUMUCOST.CMD, OnCumuCost);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
+        Register(MSGS2C_QUERYREWARDQUESTDETAIL.CMD, OnRewardQuestDetail);
+        Register(MSGS2C_REFRESHSTARREWARDQUEST.CMD, OnRewardQuestStar);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
@@ -70,6 +74,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
+        Register(MSGS2C_FAMILY_REDPACKET.CMD, OnRedPacket);
+        Register(MSGS2C_RETRIEVE_INFO.CMD, OnRetrieveInfo);
         Register(MSGS2C_FAMILY_UPGRADESKILL.CMD, OnTradeSkillUp);
         Register(MSGS2C_FAMILY_VITALITYREWARD.CMD, OnTradeVitalityReward);
         Register(MSGS2C_NEWFVF_APPOINT.CMD, OnTradeWarAppoint);

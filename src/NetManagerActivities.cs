@@ -7,7 +7,79 @@ using UnityEngine;
 /// </summary>
 public partial class NetManager
 {
+    #region 充值活动
+    /// <summary>
+    /// A cumulative recharge event, daily or total (UIRecActives.UIDayCumu / UITotalCumu): the
+    /// events window shows its tab and tiers, and the main screen its button.
+    /// </summary>
+    private void OnCumuRecharge(CmdInfo cmd)
+    {
+        MSGS2C_PRE_CUMURECHARGE msg = MySerializer.Deserialize<MSGS2C_PRE_CUMURECHARGE>(cmd.body);
+        if (msg.nType == 1)
+            UIRecActives.UIDayCumu = msg;
+        else
+            UIRecActives.UITotalCumu = msg;
+        UIRecActives.refreshType = (int)(msg.nType == 1 ? UIRecAcitve_Type.DayCumulative : UIRecAcitve_Type.CumulativeRecharge);
+        UIRecActives.CheckAllRed();
+        UITopRight_Btn.refreshRecActiveShow = true;
+    }
+
+    /// <summary>
+    /// A cumulative spending event, daily or total (UIRecActives.UIDayCost / UITotalCost); see
+    /// OnCumuRecharge.
+    /// </summary>
+    private void OnCumuCost(CmdInfo cmd)
+    {
+        MSGS2C_PRE_CUMUCOST msg = MySerializer.Deserialize<MSGS2C_PRE_CUMUCOST>(cmd.body);
+        if (msg.nType == 1)
+            UIRecActives.UIDayCost = msg;
+        else
+            UIRecActives.UITotalCost = msg;
+        UIRecActives.refreshType = (int)(msg.nType == 1 ? UIRecAcitve_Type.DayCost : UIRecAcitve_Type.TotalCost);
+        UIRecActives.CheckAllRed();
+        UITopRight_Btn.refreshRecActiveShow = true;
+    }
+    #endregion
+
+    /// <summary>
+    /// An activity of the retrieve list to buy back: the buy-back window opens on it
+    /// (UISendBackSlider.ShowBackInfo).
+    /// </summary>
+    private void OnRetrieveInfo(CmdInfo cmd)
+    {
+        MSGS2C_RETRIEVE_INFO msg = MySerializer.Deserialize<MSGS2C_RETRIEVE_INFO>(cmd.body);
+        UISendBackSlider.ShowBackInfo(msg.szName, msg.btype, msg.nNum, msg.vNum, msg.nGemPrice, msg.nGoldPrice, msg.nVipPrice, msg.nBackDateID);
+        UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UISendBackSlider);
+    }
+
+    #region 悬赏
+    /// <summary>
+    /// The bounty quest's detail: the bounty window opens with it (UIXuanShang.Open).
+    /// </summary>
+    private void OnRewardQuestDetail(CmdInfo cmd)
+    {
+        UIXuanShang.Open(MySerializer.Deserialize<MSGS2C_QUERYREWARDQUESTDETAIL>(cmd.body));
+    }
+
+    /// <summary>
+    /// The bounty quest's stars after a refresh (UIXuanShang.SetData).
+    /// </summary>
+    private void OnRewardQuestStar(CmdInfo cmd)
+    {
+        UIXuanShang.SetData(MySerializer.Deserialize<MSGS2C_REFRESHSTARREWARDQUEST>(cmd.body));
+    }
+    #endregion
+
     #region 商会
+    /// <summary>
+    /// A red packet of the trade waits: the effect layer shows its grab button.
+    /// </summary>
+    private void OnRedPacket(CmdInfo cmd)
+    {
+        UnitySingleton<UIManager>.Instance.ShowHongBaoBtn(true);
+        UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIEffect);
+    }
+
     /// <summary>
     /// A trade skill's new level: the skill panel shows it again (UITradeSkill.refreshID), and the
     /// skills' red dot is checked again.

@@ -149,6 +149,64 @@ namespace Game.Tests
             Assert.StartsWith("UIWorldWard [UIWorldWard]", GameRun.Shown(output, "show _UIRoot/UIWorldWard").Split('\n')[1]);
         }
 
+        IEnumerable<string> RedPacket()
+        {
+            foreach (string command in Send("send MSGS2C_FAMILY_REDPACKET"))
+                yield return command;
+            yield return "show _UIRoot/UIEffect";
+            yield return "click _UIRoot/UIEffect/Btn_WantOneHongBao";
+            foreach (string command in WaitFor("MSGC2S_FAMILY_GETREDPACKET {"))
+                yield return command;
+            foreach (string command in Send("send MSGS2C_FAMILY_REDPACKET_RESULT value=20 languageid=170501 uJob=3 szName=dora"))
+                yield return command;
+            yield return "frames 80";
+            yield return "show _UIRoot/UIHongBao";
+            yield return "show _UIRoot/UIEffect";
+        }
+
+        [Fact]
+        public void TheGuildsRedPacketShowsTheGrabButtonWhoseGrabOpensTheRedPacket()
+        {
+            string output = Game().Play(RedPacket);
+            Assert.StartsWith("Btn_WantOneHongBao [UIButton]", GameRun.Part(output.Split("> show _UIRoot/UIEffect")[1], "Btn_WantOneHongBao"));
+            string packet = GameRun.Shown(output, "show _UIRoot/UIHongBao");
+            Assert.Equal("NotGet (hidden)", GameRun.Part(packet, "NotGet"));
+            Assert.Contains("Labelgem [UILabel text=\"20", packet);
+            Assert.Contains("LabelNum [UILabel text=\"" + string.Format(Text(170501), Text(541734), "dora"), packet);
+            Assert.Equal("Btn_WantOneHongBao (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIEffect"), "Btn_WantOneHongBao"));
+        }
+
+        /// <summary>
+        /// A role with 1000 gold (EMoneyList 51).
+        /// </summary>
+        static string WithGold(string servers)
+        {
+            return servers.Replace("<unsignedInt>0</unsignedInt>", string.Concat(System.Linq.Enumerable.Repeat("<unsignedInt>0</unsignedInt>", 51)) + "<unsignedInt>1000</unsignedInt>");
+        }
+
+        IEnumerable<string> BuyBack()
+        {
+            foreach (string command in Send("send MSGS2C_RETRIEVE_INFO szName=Boss btype=2 nNum=3 nGoldPrice=10 nBackDateID=5"))
+                yield return command;
+            yield return "show _UIRoot/UISendBackSlider";
+            yield return "click _UIRoot/UISendBackSlider/Btn_Sub";
+            yield return "click _UIRoot/UISendBackSlider/Btn_OK";
+            foreach (string command in WaitFor("MSGC2S_RETRIEVE_GETREWARD {"))
+                yield return command;
+            yield return "show _UIRoot/UISendBackSlider";
+        }
+
+        [Fact]
+        public void TheRetrieveListOpensTheBuyBackWhoseOkSendsTheCountChosen()
+        {
+            string output = Game(WithGold).Play(BuyBack);
+            string[] window = output.Split("> show _UIRoot/UISendBackSlider");
+            Assert.Equal("Lab_Name [UILabel text=\"Boss (missed 3 times)\"]", GameRun.Part(window[1], "Lab_Name"));
+            Assert.Equal("Lab_Cost [UILabel text=\"Cost: 30 gold (10 each)\"]", GameRun.Part(window[1], "Lab_Cost"));
+            Assert.Equal("Lab_Cost [UILabel text=\"Cost: 20 gold (10 each)\"]", GameRun.Part(window[2], "Lab_Cost"));
+            Assert.True(game.Logged("seqid=5, type=1, count=2}"));
+        }
+
         public void Dispose()
         {
             game?.Dispose();
