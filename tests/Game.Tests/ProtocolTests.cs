@@ -16,6 +16,28 @@ namespace Game.Tests
     /// </summary>
     public class ProtocolTests
     {
+        /// <summary>
+        /// Each message the server sends is told apart by its head (command and subtype); two
+        /// classes on one head would reach the wrong handler.
+        /// </summary>
+        [Fact]
+        public void EachServerMessageHasAHeadOfItsOwn()
+        {
+            System.Collections.Generic.Dictionary<int, string> heads = new System.Collections.Generic.Dictionary<int, string>();
+            System.Collections.Generic.List<string> shared = new System.Collections.Generic.List<string>();
+            foreach (Type t in typeof(MsgBase).Assembly.GetTypes())
+            {
+                if (!t.Name.StartsWith("MSGS2C_") || t.IsAbstract || t.GetConstructor(Type.EmptyTypes) == null)
+                    continue;
+                MsgBase head = (MsgBase)Activator.CreateInstance(t);
+                int key = head.cmd << 8 | head.msgtype;
+                if (heads.ContainsKey(key) && !t.IsSubclassOf(Type.GetType(heads[key] + ", " + t.Assembly.FullName)) && !Type.GetType(heads[key] + ", " + t.Assembly.FullName).IsSubclassOf(t))
+                    shared.Add(heads[key] + " and " + t.Name + " on " + head.cmd + "/" + head.msgtype);
+                heads[key] = t.Name;
+            }
+            Assert.True(shared.Count == 0, string.Join("; ", shared));
+        }
+
         [Fact]
         public void ASubtypeBodyReadsAsItsCommandAndAgainAsTheSubtype()
         {
