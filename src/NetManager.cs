@@ -67,16 +67,23 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
         Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
+        Register(MSGS2C_PRE_CUMURECHARGE.CMD, OnCumuRecharge);
+        Register(MSGS2C_PRE_CUMUCOST.CMD, OnCumuCost);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
         Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
         Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);
         Register(MSGS2C_PET_CHANGE_EVO.CMD, OnGenieChangeEvo);
         Register(MSGS2C_ELDER_POTENLEVELUP.CMD, OnElderPotenLevelUp);
+        Register(MSGS2C_QUERYREWARDQUESTDETAIL.CMD, OnRewardQuestDetail);
+        Register(MSGS2C_REFRESHSTARREWARDQUEST.CMD, OnRewardQuestStar);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
         Register(MSGS2C_SETKEY.CMD, OnSetKey);
         RegisterRoleAnswers();
+        Register(MSGS2C_QUEST_UPDATE.CMD, OnQuestUpdate);
+        Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
+        Register(MSGS2C_TEAM_INFO.CMD, OnTeamInfo);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
@@ -85,6 +92,14 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_UPGRADEINFO.CMD, OnUpgradeInfo);
         Register(MSGS2C_ENCHANT_OPT.CMD, OnEnchant);
         Register(MSGS2C_SUIT_RECAST.CMD, OnSuitRecast);
+        Register(MSGS2C_FAMILY_REDPACKET.CMD, OnRedPacket);
+        Register(MSGS2C_RETRIEVE_INFO.CMD, OnRetrieveInfo);
+        Register(MSGS2C_FAMILY_UPGRADESKILL.CMD, OnTradeSkillUp);
+        Register(MSGS2C_FAMILY_VITALITYREWARD.CMD, OnTradeVitalityReward);
+        Register(MSGS2C_NEWFVF_APPOINT.CMD, OnTradeWarAppoint);
+        Register(MSGS2C_NRELATION_INVITEBIND.CMD, OnInviteBind);
+        Register(MSGS2C_NRELATION_INVITEREWARD.CMD, OnInviteReward);
+        Register(MSGS2C_NRELATION_BEINVITEREWARD.CMD, OnBeInviteReward);
     }
 
     /// <summary>
@@ -388,6 +403,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.MaxMP = msg.maxmp;
         player.Exp = msg.exp;
         SetRoleState(player, msg);
+        player.m_btCamp = msg.camp;
         players.MainPlayer = player;
         EnterGameData = msg;
         GameCurrency.SetMoney(msg.money);
@@ -410,6 +426,13 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.SetElders(msg);
         player.SetScriptData(msg.scriptnames, msg.scriptvalues);
         UILottery.CheckLottery();
+        UnitySingleton<QuestManager>.Instance.SetQuests(msg.quests);
+        UnitySingleton<SceneManager>.Instance.EnterMap(msg.mapid, msg.mapline, (ServerSceneType)msg.scenetype);
+        UnitySingleton<DataManager>.Instance.SetPlayerSkills(msg.skills);
+        if (msg.hotkeys != null)
+            System.Array.Copy(msg.hotkeys, player.HotKey, System.Math.Min(msg.hotkeys.Length, player.HotKey.Length));
+        UnitySingleton<TradeManager>.Instance.SetMainTrade(msg);
+        UnitySingleton<DataManager>.Instance.SetInvitation(msg);
         // The activities' reminders are set for the player now in the game.
         UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);

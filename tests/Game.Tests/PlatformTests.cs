@@ -150,6 +150,21 @@ namespace Game.Tests
             Assert.Equal("Label [UILabel text=\"" + game.Text(100124) + "\"]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIBottomTip"), "Label"));
         }
 
+        IEnumerable<string> MiniMap()
+        {
+            yield return "frames 30";
+            yield return "show _UIRoot/UITopRight";
+        }
+
+        [Fact]
+        public void ABundleTheDataDoesNotHoldLoadsAsABlankPlaceholder()
+        {
+            // The first map's minimap texture bundle, left out of this run's data.
+            System.IO.Directory.Delete(System.IO.Path.Combine(run.Assets, "PC", "map_village.unity3d"), true);
+            string output = game.Play(MiniMap);
+            Assert.Equal("texMap [UIButton] [UITexture texture=map_village]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UITopRight"), "texMap"));
+        }
+
         IEnumerable<string> BackKey()
         {
             yield return "key Escape";
