@@ -157,8 +157,8 @@ namespace GameServer
         /// value written as the log prints it: numbers, enums (name or number), bools, strings
         /// (quotes optional), nested classes and structs as {field=value, ...}, arrays or lists of
         /// any of those as [a, b] (of plain values also as a,b,c), byte[] also as "3 bytes 0A0B0C"
-        /// (quoted, for the space). Fields left
-        /// out keep their defaults. Throws ArgumentException naming what is wrong.
+        /// (quoted, for the space). Fields left out keep their defaults. Throws ArgumentException
+        /// naming what is wrong.
         /// </summary>
         public static MsgBase Build(string name, IEnumerable<string> assignments)
         {
@@ -194,10 +194,13 @@ namespace GameServer
                 return null;
             if ((type == typeof(string) || type == typeof(byte[])) && text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"')
                 text = text.Substring(1, text.Length - 2);
-            // byte[] as the log prints it: "3 bytes 0A0B0C".
-            System.Text.RegularExpressions.Match bytes = System.Text.RegularExpressions.Regex.Match(text, "^([0-9]+) bytes ?([0-9A-Fa-f]*)$");
-            if (type == typeof(byte[]) && bytes.Success && bytes.Groups[2].Length == 2 * int.Parse(bytes.Groups[1].Value))
-                return Convert.FromHexString(bytes.Groups[2].Value);
+            if (type == typeof(byte[]))
+            {
+                // As the log prints it: "3 bytes 0A0B0C".
+                System.Text.RegularExpressions.Match bytes = System.Text.RegularExpressions.Regex.Match(text, "^([0-9]+) bytes ?([0-9A-Fa-f]*)$");
+                if (bytes.Success && bytes.Groups[2].Length == 2 * int.Parse(bytes.Groups[1].Value))
+                    return Convert.FromHexString(bytes.Groups[2].Value);
+            }
             if (element != null)
             {
                 List<string> parts = SplitTop(Inner(text, '[', ']', false, field), field);

@@ -108,7 +108,7 @@ namespace Game.Tests
                 // Two of the three stones, and 50 gold of the 100 the compose costs: both short.
                 Assert.Equal(new[] { "LabNum [UILabel text=\"[ff0000]2/3[-]\"]", "lab2 [UILabel text=\"[ff0000]100[-]\"]" }, ComposeShows(output));
                 // 150 gems pay the 100-gem draw: the lottery asks the server.
-                Assert.True(game.Logged("recv game#2 MSGC2S_MISC_LOTTERY {cmd="));
+                Assert.True(game.Logged("MSGC2S_MISC_LOTTERY {cmd=1025, msgtype=0, type=4, consflag=0}"));
             }
         }
 
