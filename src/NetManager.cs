@@ -61,18 +61,32 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_WINDOWSEFFECT.CMD, OnPostEffect);
         Register(RelationUserListCmd.CMD, OnRankList);
         Register(MSGS2C_TOTEM_LOTTERY.CMD, OnTotemLottery);
+        Register(MSGS2C_RUNE_UPGRADE.CMD, OnRuneUpgrade);
         Register(MSGS2C_MC_RECHARGERANK_INFO.CMD, OnRechargeRankInfo);
         Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
         Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
+        Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
+        Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);
+        Register(MSGS2C_PET_CHANGE_EVO.CMD, OnGenieChangeEvo);
+        Register(MSGS2C_ELDER_POTENLEVELUP.CMD, OnElderPotenLevelUp);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
         Register(MSGS2C_SETKEY.CMD, OnSetKey);
+        RegisterRoleAnswers();
+        Register(MSGS2C_QUEST_UPDATE.CMD, OnQuestUpdate);
+        Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
+        Register(MSGS2C_TEAM_INFO.CMD, OnTeamInfo);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
+        Register(MSGS2C_EQUIP.CMD, OnEquip);
+        Register(MSGS2C_UNEQUIP.CMD, OnUnEquip);
+        Register(MSGS2C_UPGRADEINFO.CMD, OnUpgradeInfo);
+        Register(MSGS2C_ENCHANT_OPT.CMD, OnEnchant);
+        Register(MSGS2C_SUIT_RECAST.CMD, OnSuitRecast);
     }
 
     /// <summary>
@@ -369,6 +383,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.wMp = msg.mp;
         player.MaxMP = msg.maxmp;
         player.Exp = msg.exp;
+        SetRoleState(player, msg);
         players.MainPlayer = player;
         EnterGameData = msg;
         GameCurrency.SetMoney(msg.money);
@@ -386,9 +401,52 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             UnitySingleton<DataManager>.Instance.DeserializeStorage(msg.storage);
         if (HasData(msg.vitality))
             UnitySingleton<DataManager>.Instance.SetVitalityData(msg.vitality);
+        player.SetGenie(msg);
+        player.SetRunes(msg);
+        player.SetElders(msg);
+        player.SetScriptData(msg.scriptnames, msg.scriptvalues);
+        UILottery.CheckLottery();
+        UnitySingleton<QuestManager>.Instance.SetQuests(msg.quests);
+        UnitySingleton<SceneManager>.Instance.EnterMap(msg.mapid, msg.mapline, (ServerSceneType)msg.scenetype);
+        UnitySingleton<DataManager>.Instance.SetPlayerSkills(msg.skills);
+        if (msg.hotkeys != null)
+            System.Array.Copy(msg.hotkeys, player.HotKey, System.Math.Min(msg.hotkeys.Length, player.HotKey.Length));
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();
+    }
+
+    /// <summary>
+    /// The character's state the enter-game message carries (fight properties, fashions,
+    /// titles, medals, mount).
+    /// </summary>
+    private static void SetRoleState(Player player, EnterGameCmd msg)
+    {
+        if (msg.fightprops != null)
+        {
+            foreach (MyFightProperty pro in msg.fightprops)
+                player.fightProperty[pro.ID] = pro.Value;
+        }
+        if (msg.fashions != null)
+            player.myFashions.AddRange(msg.fashions);
+        player.m_DefaultFashionIndex = msg.defaultfashion;
+        if (msg.titles != null)
+        {
+            foreach (MyTitleInfo title in msg.titles)
+                player.activationTitleList[title.TitleID] = title.endTime;
+        }
+        player.TitleID = msg.titleid;
+        if (msg.medals != null)
+        {
+            foreach (MyMedalInfo medal in msg.medals)
+            {
+                player.activateMedalLv[medal.MedalID] = medal.Lv;
+                player.activateMedalExp[medal.MedalID] = medal.Exp;
+            }
+        }
+        player.myRideLevel = msg.ridelevel;
+        player.myRideExp = msg.rideexp;
+        player.myRideUseRank = msg.riderank;
     }
 
     /// <summary>

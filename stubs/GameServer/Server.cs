@@ -404,6 +404,39 @@ namespace GameServer
             vitality.WriteInt(0);
             vitality.WriteInt(role.Vitality);
             msg.vitality = vitality.ToArray();
+            msg.fightprops = role.FightProperties.ToArray();
+            msg.fashions = role.Fashions.ToArray();
+            msg.defaultfashion = role.DefaultFashion;
+            msg.titles = role.Titles.ToArray();
+            msg.titleid = role.TitleID;
+            msg.medals = role.Medals.ToArray();
+            msg.ridelevel = role.RideLevel;
+            msg.rideexp = role.RideExp;
+            msg.riderank = role.RideRank;
+            msg.genielevel = role.GenieLevel;
+            msg.genieupexp = role.GenieUpExp;
+            msg.genieuseevoid = role.GenieUseEvoID;
+            msg.genieevoexp = role.GenieEvoExp;
+            msg.genieevoids = role.GenieEvos.Select(e => e.ID).ToArray();
+            msg.genieevolvs = role.GenieEvos.Select(e => e.Lv).ToArray();
+            msg.runeids = role.Runes.Select(r => r.ID).ToArray();
+            msg.runeindexes = role.Runes.Select(r => r.Index).ToArray();
+            msg.runelevels = role.Runes.Select(r => r.Level).ToArray();
+            msg.runepos = role.Runes.Select(r => r.Pos).ToArray();
+            msg.runespace = role.RuneSpace;
+            msg.thousandoverlayer = role.ThousandOverLayer;
+            msg.scriptnames = role.ScriptData.Select(v => v.Name).ToArray();
+            msg.scriptvalues = role.ScriptData.Select(v => v.Value).ToArray();
+            msg.elderids = role.OpenElders.ToArray();
+            msg.enchantelders = role.ElderEnchants.Select(e => e.Elder).ToArray();
+            msg.enchantids = role.ElderEnchants.Select(e => e.ID).ToArray();
+            msg.enchantlvs = role.ElderEnchants.Select(e => e.Lv).ToArray();
+            msg.quests = role.Quests.ToArray();
+            msg.mapid = role.MapID;
+            msg.mapline = role.MapLine;
+            msg.scenetype = role.SceneType;
+            msg.skills = role.Skills.ToArray();
+            msg.hotkeys = role.HotKeys.ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
