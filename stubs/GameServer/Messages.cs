@@ -149,6 +149,9 @@ namespace GameServer
                 return TypeName(t.GetElementType()) + "[]";
             if (t.IsGenericType)
                 return t.Name.Substring(0, t.Name.IndexOf('`')) + "<" + string.Join(",", t.GetGenericArguments().Select(TypeName)) + ">";
+            // A struct or class shows its own fields, as send takes them.
+            if (!t.IsPrimitive && !t.IsEnum && t != typeof(string) && MySerializer.GetMembers(t).Length > 0)
+                return t.Name + "{" + Fields(t) + "}";
             return t.Name;
         }
 
