@@ -179,6 +179,59 @@ public class EnterGameCmd : MsgBase
     public uint[] skills;
     [MemberAttribute(35)]
     public uint[] hotkeys;
+    /// <summary>
+    /// The player's trade (guild): its id (0: none) and the player's job in it; the trade skills'
+    /// levels (familyskilllvs[i] of skill familyskills[i]); the trade's activity points today and
+    /// the state of its reward stages (familystagestates[i] of stage familystages[i]); its members,
+    /// its war officers, the war's strongholds (battleresstates[i] of stronghold battleres[i]),
+    /// fighters and teams (TradeManager).
+    /// </summary>
+    [MemberAttribute(60)]
+    public uint familyid;
+    [MemberAttribute(61)]
+    public int familyjob;
+    [MemberAttribute(62)]
+    public int[] familyskills;
+    [MemberAttribute(63)]
+    public int[] familyskilllvs;
+    [MemberAttribute(64)]
+    public int familyvitality;
+    [MemberAttribute(65)]
+    public int[] familystages;
+    [MemberAttribute(66)]
+    public int[] familystagestates;
+    [MemberAttribute(67)]
+    public TradeMemberInfo[] familymembers;
+    [MemberAttribute(68)]
+    public TradeWarOffcialInfo[] familyofficials;
+    [MemberAttribute(69)]
+    public int[] battleres;
+    [MemberAttribute(70)]
+    public int[] battleresstates;
+    [MemberAttribute(71)]
+    public TradeBattleMInfo[] familybattle;
+    [MemberAttribute(72)]
+    public TradeWarTeamInfo[] familywarteams;
+    /// <summary>
+    /// The player's camp (CampMode; Player.m_btCamp), 0 for none.
+    /// </summary>
+    [MemberAttribute(73)]
+    public byte camp;
+    /// <summary>
+    /// The player's invite code and the code of the inviter bound (0: none); each invitation
+    /// target (type &lt;&lt; 16 | idx) with its progress and 1 when its reward was taken
+    /// (DataManager.SetInvitation).
+    /// </summary>
+    [MemberAttribute(74)]
+    public uint invitecode;
+    [MemberAttribute(75)]
+    public uint bindinvitecode;
+    [MemberAttribute(76)]
+    public int[] invitetargets;
+    [MemberAttribute(77)]
+    public int[] invitevalues;
+    [MemberAttribute(78)]
+    public int[] invitetaken;
 
     public EnterGameCmd()
     {

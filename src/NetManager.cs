@@ -59,6 +59,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_SEALEXCHANGE.CMD, OnReSealExchangeMsg);
         Register(MSGS2C_VIPMATCH.CMD, OnVIPMessage);
         Register(MSGS2C_WINDOWSEFFECT.CMD, OnPostEffect);
+        Register(MSGS2C_LIMITSTATE.CMD, OnLimitState);
         Register(RelationUserListCmd.CMD, OnRankList);
         Register(MSGS2C_TOTEM_LOTTERY.CMD, OnTotemLottery);
         Register(MSGS2C_RUNE_UPGRADE.CMD, OnRuneUpgrade);
@@ -66,11 +67,15 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_MC_COSTRANK_INFO.CMD, OnCostRankInfo);
         Register(MSGS2C_MC_RECHARGERANK_SELFRANK.CMD, OnRechargeRankSelf);
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
+        Register(MSGS2C_PRE_CUMURECHARGE.CMD, OnCumuRecharge);
+        Register(MSGS2C_PRE_CUMUCOST.CMD, OnCumuCost);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
         Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
         Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);
         Register(MSGS2C_PET_CHANGE_EVO.CMD, OnGenieChangeEvo);
         Register(MSGS2C_ELDER_POTENLEVELUP.CMD, OnElderPotenLevelUp);
+        Register(MSGS2C_QUERYREWARDQUESTDETAIL.CMD, OnRewardQuestDetail);
+        Register(MSGS2C_REFRESHSTARREWARDQUEST.CMD, OnRewardQuestStar);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
@@ -87,6 +92,14 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_UPGRADEINFO.CMD, OnUpgradeInfo);
         Register(MSGS2C_ENCHANT_OPT.CMD, OnEnchant);
         Register(MSGS2C_SUIT_RECAST.CMD, OnSuitRecast);
+        Register(MSGS2C_FAMILY_REDPACKET.CMD, OnRedPacket);
+        Register(MSGS2C_RETRIEVE_INFO.CMD, OnRetrieveInfo);
+        Register(MSGS2C_FAMILY_UPGRADESKILL.CMD, OnTradeSkillUp);
+        Register(MSGS2C_FAMILY_VITALITYREWARD.CMD, OnTradeVitalityReward);
+        Register(MSGS2C_NEWFVF_APPOINT.CMD, OnTradeWarAppoint);
+        Register(MSGS2C_NRELATION_INVITEBIND.CMD, OnInviteBind);
+        Register(MSGS2C_NRELATION_INVITEREWARD.CMD, OnInviteReward);
+        Register(MSGS2C_NRELATION_BEINVITEREWARD.CMD, OnBeInviteReward);
     }
 
     /// <summary>
@@ -267,6 +280,12 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             return;
         }
         LoginInfo.Accid = msg.accid;
+        // An account of the game's own signs in here, not through a platform SDK: the account
+        // the login server took is the current one.
+        if (SDKManager.CurLoginAcc == null || SDKManager.CurLoginAcc.sdkUsername != LoginInfo.UserID)
+        {
+            SDKManager.CurLoginAcc = new LoginResult { isSuc = true, sdkUsername = LoginInfo.UserID, sdkUserID = msg.accid.ToString(), token = LoginInfo.PassWord };
+        }
     }
 
     private void OnRegisterReturn(CmdInfo cmd)
@@ -384,6 +403,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         player.MaxMP = msg.maxmp;
         player.Exp = msg.exp;
         SetRoleState(player, msg);
+        player.m_btCamp = msg.camp;
         players.MainPlayer = player;
         EnterGameData = msg;
         GameCurrency.SetMoney(msg.money);
@@ -411,6 +431,10 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<DataManager>.Instance.SetPlayerSkills(msg.skills);
         if (msg.hotkeys != null)
             System.Array.Copy(msg.hotkeys, player.HotKey, System.Math.Min(msg.hotkeys.Length, player.HotKey.Length));
+        UnitySingleton<TradeManager>.Instance.SetMainTrade(msg);
+        UnitySingleton<DataManager>.Instance.SetInvitation(msg);
+        // The activities' reminders are set for the player now in the game.
+        UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();

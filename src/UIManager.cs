@@ -98,6 +98,47 @@ public class UIManager : UnitySingleton<UIManager>
         CallOpenEvent(id);
     }
 
+    /// <summary>
+    /// The index-th row of a list whose rows are clones of its first: the first row for 0, else
+    /// its clone beside it (FIRST_index), made when first asked for.
+    /// </summary>
+    public static Transform ListRow(Transform first, int index)
+    {
+        if (index == 0)
+            return first;
+        string name = first.name + "_" + index;
+        for (int i = 0; i < first.parent.childCount; i++)
+        {
+            if (first.parent.GetChild(i).name == name)
+                return first.parent.GetChild(i);
+        }
+        Transform row = Instantiate(first.gameObject).transform;
+        row.parent = first.parent;
+        row.name = name;
+        return row;
+    }
+
+    /// <summary>
+    /// Shows a panel that has no window id (a controller the code shows itself), made the first
+    /// time under _UIRoot as an object named after its class, with its view (View/CLASS.txt).
+    /// </summary>
+    public T ShowPanel<T>() where T : Component
+    {
+        string name = typeof(T).Name;
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            if (transform.GetChild(i).name == name)
+            {
+                transform.GetChild(i).gameObject.SetActive(true);
+                return transform.GetChild(i).GetComponent<T>();
+            }
+        }
+        GameObject obj = new GameObject(name);
+        obj.transform.parent = transform;
+        LoadView(obj, name);
+        return obj.AddComponent<T>();
+    }
+
     public bool HasThisUI(UI_ID_NAME id)
     {
         return Find(id) != null;
@@ -649,24 +690,14 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// The screen effect asked for last (WINDOWS_EFFECT: shake, mist or bounce), for how many
-    /// seconds, and its two parameters.
+    /// Plays a screen effect (WINDOWS_EFFECT) for time seconds on the effect layer (UIEffect),
+    /// when it is open.
     /// </summary>
-    public int screenEffectType;
-    public int screenEffectTime;
-    public int screenEffectPara1;
-    public int screenEffectPara2;
-
-    /// <summary>
-    /// Plays a screen effect (WINDOWS_EFFECT) for time seconds. The screen effects are not drawn
-    /// in this build; the effect asked for is kept.
-    /// </summary>
-    public void ShowEffect(int time, int type, int para1, int para2)
+    public void ShowEffect(float time, int type, int para1, int para2)
     {
-        screenEffectTime = time;
-        screenEffectType = type;
-        screenEffectPara1 = para1;
-        screenEffectPara2 = para2;
+        GameObject effect = GetUIByID(UI_ID_NAME.UIEffect);
+        if (effect != null)
+            effect.GetComponent<UIEffect>().ShowScreenEffect(time, type, para1, para2);
     }
 
     /// <summary>
