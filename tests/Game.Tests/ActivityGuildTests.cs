@@ -41,7 +41,7 @@ namespace Game.Tests
                 + "<FamilyMembers><Member><roleid>21</roleid><szRoleName>dora</szRoleName><level>12</level></Member></FamilyMembers>"
                 + "<BattleRes><int>1</int></BattleRes><BattleResStates><int>2</int></BattleResStates>"
                 + "<FamilyWarTeams><Team><szName>Wolves</szName><score>90</score></Team></FamilyWarTeams>")
-                .Replace("<unsignedInt>0</unsignedInt>", "<unsignedInt>0</unsignedInt><unsignedInt>0</unsignedInt><unsignedInt>500</unsignedInt>");
+                .Replace("<Amount Type=\"EML_GOLD\">0</Amount>", "<Amount Type=\"EML_GOLD\">0</Amount><Amount Type=\"EML_FAMILYCONT\">500</Amount>");
         }
 
         IEnumerable<string> UseGuild()
@@ -181,7 +181,7 @@ namespace Game.Tests
         /// </summary>
         static string WithGold(string servers)
         {
-            return servers.Replace("<unsignedInt>0</unsignedInt>", string.Concat(System.Linq.Enumerable.Repeat("<unsignedInt>0</unsignedInt>", 51)) + "<unsignedInt>1000</unsignedInt>");
+            return servers.Replace("<Amount Type=\"EML_GOLD\">0</Amount>", "<Amount Type=\"EML_GOLD\">1000</Amount>");
         }
 
         IEnumerable<string> BuyBack()
