@@ -215,7 +215,7 @@ public class SceneManager : UnitySingleton<SceneManager>
     }
 
     /// <summary>
-    /// Enters the game's map and shows the main screen's windows.
+    /// Enters the game's map and shows the main screen's windows as the scene's kind has them.
     /// </summary>
     public void GoMapScene()
     {
@@ -228,5 +228,8 @@ public class SceneManager : UnitySingleton<SceneManager>
         ui.Open(UI_ID_NAME.UIBottomLeft);
         ui.Open(UI_ID_NAME.UIBottomRight);
         ui.Open(UI_ID_NAME.UIEffect);
+        // The bottom and the bottom left show the scene's kind apart from their Show.
+        ui.GetUIByID(UI_ID_NAME.UIBottom).GetComponent<UIBottom_new>().ShowServerTypeUI();
+        ui.GetUIByID(UI_ID_NAME.UIBottomLeft).GetComponent<UIBottomLeft>().ShowServerTypeUI();
     }
 }
