@@ -2,12 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The bag window (id UIRolePackage): the main player's worn equipment, one Item_Good slot a
-/// slot (EQUIP_POS 1 to 12, a tap opens its tip to take it off), and the bag as pages of Item_Good
-/// slots, in the bag's order; a tap on a slot opens the goods' tip with the bag's actions. Its storage part
-/// (UIDepot) opens beside the bag, and the bag's slots then offer to put goods in storage. The
-/// bag redraws when bRefreshCurShow is set (the bag changed) and turns its page by PageType
-/// (a drag over the slots, Item_DragPackage: 1 the page before, 2 the page after).
+/// The bag window (id UIRolePackage): the main player's worn equipment, one Item_Good slot a slot
+/// (EQUIP_POS 1 to 12, a tap opens its tip to take it off), and the bag as pages of Item_Good
+/// slots, in the bag's order; a tap on a slot opens the goods' tip with the bag's actions. Its
+/// storage part (UIDepot) opens beside the bag, and the bag's slots then offer to put goods in
+/// storage while it has room. The bag redraws when bRefreshCurShow is set (the bag changed) and
+/// turns its page by PageType (a drag over the slots, Item_DragPackage: 1 the page before, 2 the
+/// page after).
 /// </summary>
 public class UI_Package : UIWindow
 {
@@ -98,7 +99,9 @@ public class UI_Package : UIWindow
     void ShowPage()
     {
         Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
-        drag.itemPosType = depot.gameObject.activeSelf ? GoodsPosType.Packet_Depot : GoodsPosType.Packet;
+        // Beside the storage the bag's goods offer to go in it, unless it is full.
+        bool canPut = depot.gameObject.activeSelf && !UnitySingleton<DataManager>.Instance.StorageIsFull();
+        drag.itemPosType = canPut ? GoodsPosType.Packet_Depot : GoodsPosType.Packet;
         curPage = ShowPage(slots, player.PackegGoods, player.MaxPackegItem_N, curPage, drag.itemPosType, labPage);
         for (int i = 0; i < equipSlots.Length; i++)
         {
