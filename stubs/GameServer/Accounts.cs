@@ -118,6 +118,75 @@ namespace GameServer
         /// </summary>
         [XmlArrayItem("Item")]
         public List<ItemData> Equipment = new List<ItemData>();
+        /// <summary>
+        /// 1 when the role's name must change before it enters the game (the client's rename
+        /// window; SelectChangeName renames it and enters).
+        /// </summary>
+        public byte ChangeName;
+        /// <summary>
+        /// The character's state (EnterGameCmd): fight properties, the fashions owned and the one
+        /// worn, the titles had and the one worn, the medals, and the mount's level, experience
+        /// and look.
+        /// </summary>
+        [XmlArrayItem("Property")]
+        public List<MyFightProperty> FightProperties = new List<MyFightProperty>();
+        [XmlArrayItem("Fashion")]
+        public List<MyFashionInfo> Fashions = new List<MyFashionInfo>();
+        public uint DefaultFashion;
+        [XmlArrayItem("Title")]
+        public List<MyTitleInfo> Titles = new List<MyTitleInfo>();
+        public uint TitleID;
+        [XmlArrayItem("Medal")]
+        public List<MyMedalInfo> Medals = new List<MyMedalInfo>();
+        public uint RideLevel;
+        public uint RideExp;
+        public uint RideRank;
+        /// <summary>
+        /// The genie: its level, the exp gained in it, the evolution form it shows, the evolution
+        /// exp, and the unlocked forms' levels.
+        /// </summary>
+        public uint GenieLevel;
+        public uint GenieUpExp;
+        public uint GenieUseEvoID;
+        public uint GenieEvoExp;
+        [XmlArrayItem("Evo")]
+        public List<GenieEvoData> GenieEvos = new List<GenieEvoData>();
+        /// <summary>
+        /// The runes (a rune's Pos is its slot, 1 to 8; 0: in the bag), the runes the bag holds at
+        /// most, and the thousand-tower floor passed, which opens the slots.
+        /// </summary>
+        [XmlArrayItem("Rune")]
+        public List<RuneData> Runes = new List<RuneData>();
+        public int RuneSpace;
+        public int ThousandOverLayer;
+        /// <summary>
+        /// The script values (daily counts and the like) by name.
+        /// </summary>
+        [XmlArrayItem("Value")]
+        public List<ScriptValue> ScriptData = new List<ScriptValue>();
+        /// <summary>
+        /// The elders opened, and their skill enchants' levels.
+        /// </summary>
+        [XmlArrayItem("Elder")]
+        public List<int> OpenElders = new List<int>();
+        [XmlArrayItem("Enchant")]
+        public List<ElderEnchantData> ElderEnchants = new List<ElderEnchantData>();
+        /// <summary>
+        /// The role's quests (QuestData: state 1 handed in, 3 doing, 4 to hand in, 5 failed).
+        /// </summary>
+        [XmlArrayItem("Quest")]
+        public List<QuestData> Quests = new List<QuestData>();
+        /// <summary>
+        /// The map the role is on, its line and the kind of its scene (ServerSceneType).
+        /// </summary>
+        public uint MapID;
+        public int MapLine;
+        public int SceneType;
+        /// <summary>
+        /// The skills the role has learned, and its key values from key 0 (0 to 6: the skill bar).
+        /// </summary>
+        public List<uint> Skills = new List<uint>();
+        public List<uint> HotKeys = new List<uint>();
 
         /// <summary>
         /// A deep copy, through the XML form, so a field added to the role is copied too.
@@ -170,6 +239,56 @@ namespace GameServer
         public uint ExpireTime;
         [XmlElement("Addon")]
         public List<AddonData> Addons = new List<AddonData>();
+    }
+
+    /// <summary>
+    /// An unlocked genie evolution form and its level.
+    /// </summary>
+    public class GenieEvoData
+    {
+        [XmlAttribute]
+        public uint ID;
+        [XmlAttribute]
+        public uint Lv;
+    }
+
+    /// <summary>
+    /// A rune of a role: its id, table index, level and slot (0: in the bag).
+    /// </summary>
+    public class RuneData
+    {
+        [XmlAttribute]
+        public int ID;
+        [XmlAttribute]
+        public int Index;
+        [XmlAttribute]
+        public int Level;
+        [XmlAttribute]
+        public int Pos;
+    }
+
+    /// <summary>
+    /// The level of an elder's skill enchant.
+    /// </summary>
+    public class ElderEnchantData
+    {
+        [XmlAttribute]
+        public int Elder;
+        [XmlAttribute]
+        public int ID;
+        [XmlAttribute]
+        public int Lv;
+    }
+
+    /// <summary>
+    /// A script value of a role.
+    /// </summary>
+    public class ScriptValue
+    {
+        [XmlAttribute]
+        public string Name;
+        [XmlAttribute]
+        public int Value;
     }
 
     /// <summary>
