@@ -22,6 +22,7 @@ namespace Game.Tests
         readonly ServerRun game = new ServerRun(xml => xml
             .Replace("<Money>", "<!--").Replace("</Money>", "-->")
             .Replace("<Bag />", "").Replace("<Storage />", "").Replace("<Equipment />", "")
+            .Replace("<StorageSize>40</StorageSize>", "<StorageSize>2</StorageSize>")
             .Replace("</NewRole>", Role + "</NewRole>"));
 
         const string Equipment = "_UIRoot/UIEquipment";
@@ -74,6 +75,187 @@ namespace Game.Tests
             Assert.Equal("ObjSucess", GameRun.Part(suit[2], "ObjSucess"));
             Assert.StartsWith(Text(501760), GameRun.Part(suit[2], "Lab_GoodsName").Split('"')[1]);
             Assert.Equal("Btn_Make (hidden)", GameRun.Part(suit[2], "Btn_Make"));
+        }
+
+        const string Bag = "_UIRoot/UIRolePackage";
+        const string Tip = "_UIRoot/UIGoodTip";
+
+        IEnumerable<string> UsePlay()
+        {
+            foreach (string command in RoleMenu("Btn_Package"))
+                yield return command;
+            yield return "show " + Bag + "/Grid";
+            yield return "click " + Bag + "/Grid/Item_Good1";
+            yield return "frames 2";
+            yield return "show " + Tip;
+            yield return "click " + Tip + "/Bottons/Btn_Use";
+            foreach (string command in game.WaitFor("MSGC2S_USEGOOD"))
+                yield return command;
+            foreach (string command in game.Send("send MSGS2C_GOODS_CHANGE data=[{type=P_Normal, id=1, num=4}]"))
+                yield return command;
+            yield return "show " + Bag + "/Grid/Item_Good1";
+        }
+
+        [Fact]
+        public void TheBagShowsTheGoodsAndAGoodsUsedFromItsTipCountsLessOnTheReply()
+        {
+            string output = game.Play(UsePlay);
+            string grid = GameRun.Shown(output, "show " + Bag + "/Grid");
+            Assert.Equal("SprIcon [UISprite sprite=Icon_hp_potion]", GameRun.Part(grid, "SprIcon"));
+            Assert.Equal("LabNum [UILabel text=\"5\"]", GameRun.Part(grid, "LabNum"));
+            Assert.Contains("sprite=Icon_suit_stone_01", grid.Substring(grid.IndexOf("Item_Good4")));
+            Assert.Equal("SprIcon [UISprite sprite=]", GameRun.Part(grid.Substring(grid.IndexOf("Item_Good5")), "SprIcon"));
+
+            string tip = GameRun.Shown(output, "show " + Tip);
+            Assert.Contains(Text(300004), GameRun.Part(tip, "Lab_Name"));
+            Assert.Equal("Btn_Use [UIButton]", GameRun.Part(tip, "Btn_Use"));
+            Assert.Equal("Btn_Equip (hidden)", GameRun.Part(tip, "Btn_Equip"));
+            Assert.True(game.Logged("MSGC2S_USEGOOD {cmd=1065, msgtype=0, ucGoodPos=0, nGoodID=1, nContainerType=0, num=1}"));
+            Assert.Equal("LabNum [UILabel text=\"4\"]", GameRun.Part(GameRun.Shown(output, "show " + Bag + "/Grid/Item_Good1"), "LabNum"));
+        }
+
+        IEnumerable<string> EquipPlay()
+        {
+            foreach (string command in RoleMenu("Btn_Package"))
+                yield return command;
+            yield return "click " + Bag + "/Grid/Item_Good2";
+            yield return "frames 2";
+            yield return "show " + Tip + "/Bottons";
+            yield return "click " + Tip + "/Bottons/Btn_Equip";
+            foreach (string command in game.WaitFor("MSGC2S_EQUIP"))
+                yield return command;
+            foreach (string command in game.Send("send MSGS2C_EQUIP nStatus=1 nEquipID=2 nEquipPosType=1 nAddBackPackPosIndex=1 nFightPower=300"))
+                yield return command;
+            yield return "show " + Bag;
+            yield return "show _UIRoot/UITopLeft/Fuction/LabelPower";
+            yield return "click " + Bag + "/Equip/Item_Equip1";
+            yield return "frames 2";
+            yield return "show " + Tip + "/Bottons";
+            yield return "click " + Tip + "/Bottons/Btn_Equip";
+            foreach (string command in game.WaitFor("MSGC2S_UNEQUIP"))
+                yield return command;
+            foreach (string command in game.Send("send MSGS2C_UNEQUIP nGoodID=2 nPos=1 nBackPackPosIndex=4 nFightPower=200"))
+                yield return command;
+            yield return "show " + Bag;
+            yield return "show _UIRoot/UITopLeft/Fuction/LabelPower";
+        }
+
+        [Fact]
+        public void EquipmentPutOnFromTheBagSwapsWithTheWornPieceAndTakenOffGoesBack()
+        {
+            string output = game.Play(EquipPlay);
+            string[] bag = output.Split("> show " + Bag + "\n");
+            string[] power = output.Split("> show _UIRoot/UITopLeft/Fuction/LabelPower\n");
+            string[] buttons = output.Split("> show " + Tip + "/Bottons\n");
+            Assert.Equal("LabT [UILabel text=\"" + Text(100079) + "\"]", GameRun.Part(buttons[1], "LabT"));
+            Assert.True(game.Logged("MSGC2S_EQUIP {cmd=1013, msgtype=0, nGoodID=2, nBackPackPosIndex=1}"));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_sword_02]", Icon(bag[1], "Item_Equip1"));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_sword_suit_01]", Icon(bag[1], "Item_Good4"));
+            Assert.StartsWith("LabelPower [UILabel text=\"300\"]", power[1]);
+
+            Assert.Equal("LabT [UILabel text=\"" + Text(100080) + "\"]", GameRun.Part(buttons[2], "LabT"));
+            Assert.True(game.Logged("MSGC2S_UNEQUIP {cmd=1064, msgtype=0, nGoodID=2, nPos=1}"));
+            Assert.Equal("SprIcon [UISprite sprite=]", Icon(bag[2], "Item_Equip1"));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_sword_02]", Icon(bag[2], "Item_Good5"));
+            Assert.StartsWith("LabelPower [UILabel text=\"200\"]", power[2]);
+        }
+
+        /// <summary>
+        /// The icon line of the slot of that name.
+        /// </summary>
+        static string Icon(string shown, string slot)
+        {
+            return GameRun.Part(shown.Substring(shown.IndexOf(slot + " [")), "SprIcon");
+        }
+
+        IEnumerable<string> SplitAndSellPlay()
+        {
+            foreach (string command in RoleMenu("Btn_Package"))
+                yield return command;
+            yield return "click " + Bag + "/Grid/Item_Good1";
+            yield return "click " + Tip + "/Bottons/Btn_CF";
+            yield return "type _UIRoot/UIBatchGoods/iNum 5";
+            yield return "click _UIRoot/UIBatchGoods/Btn_OK";
+            yield return "show _UIRoot/UIBatchGoods";
+            yield return "type _UIRoot/UIBatchGoods/iNum 2";
+            yield return "click _UIRoot/UIBatchGoods/Btn_OK";
+            foreach (string command in game.WaitFor("MSGC2S_SPLITGOOD"))
+                yield return command;
+            foreach (string command in game.Send("send MSGS2C_GOODS_CHANGE data=[{type=P_Normal, id=1, num=3}, {type=P_Normal, id=5, name=hp_potion, num=2, pos=4}]"))
+                yield return command;
+            yield return "show " + Bag + "/Grid";
+            yield return "click " + Bag + "/Grid/Item_Good3";
+            yield return "click " + Tip + "/Bottons/Btn_Sale";
+            yield return "show _UIRoot/UIMessageTip";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            foreach (string command in game.WaitFor("MSGC2S_SHOPSELL"))
+                yield return command;
+            foreach (string command in game.Send("send MSGS2C_GOODS_CHANGE data=[{type=P_Normal, id=3, num=0}]"))
+                yield return command;
+            yield return "show " + Bag + "/Grid";
+        }
+
+        [Fact]
+        public void AStackSplitFromTheBatchWindowAndAGoodsSoldFromItsTipChangeTheBagOnTheReply()
+        {
+            string output = game.Play(SplitAndSellPlay);
+            Assert.StartsWith("UIBatchGoods [UIBatchGoods]", GameRun.Shown(output, "show _UIRoot/UIBatchGoods").Split('\n')[1]);
+            Assert.Equal(1, game.LoggedCount("MSGC2S_SPLITGOOD {"));
+            Assert.True(game.Logged("MSGC2S_SPLITGOOD {cmd=1061, msgtype=0, ucGoodPos=0, nGoodID=1, nContainerType=0, nCount=2}"));
+            string[] grid = output.Split("> show " + Bag + "/Grid\n");
+            Assert.Equal("LabNum [UILabel text=\"3\"]", GameRun.Part(grid[1], "LabNum"));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_hp_potion]", Icon(grid[1], "Item_Good5"));
+
+            Assert.Contains(Text(300172), GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIMessageTip"), "Content"));
+            Assert.True(game.Logged("MSGC2S_SHOPSELL {cmd=1060, msgtype=0, nGoodsID=3, nGoodsNum=2}"));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_suit_stone_01]", Icon(grid[2], "Item_Good3"));
+            Assert.Equal("SprIcon [UISprite sprite=]", Icon(grid[2], "Item_Good5"));
+        }
+
+        IEnumerable<string> DepotPlay()
+        {
+            foreach (string command in RoleMenu("Btn_Package"))
+                yield return command;
+            yield return "click " + Bag + "/Btn_Depot";
+            yield return "click " + Bag + "/Grid/Item_Good1";
+            yield return "show " + Tip + "/Bottons";
+            yield return "click " + Tip + "/Bottons/Btn_Put";
+            foreach (string command in game.WaitFor("MSGC2S_DEPOT_IN"))
+                yield return command;
+            foreach (string command in game.Send("send MSGS2C_GOODS_CHANGE data=[{type=P_Normal, id=1, num=0}, {type=P_Depot, id=1, name=hp_potion, num=5, pos=1}]"))
+                yield return command;
+            yield return "show " + Bag;
+            yield return "click " + Bag + "/Grid/Item_Good1";
+            yield return "show " + Tip + "/Bottons";
+            yield return "click " + Bag + "/UIDepot/Grid/Item_Good1";
+            yield return "show " + Tip + "/Bottons";
+            yield return "click " + Tip + "/Bottons/Btn_Out";
+            foreach (string command in game.WaitFor("MSGC2S_DEPOT_OUT"))
+                yield return command;
+            foreach (string command in game.Send("send MSGS2C_GOODS_CHANGE data=[{type=P_Depot, id=20, num=0}, {type=P_Normal, id=20, name=medal_stone_01, num=3, pos=0}]"))
+                yield return command;
+            yield return "show " + Bag;
+        }
+
+        [Fact]
+        public void GoodsGoToStorageAndBackOnTheRepliesAndAFullStorageTakesNone()
+        {
+            string output = game.Play(DepotPlay);
+            string[] buttons = output.Split("> show " + Tip + "/Bottons\n");
+            string[] bag = output.Split("> show " + Bag + "\n");
+            Assert.Equal("Btn_Put [UIButton]", GameRun.Part(buttons[1], "Btn_Put"));
+            Assert.True(game.Logged("MSGC2S_DEPOT_IN {cmd=1008, msgtype=0, nGoodID=1, ucAutoFind=1, nDepotPosIndex=0, nNum=5}"));
+            string depot = bag[1].Substring(bag[1].IndexOf("UIDepot ["));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_hp_potion]", Icon(depot, "Item_Good2"));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_sword_02]", Icon(bag[1], "Item_Good1"));
+
+            Assert.Equal("Btn_Put (hidden)", GameRun.Part(buttons[2], "Btn_Put"));
+            Assert.Equal("Btn_Out [UIButton]", GameRun.Part(buttons[3], "Btn_Out"));
+            Assert.True(game.Logged("MSGC2S_DEPOT_OUT {cmd=1009, msgtype=0, nGoodID=20, ucAutoFind=1, nBackPackPosIndex=0, bNum=3}"));
+            depot = bag[2].Substring(bag[2].IndexOf("UIDepot ["));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_hp_potion]", Icon(depot, "Item_Good1"));
+            Assert.Equal("SprIcon [UISprite sprite=]", Icon(depot, "Item_Good2"));
+            Assert.Equal("SprIcon [UISprite sprite=Icon_medal_stone_01]", Icon(bag[2], "Item_Good1"));
         }
 
         const string Enchant = Equipment + "/UIEnchant";
