@@ -110,8 +110,9 @@ public class UIGoodsTipNormal:UIGoodsTipBase
         {
             sprProcess.gameObject.SetActive(false);
         }
-        // This tooltip never uses the bottom section, so it is hidden and sized 0.
-        tranBottom.gameObject.SetActive(false);
+        // The bottom section holds only the get-way button: it shows when that button does, and
+        // takes no size.
+        tranBottom.gameObject.SetActive(btnShowWayFrom.activeSelf);
         SetBottomSize(0);
 
         InitStartPos();

@@ -258,6 +258,50 @@ namespace Game.Tests
             Assert.Equal("SprIcon [UISprite sprite=Icon_medal_stone_01]", Icon(bag[2], "Item_Good1"));
         }
 
+        const string Compose = "_UIRoot/UIHeCheng";
+
+        IEnumerable<string> TableTipsPlay()
+        {
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_MyBoss";
+            yield return "click _UIRoot/UIWorldBOSS/ObjDetail/Rewards/Item_Reward_2";
+            yield return "click " + Tip + "/objNormal/Bottom/BtnSGo";
+            yield return "show " + Tip;
+            yield return "click " + Tip + "/CloseTip";
+            yield return "click _UIRoot/UIWorldBOSS/Btn_Close";
+            foreach (string command in RoleMenu("Btn_HeCheng"))
+                yield return command;
+            yield return "click " + Compose + "/BtnList/Tabel/Item0";
+            yield return "click " + Compose + "/PanelGoods/Tabel/Item0";
+            yield return "click " + Compose + "/PanelGoods/Tabel/Item0/Tween/Item0";
+            yield return "click " + Compose + "/btnHC";
+            yield return "click _UIRoot/UINoGoodTIp/Item_Goods";
+            yield return "show " + Tip;
+            yield return "click " + Tip + "/CloseTip";
+            yield return "click _UIRoot/UINoGoodTIp/Btn_Close";
+            foreach (string command in game.Send("send MSGS2C_GOODS_CHANGE data=[{type=P_Normal, id=30, name=medal_stone_01, num=3, pos=4}]"))
+                yield return command;
+            yield return "click " + Compose + "/btnHC";
+            foreach (string command in game.WaitFor("MSGC2S_GOODSFREECOMPOSE"))
+                yield return command;
+        }
+
+        [Fact]
+        public void ATableGoodsTipShowsItsWaysAndNoActionsAndARecipeWithoutCostComposes()
+        {
+            game.Run.Edit("PC/b.config.unity3d/compose.xml", "cost_type2=\"51\" cost_value2=\"100\"", "cost_type2=\"52\" cost_value2=\"0\"");
+            string output = game.Play(TableTipsPlay);
+            string[] tips = output.Split("> show " + Tip + "\n");
+            Assert.Contains(Text(300005), GameRun.Part(tips[1], "Lab_Name"));
+            Assert.StartsWith("ObjShowGetWay [UIGoodsWay]", GameRun.Part(tips[1], "ObjShowGetWay"));
+            Assert.Equal("LabName [UILabel text=\"" + Text(509001) + "\"]", GameRun.Part(tips[1].Substring(tips[1].IndexOf("Item_GoWay1")), "LabName"));
+
+            Assert.Contains(Text(300011), GameRun.Part(tips[2], "Lab_Name"));
+            string buttons = tips[2].Substring(tips[2].IndexOf("Bottons"), tips[2].IndexOf("AtlasGood") - tips[2].IndexOf("Bottons"));
+            Assert.Equal("Btn_Sale (hidden)", GameRun.Part(buttons, "Btn_Sale"));
+            Assert.DoesNotContain("[UIButton]", buttons);
+            Assert.True(game.Logged("MSGC2S_GOODSFREECOMPOSE {"));
+        }
+
         const string Enchant = Equipment + "/UIEnchant";
 
         IEnumerable<string> EnchantPlay()
@@ -296,6 +340,8 @@ namespace Game.Tests
             Assert.Equal("Lab_Percent [UILabel text=\"50%\"]", GameRun.Part(shown[1], "Lab_Percent"));
             Assert.True(game.Logged("MSGC2S_ENCHANT_OPT {cmd=1012, msgtype=0, nSchemeID=3, nEquipID=10, nIsSenior=0}"));
             Assert.Equal("LabTip [UILabel text=\"" + Text(150346) + "\"]", GameRun.Part(shown[2].Substring(shown[2].IndexOf("Addon3")), "LabTip"));
+            string noGoods = GameRun.Shown(output, "show _UIRoot");
+            Assert.Contains(Text(300017), GameRun.Part(noGoods.Substring(noGoods.IndexOf("UINoGoodTIp [")), "LabName"));
         }
 
         public void Dispose()
