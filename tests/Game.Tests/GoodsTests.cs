@@ -258,6 +258,35 @@ namespace Game.Tests
             Assert.Equal("SprIcon [UISprite sprite=Icon_medal_stone_01]", Icon(bag[2], "Item_Good1"));
         }
 
+        IEnumerable<string> SchemeTipPlay()
+        {
+            foreach (string command in RoleMenu("Btn_Package"))
+                yield return command;
+            yield return "click " + Bag + "/Grid/Item_Good3";
+            yield return "show " + Tip + "/Bottons";
+            yield return "click " + Tip + "/Bottons/Btn_Enchant";
+            yield return "frames 2";
+            yield return "show " + Equipment;
+            yield return "click " + Equipment + "/Btn_Close";
+            yield return "click " + Bag + "/Grid/Item_Good3";
+            yield return "click " + Tip + "/Bottons/Btn_Compose";
+            yield return "frames 2";
+            yield return "show _UIRoot/UIHeCheng";
+        }
+
+        [Fact]
+        public void ASchemesTipOpensTheEnchantTabAndCompose()
+        {
+            string output = game.Play(SchemeTipPlay);
+            string buttons = GameRun.Shown(output, "show " + Tip + "/Bottons");
+            Assert.Equal("Btn_Enchant [UIButton]", GameRun.Part(buttons, "Btn_Enchant"));
+            Assert.Equal("Btn_Compose [UIButton]", GameRun.Part(buttons, "Btn_Compose"));
+            string equipment = GameRun.Shown(output, "show " + Equipment);
+            Assert.StartsWith("UIEnchant [UIEnchant]", GameRun.Part(equipment, "UIEnchant"));
+            Assert.StartsWith("Item_Scheme3 [", GameRun.Part(equipment, "Item_Scheme3"));
+            Assert.StartsWith("UIHeCheng [UIHeCheng]", GameRun.Shown(output, "show _UIRoot/UIHeCheng").Split('\n')[1]);
+        }
+
         const string Compose = "_UIRoot/UIHeCheng";
 
         IEnumerable<string> TableTipsPlay()
