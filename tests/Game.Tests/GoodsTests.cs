@@ -56,6 +56,8 @@ namespace Game.Tests
             foreach (string command in game.Send("send MSGS2C_SUIT_RECAST nGoodID=10 nSuitID=1"))
                 yield return command;
             yield return "show " + Equipment + "/UISuit";
+            foreach (string command in game.Send("send MSGS2C_UPGRADEINFO"))
+                yield return command;
         }
 
         [Fact]
@@ -75,6 +77,7 @@ namespace Game.Tests
             Assert.Equal("ObjSucess", GameRun.Part(suit[2], "ObjSucess"));
             Assert.StartsWith(Text(501760), GameRun.Part(suit[2], "Lab_GoodsName").Split('"')[1]);
             Assert.Equal("Btn_Make (hidden)", GameRun.Part(suit[2], "Btn_Make"));
+            Assert.DoesNotContain("command 2027", output);
         }
 
         const string Bag = "_UIRoot/UIRolePackage";
