@@ -72,11 +72,14 @@ public partial class NetManager
     #endregion
 
     /// <summary>
-    /// The world war's report (its two sides' scores, UIWorldWarReport.ShowThis). The report's
-    /// message is not in this build; there is nothing to read the scores from.
+    /// The world war's report: its two sides' scores (UIWorldWarReport.ShowThis), and the prompt
+    /// to join it (UIWorldWard).
     /// </summary>
     private void OnWorldWarReport(CmdInfo cmd)
     {
+        MSGS2C_MISC_ENTERWORLDWAR msg = MySerializer.Deserialize<MSGS2C_MISC_ENTERWORLDWAR>(cmd.body);
+        UnitySingleton<UIManager>.Instance.ShowPanel<UIWorldWarReport>().ShowThis(msg.clanValue, msg.allianceValue);
+        UnitySingleton<UIManager>.Instance.ShowPanel<UIWorldWard>();
     }
 
     /// <summary>
@@ -93,6 +96,15 @@ public partial class NetManager
         player.CurFashionModelID = msg.modelid;
         player.SetUpdateModel();
         UIRoleFashion.RefreshUI = true;
+    }
+
+    /// <summary>
+    /// One of the main player's state limits changed (e.g. using goods forbidden).
+    /// </summary>
+    private void OnLimitState(CmdInfo cmd)
+    {
+        MSGS2C_LIMITSTATE msg = MySerializer.Deserialize<MSGS2C_LIMITSTATE>(cmd.body);
+        LimitState.flags.SetState((ESHAPE_STATE_LIMIT)msg.nFlag, msg.nValue);
     }
 
     /// <summary>
