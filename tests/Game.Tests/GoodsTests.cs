@@ -275,10 +275,15 @@ namespace Game.Tests
             yield return "click " + Tip + "/Bottons/Btn_Compose";
             yield return "frames 2";
             yield return "show _UIRoot/UIHeCheng";
+            yield return "click _UIRoot/UIHeCheng/Btn_Close";
+            yield return "click " + Bag + "/Grid/Item_Good2";
+            yield return "click " + Tip + "/Bottons/Btn_Forging";
+            yield return "frames 2";
+            yield return "show _UIRoot";
         }
 
         [Fact]
-        public void ASchemesTipOpensTheEnchantTabAndCompose()
+        public void ASchemesTipOpensTheEnchantTabAndComposeAndAForgedPiecesTipTheEquipmentWindow()
         {
             string output = game.Play(SchemeTipPlay);
             string buttons = GameRun.Shown(output, "show " + Tip + "/Bottons");
@@ -288,6 +293,7 @@ namespace Game.Tests
             Assert.StartsWith("UIEnchant [UIEnchant]", GameRun.Part(equipment, "UIEnchant"));
             Assert.StartsWith("Item_Scheme3 [", GameRun.Part(equipment, "Item_Scheme3"));
             Assert.StartsWith("UIHeCheng [UIHeCheng]", GameRun.Shown(output, "show _UIRoot/UIHeCheng").Split('\n')[1]);
+            Assert.Equal("UIEquipment [UIEquipment]", GameRun.Part(GameRun.Shown(output, "show _UIRoot"), "UIEquipment"));
         }
 
         const string Compose = "_UIRoot/UIHeCheng";
