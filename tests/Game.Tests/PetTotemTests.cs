@@ -13,7 +13,16 @@ namespace Game.Tests
         const string Genie = "_UIRoot/UIGenie";
         const string Pet = Genie + "/UIPet";
 
-        readonly ServerRun game = new ServerRun();
+        ServerRun game = new ServerRun();
+
+        /// <summary>
+        /// Starts the server anew with its servers.xml changed (the new role's state).
+        /// </summary>
+        void NewRole(Func<string, string> config)
+        {
+            game.Dispose();
+            game = new ServerRun(config);
+        }
 
         IEnumerable<string> Send(string command) => game.Send(command);
 
@@ -133,6 +142,35 @@ namespace Game.Tests
             Assert.Equal("LabInfo [UILabel text=\"Rune of MightLV.2\"]", GameRun.Part(info, "LabInfo"));
             Assert.Equal("LabExp [UILabel text=\"[ff0000]150[-]/200\"]", GameRun.Part(info, "LabExp"));
             Assert.Equal("LabInfo [UILabel text=\"Rune of MightLV.2\"]", GameRun.Part(totem, "LabInfo"));
+        }
+
+        const string RuneEssence = "<unsignedInt>150</unsignedInt>";
+
+        IEnumerable<string> ShowTotemTabs()
+        {
+            foreach (string c in OpenTotem())
+                yield return c;
+            yield return "show " + Totem + "/TogglesTotem/Btn_TotemEQ";
+        }
+
+        string TotemRedDot()
+        {
+            return Part(game.Play(ShowTotemTabs), "show " + Totem + "/TogglesTotem/Btn_TotemEQ", "Icon_red");
+        }
+
+        [Fact]
+        public void TheTotemRedDotCountsTheOpenEmptySlotAndLooksPastARuneWithNoLevelRow()
+        {
+            // Slot 2 opens at floor 0 and is empty, and the bag holds a rune of another type.
+            NewRole(c => c.Replace(RuneEssence, "<unsignedInt>0</unsignedInt>"));
+            Assert.Equal("Icon_red", TotemRedDot());
+
+            // Both open slots are full; slot 1's rune has no row for its level, and slot 2's can
+            // go up with the essence held.
+            NewRole(c => c.Replace("Level=\"1\" Pos=\"1\"", "Level=\"9\" Pos=\"1\"").Replace("Pos=\"0\"", "Pos=\"2\""));
+            Assert.Equal("Icon_red", TotemRedDot());
+            NewRole(c => c.Replace("Pos=\"0\"", "Pos=\"2\"").Replace(RuneEssence, "<unsignedInt>0</unsignedInt>"));
+            Assert.Equal("Icon_red (hidden)", TotemRedDot());
         }
 
         public void Dispose()
