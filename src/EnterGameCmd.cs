@@ -83,6 +83,29 @@ public class EnterGameCmd : MsgBase
     [MemberAttribute(19)]
     public ulong exp;
     /// <summary>
+    /// The character's state: its fight properties, the fashions it owns and the one it wears
+    /// (0: none), the titles it has and the one it wears (0: none), its medals, and its mount's
+    /// level, experience and the look (rank) it uses.
+    /// </summary>
+    [MemberAttribute(20)]
+    public MyFightProperty[] fightprops;
+    [MemberAttribute(21)]
+    public MyFashionInfo[] fashions;
+    [MemberAttribute(22)]
+    public uint defaultfashion;
+    [MemberAttribute(23)]
+    public MyTitleInfo[] titles;
+    [MemberAttribute(24)]
+    public uint titleid;
+    [MemberAttribute(25)]
+    public MyMedalInfo[] medals;
+    [MemberAttribute(26)]
+    public uint ridelevel;
+    [MemberAttribute(27)]
+    public uint rideexp;
+    [MemberAttribute(28)]
+    public uint riderank;
+    /// <summary>
     /// The genie: its level, the exp gained in it, the evolution form it shows, the evolution
     /// exp, and the unlocked forms with their levels (Player.SetGenie).
     /// </summary>
@@ -133,6 +156,82 @@ public class EnterGameCmd : MsgBase
     public int[] enchantids;
     [MemberAttribute(57)]
     public int[] enchantlvs;
+    /// <summary>
+    /// The main player's quests, those handed in included: QuestManager.SetQuests.
+    /// </summary>
+    [MemberAttribute(30)]
+    public QuestData[] quests;
+    /// <summary>
+    /// The map the main player is on, its line (0: the map has one) and the kind of its server
+    /// scene (ServerSceneType): SceneManager.EnterMap.
+    /// </summary>
+    [MemberAttribute(31)]
+    public uint mapid;
+    [MemberAttribute(32)]
+    public int mapline;
+    [MemberAttribute(33)]
+    public int scenetype;
+    /// <summary>
+    /// The skills the main player has learned (DataManager.SetPlayerSkills), and its key values
+    /// from key 0 (Player.HotKey: 0 to 6 the skill bar's skills, SETKEY_TYPE).
+    /// </summary>
+    [MemberAttribute(34)]
+    public uint[] skills;
+    [MemberAttribute(35)]
+    public uint[] hotkeys;
+    /// <summary>
+    /// The player's trade (guild): its id (0: none) and the player's job in it; the trade skills'
+    /// levels (familyskilllvs[i] of skill familyskills[i]); the trade's activity points today and
+    /// the state of its reward stages (familystagestates[i] of stage familystages[i]); its members,
+    /// its war officers, the war's strongholds (battleresstates[i] of stronghold battleres[i]),
+    /// fighters and teams (TradeManager).
+    /// </summary>
+    [MemberAttribute(60)]
+    public uint familyid;
+    [MemberAttribute(61)]
+    public int familyjob;
+    [MemberAttribute(62)]
+    public int[] familyskills;
+    [MemberAttribute(63)]
+    public int[] familyskilllvs;
+    [MemberAttribute(64)]
+    public int familyvitality;
+    [MemberAttribute(65)]
+    public int[] familystages;
+    [MemberAttribute(66)]
+    public int[] familystagestates;
+    [MemberAttribute(67)]
+    public TradeMemberInfo[] familymembers;
+    [MemberAttribute(68)]
+    public TradeWarOffcialInfo[] familyofficials;
+    [MemberAttribute(69)]
+    public int[] battleres;
+    [MemberAttribute(70)]
+    public int[] battleresstates;
+    [MemberAttribute(71)]
+    public TradeBattleMInfo[] familybattle;
+    [MemberAttribute(72)]
+    public TradeWarTeamInfo[] familywarteams;
+    /// <summary>
+    /// The player's camp (CampMode; Player.m_btCamp), 0 for none.
+    /// </summary>
+    [MemberAttribute(73)]
+    public byte camp;
+    /// <summary>
+    /// The player's invite code and the code of the inviter bound (0: none); each invitation
+    /// target (type &lt;&lt; 16 | idx) with its progress and 1 when its reward was taken
+    /// (DataManager.SetInvitation).
+    /// </summary>
+    [MemberAttribute(74)]
+    public uint invitecode;
+    [MemberAttribute(75)]
+    public uint bindinvitecode;
+    [MemberAttribute(76)]
+    public int[] invitetargets;
+    [MemberAttribute(77)]
+    public int[] invitevalues;
+    [MemberAttribute(78)]
+    public int[] invitetaken;
 
     public EnterGameCmd()
     {

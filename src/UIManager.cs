@@ -34,6 +34,7 @@ public class UIManager : UnitySingleton<UIManager>
         { UI_ID_NAME.UIRoleMain, "UIRoleMainCtrl" },
         { UI_ID_NAME.UIRecActives, "UIRechargeActive" },
         { UI_ID_NAME.UIGoodTip, "UIGoodsTips" },
+        { UI_ID_NAME.UIRolePackage, "UI_Package" },
         { UI_ID_NAME.UIWIngSystem, "UIWingSystem" },
         { UI_ID_NAME.UIWorldBOSS, "UIWorldBoss" },
         { UI_ID_NAME.UIFashion, "UIRoleFashion" },
@@ -63,7 +64,8 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Shows the window, making it first if it is not open yet.
+    /// Shows the window, making it first if it is not open yet. An id with no window class opens
+    /// as a plain window (UIWindow) whose Btn_Close closes it.
     /// </summary>
     public void Open(UI_ID_NAME id)
     {
@@ -77,23 +79,64 @@ public class UIManager : UnitySingleton<UIManager>
             return;
         }
         Type type = GetWindowType(id);
-        if (type == null)
-        {
-            if (LOG.LogError)
-                Debug.LogError("no window class for " + id);
-            return;
-        }
         GameObject obj = new GameObject(id.ToString());
         obj.transform.parent = transform;
         LoadView(obj, id.ToString());
-        window = obj.AddComponent(type) as UIWindow;
+        window = obj.AddComponent(type ?? typeof(UIWindow)) as UIWindow;
         if (window == null)
             return;
+        if (type == null)
+        {
+            // A window whose feature is not in this build: a plain window with a close button.
+            UIButton close = obj.transform.FindChild("Btn_Close").gameObject.AddComponent<UIButton>();
+            close.onClick.Add(new EventDelegate(() => CloseUIByID(id)));
+        }
         window.ID = id;
         windows[id] = window;
         window.InitUI();
         window.Show();
         CallOpenEvent(id);
+    }
+
+    /// <summary>
+    /// The index-th row of a list whose rows are clones of its first: the first row for 0, else
+    /// its clone beside it (FIRST_index), made when first asked for.
+    /// </summary>
+    public static Transform ListRow(Transform first, int index)
+    {
+        if (index == 0)
+            return first;
+        string name = first.name + "_" + index;
+        for (int i = 0; i < first.parent.childCount; i++)
+        {
+            if (first.parent.GetChild(i).name == name)
+                return first.parent.GetChild(i);
+        }
+        Transform row = Instantiate(first.gameObject).transform;
+        row.parent = first.parent;
+        row.name = name;
+        return row;
+    }
+
+    /// <summary>
+    /// Shows a panel that has no window id (a controller the code shows itself), made the first
+    /// time under _UIRoot as an object named after its class, with its view (View/CLASS.txt).
+    /// </summary>
+    public T ShowPanel<T>() where T : Component
+    {
+        string name = typeof(T).Name;
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            if (transform.GetChild(i).name == name)
+            {
+                transform.GetChild(i).gameObject.SetActive(true);
+                return transform.GetChild(i).GetComponent<T>();
+            }
+        }
+        GameObject obj = new GameObject(name);
+        obj.transform.parent = transform;
+        LoadView(obj, name);
+        return obj.AddComponent<T>();
     }
 
     public bool HasThisUI(UI_ID_NAME id)
@@ -647,24 +690,14 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// The screen effect asked for last (WINDOWS_EFFECT: shake, mist or bounce), for how many
-    /// seconds, and its two parameters.
+    /// Plays a screen effect (WINDOWS_EFFECT) for time seconds on the effect layer (UIEffect),
+    /// when it is open.
     /// </summary>
-    public int screenEffectType;
-    public int screenEffectTime;
-    public int screenEffectPara1;
-    public int screenEffectPara2;
-
-    /// <summary>
-    /// Plays a screen effect (WINDOWS_EFFECT) for time seconds. The screen effects are not drawn
-    /// in this build; the effect asked for is kept.
-    /// </summary>
-    public void ShowEffect(int time, int type, int para1, int para2)
+    public void ShowEffect(float time, int type, int para1, int para2)
     {
-        screenEffectTime = time;
-        screenEffectType = type;
-        screenEffectPara1 = para1;
-        screenEffectPara2 = para2;
+        GameObject effect = GetUIByID(UI_ID_NAME.UIEffect);
+        if (effect != null)
+            effect.GetComponent<UIEffect>().ShowScreenEffect(time, type, para1, para2);
     }
 
     /// <summary>
@@ -745,19 +778,46 @@ public class UIManager : UnitySingleton<UIManager>
         goodsTipData = gdata;
         goodsTipPosType = itemType;
         goodsTipAddData = adddata;
+        UIGoodsTips tips = OpenGoodsTip();
+        if (tips == null)
+            return;
+        tips.ShowTip(gdata, itemType, adddata);
+        tips.SetUIPos();
+        tips.SetBtnState(0);
+    }
+
+    /// <summary>
+    /// Shows the goods tip for goods the player holds, opened from that place (its actions there).
+    /// </summary>
+    public void ShowGoodsTip(Goods goods, GoodsPosType itemType, object adddata = null)
+    {
+        GoodsData gdata = goods == null ? null : UnitySingleton<GoodsManager>.Instance.GetGoods(goods.OrgName);
+        if (gdata == null)
+            return;
+        goodsTipData = gdata;
+        goodsTipPosType = itemType;
+        goodsTipAddData = adddata;
+        UIGoodsTips tips = OpenGoodsTip();
+        if (tips == null)
+            return;
+        tips.ShowTip(goods, itemType, adddata);
+        tips.SetUIPos();
+        tips.SetBtnState(0);
+    }
+
+    UIGoodsTips OpenGoodsTip()
+    {
         Open(UI_ID_NAME.UIGoodTip);
         UIGoodsTips tips = Find(UI_ID_NAME.UIGoodTip) as UIGoodsTips;
         if (tips == null)
-            return;
+            return null;
         // The goods and totem icon atlases are references the tip's prefab holds; here they are
         // parts of the tip.
         if (tips.atlasGood == null)
             tips.atlasGood = tips.transform.FindChild("AtlasGood").GetComponent<UIAtlas>();
         if (tips.atlasTotem == null)
             tips.atlasTotem = tips.transform.FindChild("AtlasTotem").GetComponent<UIAtlas>();
-        tips.ShowTip(gdata, itemType, adddata);
-        tips.SetUIPos();
-        tips.SetBtnState(0);
+        return tips;
     }
 
     /// <summary>

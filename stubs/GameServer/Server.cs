@@ -388,7 +388,10 @@ namespace GameServer
             msg.maxmp = role.MaxMp;
             msg.exp = role.Exp;
             msg.servertime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-            msg.money = role.Money.ToArray();
+            // The money list holds each currency's amount at its EMoneyList value.
+            msg.money = new uint[role.Money.Count == 0 ? 0 : role.Money.Max(m => (int)m.Type) + 1];
+            foreach (MoneyData money in role.Money)
+                msg.money[(int)money.Type] = money.Value;
             msg.packet = Bag(role.BagSize, role.Bag);
             msg.equippacket = Bag(role.EquipBagSize, role.EquipBag);
             msg.questpacket = Bag(role.QuestBagSize, role.QuestBag);
@@ -401,6 +404,15 @@ namespace GameServer
             vitality.WriteInt(0);
             vitality.WriteInt(role.Vitality);
             msg.vitality = vitality.ToArray();
+            msg.fightprops = role.FightProperties.ToArray();
+            msg.fashions = role.Fashions.ToArray();
+            msg.defaultfashion = role.DefaultFashion;
+            msg.titles = role.Titles.ToArray();
+            msg.titleid = role.TitleID;
+            msg.medals = role.Medals.ToArray();
+            msg.ridelevel = role.RideLevel;
+            msg.rideexp = role.RideExp;
+            msg.riderank = role.RideRank;
             msg.genielevel = role.GenieLevel;
             msg.genieupexp = role.GenieUpExp;
             msg.genieuseevoid = role.GenieUseEvoID;
@@ -419,6 +431,31 @@ namespace GameServer
             msg.enchantelders = role.ElderEnchants.Select(e => e.Elder).ToArray();
             msg.enchantids = role.ElderEnchants.Select(e => e.ID).ToArray();
             msg.enchantlvs = role.ElderEnchants.Select(e => e.Lv).ToArray();
+            msg.quests = role.Quests.ToArray();
+            msg.mapid = role.MapID;
+            msg.mapline = role.MapLine;
+            msg.scenetype = role.SceneType;
+            msg.skills = role.Skills.ToArray();
+            msg.hotkeys = role.HotKeys.ToArray();
+            msg.invitecode = role.InviteCode;
+            msg.bindinvitecode = role.BindInviteCode;
+            msg.invitetargets = role.InviteTargets.ToArray();
+            msg.invitevalues = role.InviteValues.ToArray();
+            msg.invitetaken = role.InviteTaken.ToArray();
+            msg.familyid = role.FamilyId;
+            msg.camp = role.Camp;
+            msg.familyjob = role.FamilyJob;
+            msg.familyskills = role.FamilySkills.ToArray();
+            msg.familyskilllvs = role.FamilySkillLvs.ToArray();
+            msg.familyvitality = role.FamilyVitality;
+            msg.familystages = role.FamilyStages.ToArray();
+            msg.familystagestates = role.FamilyStageStates.ToArray();
+            msg.familymembers = role.FamilyMembers.ToArray();
+            msg.familyofficials = role.FamilyOfficials.ToArray();
+            msg.battleres = role.BattleRes.ToArray();
+            msg.battleresstates = role.BattleResStates.ToArray();
+            msg.familybattle = role.FamilyBattle.ToArray();
+            msg.familywarteams = role.FamilyWarTeams.ToArray();
         }
 
         static byte[] Bag(int capacity, List<ItemData> items)
@@ -466,7 +503,7 @@ namespace GameServer
             switch (words[0].ToLowerInvariant())
             {
                 case "help":
-                    log("send MESSAGE field=value ...   push a message to the connected clients (login commands 1-99 to the login connections, the others to the game connections); lists as a,b,c; quote values with spaces");
+                    log("send MESSAGE field=value ...   push a message to the connected clients (login commands 1-99 to the login connections, the others to the game connections); values as the log prints them: lists [a, b] (or a,b,c), structs {field=value, ...}; quote values with spaces");
                     log("msgs [TEXT]                    the message classes (whose name holds TEXT) with their numbers and fields");
                     log("clients                        the connections");
                     log("quit                           stop");
@@ -527,7 +564,9 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Words split at spaces; "double quotes" keep spaces in a word (field="a b").
+        /// Words split at spaces; "double quotes" keep spaces in a word (field="a b"), and so do
+        /// brackets (data=[{id=1, lv=2}, {id=3, lv=1}]), inside which the quotes stay for the
+        /// value's parser.
         /// </summary>
         static List<string> Split(string line)
         {
@@ -535,14 +574,23 @@ namespace GameServer
             System.Text.StringBuilder word = new System.Text.StringBuilder();
             bool quoted = false;
             bool any = false;
+            int depth = 0;
             foreach (char ch in line ?? string.Empty)
             {
                 if (ch == '"')
                 {
                     quoted = !quoted;
                     any = true;
+                    if (depth > 0)
+                        word.Append(ch);
                 }
-                else if (char.IsWhiteSpace(ch) && !quoted)
+                else if (!quoted && (ch == '[' || ch == '{' || ch == ']' || ch == '}'))
+                {
+                    depth += ch == '[' || ch == '{' ? 1 : -1;
+                    word.Append(ch);
+                    any = true;
+                }
+                else if (char.IsWhiteSpace(ch) && !quoted && depth <= 0)
                 {
                     if (any)
                         words.Add(word.ToString());
