@@ -144,7 +144,7 @@ namespace Game.Tests
             Assert.Equal("LabInfo [UILabel text=\"Rune of MightLV.2\"]", GameRun.Part(totem, "LabInfo"));
         }
 
-        const string RuneEssence = "<unsignedInt>150</unsignedInt>";
+        const string RuneEssence = "<Amount Type=\"EML_RUNESS\">150</Amount>";
 
         IEnumerable<string> ShowTotemTabs()
         {
@@ -162,14 +162,14 @@ namespace Game.Tests
         public void TheTotemRedDotCountsTheOpenEmptySlotAndLooksPastARuneWithNoLevelRow()
         {
             // Slot 2 opens at floor 0 and is empty, and the bag holds a rune of another type.
-            NewRole(c => c.Replace(RuneEssence, "<unsignedInt>0</unsignedInt>"));
+            NewRole(c => c.Replace(RuneEssence, "<Amount Type=\"EML_RUNESS\">0</Amount>"));
             Assert.Equal("Icon_red", TotemRedDot());
 
             // Both open slots are full; slot 1's rune has no row for its level, and slot 2's can
             // go up with the essence held.
             NewRole(c => c.Replace("Level=\"1\" Pos=\"1\"", "Level=\"9\" Pos=\"1\"").Replace("Pos=\"0\"", "Pos=\"2\""));
             Assert.Equal("Icon_red", TotemRedDot());
-            NewRole(c => c.Replace("Pos=\"0\"", "Pos=\"2\"").Replace(RuneEssence, "<unsignedInt>0</unsignedInt>"));
+            NewRole(c => c.Replace("Pos=\"0\"", "Pos=\"2\"").Replace(RuneEssence, "<Amount Type=\"EML_RUNESS\">0</Amount>"));
             Assert.Equal("Icon_red (hidden)", TotemRedDot());
         }
 
