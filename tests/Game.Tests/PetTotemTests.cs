@@ -173,6 +173,117 @@ namespace Game.Tests
             Assert.Equal("Icon_red (hidden)", TotemRedDot());
         }
 
+        const string Lottery = "_UIRoot/UILottery";
+        const string HudLottery = "_UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_Lottery";
+        const string Gems = "<Amount Type=\"EML_GEM\">0</Amount>";
+
+        static string Records(int count)
+        {
+            List<string> records = new List<string>();
+            for (int i = 1; i <= count; i++)
+                records.Add("{lottime=1797200000, lottype=4, nameindex=300001, qualityid=2, count=" + i + "}");
+            return "[" + string.Join(", ", records) + "]";
+        }
+
+        IEnumerable<string> Draw()
+        {
+            yield return "show " + HudLottery;
+            yield return "click " + HudLottery;
+            yield return "click " + Lottery + "/BtnList/BtnTotemLoterry";
+            yield return "click " + Lottery + "/ObjTotem/Item_Lottery1/Btn_Ten";
+            foreach (string c in game.WaitFor("MSGC2S_RUNE_LOTTERY"))
+                yield return c;
+            game.Server.Command("send MSGS2C_MISC_LOTTERY_TIME time=" + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600));
+            foreach (string c in Send("send MSGS2C_TOTEM_LOTTERY suipian=5 rewar=[{runeid=60001, count=1}]"))
+                yield return c;
+            yield return "frames 120";
+            yield return "show " + Lottery + "/UIGoods/GoodsList/Item_Goods10";
+            yield return "show " + Lottery + "/ObjTotem";
+            yield return "show " + HudLottery + " ";
+            yield return "click " + Lottery + "/UIGoods/End/Btn_CloseUI";
+            yield return "click " + Lottery + "/BtnList/BtnEquipLottery";
+            yield return "click " + Lottery + "/ObjNormal/Item_Lottery1/Btn_Ten";
+            foreach (string c in game.WaitFor("MSGC2S_MISC_LOTTERY {"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_MISC_LOTTERY credit=10 num=1 data=[{nameIndex=300001, iconName=Icon_sword_01, qualityID=2, count=1}]"))
+                yield return c;
+            yield return "frames 120";
+            yield return "show " + Lottery + "/UIGoods";
+            yield return "click " + Lottery + "/UIGoods/End/Btn_CloseUI";
+            yield return "click " + Lottery + "/ObjNormal/Item_Lottery2/Btn_Ten";
+            yield return "show _UIRoot/UINoGoodTIp";
+            yield return "click _UIRoot/UINoGoodTIp/Btn_Close";
+            yield return "click " + Lottery + "/Btn_Record";
+            foreach (string c in game.WaitFor("MSGC2S_MISC_LOTTERY_RECORD"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_MISC_LOTTERY_LOG num=12 data=" + Records(12)))
+                yield return c;
+            yield return "show " + Lottery + "/UIRecord";
+            yield return "drag " + Lottery + "/UIRecord/Panel/_LabelTip0 -50 0";
+            yield return "frames 2";
+            yield return "show " + Lottery + "/UIRecord ";
+        }
+
+        [Fact]
+        public void TheFreeTotemDrawShowsItsResultAndIsUsedUpAnEquipmentDrawShowsItsRewardsAndRecordsTurnPages()
+        {
+            NewRole(c => c.Replace(Gems, "<Amount Type=\"EML_GEM\">150</Amount>"));
+            string output = game.Play(Draw);
+            Assert.Equal("Icon_red", Part(output, "show " + HudLottery, "Icon_red"));
+            Assert.True(game.Logged("MSGC2S_RUNE_LOTTERY {cmd=1054, msgtype=0, nType=0}"));
+            Assert.Equal("Lab_Num [UILabel text=\"×1\"]", Part(output, "show " + Lottery + "/UIGoods/GoodsList/Item_Goods10", "Lab_Num"));
+            // The draw is no longer free: it costs its gems, its red dots are off.
+            string totem = GameRun.Shown(output, "show " + Lottery + "/ObjTotem");
+            Assert.Equal("RedT (hidden)", GameRun.Part(totem, "RedT"));
+            Assert.Equal("Lab_Num2 [UILabel text=\"100\"]", GameRun.Part(totem, "Lab_Num2"));
+            Assert.Equal("Icon_red (hidden)", Part(output, "show " + HudLottery + " ", "Icon_red"));
+
+            Assert.True(game.Logged("MSGC2S_MISC_LOTTERY {cmd=1025, msgtype=0, type=4, consflag=0}"));
+            string goods = GameRun.Shown(output, "show " + Lottery + "/UIGoods");
+            Assert.Equal("Lab_EquipJF [UILabel text=\"10\"]", GameRun.Part(goods, "Lab_EquipJF"));
+            Assert.Contains(game.Text(300001), GameRun.Part(goods, "Lab_Name"));
+            // 150 gems do not pay the ten draw.
+            Assert.Equal(1, game.LoggedCount("MSGC2S_MISC_LOTTERY {"));
+            Assert.Equal("LabName [UILabel text=\"[ffffff]" + game.Text(171012) + "[-]\"]", Part(output, "show _UIRoot/UINoGoodTIp", "LabName"));
+
+            string page1 = GameRun.Shown(output, "show " + Lottery + "/UIRecord");
+            Assert.Equal("sprPage2 [UISprite sprite=server_State03]", GameRun.Part(page1, "sprPage2"));
+            Assert.Contains("*12[-]", GameRun.Part(page1, "LabelTip"));
+            // A swipe to the left turns to the next page: the two oldest records.
+            string page2 = GameRun.Shown(output, "show " + Lottery + "/UIRecord ");
+            Assert.Equal("sprPage2 [UISprite sprite=server_State00]", GameRun.Part(page2, "sprPage2"));
+            Assert.Contains("*2[-]", GameRun.Part(page2, "LabelTip"));
+        }
+
+        IEnumerable<string> DrawAgain()
+        {
+            yield return "click " + HudLottery;
+            yield return "click " + Lottery + "/ObjNormal/Item_Lottery1/Btn_Ten";
+            foreach (string c in game.WaitFor("MSGC2S_MISC_LOTTERY {"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_MISC_LOTTERY credit=10 num=1 data=[{nameIndex=300001, iconName=Icon_sword_01, qualityID=2, count=1}]"))
+                yield return c;
+            yield return "frames 120";
+            foreach (string c in Send("send MSGS2C_MONEY_CHANGE type=EML_GEM value=50"))
+                yield return c;
+            yield return "click " + Lottery + "/UIGoods/End/Btn_Again";
+            yield return "show _UIRoot/UINoGoodTIp";
+            foreach (string c in Send("send MSGS2C_MONEY_CHANGE type=EML_GEM value=150"))
+                yield return c;
+            yield return "click " + Lottery + "/UIGoods/End/Btn_Again";
+            foreach (string c in Game.Tests.ServerRun.Wait())
+                yield return c;
+        }
+
+        [Fact]
+        public void AnAgainDrawRefusedForLackOfGemsLeavesTheNextAgainFree()
+        {
+            NewRole(c => c.Replace(Gems, "<Amount Type=\"EML_GEM\">150</Amount>"));
+            string output = game.Play(DrawAgain);
+            Assert.StartsWith("UINoGoodTIp [UINoGoodTIp]", Part(output, "show _UIRoot/UINoGoodTIp", "UINoGoodTIp"));
+            Assert.Equal(2, game.LoggedCount("MSGC2S_MISC_LOTTERY {"));
+        }
+
         public void Dispose()
         {
             game.Dispose();
