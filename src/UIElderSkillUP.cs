@@ -171,9 +171,10 @@ public class UIElderSkillUP : MonoBehaviour
     }
 
     //刷新技能Lv显示
+    // Only the rows Show filled; the ones past the elder's enchants hold none.
     void RefreshEnchantItem()
     {
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < 3 && i < ei.enchant.Count; i++)
         {
             itemEns[i].RefreshLvData();
         }

@@ -271,7 +271,7 @@ namespace Game.Tests
             foreach (string c in Send("send MSGS2C_MONEY_CHANGE type=EML_GEM value=150"))
                 yield return c;
             yield return "click " + Lottery + "/UIGoods/End/Btn_Again";
-            foreach (string c in Game.Tests.ServerRun.Wait())
+            foreach (string c in ServerRun.Wait())
                 yield return c;
         }
 
@@ -282,6 +282,47 @@ namespace Game.Tests
             string output = game.Play(DrawAgain);
             Assert.StartsWith("UINoGoodTIp [UINoGoodTIp]", Part(output, "show _UIRoot/UINoGoodTIp", "UINoGoodTIp"));
             Assert.Equal(2, game.LoggedCount("MSGC2S_MISC_LOTTERY {"));
+        }
+
+        const string Elder = "_UIRoot/UIElderScrolls";
+
+        IEnumerable<string> UpgradeElderSkill()
+        {
+            yield return "click _UIRoot/UILeft/Quest/PlotInfo";
+            yield return "show " + Elder + "/UIElderBaseSkill";
+            yield return "click " + Elder + "/UIElderBaseSkill/Btn_UpSkill";
+            yield return "click " + Elder + "/UIElderSkillUP/Btn_Up";
+            yield return "show _UIRoot/UINoGoodTIp";
+            foreach (string c in ServerRun.Wait())
+                yield return c;
+        }
+
+        IEnumerable<string> UpgradeElderSkillWithGoods()
+        {
+            foreach (string c in UpgradeElderSkill())
+                yield return c;
+            foreach (string c in game.WaitFor("MSGC2S_ELDER_POTENLEVELUP"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_ELDER_POTENLEVELUP nElderID=1 nPotenID=101 nLevel=2"))
+                yield return c;
+            yield return "show " + Elder + "/UIElderSkillUP";
+        }
+
+        [Fact]
+        public void ThePlotInfoOpensTheElderAndItsSkillUpgradeSendsWithItsGoodsOrTipsTheGoodsMissing()
+        {
+            string output = game.Play(UpgradeElderSkill);
+            Assert.Equal("LabElderName [UILabel text=\"" + game.Text(530204) + "\"]", Part(output, "show " + Elder + "/UIElderBaseSkill", "LabElderName"));
+            Assert.Equal("LabName [UILabel text=\"[00ff00]" + game.Text(530216) + "[-]\"]", Part(output, "show _UIRoot/UINoGoodTIp", "LabName"));
+            Assert.False(game.Logged("MSGC2S_ELDER_POTENLEVELUP"));
+
+            NewRole(c => c.Replace("<Level>1</Level>", "<Level>20</Level>").Replace("<Amount Type=\"EML_LILIAN\">100</Amount>", "<Amount Type=\"EML_LILIAN\">300</Amount>")
+                .Replace("<Bag />", "<Bag><Item Pos=\"0\" ID=\"7\" OrgName=\"elder_page\" Amount=\"2\" /></Bag>"));
+            output = game.Play(UpgradeElderSkillWithGoods);
+            Assert.True(game.Logged("MSGC2S_ELDER_POTENLEVELUP {cmd=1011, msgtype=0, nElderID=1, nPotenID=101, nStuffID=60001}"));
+            string up = GameRun.Shown(output, "show " + Elder + "/UIElderSkillUP");
+            Assert.Equal("LabLv [UILabel text=\"(2/3)\"]", GameRun.Part(up, "LabLv"));
+            Assert.Equal("LabCurLvAffect [UILabel text=\"" + string.Format(game.Text(530214), 4) + "\"]", GameRun.Part(up, "LabCurLvAffect"));
         }
 
         public void Dispose()
