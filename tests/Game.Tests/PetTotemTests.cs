@@ -325,6 +325,43 @@ namespace Game.Tests
             Assert.Equal("LabCurLvAffect [UILabel text=\"" + string.Format(game.Text(530214), 4) + "\"]", GameRun.Part(up, "LabCurLvAffect"));
         }
 
+        /// <summary>
+        /// The elder not opened yet, with its quest doing: its boss can be fought.
+        /// </summary>
+        static string ElderQuestDoing(string config)
+        {
+            return config.Replace("<Elder>1</Elder>", string.Empty)
+                .Replace("<Quests>", "<Quests><Quest><groupID>30</groupID><questID>3001</questID><state>3</state></Quest>");
+        }
+
+        IEnumerable<string> FightBoss()
+        {
+            yield return "click _UIRoot/UILeft/Quest/PlotInfo";
+            yield return "click " + Elder + "/UIElderBaseSkill/Btn_FightBoss";
+            yield return "show _UIRoot/UIElderNotReachPro";
+            foreach (string c in ServerRun.Wait())
+                yield return c;
+        }
+
+        [Fact]
+        public void FightingTheElderBossListsTheRequirementsNotReachedOrEntersItsRoom()
+        {
+            NewRole(c => ElderQuestDoing(c).Replace("<GenieLevel>1</GenieLevel>", "<GenieLevel>5</GenieLevel>"));
+            string shown = GameRun.Shown(game.Play(FightBoss), "show _UIRoot/UIElderNotReachPro");
+            Assert.Equal("LabDesc [UILabel text=\"" + game.Text(530209) + "\"]", GameRun.Part(shown, "LabDesc"));
+            string[] rows = shown.Split("[Item_ElderPNR]");
+            Assert.Equal("sprReach [UISprite sprite=duicha]", GameRun.Part(rows[1], "sprReach"));
+            Assert.Equal("sprReach [UISprite sprite=duicha]", GameRun.Part(rows[2], "sprReach"));
+            Assert.Equal("sprReach [UISprite sprite=duigou]", GameRun.Part(rows[3], "sprReach"));
+            Assert.Equal("Item_ElderPNR4 (hidden)", GameRun.Part(rows[3], "Item_ElderPNR4"));
+            Assert.False(game.Logged("MSGC2S_COPYROOM_ENTER"));
+
+            NewRole(c => ElderQuestDoing(c).Replace("<GenieLevel>1</GenieLevel>", "<GenieLevel>5</GenieLevel>")
+                .Replace("<Equipment />", "<Equipment><Item Pos=\"1\" ID=\"9\" OrgName=\"sword_02\"><Addon Type=\"1\" Value=\"3\" /></Item></Equipment>"));
+            Assert.Null(GameRun.Part(GameRun.Shown(game.Play(FightBoss), "show _UIRoot/UIElderNotReachPro"), "UIElderNotReachPro"));
+            Assert.True(game.Logged("MSGC2S_COPYROOM_ENTER {cmd=1007, msgtype=0, index=101}"));
+        }
+
         public void Dispose()
         {
             game.Dispose();
