@@ -97,6 +97,39 @@ namespace Game.Tests
             Assert.Equal("Effeve_EveUp [playing]", GameRun.Part(evo, "Effeve_EveUp"));
         }
 
+        IEnumerable<string> UnlockAndUseForm()
+        {
+            foreach (string c in OpenGenie())
+                yield return c;
+            yield return "click " + Genie + "/Tab_GenieEvo";
+            yield return "click " + Genie + "/UIGenieEvolution/Panels/Item_Genie_2";
+            yield return "frames 2";
+            yield return "click " + Genie + "/UIGenieEvolution/Btn_JS";
+            foreach (string c in game.WaitFor("MSGC2S_PET_EVOUNLOCK"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_PET_EVOUNLOCK nEvoID=2"))
+                yield return c;
+            yield return "click " + Genie + "/UIGenieEvolution/Btn_SetUseModel";
+            foreach (string c in game.WaitFor("MSGC2S_PET_CHANGE_EVO"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_PET_CHANGE_EVO nModelID=2"))
+                yield return c;
+            yield return "show " + Genie + "/UIGenieEvolution/Panels/Item_Genie_2";
+            yield return "click " + Genie + "/Tab_GenieUp";
+            yield return "show " + Genie + "/UIGenieUp";
+        }
+
+        [Fact]
+        public void AFormUnlockedOnItsReplyCanBeMadeTheGeniesShownForm()
+        {
+            NewRole(c => c.Replace("<Evo ID=\"1\" Lv=\"1\" />", "<Evo ID=\"1\" Lv=\"3\" />"));
+            string output = game.Play(UnlockAndUseForm);
+            Assert.True(game.Logged("MSGC2S_PET_EVOUNLOCK {cmd=1042, msgtype=0, nEvoID=2}"));
+            Assert.True(game.Logged("MSGC2S_PET_CHANGE_EVO {cmd=1040, msgtype=0, nModelID=2}"));
+            Assert.Equal("Lab_State [UILabel text=\"" + game.Text(501404) + "\"]", Part(output, "show " + Genie + "/UIGenieEvolution/Panels/Item_Genie_2", "Lab_State"));
+            Assert.Equal("Label_Name [UILabel text=\"" + game.Text(501431) + "\"]", Part(output, "show " + Genie + "/UIGenieUp", "Label_Name"));
+        }
+
         const string Totem = "_UIRoot/UITotem";
 
         IEnumerable<string> OpenTotem()
@@ -323,6 +356,26 @@ namespace Game.Tests
             string up = GameRun.Shown(output, "show " + Elder + "/UIElderSkillUP");
             Assert.Equal("LabLv [UILabel text=\"(2/3)\"]", GameRun.Part(up, "LabLv"));
             Assert.Equal("LabCurLvAffect [UILabel text=\"" + string.Format(game.Text(530214), 4) + "\"]", GameRun.Part(up, "LabCurLvAffect"));
+        }
+
+        IEnumerable<string> PickBoosterThenBranchWithNoRow()
+        {
+            yield return "click _UIRoot/UILeft/Quest/PlotInfo";
+            yield return "click " + Elder + "/UIElderBaseSkill/Btn_UpSkill";
+            yield return "click " + Elder + "/UIElderSkillUP/ItemEGoods";
+            yield return "frames 2";
+            yield return "show " + Elder + "/UIElderSkillUP/ObjUpGood";
+            yield return "click " + Elder + "/UIElderSkillUP/Item_Enchant2";
+            yield return "show " + Elder + "/UIElderSkillUP/ObjUpGood ";
+        }
+
+        [Fact]
+        public void TheBoosterPickerClosesOnABranchWhoseLevelHasNoRow()
+        {
+            NewRole(c => c.Replace("<Enchant Elder=\"1\" ID=\"101\" Lv=\"1\" />", "<Enchant Elder=\"1\" ID=\"101\" Lv=\"2\" /><Enchant Elder=\"1\" ID=\"102\" Lv=\"9\" />"));
+            string output = game.Play(PickBoosterThenBranchWithNoRow);
+            Assert.Equal("ObjUpGood", Part(output, "show " + Elder + "/UIElderSkillUP/ObjUpGood", "ObjUpGood"));
+            Assert.Equal("ObjUpGood (hidden)", Part(output, "show " + Elder + "/UIElderSkillUP/ObjUpGood ", "ObjUpGood"));
         }
 
         /// <summary>
