@@ -68,6 +68,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_QUERYREWARDQUESTDETAIL.CMD, OnRewardQuestDetail);
         Register(MSGS2C_REFRESHSTARREWARDQUEST.CMD, OnRewardQuestStar);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
+        Register(MSGS2C_BOSS_STATUS.CMD, OnBossStatus);
+        Register(MSGS2C_SETINTREST.CMD, OnBossInterest);
         Register(MSGS2C_LEADERWAR_HURTINFO.CMD, OnLeaderWarHurtInfo);
         Register(MSGS2C_RELIVE_INFO.CMD, OnReliveInfo);
         Register(MSGS2C_SETKEY.CMD, OnSetKey);

@@ -7,6 +7,31 @@ using UnityEngine;
 /// </summary>
 public partial class NetManager
 {
+    #region 世界Boss
+    /// <summary>
+    /// The world bosses' status: each boss's record is kept (ActiveManager.SetBossInfo) and the
+    /// boss window shows them again.
+    /// </summary>
+    private void OnBossStatus(CmdInfo cmd)
+    {
+        MSGS2C_BOSS_STATUS msg = MySerializer.Deserialize<MSGS2C_BOSS_STATUS>(cmd.body);
+        for (int i = 0; i < msg.data.Length; i++)
+            UnitySingleton<ActiveManager>.Instance.SetBossInfo(msg.data[i]);
+        UIWorldBoss.refreshAll = true;
+    }
+
+    /// <summary>
+    /// Whether the player follows a boss (ActiveManager.UpdateBossGZ): the boss window shows that
+    /// boss again.
+    /// </summary>
+    private void OnBossInterest(CmdInfo cmd)
+    {
+        MSGS2C_SETINTREST msg = MySerializer.Deserialize<MSGS2C_SETINTREST>(cmd.body);
+        UnitySingleton<ActiveManager>.Instance.UpdateBossGZ(msg.ucIndex, msg.bIsinterest);
+        UIWorldBoss.NeedRefreshID = msg.ucIndex;
+    }
+    #endregion
+
     #region 充值活动
     /// <summary>
     /// A cumulative recharge event, daily or total (UIRecActives.UIDayCumu / UITotalCumu): the

@@ -605,7 +605,9 @@ public class UIWorldBoss : UIWindow
         if (refreshAll)
         {
             refreshAll = false;
-            ShowDetail(CurShowBossID);
+            int bossID = CurShowBossID;
+            CurShowBossID = 0;
+            ShowDetail(bossID);
             RefreshItem();
         }
         if (killLog != null)

@@ -90,6 +90,43 @@ namespace Game.Tests
             Assert.True(game.Logged("nRoleID=21, ucPos=2, ucType=1}"));
         }
 
+        IEnumerable<string> GuildRules()
+        {
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_Trade";
+            yield return "frames 3";
+            yield return "show " + Trade + "/UITradeBuild";
+            yield return "click " + Trade + "/UITradeBuild/UITradeSkill/ObjSkillInfo/Btn_UpSkill";
+            yield return "show _UIRoot/UIBottomTip";
+            yield return "click " + Trade + "/UITradeBuild/UITradeSkill/PanelSkill/Item_TSkill_2";
+            yield return "frames 2";
+            yield return "click " + Trade + "/UITradeBuild/UITradeSkill/ObjSkillInfo/Btn_UpSkill";
+            yield return "show _UIRoot/UIBottomTip";
+            foreach (string command in Send("send MSGS2C_FAMILY_UPGRADESKILL skillid=4 level=1"))
+                yield return command;
+            yield return "show " + Trade + "/UITradeBuild/UITradeSkill/PanelSkill/Item_TSkill_4";
+        }
+
+        [Fact]
+        public void ASkillAtItsTopLevelOrPastTheContributionIsNotUpgradedAndAStagePastTheBarIsLeftOut()
+        {
+            Game(s => WithGuild(s).Replace("<unsignedInt>500</unsignedInt>", "<unsignedInt>100</unsignedInt>")
+                .Replace("<FamilySkills><int>1</int></FamilySkills><FamilySkillLvs><int>1</int></FamilySkillLvs>", "<FamilySkills><int>1</int><int>2</int></FamilySkills><FamilySkillLvs><int>1</int><int>2</int></FamilySkillLvs>"));
+            game.Run.Edit("TradeConfig.xml", "<Stages MaxGoal=\"100\">", "<Stages MaxGoal=\"0\">");
+            game.Run.Edit("TradeConfig.xml", "<Stage Index=\"2\"", "<Stage Index=\"5\"");
+            string output = game.Play(GuildRules);
+            string page = GameRun.Shown(output, "show " + Trade + "/UITradeBuild");
+            Assert.Equal("ProgressDegree [UISlider value=0]", GameRun.Part(page, "ProgressDegree"));
+            Assert.StartsWith("DegreeReward1 [Item_TradeVitalityReward]", GameRun.Part(page, "DegreeReward1"));
+            Assert.Equal("DegreeReward2 (hidden)", GameRun.Part(page, "DegreeReward2"));
+            string[] tips = output.Split("> show _UIRoot/UIBottomTip");
+            Assert.Contains(Text(501630), tips[1]);
+            Assert.Contains(Text(501051), tips[2]);
+            Assert.Equal("Label_Name [UILabel text=\"" + Text(100441) + "\"]", GameRun.Part(page, "Label_Name"));
+            Assert.False(game.Logged("MSGC2S_FAMILY_UPGRADESKILL"));
+            Assert.Equal("LabLv [UILabel text=\"Lv.1\"]", GameRun.Part(GameRun.Shown(output, "show " + Trade + "/UITradeBuild/UITradeSkill/PanelSkill/Item_TSkill_4"), "LabLv"));
+        }
+
         IEnumerable<string> UseInvitation()
         {
             yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_Welfare";
@@ -147,6 +184,35 @@ namespace Game.Tests
             Assert.Equal("Lab [UILabel text=\"" + Text(115404) + "\"]", GameRun.Part(report, "Lab"));
             Assert.Equal("spr_win", GameRun.Part(report, "spr_win"));
             Assert.StartsWith("UIWorldWard [UIWorldWard]", GameRun.Shown(output, "show _UIRoot/UIWorldWard").Split('\n')[1]);
+        }
+
+        const string Boss = "_UIRoot/UIWorldBOSS/ObjDetail";
+
+        IEnumerable<string> FollowBoss()
+        {
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_MyBoss";
+            foreach (string command in WaitFor("MSGC2S_BOSS_DEATHLOG {"))
+                yield return command;
+            yield return "show " + Boss + "/BtnGZ";
+            yield return "click " + Boss + "/BtnGZ";
+            foreach (string command in WaitFor("MSGC2S_SETINTREST {"))
+                yield return command;
+            foreach (string command in Send("send MSGS2C_SETINTREST ucIndex=1001 bIsinterest=1"))
+                yield return command;
+            yield return "show " + Boss + "/BtnGZ";
+        }
+
+        [Fact]
+        public void FollowingABossSendsItAndTheAnswerMarksIt()
+        {
+            string output = Game().Play(FollowBoss);
+            Assert.True(game.Logged("MSGC2S_BOSS_STATUS {") && game.Logged("ucIndex=1001}"));
+            string[] mark = output.Split("> show " + Boss + "/BtnGZ");
+            Assert.Equal("Check (hidden)", GameRun.Part(mark[1], "Check"));
+            Assert.Equal("LabGZ [UILabel text=\"" + Text(500064) + "\"]", GameRun.Part(mark[1], "LabGZ"));
+            Assert.True(game.Logged("ucIndex=1001, bIsinterest=1}"));
+            Assert.Equal("Check", GameRun.Part(mark[2], "Check"));
+            Assert.Equal("LabGZ [UILabel text=\"" + Text(500065) + "\"]", GameRun.Part(mark[2], "LabGZ"));
         }
 
         IEnumerable<string> RedPacket()
