@@ -41,7 +41,7 @@ namespace Game.Tests
                 + "<FamilyMembers><Member><roleid>21</roleid><szRoleName>dora</szRoleName><level>12</level></Member></FamilyMembers>"
                 + "<BattleRes><int>1</int></BattleRes><BattleResStates><int>2</int></BattleResStates>"
                 + "<FamilyWarTeams><Team><szName>Wolves</szName><score>90</score></Team></FamilyWarTeams>")
-                .Replace("<unsignedInt>0</unsignedInt>", "<unsignedInt>0</unsignedInt><unsignedInt>0</unsignedInt><unsignedInt>500</unsignedInt>");
+                .Replace("<Amount Type=\"EML_GOLD\">0</Amount>", "<Amount Type=\"EML_GOLD\">0</Amount><Amount Type=\"EML_FAMILYCONT\">500</Amount>");
         }
 
         IEnumerable<string> UseGuild()
@@ -110,7 +110,7 @@ namespace Game.Tests
         [Fact]
         public void ASkillAtItsTopLevelOrPastTheContributionIsNotUpgradedAndAStagePastTheBarIsLeftOut()
         {
-            Game(s => WithGuild(s).Replace("<unsignedInt>500</unsignedInt>", "<unsignedInt>100</unsignedInt>")
+            Game(s => WithGuild(s).Replace("EML_FAMILYCONT\">500", "EML_FAMILYCONT\">100")
                 .Replace("<FamilySkills><int>1</int></FamilySkills><FamilySkillLvs><int>1</int></FamilySkillLvs>", "<FamilySkills><int>1</int><int>2</int></FamilySkills><FamilySkillLvs><int>1</int><int>2</int></FamilySkillLvs>"));
             game.Run.Edit("TradeConfig.xml", "<Stages MaxGoal=\"100\">", "<Stages MaxGoal=\"0\">");
             game.Run.Edit("TradeConfig.xml", "<Stage Index=\"2\"", "<Stage Index=\"5\"");
@@ -243,11 +243,11 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A role with 1000 gold (EMoneyList 51).
+        /// A role with 1000 gold.
         /// </summary>
         static string WithGold(string servers)
         {
-            return servers.Replace("<unsignedInt>0</unsignedInt>", string.Concat(System.Linq.Enumerable.Repeat("<unsignedInt>0</unsignedInt>", 51)) + "<unsignedInt>1000</unsignedInt>");
+            return servers.Replace("<Amount Type=\"EML_GOLD\">0</Amount>", "<Amount Type=\"EML_GOLD\">1000</Amount>");
         }
 
         IEnumerable<string> BuyBack()
