@@ -65,6 +65,9 @@ namespace Game.Tests
             yield return "click " + Trade + "/UITradeWarInfo/UIAppoint/Item_TWAppM/Btn_Appoint";
             foreach (string command in WaitFor("MSGC2S_NEWFVF_APPOINT {"))
                 yield return command;
+            foreach (string command in Send("send MSGS2C_NEWFVF_APPOINT data=[{ucPos=2, nRoleID=21, szRoleName=dora}]"))
+                yield return command;
+            yield return "show " + Trade + "/UITradeWarInfo";
         }
 
         [Fact]
@@ -83,11 +86,16 @@ namespace Game.Tests
             Assert.Equal("LabLv [UILabel text=\"Lv.2\"]", GameRun.Part(raised, "LabLv"));
             Assert.True(game.Logged("nScriptIdx=1, nType=1}"));
 
-            string war = GameRun.Shown(output, "show " + Trade + "/UITradeWarInfo");
-            Assert.Equal("LabName [UILabel text=\"dora\"]", GameRun.Part(war, "LabName"));
-            Assert.Contains("LabTeam [UILabel text=\"" + Text(102152) + "\"]", war);
-            Assert.Contains("LabScore [UILabel text=\"90\"]", war);
+            string[] war = output.Split("> show " + Trade + "/UITradeWarInfo");
+            Assert.Equal("LabName [UILabel text=\"dora\"]", GameRun.Part(war[1], "LabName"));
+            Assert.Equal("Btn_CX (hidden)", GameRun.Part(war[1], "Btn_CX"));
+            Assert.Contains("LabTeam [UILabel text=\"" + Text(102152) + "\"]", war[1]);
+            Assert.Contains("LabScore [UILabel text=\"90\"]", war[1]);
             Assert.True(game.Logged("nRoleID=21, ucPos=2, ucType=1}"));
+            string[] jobs = war[2].Split("Item_TWarJob_1 ");
+            Assert.Equal("Lab_Name [UILabel text=\"" + Text(102110) + "\"]", GameRun.Part(jobs[0], "Lab_Name"));
+            Assert.Equal("Lab_Name [UILabel text=\"dora\"]", GameRun.Part(jobs[1], "Lab_Name"));
+            Assert.StartsWith("Btn_CX [UIViewButton]", GameRun.Part(war[2], "Btn_CX"));
         }
 
         IEnumerable<string> GuildRules()
@@ -200,6 +208,12 @@ namespace Game.Tests
             foreach (string command in Send("send MSGS2C_SETINTREST ucIndex=1001 bIsinterest=1"))
                 yield return command;
             yield return "show " + Boss + "/BtnGZ";
+            foreach (string command in Send("send MSGS2C_BOSS_STATUS data=[{ucIndex=1001, bIsinterest=0}, {ucIndex=1002, bIsinterest=1}]"))
+                yield return command;
+            yield return "show " + Boss;
+            foreach (string command in Send("send MSGS2C_BOSS_DEATHLOG ucIndex=1001 data=[{KillTime=3600, KilledPlayerName=bob}, {KillTime=7200, KilledPlayerName=\"carol x\"}]"))
+                yield return command;
+            yield return "show " + Boss + "/LabKillLog";
         }
 
         [Fact]
@@ -213,6 +227,37 @@ namespace Game.Tests
             Assert.True(game.Logged("ucIndex=1001, bIsinterest=1}"));
             Assert.Equal("Check", GameRun.Part(mark[2], "Check"));
             Assert.Equal("LabGZ [UILabel text=\"" + Text(500065) + "\"]", GameRun.Part(mark[2], "LabGZ"));
+
+            string status = GameRun.Shown(output, "show " + Boss);
+            Assert.Equal("Check (hidden)", GameRun.Part(status, "Check"));
+            string[] rows = status.Split("Item_WBoss_2 ");
+            Assert.Equal("ObjIsCare (hidden)", GameRun.Part(rows[0], "ObjIsCare"));
+            Assert.Equal("ObjIsCare", GameRun.Part(rows[1], "ObjIsCare"));
+            string log = GameRun.Part(GameRun.Shown(output, "show " + Boss + "/LabKillLog"), "LabKillLog");
+            Assert.Contains(string.Format(Text(500062), "bob"), log);
+            Assert.Contains(string.Format(Text(500062), "carol x"), log);
+        }
+
+        IEnumerable<string> LeaderWar()
+        {
+            foreach (string command in Send("send MSGS2C_CHANGEMAP mapid=101 mapline=0 scenetype=105"))
+                yield return command;
+            foreach (string command in Send("send MSGS2C_LEADERWAR_HURTINFO data=[{roleid=5, damageoutput_value=2000}, {roleid=6, damageoutput_value=500}] self_damageoutput_value=1000"))
+                yield return command;
+            yield return "show _UIRoot/UIBossHurt";
+        }
+
+        [Fact]
+        public void InALeaderWarSceneTheBossDamageListShows()
+        {
+            string output = Game().Play(LeaderWar);
+            string[] hurt = GameRun.Shown(output, "show _UIRoot/UIBossHurt").Split("\n  Item_BossHurt");
+            Assert.StartsWith("UIBossHurt [UIBossHurt]", hurt[0].Split('\n')[1]);
+            Assert.Equal("Label_Hurt [UILabel text=\"2000\"]", GameRun.Part(hurt[1], "Label_Hurt"));
+            Assert.Equal("Label_Hurt [UILabel text=\"500\"]", GameRun.Part(hurt[2], "Label_Hurt"));
+            Assert.Equal("Label_Hurt [UILabel text=\"\"]", GameRun.Part(hurt[3], "Label_Hurt"));
+            Assert.Equal("SprHurt [UISprite sprite= fill=0.25]", GameRun.Part(hurt[2], "SprHurt"));
+            Assert.Equal("Label_Hurt [UILabel text=\"1000\"]", GameRun.Part(hurt[0], "Label_Hurt"));
         }
 
         IEnumerable<string> RedPacket()
