@@ -69,6 +69,23 @@ public class UIManager : UnitySingleton<UIManager>
     /// </summary>
     public void Open(UI_ID_NAME id)
     {
+        // The bounty window first asks the server for its quest; the answer opens it for real
+        // (UIXuanShang.Open, RealOpen).
+        if (id == UI_ID_NAME.UIXuanShang)
+        {
+            if (UIXuanShang.TryOpen())
+                UIXuanShang.SendQuest();
+            return;
+        }
+        RealOpen(id);
+    }
+
+    /// <summary>
+    /// Opens the window now: its data is here (UIXuanShang.Open, when the server has sent the
+    /// bounty).
+    /// </summary>
+    public void RealOpen(UI_ID_NAME id)
+    {
         UIWindow window = Find(id);
         if (window != null)
         {
@@ -851,14 +868,6 @@ public class UIManager : UnitySingleton<UIManager>
         Open(UI_ID_NAME.UIGameActive);
     }
 
-    /// <summary>
-    /// Opens the window now: its data is here (UIXuanShang.Open, when the server has sent the
-    /// bounty).
-    /// </summary>
-    public void RealOpen(UI_ID_NAME id)
-    {
-        Open(id);
-    }
 
     /// <summary>
     /// Closes the window of that id given as a number (a UI_ID_NAME value).

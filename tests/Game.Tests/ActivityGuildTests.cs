@@ -260,6 +260,45 @@ namespace Game.Tests
             Assert.Equal("Label_Hurt [UILabel text=\"1000\"]", GameRun.Part(hurt[0], "Label_Hurt"));
         }
 
+        const string Bounty = "_UIRoot/UIXuanShang/g0";
+
+        IEnumerable<string> UseBounty()
+        {
+            yield return "click _UIRoot/UILeft/Quest/Panel_Quest/Grid_Quest/ItemQuest_4_3_40_4001";
+            foreach (string command in WaitFor("MSGC2S_QUERYREWARDQUESTDETAIL {"))
+                yield return command;
+            yield return "show _UIRoot/UIXuanShang";
+            foreach (string command in Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=4001 nMonsterID=910121 nDescID=910122 nStarLv=2 nRewardExp=100 nFullRewardExp=500 nRewardGold=50 nFreeFresh=1 nPayFreshType=53 nPayFreshCost=10"))
+                yield return command;
+            yield return "show " + Bounty;
+            yield return "click " + Bounty + "/btnRefresh";
+            foreach (string command in WaitFor("MSGC2S_REFRESHSTARREWARDQUEST {"))
+                yield return command;
+            foreach (string command in Send("send MSGS2C_REFRESHSTARREWARDQUEST nStarLv=4 nRewardExp=300 nFreeFresh=0 nPayFreshType=53 nPayFreshCost=10"))
+                yield return command;
+            yield return "show " + Bounty;
+            yield return "click " + Bounty + "/btnRefresh";
+            foreach (string command in ServerRun.Wait())
+                yield return command;
+            yield return "show _UIRoot/UINoGoodTIp";
+        }
+
+        [Fact]
+        public void TheBountyQuestOpensTheBountyWithItsDetailWhoseRefreshChangesTheStarsAndAPaidOneWithoutGemsIsRefused()
+        {
+            string output = Game().Play(UseBounty);
+            Assert.Null(GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIXuanShang"), "UIXuanShang"));
+            string[] detail = output.Split("> show " + Bounty);
+            Assert.Equal("lab1 [UILabel text=\"" + Text(910121) + "\"]", GameRun.Part(detail[1], "lab1"));
+            Assert.Equal("lab3 [UILabel text=\"100\"]", GameRun.Part(detail[1], "lab3"));
+            Assert.Equal("labRefresh [UILabel text=\"" + string.Format(Text(160063), 1) + "\"]", GameRun.Part(detail[1], "labRefresh"));
+            Assert.True(game.Logged("MSGC2S_REFRESHSTARREWARDQUEST {") && game.Logged("nType=0}"));
+            Assert.Equal("lab3 [UILabel text=\"300\"]", GameRun.Part(detail[2], "lab3"));
+            Assert.Equal("labRefresh [UILabel text=\"10\"]", GameRun.Part(detail[2], "labRefresh"));
+            Assert.StartsWith("UINoGoodTIp [UINoGoodTIp]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UINoGoodTIp"), "UINoGoodTIp"));
+            Assert.Equal(1, game.LoggedCount("MSGC2S_REFRESHSTARREWARDQUEST {"));
+        }
+
         IEnumerable<string> RedPacket()
         {
             foreach (string command in Send("send MSGS2C_FAMILY_REDPACKET"))

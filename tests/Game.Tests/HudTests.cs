@@ -40,7 +40,8 @@ namespace Game.Tests
                 Send("send MSGS2C_QUEST_UPDATE groupID=10 questID=1001 state=1"),
                 "show " + Quests,
                 "click " + Quests + "/ItemQuest_4_3_40_4001",
-                "frames 2",
+                game.WaitFor("MSGC2S_QUERYREWARDQUESTDETAIL {"),
+                Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=4001"),
                 "show _UIRoot/UIXuanShang"));
             string[] lists = output.Split("> show " + Quests + "\n");
             Assert.Equal(4, lists.Length);
