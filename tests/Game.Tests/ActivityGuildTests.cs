@@ -299,6 +299,41 @@ namespace Game.Tests
             Assert.Equal(1, game.LoggedCount("MSGC2S_REFRESHSTARREWARDQUEST {"));
         }
 
+        const string Events = "_UIRoot/UIRecActives";
+
+        IEnumerable<string> RechargeEvents()
+        {
+            foreach (string command in Send("send MSGS2C_PRE_CUMURECHARGE nType=0 nEndTime=4000000000 nTotalRecharge=150 Info=[{nID=1, nNeedRecharge=100, flag=0}, {nID=2, nNeedRecharge=500, flag=0}]"))
+                yield return command;
+            foreach (string command in Send("send MSGS2C_MC_RECHARGERANK_INFO nMinValue=100 nEndTime=4000000000 showList=[{rank=1, szName=bob, value=900}, {rank=2, szName=\"carol x\", value=400}]"))
+                yield return command;
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_Base/Btn_RecActive";
+            foreach (string command in WaitFor("MSGC2S_PRE_QUESTCUMURECHARGEINFO {"))
+                yield return command;
+            yield return "show " + Events;
+            yield return "click " + Events + "/Toggles/Toggle_RRank";
+            yield return "frames 2";
+            yield return "show " + Events + "/UIRecRank";
+        }
+
+        [Fact]
+        public void TheCumulativeRechargeShowsItsTabAndTiersAndTheRankingItsRows()
+        {
+            string output = Game().Play(RechargeEvents);
+            Assert.True(game.Logged("MSGC2S_PRE_QUESTCUMURECHARGEINFO {") && game.Logged("nType=0}"));
+            string events = GameRun.Shown(output, "show " + Events);
+            Assert.StartsWith("Toggle_TRecharge [UIButton]", GameRun.Part(events, "Toggle_TRecharge"));
+            Assert.Equal("Toggle_DayRecharge (hidden)", GameRun.Part(events, "Toggle_DayRecharge"));
+            string[] tiers = events.Split("Item_Recharge");
+            Assert.Equal("Lab_Progress [UILabel text=\"100/100\"]", GameRun.Part(tiers[1], "Lab_Progress"));
+            Assert.StartsWith("Btn_Get", GameRun.Part(tiers[1], "Btn_Get"));
+            Assert.Equal("Lab_Progress [UILabel text=\"150/500\"]", GameRun.Part(tiers[2], "Lab_Progress"));
+            Assert.Equal("Btn_Get (hidden)", GameRun.Part(tiers[2], "Btn_Get"));
+            string[] rows = GameRun.Shown(output, "show " + Events + "/UIRecRank").Split("Item_Recharge");
+            Assert.Equal("Lab_Name [UILabel text=\"bob\"]", GameRun.Part(rows[1], "Lab_Name"));
+            Assert.Equal("Lab_Name [UILabel text=\"carol x\"]", GameRun.Part(rows[2], "Lab_Name"));
+        }
+
         IEnumerable<string> RedPacket()
         {
             foreach (string command in Send("send MSGS2C_FAMILY_REDPACKET"))
