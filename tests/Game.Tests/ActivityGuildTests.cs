@@ -334,6 +334,42 @@ namespace Game.Tests
             Assert.Equal("Lab_Name [UILabel text=\"carol x\"]", GameRun.Part(rows[2], "Lab_Name"));
         }
 
+        const string Rank = "_UIRoot/UIRank";
+
+        IEnumerable<string> UseRanks()
+        {
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_Rank";
+            foreach (string command in WaitFor("RelationUserListCmd {"))
+                yield return command;
+            foreach (string command in Send("send RelationUserListCmd nType=1 rank=0 num=2 data=[{rank=1, roleid=5, szName=bob, level=30}, {rank=2, roleid=6, szName=dora, level=20}]"))
+                yield return command;
+            yield return "click " + Rank + "/Panel/Wrap/Item_Player1";
+            yield return "show " + Rank + "/FunctionBtn";
+            yield return "click " + Rank + "/FunctionBtn/Btn_See";
+            yield return "show _UIRoot/UIOtherInfo";
+            yield return "click " + Rank + "/ObjTitle/Btn_Title";
+            yield return "show _UIRoot/UIMessageTip";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            foreach (string command in Send("send MSGS2C_MISC_RANKTITLEINFO num=2 data=[{}, {}]"))
+                yield return command;
+            yield return "click " + Rank + "/ObjTitle/Btn_Title";
+            yield return "frames 2";
+            yield return "show " + Rank + "/UITitle";
+        }
+
+        [Fact]
+        public void ARankRowsButtonsActOnItsPlayerAndTheRankTitlesShowOnceSent()
+        {
+            string output = Game().Play(UseRanks);
+            Assert.StartsWith("FunctionBtn", GameRun.Part(GameRun.Shown(output, "show " + Rank + "/FunctionBtn"), "FunctionBtn"));
+            Assert.DoesNotContain("(hidden)", GameRun.Part(GameRun.Shown(output, "show " + Rank + "/FunctionBtn"), "FunctionBtn"));
+            Assert.StartsWith("UIOtherInfo [UIOtherInfo]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIOtherInfo"), "UIOtherInfo"));
+            Assert.Contains(Text(150825), GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIMessageTip"), "Content"));
+            string titles = GameRun.Shown(output, "show " + Rank + "/UITitle");
+            Assert.Equal("Lab_Name [UILabel text=\"" + Text(150826) + "\"]", GameRun.Part(titles.Split("Item_Title1")[0], "Lab_Name"));
+            Assert.Equal("Lab_Name [UILabel text=\"" + Text(150828) + "\"]", GameRun.Part(titles.Split("Item_Title1")[1], "Lab_Name"));
+        }
+
         IEnumerable<string> RedPacket()
         {
             foreach (string command in Send("send MSGS2C_FAMILY_REDPACKET"))
