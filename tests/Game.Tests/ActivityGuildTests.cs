@@ -135,6 +135,48 @@ namespace Game.Tests
             Assert.Equal("LabLv [UILabel text=\"Lv.1\"]", GameRun.Part(GameRun.Shown(output, "show " + Trade + "/UITradeBuild/UITradeSkill/PanelSkill/Item_TSkill_4"), "LabLv"));
         }
 
+        IEnumerable<string> GoalWays()
+        {
+            const string Goals = Trade + "/UITradeBuild/UITradeTarget/PanelAcitve";
+            for (int i = 0; i < 2; i++)
+            {
+                yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+                yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_Trade";
+                yield return "click " + Goals + "/Item_TradeTarget_3/Btn_Go";
+                yield return "frames 2";
+                yield return "show _UIRoot/UIActiveUnchard";
+                yield return "click _UIRoot/UIActiveUnchard/Btn_Close";
+            }
+            yield return "show _UIRoot/UITrade";
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_Trade";
+            yield return "click " + Goals + "/Item_TradeTarget_1/Btn_Go";
+            yield return "click _UIRoot/UIGameCurrency/Btn_Close";
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_Trade";
+            yield return "click " + Goals + "/Item_TradeTarget_1/Btn_Go";
+            yield return "frames 2";
+            yield return "show _UIRoot/UIGameCurrency";
+            yield return "click _UIRoot/UIGameCurrency/Panel/Grid/Item_Currency_002/Btn_Go";
+            yield return "frames 2";
+            yield return "show _UIRoot/UIGameActive";
+        }
+
+        [Fact]
+        public void TheGuildGoalsWaysOpenTheSecretRealmsAndTheCurrenciesWhoseRowsDoNotPileUp()
+        {
+            string output = Game(WithGuild).Play(GoalWays);
+            string realms = GameRun.Shown(output, "show _UIRoot/UIActiveUnchard");
+            Assert.StartsWith("UIActiveUnchard [UIActiveUnchar]", realms.Split('\n')[1]);
+            Assert.Equal(2, realms.Split("[Item_ActiveUnChar]").Length - 1);
+            Assert.Contains("Lab_Name [UILabel text=\"" + Text(541712) + "\"]", realms);
+            Assert.Equal("UITrade (hidden)", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UITrade"), "UITrade"));
+            string currencies = GameRun.Shown(output, "show _UIRoot/UIGameCurrency");
+            Assert.Equal(3, currencies.Split("[Item_GCurrency]").Length - 1);
+            Assert.Equal("Lab_Num [UILabel text=\"0\"]", GameRun.Part(currencies, "Lab_Num"));
+            Assert.StartsWith("UIGameActive [UIGameActive]", GameRun.Shown(output, "show _UIRoot/UIGameActive").Split('\n')[1]);
+        }
+
         IEnumerable<string> UseInvitation()
         {
             yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_Welfare";
