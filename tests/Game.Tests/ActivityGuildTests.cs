@@ -215,6 +215,29 @@ namespace Game.Tests
             Assert.Equal("btn_Get (hidden)", GameRun.Part(rewards[2], "btn_Get"));
         }
 
+        IEnumerable<string> InvitationRefusals()
+        {
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_Welfare";
+            yield return "click _UIRoot/UIWelfare/UIInvitation/Btn_Get";
+            yield return "show _UIRoot/UIMessageTip";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            yield return "type _UIRoot/UIWelfare/UIInvitation/Input 777";
+            yield return "click _UIRoot/UIWelfare/UIInvitation/Btn_Use";
+            yield return "show _UIRoot/UIMessageTip";
+            foreach (string command in ServerRun.Wait())
+                yield return command;
+        }
+
+        [Fact]
+        public void TheInvitationRefusesTheBindRewardBeforeABindAndTheOwnCode()
+        {
+            string output = Game(s => s.Replace("<InviteCode>0</InviteCode>", "<InviteCode>777</InviteCode>")).Play(InvitationRefusals);
+            string[] tips = output.Split("> show _UIRoot/UIMessageTip");
+            Assert.Contains(Text(180279), GameRun.Part(tips[1], "Content"));
+            Assert.Contains(Text(180276), GameRun.Part(tips[2], "Content"));
+            Assert.False(game.Logged("MSGC2S_NRELATION_BEINVITEREWARD") || game.Logged("MSGC2S_NRELATION_INVITEBIND"));
+        }
+
         IEnumerable<string> WorldWar()
         {
             foreach (string command in Send("send MSGS2C_MISC_ENTERWORLDWAR clanValue=4550 allianceValue=0"))
