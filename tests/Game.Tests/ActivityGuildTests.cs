@@ -244,6 +244,10 @@ namespace Game.Tests
                 yield return command;
             yield return "show _UIRoot/UIWorldWarReport";
             yield return "show _UIRoot/UIWorldWard";
+            yield return "click _UIRoot/UIWorldWard/Btn_Join";
+            foreach (string command in WaitFor("MSGC2S_MISC_CHUANSONG {"))
+                yield return command;
+            yield return "show _UIRoot";
         }
 
         [Fact]
@@ -257,6 +261,8 @@ namespace Game.Tests
             Assert.Equal("Lab [UILabel text=\"" + Text(115404) + "\"]", GameRun.Part(report, "Lab"));
             Assert.Equal("spr_win", GameRun.Part(report, "spr_win"));
             Assert.StartsWith("UIWorldWard [UIWorldWard]", GameRun.Shown(output, "show _UIRoot/UIWorldWard").Split('\n')[1]);
+            Assert.True(game.Logged("type=3}"));
+            Assert.Null(GameRun.Part(GameRun.Shown(output, "show _UIRoot"), "UIWorldWard"));
         }
 
         const string Boss = "_UIRoot/UIWorldBOSS/ObjDetail";
