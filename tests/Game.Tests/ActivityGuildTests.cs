@@ -59,6 +59,9 @@ namespace Game.Tests
             yield return "click " + Trade + "/UITradeBuild/UITradeTarget/DegreeReward1";
             foreach (string command in WaitFor("MSGC2S_FAMILY_VITALITYREWARD {"))
                 yield return command;
+            foreach (string command in Send("send MSGS2C_FAMILY_VITALITYREWARD nScriptIdx=1 state=1"))
+                yield return command;
+            yield return "show " + Trade + "/UITradeBuild/UITradeTarget/DegreeReward1";
             yield return "click " + Trade + "/Buttons/Btn_TradeWar";
             yield return "click " + Trade + "/UITradeWarInfo/Jobs/Item_TWarJob_1";
             yield return "show " + Trade + "/UITradeWarInfo";
@@ -85,6 +88,10 @@ namespace Game.Tests
             Assert.Equal("LabInfo [UILabel text=\"" + Text(501641) + "  LV.2\"]", GameRun.Part(raised, "LabInfo"));
             Assert.Equal("LabLv [UILabel text=\"Lv.2\"]", GameRun.Part(raised, "LabLv"));
             Assert.True(game.Logged("nScriptIdx=1, nType=1}"));
+            string stage = GameRun.Shown(output, "show " + Trade + "/UITradeBuild/UITradeTarget/DegreeReward1");
+            Assert.Equal("sprCanGet", GameRun.Part(page, "sprCanGet"));
+            Assert.Equal("sprCanGet (hidden)", GameRun.Part(stage, "sprCanGet"));
+            Assert.Equal("_lab", GameRun.Part(stage, "_lab"));
 
             string[] war = output.Split("> show " + Trade + "/UITradeWarInfo");
             Assert.Equal("LabName [UILabel text=\"dora\"]", GameRun.Part(war[1], "LabName"));
@@ -188,6 +195,12 @@ namespace Game.Tests
             foreach (string command in Send("send MSGS2C_NRELATION_INVITEBIND nInviteCode=4242"))
                 yield return command;
             yield return "show _UIRoot/UIWelfare";
+            yield return "click _UIRoot/UIWelfare/UIInvitation/Btn_Get";
+            foreach (string command in WaitFor("MSGC2S_NRELATION_BEINVITEREWARD {"))
+                yield return command;
+            foreach (string command in Send("send MSGS2C_NRELATION_BEINVITEREWARD"))
+                yield return command;
+            yield return "show _UIRoot/UIWelfare";
             yield return "click _UIRoot/UIWelfare/UIInvitation/Btn_Reward";
             yield return "click _UIRoot/UIInvitationReward/Grid/Item_InvitationReward/btn_Get";
             foreach (string command in WaitFor("MSGC2S_NRELATION_INVITEREWARD {"))
@@ -207,6 +220,7 @@ namespace Game.Tests
             Assert.Equal("shansuo (hidden)", GameRun.Part(page[1], "shansuo"));
             Assert.True(game.Logged("nInviteCode=4242}"));
             Assert.Equal("shansuo", GameRun.Part(page[2], "shansuo"));
+            Assert.Equal("shansuo (hidden)", GameRun.Part(page[3], "shansuo"));
 
             string[] rewards = output.Split("> show _UIRoot/UIInvitationReward");
             Assert.Equal("sprIsGet (hidden)", GameRun.Part(rewards[1], "sprIsGet"));
