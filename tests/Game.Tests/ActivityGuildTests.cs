@@ -30,8 +30,8 @@ namespace Game.Tests
 
         /// <summary>
         /// A role in guild 7 as its leader, with 500 guild contribution, skill 1 at level 1, 40
-        /// activity points with stage 1 to claim, one member, stronghold 1 held by the blue side
-        /// and one war team.
+        /// activity points with stage 1 to claim, one member, stronghold 1 held by the blue side,
+        /// one fighter and one war team.
         /// </summary>
         static string WithGuild(string servers)
         {
@@ -40,6 +40,7 @@ namespace Game.Tests
                 + "<FamilyVitality>40</FamilyVitality><FamilyStages><int>1</int></FamilyStages><FamilyStageStates><int>0</int></FamilyStageStates>"
                 + "<FamilyMembers><Member><roleid>21</roleid><szRoleName>dora</szRoleName><level>12</level></Member></FamilyMembers>"
                 + "<BattleRes><int>1</int></BattleRes><BattleResStates><int>2</int></BattleResStates>"
+                + "<FamilyBattle><Fighter><rank>1</rank><szName>eve</szName><kills>3</kills></Fighter></FamilyBattle>"
                 + "<FamilyWarTeams><Team><szName>Wolves</szName><score>90</score></Team></FamilyWarTeams>")
                 .Replace("<Amount Type=\"EML_GOLD\">0</Amount>", "<Amount Type=\"EML_GOLD\">0</Amount><Amount Type=\"EML_FAMILYCONT\">500</Amount>");
         }
@@ -98,6 +99,7 @@ namespace Game.Tests
             Assert.Equal("Btn_CX (hidden)", GameRun.Part(war[1], "Btn_CX"));
             Assert.Contains("LabTeam [UILabel text=\"" + Text(102152) + "\"]", war[1]);
             Assert.Contains("LabScore [UILabel text=\"90\"]", war[1]);
+            Assert.Equal("Lab_Kill [UILabel text=\"3\"]", GameRun.Part(war[1], "Lab_Kill"));
             Assert.True(game.Logged("nRoleID=21, ucPos=2, ucType=1}"));
             string[] jobs = war[2].Split("Item_TWarJob_1 ");
             Assert.Equal("Lab_Name [UILabel text=\"" + Text(102110) + "\"]", GameRun.Part(jobs[0], "Lab_Name"));
