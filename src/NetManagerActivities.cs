@@ -1,5 +1,4 @@
 using Google.ProtocolBuffers;
-using UnityEngine;
 
 /// <summary>
 /// The handlers of the activities' and the trade's (guild's) answers: each sets the state its
