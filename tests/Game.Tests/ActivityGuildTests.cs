@@ -355,7 +355,7 @@ namespace Game.Tests
             foreach (string command in WaitFor("MSGC2S_QUERYREWARDQUESTDETAIL {"))
                 yield return command;
             yield return "show _UIRoot/UIXuanShang";
-            foreach (string command in Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=4001 nMonsterID=910121 nDescID=910122 nStarLv=2 nRewardExp=100 nFullRewardExp=500 nRewardGold=50 nFreeFresh=1 nPayFreshType=53 nPayFreshCost=10"))
+            foreach (string command in Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=4001 nMonsterID=1010121 nDescID=1010122 nStarLv=2 nRewardExp=100 nFullRewardExp=500 nRewardGold=50 nFreeFresh=1 nPayFreshType=53 nPayFreshCost=10"))
                 yield return command;
             yield return "show " + Bounty;
             yield return "click " + Bounty + "/btnRefresh";
@@ -376,7 +376,7 @@ namespace Game.Tests
             string output = Game().Play(UseBounty);
             Assert.Null(GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIXuanShang"), "UIXuanShang"));
             string[] detail = output.Split("> show " + Bounty);
-            Assert.Equal("lab1 [UILabel text=\"" + Text(910121) + "\"]", GameRun.Part(detail[1], "lab1"));
+            Assert.Equal("lab1 [UILabel text=\"" + Text(1010121) + "\"]", GameRun.Part(detail[1], "lab1"));
             Assert.Equal("lab3 [UILabel text=\"100\"]", GameRun.Part(detail[1], "lab3"));
             Assert.Equal("labRefresh [UILabel text=\"" + string.Format(Text(160063), 1) + "\"]", GameRun.Part(detail[1], "labRefresh"));
             Assert.True(game.Logged("MSGC2S_REFRESHSTARREWARDQUEST {") && game.Logged("nType=0}"));
