@@ -620,6 +620,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         StartCoroutine(LoadTable<TotemCon>("totem", OnLoadTotem));
         StartCoroutine(LoadTable<LotteryConfig>("lottery", OnLoadLottery));
         StartCoroutine(LoadTable<MedalConfig>("medal", OnLoadMedal));
+        StartCoroutine(LoadTable<MonsterConfig>("monster", OnLoadMonster));
         StartCoroutine(LoadTable<RideConfig>("ride", OnLoadRide));
         StartCoroutine(LoadTable<NoGoodPriceConfig>("nogoodprice", OnLoadNoGoodPrice));
         StartCoroutine(LoadTable<XMLWingRefine>("wingrefine", OnLoadWingRefine));
@@ -954,6 +955,13 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     /// </summary>
     public Dictionary<string, MonsterBase> monsters = new Dictionary<string, MonsterBase>();
     public Dictionary<int, List<MonsterDistribute>> MonsterDistributeInfo = new Dictionary<int, List<MonsterDistribute>>();
+
+    void OnLoadMonster(UnityEngine.Object asset)
+    {
+        MonsterConfig config = asset as MonsterConfig;
+        for (int i = 0; i < config.monsters.Count; i++)
+            monsters[config.monsters[i].OrgName] = config.monsters[i];
+    }
 
     /// <summary>
     /// The monster of that original name; null when the table has none.

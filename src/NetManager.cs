@@ -333,6 +333,14 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             ShowLoginResult((int)ELoginResult.NoRole);
             return;
         }
+        if (LoginInfo.RoleList[0].ChangeName == 1)
+        {
+            UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+            UIReName.openType = ReNameType.PlayerName;
+            UIReName.checkID = LoginInfo.RoleList[0].CharID;
+            UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIReName);
+            return;
+        }
         SelectUserCmd select = new SelectUserCmd();
         select.CharID = LoginInfo.RoleList[0].CharID;
         gameNet.Send(MySerializer.Serialize(select));

@@ -1,5 +1,6 @@
 /// <summary>
-/// A role of the account as the role choice lists it: its id, name and when it was made.
+/// A role of the account as the role choice lists it: its id, name, when it was made and whether
+/// its name must change.
 /// </summary>
 public class SelectUserInfo
 {
@@ -12,4 +13,10 @@ public class SelectUserInfo
     /// </summary>
     [MemberAttribute(2)]
     public uint Createtime;
+    /// <summary>
+    /// 1 when the role's name must change before it enters the game: the role list opens the
+    /// rename window (UIReName), whose SelectChangeName the server answers by entering.
+    /// </summary>
+    [MemberAttribute(3)]
+    public byte ChangeName;
 }

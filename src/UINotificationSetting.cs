@@ -1,18 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// The settings window's notification page (UISysSetting page 3). Its controls are not in this
-/// build: showing and hiding the page is all it does.
+/// The settings window's page 3 (UISysSetting, its tab Btn_Social): the social settings
+/// (UISocialSetting, on the same page) show and hide with it.
 /// </summary>
 public class UINotificationSetting : MonoBehaviour
 {
     public void Show()
     {
         gameObject.SetActive(true);
+        GetComponent<UISocialSetting>().Show();
     }
 
     public void Hide()
     {
-        gameObject.SetActive(false);
+        GetComponent<UISocialSetting>().Hide();
     }
 }

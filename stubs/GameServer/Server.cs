@@ -224,6 +224,9 @@ namespace GameServer
                     case SelectUserCmd.CMD:
                         OnSelectUser(c, MySerializer.Deserialize<SelectUserCmd>(cmd.body));
                         break;
+                    case SelectChangeName.CMD:
+                        OnChangeName(c, MySerializer.Deserialize<SelectChangeName>(cmd.body));
+                        break;
                 }
             }
         }
@@ -340,8 +343,24 @@ namespace GameServer
                 log("role " + role.CharID + " \"" + role.Name + "\" made on server " + c.Zone);
             }
             answer.data = account.Roles.Where(r => r.Zone == c.Zone)
-                .Select(r => new SelectUserInfo { CharID = r.CharID, CharName = r.Name, Createtime = r.CreateTime }).ToArray();
+                .Select(r => new SelectUserInfo { CharID = r.CharID, CharName = r.Name, Createtime = r.CreateTime, ChangeName = r.ChangeName }).ToArray();
             Send(c, answer);
+        }
+
+        /// <summary>
+        /// A role whose name must change takes the new name and enters the game.
+        /// </summary>
+        void OnChangeName(Connection c, SelectChangeName msg)
+        {
+            Account account = accounts.Find(c.Accid);
+            RoleData role = account == null ? null : account.Roles.FirstOrDefault(r => r.Zone == c.Zone && r.CharID == msg.id);
+            if (role != null)
+            {
+                role.Name = msg.name;
+                role.ChangeName = 0;
+                log("role " + role.CharID + " renamed \"" + role.Name + "\"");
+            }
+            OnSelectUser(c, new SelectUserCmd { CharID = msg.id });
         }
 
         void OnSelectUser(Connection c, SelectUserCmd msg)

@@ -25,16 +25,24 @@ namespace Game.Tests
         /// </summary>
         IEnumerable<string> Send(string command) => game.Send("send " + command);
 
+        readonly List<KeyValuePair<string, string>> edits = new List<KeyValuePair<string, string>>();
+
         /// <summary>
-        /// Starts the run again with the new role's state in servers.xml changed.
+        /// Starts the run again with the new role's state in servers.xml changed, after the
+        /// changes made before.
         /// </summary>
         void Configure(string from, string to)
         {
+            edits.Add(new KeyValuePair<string, string>(from, to));
             game.Dispose();
             game = new ServerRun(text =>
             {
-                Assert.Contains(from, text);
-                return text.Replace(from, to);
+                foreach (KeyValuePair<string, string> edit in edits)
+                {
+                    Assert.Contains(edit.Key, text);
+                    text = text.Replace(edit.Key, edit.Value);
+                }
+                return text;
             });
         }
 
@@ -186,6 +194,137 @@ namespace Game.Tests
             // answers; none after it stops.
             Assert.Equal(4, game.LoggedCount("MSGC2S_RIDES_LEVELUP"));
             Assert.Equal("Btn_AutoRide [UIButton]", Part(output, "show " + Ride + "/RideUp", "Btn_AutoRide"));
+        }
+    
+        const string ReName = "_UIRoot/UIReName";
+
+        /// <summary>
+        /// The way in up to the role list, then the rename window's name: empty, forbidden, new.
+        /// </summary>
+        IEnumerable<string> Rename()
+        {
+            foreach (string command in game.RegisterScript("carol3", "pw", "pw"))
+                yield return command;
+            foreach (string command in game.WaitFor("ServerListCmd"))
+                yield return command;
+            yield return "click " + ServerRun.Servers + "/Panel_MaxServer/Grid/MaxServer1";
+            yield return "click " + ServerRun.Servers + "/Panel_MinServer/Grid/MinServer1";
+            yield return "click " + ServerRun.Servers + "/BtnEnter";
+            foreach (string command in game.WaitFor("SelectUserInfoListCmd"))
+                yield return command;
+            yield return "show " + ReName;
+            yield return "click " + ReName + "/Btn_OK";
+            yield return "frames 3";
+            yield return "show _UIRoot/UIMessageTip";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            yield return "type " + ReName + "/Input admin";
+            yield return "click " + ReName + "/Btn_OK";
+            yield return "frames 3";
+            yield return "show _UIRoot/UIMessageTip/Content";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            yield return "type " + ReName + "/Input Dora";
+            yield return "click " + ReName + "/Btn_OK";
+            foreach (string command in game.WaitFor("EnterGameCmd"))
+                yield return command;
+            yield return "frames 30";
+            yield return "show _UIRoot";
+        }
+
+        [Fact]
+        public void RenameIsAskedByTheRoleListRefusedWhenEmptyOrForbiddenAndEntersWithTheNewName()
+        {
+            Configure("<Vitality>0</Vitality>", "<Vitality>0</Vitality><ChangeName>1</ChangeName>");
+            string output = game.Run.Play(Rename());
+            Assert.Equal("Lab_Tip [UILabel text=\"" + game.Text(150855) + "\"]", Part(output, "show " + ReName, "Lab_Tip"));
+            Assert.False(game.Logged("SelectUserCmd"));
+            Assert.Equal("Content [UILabel text=\"" + game.Text(100015) + "\"]", Part(output, "show _UIRoot/UIMessageTip", "Content"));
+            Assert.Equal("Content [UILabel text=\"" + game.Text(100016) + "\"]", Part(output, "show _UIRoot/UIMessageTip/Content", "Content"));
+            Assert.Equal(1, game.LoggedCount("SelectChangeName"));
+            Assert.True(game.Logged("name=\"Dora\""));
+            string hud = GameRun.Shown(output, "show _UIRoot");
+            Assert.StartsWith("UITopLeft [UITopLeft_New]", GameRun.Part(hud, "UITopLeft"));
+            Assert.True(game.Logged("EnterGameCmd {") && game.Logged("name=\"Dora\", level="));
+        }
+    
+        const string Social = "_UIRoot/UISystemSetting/UIPersonalTailor";
+
+        IEnumerable<string> SocialSettings()
+        {
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "frames 10";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_System";
+            yield return "frames 3";
+            yield return "click _UIRoot/UISystemSetting/Toggles/Btn_Social";
+            yield return "frames 3";
+            yield return "show " + Social;
+            yield return "click " + Social + "/Check_BanFriend";
+            yield return "click " + Social + "/Check_AutoAcceptFriend";
+            foreach (string command in game.WaitFor("MSGC2S_NRELATION_FRIEND_APPLYALLOWED"))
+                yield return command;
+            foreach (string command in Send("MSGS2C_NRELATION_FRIEND_APPLYALLOWED bNeedCensor=0"))
+                yield return command;
+            yield return "show " + Social + "/Check_AutoAcceptFriend";
+        }
+
+        [Fact]
+        public void TheSocialTabShowsTheSocialTogglesWhichSendTheirSetKeysAndTheServersAnswerShows()
+        {
+            string output = game.Play(SocialSettings);
+            Assert.Equal("Check_BanFriend [UIToggle value=False]", Part(output, "show " + Social, "Check_BanFriend"));
+            Assert.True(game.Logged("MSGC2S_SETKEY {cmd=1067, msgtype=0, key=9, value=1}"));
+            Assert.Equal("Check_AutoAcceptFriend [UIToggle value=False]", Part(output, "show " + Social + "/Check_AutoAcceptFriend", "Check_AutoAcceptFriend"));
+        }
+
+        IEnumerable<string> KilledByAMonster()
+        {
+            foreach (string command in Send("MSGS2C_RELIVE_INFO nKillerType=2 nKillerID=1001 ucCanNowRelive=1"))
+                yield return command;
+            yield return "show _UIRoot/UIReborn/Lab_Name";
+        }
+
+        [Fact]
+        public void ReviveShowsTheNameOfTheMonsterThatKilled()
+        {
+            string output = game.Play(KilledByAMonster);
+            Assert.Equal("Lab_Name [UILabel text=\"[ff0000]Snow Vulture[-]\"]", Part(output, "show _UIRoot/UIReborn/Lab_Name", "Lab_Name"));
+        }
+
+        const string Wing = "_UIRoot/UIWIngSystem";
+
+        IEnumerable<string> WingRefine()
+        {
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "frames 10";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_WingSystem";
+            yield return "frames 3";
+            yield return "click " + Wing + "/Toggles/ToggleRefine";
+            yield return "frames 3";
+            yield return "show " + Wing + "/UIWingUP/LabPro";
+            yield return "click " + Wing + "/UIWingUP/Btn_Refine";
+            foreach (string command in game.WaitFor("MSGC2S_WING_EVOLUTION"))
+                yield return command;
+            foreach (string command in Send("MSGS2C_WING_EVOLUTION nResult=1 nHP=1200 nRaiseRate=2000"))
+                yield return command;
+            yield return "show " + Wing + "/UIWingUP";
+            yield return "click " + Wing + "/Btn_Close";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_WingSystem";
+            yield return "frames 3";
+            yield return "show " + Wing;
+        }
+
+        [Fact]
+        public void WingRefineAnswerShowsTheNewValuesAndTheWindowReopensOnOneTab()
+        {
+            Configure("<Vitality>0</Vitality>", "<Vitality>0</Vitality><Equipment><Item><Pos>11</Pos><ID>9</ID><OrgName>wing_01</OrgName>"
+                + "<Addon Type=\"6\" Value=\"500\" /><Addon Type=\"8\" Value=\"1000\" /></Item></Equipment>");
+            Bag("wing_feather", 20);
+            string output = game.Play(WingRefine);
+            Assert.Contains("HP: 500 (a refine gives 500-1500)", Part(output, "show " + Wing + "/UIWingUP/LabPro", "LabPro"));
+            Assert.True(game.Logged("MSGC2S_WING_EVOLUTION {cmd=1066, msgtype=0, nWingID=9}"));
+            Assert.Contains("HP: 1200 (a refine gives 1500-3000)\\nRaise rate: 20% (", GameRun.Part(GameRun.Shown(output, "show " + Wing + "/UIWingUP"), "LabPro"));
+            string again = GameRun.Shown(output, "show " + Wing);
+            Assert.Equal("UIWingUP (hidden)", GameRun.Part(again, "UIWingUP"));
+            Assert.StartsWith("UIWingMake [UIWingMake]", GameRun.Part(again, "UIWingMake"));
         }
     }
 }
