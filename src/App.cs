@@ -163,7 +163,7 @@ public class App : UnitySingleton<App>, IManager
         manager.AddComponent<PoolManager>();
         manager.AddComponent<NetManager>();
         manager.AddComponent<TradeManager>();
-        manager.AddComponent<NotificationManager>();
+        manager.AddComponent<NotificationManager>().Init();
         manager.AddComponent<EffectManager>();
         manager.AddComponent<MyScriptController>();
         manager.AddComponent<GoodsManager>();
@@ -368,6 +368,7 @@ public class BaseData
                     }
                     SDKManager.channelID = config.ChannelID;
                     SDKManager.TokenURL = config.TokenURL;
+                    SDKManager.webUrl = config.GMURL;
                     SDKManager.gm_cid = config.TT_cid;
                     SDKManager.uwid = config.TT_uwid;
 

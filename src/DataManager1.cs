@@ -23,7 +23,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     public Dictionary<int, string> LanguageData = new Dictionary<int, string>();
 
     /// <summary>
-    /// The products that can be bought; empty until a recharge table is loaded.
+    /// The products that can be bought; empty until the recharge table is loaded.
     /// </summary>
     public RechargeConfig rechargeConfig = new RechargeConfig();
 
@@ -290,12 +290,42 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     public Dictionary<int, SkillOne> mianPlayerSkillIndex = new Dictionary<int, SkillOne>();
 
     /// <summary>
-    /// The skill of that id in the skill table; null when it has none. The skill table is not in
-    /// this build, so there is none.
+    /// The skill table, by skill id; empty until it is loaded.
+    /// </summary>
+    Dictionary<int, SkillOne> skillTable = new Dictionary<int, SkillOne>();
+
+    void OnLoadSkill(UnityEngine.Object asset)
+    {
+        SkillConfig config = asset as SkillConfig;
+        if (config == null)
+            return;
+        skillTable.Clear();
+        for (int i = 0; i < config.skills.Count; i++)
+            skillTable[config.skills[i].ID] = config.skills[i];
+    }
+
+    /// <summary>
+    /// The skill of that id in the skill table; null when it has none.
     /// </summary>
     public SkillOne GetSkillByID(int skillID)
     {
-        return null;
+        SkillOne skill;
+        skillTable.TryGetValue(skillID, out skill);
+        return skill;
+    }
+
+    /// <summary>
+    /// The skills the main player has learned (the enter-game data): their skill table rows.
+    /// </summary>
+    public void SetPlayerSkills(uint[] skills)
+    {
+        mianPlayerSkillIndex.Clear();
+        for (int i = 0; skills != null && i < skills.Length; i++)
+        {
+            SkillOne skill = GetSkillByID((int)skills[i]);
+            if (skill != null)
+                mianPlayerSkillIndex[skill.ID] = skill;
+        }
     }
 
     /// <summary>
@@ -610,6 +640,9 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         if (this != Instance)
             return;
         StartCoroutine(LoadTable<GoodsConfig>("goods", UnitySingleton<GoodsManager>.Instance.OnLoadGoods));
+        StartCoroutine(LoadTable<QuestConfig>("quest", UnitySingleton<QuestManager>.Instance.OnLoadQuest));
+        StartCoroutine(LoadTable<MapConfig>("map", UnitySingleton<SceneManager>.Instance.OnLoadMap));
+        StartCoroutine(LoadTable<SkillConfig>("skill", OnLoadSkill));
         StartCoroutine(LoadTable<XMLCompose>("compose", OnLoadCompose));
         StartCoroutine(LoadTable<GoodSpolish>("recast", OnGoodRecastRead));
         StartCoroutine(LoadTable<BuildingConfig>("building", OnLoadBuildingXml));
@@ -632,6 +665,8 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         StartCoroutine(LoadTable<NewFunctionConfig>("newfunction", OnLoadNewFunction));
         StartCoroutine(LoadTable<LegendConfig>("legend", OnLoadLegend));
         StartCoroutine(LoadTable<LinkConfig>("link", OnLoadLink));
+        StartCoroutine(LoadTable<RechargeConfig>("recharge", table => rechargeConfig = (RechargeConfig)table));
+        StartCoroutine(LoadTable<NotificationConfig>("notification", UnitySingleton<NotificationManager>.Instance.OnReadNotificationConfig));
     }
 
     /// <summary>
@@ -928,9 +963,11 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
 
     #region 仓库
     /// <summary>
-    /// The storage's slots and the goods in it, in slot order; the temple storage's goods.
+    /// The storage's slots and the goods in it, in slot order; the temple storage's slots and
+    /// goods.
     /// </summary>
     public int MaxStorageNum;
+    public int MaxTemStorageNum;
     public List<Goods> DepotGoods = new List<Goods>();
     public List<Goods> templeStorageGoods = new List<Goods>();
 
@@ -1845,11 +1882,29 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     }
 
     #region 好友邀请
+    InvitationConfig _invitationConfig;
+
     /// <summary>
     /// The invitation table: the level up to which a code can be bound, the script value of the
-    /// bind reward and the targets. The table is not in this build, so it is empty.
+    /// bind reward and the targets, from StreamingAssets/InvitationConfig.xml, read on first use.
     /// </summary>
-    public InvitationConfig invitationConfig = ScriptableObject.CreateInstance<InvitationConfig>();
+    public InvitationConfig invitationConfig
+    {
+        get
+        {
+            if (_invitationConfig == null)
+            {
+                _invitationConfig = MyXML.LoadXml<InvitationConfig>(Application.streamingAssetsPath + "/InvitationConfig.xml", true);
+                if (_invitationConfig == null)
+                {
+                    if (LOG.LogError)
+                        Debug.LogError("invitation table missing");
+                    _invitationConfig = ScriptableObject.CreateInstance<InvitationConfig>();
+                }
+            }
+            return _invitationConfig;
+        }
+    }
 
     /// <summary>
     /// The player's own invite code, and the code of the inviter the player is bound to (0 for
@@ -1864,6 +1919,24 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     /// </summary>
     public Dictionary<int, int> invitationValues = new Dictionary<int, int>();
     public Dictionary<int, int> invitationRewards = new Dictionary<int, int>();
+
+    /// <summary>
+    /// Takes the player's invitation state as the enter-game message tells it: the codes, and for
+    /// each target (invitetargets[i], type &lt;&lt; 16 | idx) its progress and whether its reward
+    /// was taken.
+    /// </summary>
+    public void SetInvitation(EnterGameCmd msg)
+    {
+        selfInviteCode = msg.invitecode;
+        bindInviteCode = msg.bindinvitecode;
+        invitationValues.Clear();
+        invitationRewards.Clear();
+        for (int i = 0; i < msg.invitetargets.Length && i < msg.invitevalues.Length && i < msg.invitetaken.Length; i++)
+        {
+            invitationValues[msg.invitetargets[i]] = msg.invitevalues[i];
+            invitationRewards[msg.invitetargets[i]] = msg.invitetaken[i];
+        }
+    }
 
     /// <summary>
     /// How far the player has come toward that invitation target; 0 when the server has told

@@ -136,7 +136,7 @@ public class UIGoodsTips : UIWindow
         {
             if (null == ph)
             {
-                ph = new Dictionary<string, int>(17);
+                ph = new Dictionary<string, int>(20);
                 ph.Add("CloseTip", 0);
                 ph.Add("Btn_Sale", 1);
                 ph.Add("Btn_PM", 2);
@@ -154,6 +154,9 @@ public class UIGoodsTips : UIWindow
                 ph.Add("Btn_DH", 14);
                 ph.Add("Btn_JS", 15);
                 ph.Add("Btn_XQ", 16);
+                ph.Add("Btn_Enchant", 17);
+                ph.Add("Btn_Compose", 18);
+                ph.Add("Btn_Forging", 19);
             }
             int _index;
             if (ph.TryGetValue(_str, out _index))
@@ -386,6 +389,27 @@ public class UIGoodsTips : UIWindow
                                 UnitySingleton<UIManager>.Instance.ShowEquipmentUI(EquipUIType.Inlay);
                                 Hide();
                             }
+                        }
+                        break;
+                    //附魔
+                    case 17:
+                        {
+                            UnitySingleton<UIManager>.Instance.ShowEquipmentUI(EquipUIType.Enchant);
+                            Hide();
+                        }
+                        break;
+                    //化合
+                    case 18:
+                        {
+                            UIHeCheng.Open(gd.GoodIndex);
+                            Hide();
+                        }
+                        break;
+                    //锻造
+                    case 19:
+                        {
+                            UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIEquipment);
+                            Hide();
                         }
                         break;
                 }
@@ -640,8 +664,8 @@ public class UIGoodsTips : UIWindow
 
         btnPM.SetActive(bShowPM);
         // Equip and rebuy never show together, because they test GoodsIsEffective oppositely.
-        btnEquip.SetActive(bShowEquip && gs.GoodsIsEffective);
-        btnReBuy.SetActive(bShowReBuy&&!gs.GoodsIsEffective);
+        btnEquip.SetActive(bShowEquip && gs != null && gs.GoodsIsEffective);
+        btnReBuy.SetActive(bShowReBuy && gs != null && !gs.GoodsIsEffective);
         btnUse.SetActive(bShowUse);
         btnCF.SetActive(bCanCF);
         btnMake.SetActive(bShowDZ);
@@ -929,7 +953,7 @@ public class UIGoodsTips : UIWindow
                     labBtnEquip.text = UnitySingleton<DataManager>.Instance.GetString(100079);
                     // PM needs an instance with auction state 1, equipment or material type, and a
                     // positive RecPrice. CF needs a stack above 1.
-                    SetButtonShow(bEquip, canUse, false, DataManager.CanHeCheng(gd.GoodIndex), gs != null && gs.GetAuctionState() == 1 && (gd.Type == GOODS_TYPE.GT_EQUIPMENT || gd.Type == GOODS_TYPE.GT_MATERIAL) && gd.RecPrice > 0, gd.CanBeSale, gd.SchemeType != 0, gd.CanSetQuick, gd.ManuType == 1, gd.XFCost > 0, gs.Amount > 1);
+                    SetButtonShow(bEquip, canUse, false, DataManager.CanHeCheng(gd.GoodIndex), gs != null && gs.GetAuctionState() == 1 && (gd.Type == GOODS_TYPE.GT_EQUIPMENT || gd.Type == GOODS_TYPE.GT_MATERIAL) && gd.RecPrice > 0, gd.CanBeSale, gd.SchemeType != 0, gd.CanSetQuick, gd.ManuType == 1, gd.XFCost > 0, gs != null && gs.Amount > 1);
                 }
                 break;
             case GoodsPosType.ChatShow:

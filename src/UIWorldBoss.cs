@@ -131,11 +131,10 @@ public class UIWorldBoss : UIWindow
         int showItemPos = 0;
         if (showList.Count > 0)
         {
-            // Shows the first boss in the detail pane; _ShowD sets CurShowBossID, so the lookup
-            // below normally returns 0 and the list starts at the top.
+            // The shown boss's place is looked up before the first boss takes the detail pane.
+            int curBossPos = FindBossInListPos(CurShowBossID);
             _ShowD(showList[0]);
             const int helfShowNum = 6;
-            int curBossPos = FindBossInListPos(CurShowBossID);
             if (showList.Count > MaxItemNum && curBossPos > 0)
             {
                 // Scrolls so the current boss sits up to six rows down, e.g. position 10 gives a
@@ -210,11 +209,11 @@ public class UIWorldBoss : UIWindow
             case (int)MINIGAME_TYPE.MINIGAME_CMD_ENTER_XW:
                 int iNumComsumed = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetIntData("day_entercount_room_904");
 
-                // Entries left = base count + VIP bonus - entries used today; only exactly 0
-                // blocks entry.
+                // Entries left = base count + VIP bonus - entries used today; none left blocks
+                // entry.
                 int iNeedX = (UnitySingleton<DataManager>.Instance.bossConfig.EnterXWNum + MyVip.GetVipCountByIndex(51) - iNumComsumed);
                 labEnNumTip.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(500054), iNeedX);
-                if ((iNeedX) == 0)
+                if ((iNeedX) <= 0)
                 {
                     EnterErrorType = 4;
                 }

@@ -53,8 +53,8 @@ namespace Game.Tests
         {
             string items = string.Empty;
             for (int i = 0; i < goods.Length; i += 2)
-                items += "<Item><Pos>" + i / 2 + "</Pos><ID>" + (i / 2 + 1) + "</ID><OrgName>" + goods[i] + "</OrgName><Amount>" + goods[i + 1] + "</Amount></Item>";
-            Configure("<BagSize>40</BagSize>", "<BagSize>40</BagSize><Bag>" + items + "</Bag>");
+                items += "<Item Pos=\"" + i / 2 + "\" ID=\"" + (i / 2 + 1) + "\" OrgName=\"" + goods[i] + "\" Amount=\"" + goods[i + 1] + "\" />";
+            Configure("<Bag />", "<Bag>" + items + "</Bag>");
         }
 
         IEnumerable<string> OpenTab(string toggle)
@@ -315,7 +315,7 @@ namespace Game.Tests
         [Fact]
         public void WingRefineAnswerShowsTheNewValuesAndTheWindowReopensOnOneTab()
         {
-            Configure("<Vitality>0</Vitality>", "<Vitality>0</Vitality><Equipment><Item><Pos>11</Pos><ID>9</ID><OrgName>wing_01</OrgName>"
+            Configure("<Equipment />", "<Equipment><Item Pos=\"11\" ID=\"9\" OrgName=\"wing_01\">"
                 + "<Addon Type=\"6\" Value=\"500\" /><Addon Type=\"8\" Value=\"1000\" /></Item></Equipment>");
             Bag("wing_feather", 20);
             string output = game.Play(WingRefine);
