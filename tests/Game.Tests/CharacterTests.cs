@@ -326,5 +326,62 @@ namespace Game.Tests
             Assert.Equal("UIWingUP (hidden)", GameRun.Part(again, "UIWingUP"));
             Assert.StartsWith("UIWingMake [UIWingMake]", GameRun.Part(again, "UIWingMake"));
         }
+    
+        const string Wardrobe = "_UIRoot/UIFashion";
+        const string Coat = Wardrobe + "/Panel_Fasion/Grid/Item_Fashion_1";
+
+        IEnumerable<string> BuyWearUndress()
+        {
+            foreach (string command in OpenTab("ToggleWardrobe"))
+                yield return command;
+            yield return "click " + Wardrobe + "/ObjCanBuy/Btn_Time";
+            yield return "click " + Wardrobe + "/ObjTimeList/Btn_Time_2";
+            yield return "click " + Wardrobe + "/ObjCanBuy/Btn_Buy";
+            yield return "frames 3";
+            yield return "show _UIRoot/UIMessageTip";
+            yield return "click " + Wardrobe + "/ObjCanBuy/Btn_Time";
+            yield return "click " + Wardrobe + "/ObjTimeList/Btn_Time_1";
+            yield return "click " + Wardrobe + "/ObjCanBuy/Btn_Buy";
+            yield return "frames 3";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            foreach (string command in game.WaitFor("MSGC2S_NFASHION_BUY"))
+                yield return command;
+            foreach (string command in Send("MSGS2C_NFASHION_BUY index=1001 endtime=-1"))
+                yield return command;
+            yield return "show " + Coat + "/ObjNormal/Lab_Time";
+            yield return "show " + Coat + "/ObjNormal/Btn_Equip";
+            yield return "click " + Coat + "/ObjNormal/Btn_Equip";
+            foreach (string command in game.WaitFor("MSGC2S_NFASHION_WEAR"))
+                yield return command;
+            foreach (string command in Send("MSGS2C_MISC_FASHION_CHANGE index=1001"))
+                yield return command;
+            yield return "show " + Coat + "/ObjNormal";
+            yield return "show " + Coat + "/sprEquip";
+            yield return "click " + Coat + "/ObjNormal/Btn_UnEquip";
+            foreach (string command in game.WaitFor("MSGC2S_NFASHION_UNDRESS"))
+                yield return command;
+            foreach (string command in Send("MSGS2C_MISC_FASHION_CHANGE index=0"))
+                yield return command;
+            yield return "show " + Coat;
+        }
+
+        [Fact]
+        public void WardrobeBuysWithGemsRefusesTooFewWearsAndUndresses()
+        {
+            Configure("<Amount Type=\"EML_GEM\">0</Amount>", "<Amount Type=\"EML_GEM\">150</Amount>");
+            string output = game.Play(BuyWearUndress);
+            Assert.Null(Part(output, "show _UIRoot/UIMessageTip", "UIMessageTip"));
+            Assert.Equal(1, game.LoggedCount("MSGC2S_NFASHION_BUY"));
+            Assert.True(game.Logged("index=1001, day=7, buytype=1"));
+            Assert.Equal("Lab_Time [UILabel text=\"" + game.Text(150210) + "\"]", Part(output, "show " + Coat + "/ObjNormal/Lab_Time", "Lab_Time"));
+            Assert.Equal("Btn_Equip [UIViewButton]", Part(output, "show " + Coat + "/ObjNormal/Btn_Equip", "Btn_Equip"));
+            Assert.True(game.Logged("MSGC2S_NFASHION_WEAR {cmd=1035, msgtype=0, index=1001}"));
+            Assert.Equal("Btn_UnEquip [UIViewButton]", Part(output, "show " + Coat + "/ObjNormal", "Btn_UnEquip"));
+            Assert.Equal("sprEquip", Part(output, "show " + Coat + "/sprEquip", "sprEquip"));
+            Assert.True(game.Logged("MSGC2S_NFASHION_UNDRESS {cmd=1034, msgtype=0, index=1001}"));
+            string undressed = GameRun.Shown(output, "show " + Coat);
+            Assert.Equal("sprEquip (hidden)", GameRun.Part(undressed, "sprEquip"));
+            Assert.Equal("Btn_Equip [UIViewButton]", GameRun.Part(undressed, "Btn_Equip"));
+        }
     }
 }
