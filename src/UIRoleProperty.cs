@@ -28,7 +28,7 @@ public class UIRoleProperty : UIWindow
     /// <summary>
     /// String of the world level line: the level, then the factor.
     /// </summary>
-    const int StrWorldLv = 910101;
+    const int StrWorldLv = 918001;
 
     int shownWorldLv = -1;
     float shownFactor;

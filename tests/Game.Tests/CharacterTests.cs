@@ -139,11 +139,17 @@ namespace Game.Tests
             yield return "frames 3";
             yield return "click " + Medal + "/Btn_UseMedal";
             yield return "frames 3";
-            yield return "show _UIRoot";
+            yield return "show _UIRoot/UINoGoodTIp";
+            yield return "click _UIRoot/UINoGoodTIp/Btn_Close";
+            yield return "click " + Medal + "/Panel_Info/drag/Item_Medal2";
+            yield return "frames 3";
+            yield return "click " + Medal + "/SkillList/Skill_1";
+            yield return "frames 3";
+            yield return "show _UIRoot/UISkillPreview";
         }
 
         [Fact]
-        public void MedalLevelUpWithAStoneRaisesTheMedalAndWithoutOneSendsNothing()
+        public void MedalLevelUpWithAStoneRaisesTheMedalWithoutOneShowsTheNoGoodsTipAndItsSkillShowsItsPreview()
         {
             Bag("medal_stone_01", 5);
             string output = game.Play(MedalLevelUp);
@@ -153,6 +159,10 @@ namespace Game.Tests
             Assert.Equal("Lab_MeLv [UILabel text=\"[00ff00]Lv.1[-]\"]", Part(output, "show " + Medal + "/Panel_Info", "Lab_MeLv"));
             Assert.Equal("Reduced_value [UILabel text=\"20/50\"]", Part(output, "show " + Medal + "/Slider", "Reduced_value"));
             Assert.Equal(1, game.LoggedCount("MSGC2S_MEDAL_LEVELUP"));
+            Assert.Equal("LabName [UILabel text=\"[00a2ff]" + game.Text(300012) + "[-]\"]", Part(output, "show _UIRoot/UINoGoodTIp", "LabName"));
+            string skill = GameRun.Shown(output, "show _UIRoot/UISkillPreview");
+            Assert.Equal("LabEName [UILabel text=\"Wise Strike\"]", GameRun.Part(skill, "LabEName"));
+            Assert.Equal("Lab_nature [UILabel text=\"Deals 10% more damage.\"]", GameRun.Part(skill, "Lab_nature"));
         }
 
         const string Ride = "_UIRoot/UIRideSystem";
