@@ -393,5 +393,50 @@ namespace Game.Tests
             Assert.Equal("sprEquip (hidden)", GameRun.Part(undressed, "sprEquip"));
             Assert.Equal("Btn_Equip [UIViewButton]", GameRun.Part(undressed, "Btn_Equip"));
         }
+    
+        const string Awake = "_UIRoot/UIAwakeSystem";
+
+        IEnumerable<string> Awakening()
+        {
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_Base/Btn_Awake";
+            yield return "frames 3";
+            yield return "show " + Awake;
+            yield return "click " + Awake + "/Btn_GetQuest";
+            foreach (string command in game.WaitFor("MSGC2S_MISC_OCCSTAGE_STEP"))
+                yield return command;
+            foreach (string command in Send("MSGS2C_MISC_OCCSTAGE_STEP nStep=2"))
+                yield return command;
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_Base/Btn_Awake";
+            yield return "frames 3";
+            yield return "click " + Awake + "/Btn_Flash";
+            yield return "frames 3";
+            yield return "click _UIRoot/UIMessageTip/BtnOK";
+            foreach (string command in game.WaitFor("MSGC2S_MISC_OCCSTAGE_UP"))
+                yield return command;
+            foreach (string command in Send("MSGS2C_MISC_OCCSTAGEUP nOccStage=1"))
+                yield return command;
+            yield return "show _UIRoot";
+            yield return "click _UIRoot/UIOccSuccess/Btn_Close";
+            yield return "frames 3";
+            yield return "show _UIRoot/UIOccSuccess";
+            yield return "show _UIRoot/UISkillAwakeUp";
+        }
+
+        [Fact]
+        public void TheJobQuestOpensAwakeningAndTheStageUpAnswerOpensTheSuccessWhichCloses()
+        {
+            Configure("<Level>1</Level>", "<Level>40</Level>");
+            Configure("<Amount Type=\"EML_GEM\">0</Amount>", "<Amount Type=\"EML_GEM\">20</Amount>");
+            string output = game.Play(Awakening);
+            Assert.Equal("Label_Title [UILabel text=\"The Awakening\"]", Part(output, "show " + Awake, "Label_Title"));
+            Assert.True(game.Logged("MSGC2S_MISC_OCCSTAGE_UP {"));
+            string shown = GameRun.Shown(output, "show _UIRoot");
+            Assert.Null(GameRun.Part(shown, "UIAwakeSystem"));
+            Assert.StartsWith("UIOccSuccess [UIOccSuccess]", GameRun.Part(shown, "UIOccSuccess"));
+            Assert.Equal("LabType [UILabel text=\"" + game.Text(530828) + "\"]", GameRun.Part(shown, "LabType"));
+            Assert.Equal("LabDes [UILabel text=\"" + game.Text(530804) + "\"]", GameRun.Part(shown, "LabDes"));
+            Assert.Equal("UIOccSuccess (hidden)", Part(output, "show _UIRoot/UIOccSuccess", "UIOccSuccess"));
+            Assert.StartsWith("UISkillAwakeUp [UISkillAwakeUp]", Part(output, "show _UIRoot/UISkillAwakeUp", "UISkillAwakeUp"));
+        }
     }
 }
