@@ -274,15 +274,22 @@ namespace Game.Tests
             foreach (string command in Send("MSGS2C_NRELATION_FRIEND_APPLYALLOWED bNeedCensor=0"))
                 yield return command;
             yield return "show " + Social + "/Check_AutoAcceptFriend";
+            yield return "click _UIRoot/UISystemSetting/Toggles/Btn_OffLine";
+            yield return "frames 3";
+            foreach (string command in Send("MSGS2C_SETOFFLINEAF _autohp_prop=60 _automp_prop=60"))
+                yield return command;
+            yield return "show _UIRoot/UISystemSetting/UIOffLine/Panels";
         }
 
         [Fact]
-        public void TheSocialTabShowsTheSocialTogglesWhichSendTheirSetKeysAndTheServersAnswerShows()
+        public void TheSocialTabsTogglesSendTheirSetKeysTheServersAnswersShowAndOfflinePercentsShowAsSent()
         {
             string output = game.Play(SocialSettings);
             Assert.Equal("Check_BanFriend [UIToggle value=False]", Part(output, "show " + Social, "Check_BanFriend"));
             Assert.True(game.Logged("MSGC2S_SETKEY {cmd=1067, msgtype=0, key=9, value=1}"));
             Assert.Equal("Check_AutoAcceptFriend [UIToggle value=False]", Part(output, "show " + Social + "/Check_AutoAcceptFriend", "Check_AutoAcceptFriend"));
+            string offline = GameRun.Shown(output, "show _UIRoot/UISystemSetting/UIOffLine/Panels");
+            Assert.Equal(2, offline.Split("[UILabel text=\"60%\"]").Length - 1);
         }
 
         IEnumerable<string> KilledByAMonster()
@@ -344,6 +351,11 @@ namespace Game.Tests
         {
             foreach (string command in OpenTab("ToggleWardrobe"))
                 yield return command;
+            yield return "click " + Wardrobe + "/TogglesFastion/Toggle_CanUse";
+            yield return "show " + Wardrobe + "/Lab_FashionName";
+            yield return "click " + Wardrobe + "/TogglesFastion/Toggle_SuiPian";
+            yield return "show " + Wardrobe + "/Panel_Fasion";
+            yield return "click " + Wardrobe + "/TogglesFastion/Toggle_All";
             yield return "click " + Wardrobe + "/ObjCanBuy/Btn_Time";
             yield return "click " + Wardrobe + "/ObjTimeList/Btn_Time_2";
             yield return "click " + Wardrobe + "/ObjCanBuy/Btn_Buy";
@@ -380,6 +392,12 @@ namespace Game.Tests
         {
             Configure("<Amount Type=\"EML_GEM\">0</Amount>", "<Amount Type=\"EML_GEM\">150</Amount>");
             string output = game.Play(BuyWearUndress);
+            // No costume owned: the name of the last one shown goes; the fragment row shows the
+            // costume it makes, not the icon the row had before.
+            Assert.Equal("Lab_FashionName [UILabel text=\"\"]", Part(output, "show " + Wardrobe + "/Lab_FashionName", "Lab_FashionName"));
+            string fragments = GameRun.Shown(output, "show " + Wardrobe + "/Panel_Fasion");
+            Assert.Equal("sprIcon [UISprite sprite=fashion_1002]", GameRun.Part(fragments, "sprIcon"));
+            Assert.Equal("Item_Fashion_2 (hidden)", GameRun.Part(fragments, "Item_Fashion_2"));
             Assert.Null(Part(output, "show _UIRoot/UIMessageTip", "UIMessageTip"));
             Assert.Equal(1, game.LoggedCount("MSGC2S_NFASHION_BUY"));
             Assert.True(game.Logged("index=1001, day=7, buytype=1"));
