@@ -188,12 +188,21 @@ namespace Game.Tests
             foreach (string command in Send("MSGS2C_RIDES_LEVELUP nLevel=2 nExp=120"))
                 yield return command;
             yield return "show " + Ride + "/RideUp";
+            yield return "click " + Ride + "/Btn_RideIllusion";
+            yield return "frames 3";
+            yield return "show " + Ride + "/UIRideFashion/Panel_Illusion/Item_RI_6";
         }
 
         [Fact]
         public void MountLevelUpAnswerRaisesLevelAndExpAndAutoLevelUpSendsAgainUntilStopped()
         {
             Bag("mount_feed", 10);
+            // Seven looks, the last in use: the list ends on it, the sixth slot shows it.
+            Configure("<RideRank>1</RideRank>", "<RideRank>7</RideRank>");
+            string looks = string.Empty;
+            for (int rank = 3; rank <= 7; rank++)
+                looks += "<Illusion Rank=\"" + rank + "\" NameIndex=\"" + (rank == 7 ? 918011 : 501451) + "\" ModelID=\"0\" GetRank=\"" + rank + "\" GetLv=\"1\" />";
+            game.Run.Edit("PC/b.config.unity3d/ride.xml", "</RideConfig>", looks + "</RideConfig>");
             string output = game.Play(RideLevelUp);
             Assert.Equal("Label_LV [UILabel text=\"LV.1\"]", Part(output, "show " + Ride + "/Label_LV", "Label_LV"));
             string up = GameRun.Shown(output, "show " + Ride);
@@ -204,6 +213,9 @@ namespace Game.Tests
             // answers; none after it stops.
             Assert.Equal(4, game.LoggedCount("MSGC2S_RIDES_LEVELUP"));
             Assert.Equal("Btn_AutoRide [UIButton]", Part(output, "show " + Ride + "/RideUp", "Btn_AutoRide"));
+            string last = GameRun.Shown(output, "show " + Ride + "/UIRideFashion/Panel_Illusion/Item_RI_6");
+            Assert.Equal("LabName [UILabel text=\"Snow Vulture\"]", GameRun.Part(last, "LabName"));
+            Assert.Equal("SprUse", GameRun.Part(last, "SprUse"));
         }
     
         const string ReName = "_UIRoot/UIReName";
