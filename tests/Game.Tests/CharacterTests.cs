@@ -367,6 +367,9 @@ namespace Game.Tests
             yield return "show " + Wardrobe + "/Lab_FashionName";
             yield return "click " + Wardrobe + "/TogglesFastion/Toggle_SuiPian";
             yield return "show " + Wardrobe + "/Panel_Fasion";
+            yield return "click " + Coat + "/ObjSuiPian/Btn_Make";
+            foreach (string command in game.WaitFor("MSGC2S_NFASHION_COMPOSE"))
+                yield return command;
             yield return "click " + Wardrobe + "/TogglesFastion/Toggle_All";
             yield return "click " + Wardrobe + "/ObjCanBuy/Btn_Time";
             yield return "click " + Wardrobe + "/ObjTimeList/Btn_Time_2";
@@ -400,16 +403,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void WardrobeBuysWithGemsRefusesTooFewWearsAndUndresses()
+        public void WardrobeComposesFromFragmentsBuysWithGemsRefusesTooFewWearsAndUndresses()
         {
             Configure("<Amount Type=\"EML_GEM\">0</Amount>", "<Amount Type=\"EML_GEM\">150</Amount>");
+            Bag("robe_fragment", 10);
+            // A recipe with none of its fragments, listed first: the one whose fragments are all
+            // there still comes first.
+            game.Run.Edit("FashionConfig.xml", "  <Compose TargetIndex=\"1002\"", "  <Compose TargetIndex=\"1001\" TargetDay=\"7\" NameIndex=\"910001\" "
+                + "OrcName=\"hp_potion\" MaterialIndex=\"20001\" MaterialCount=\"10\" Price=\"100\" PriceType=\"51\" OccLimit=\"1\" />\n  <Compose TargetIndex=\"1002\"");
             string output = game.Play(BuyWearUndress);
             // No costume owned: the name of the last one shown goes; the fragment row shows the
             // costume it makes, not the icon the row had before.
             Assert.Equal("Lab_FashionName [UILabel text=\"\"]", Part(output, "show " + Wardrobe + "/Lab_FashionName", "Lab_FashionName"));
             string fragments = GameRun.Shown(output, "show " + Wardrobe + "/Panel_Fasion");
             Assert.Equal("sprIcon [UISprite sprite=fashion_1002]", GameRun.Part(fragments, "sprIcon"));
-            Assert.Equal("Item_Fashion_2 (hidden)", GameRun.Part(fragments, "Item_Fashion_2"));
+            Assert.Equal("Lab_SuiPian [UILabel text=\"10/10\"]", GameRun.Part(fragments, "Lab_SuiPian"));
+            Assert.Equal("Lab_SuiPian [UILabel text=\"0/10\"]", GameRun.Part(fragments.Substring(fragments.IndexOf("Item_Fashion_2")), "Lab_SuiPian"));
+            Assert.True(game.Logged("MSGC2S_NFASHION_COMPOSE {cmd=1033, msgtype=0, goodsindex=50101, targetday=30, targetindex=1002}"));
             Assert.Null(Part(output, "show _UIRoot/UIMessageTip", "UIMessageTip"));
             Assert.Equal(1, game.LoggedCount("MSGC2S_NFASHION_BUY"));
             Assert.True(game.Logged("index=1001, day=7, buytype=1"));
