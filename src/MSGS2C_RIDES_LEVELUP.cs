@@ -1,8 +1,8 @@
 using Google.ProtocolBuffers;
 
 /// <summary>
-/// Game server to client: the mount's level and experience after a level-up with feed, the answer to
-/// MSGC2S_RIDES_LEVELUP. Command 3053.
+/// Game server to client: the mount's level and experience after a level-up with feed, the answer
+/// to MSGC2S_RIDES_LEVELUP. Command 3053.
 /// </summary>
 public class MSGS2C_RIDES_LEVELUP : MsgBase
 {

@@ -1,8 +1,8 @@
 using Google.ProtocolBuffers;
 
 /// <summary>
-/// Game server to client: the title the player now wears, the answer to MSGC2S_TITLE_SETDEFAULT
-/// (0: none). Command 3063.
+/// Game server to client: the title the player now wears, the answer to MSGC2S_TITLE_SETDEFAULT (0:
+/// none). Command 3063.
 /// </summary>
 public class MSGS2C_TITLE_SETDEFAULT : MsgBase
 {

@@ -774,7 +774,7 @@ public partial class Player : Role
     #region 勋章
     /// <summary>
     /// The main player's medals: the level and the experience of each by medal id (level 0: not
-    /// activated). The server's medal message is not in this build, so nothing fills them yet.
+    /// activated), from the enter-game data and the level-up's answer (MSGS2C_MEDAL_LEVELUP).
     /// </summary>
     public Dictionary<uint, int> activateMedalLv = new Dictionary<uint, int>();
     public Dictionary<uint, int> activateMedalExp = new Dictionary<uint, int>();
@@ -803,8 +803,7 @@ public partial class Player : Role
     #region 坐骑
     /// <summary>
     /// The main player's mount: its level, its experience toward the next level, and the look
-    /// (a rank) it uses. The server's mount message is not in this build, so nothing fills them
-    /// yet.
+    /// (a rank) it uses, from the enter-game data and the answers to the mount's requests.
     /// </summary>
     public uint myRideLevel;
     public uint myRideExp;
