@@ -382,7 +382,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     }
 
     /// <summary>
-    /// Makes the main player from the enter-game message and leaves the login window.
+    /// Makes the main player from the enter-game message and leaves the login window (and the
+    /// rename window, when a new name was asked for first).
     /// </summary>
     private void OnEnterGame(CmdInfo cmd)
     {
@@ -445,6 +446,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
+        UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UIReName);
         UnitySingleton<SceneManager>.Instance.GoMapScene();
     }
 

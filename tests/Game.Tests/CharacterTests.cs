@@ -265,6 +265,7 @@ namespace Game.Tests
             Assert.True(game.Logged("name=\"Dora\""));
             string hud = GameRun.Shown(output, "show _UIRoot");
             Assert.StartsWith("UITopLeft [UITopLeft_New]", GameRun.Part(hud, "UITopLeft"));
+            Assert.Null(GameRun.Part(hud, "UIReName"));
             Assert.True(game.Logged("EnterGameCmd {") && game.Logged("name=\"Dora\", level="));
         }
     
