@@ -372,13 +372,22 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             ShowLoginResult((int)ELoginResult.NoRole);
             return;
         }
+        if (LoginInfo.RoleList[0].ChangeName == 1)
+        {
+            UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+            UIReName.openType = ReNameType.PlayerName;
+            UIReName.checkID = LoginInfo.RoleList[0].CharID;
+            UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIReName);
+            return;
+        }
         SelectUserCmd select = new SelectUserCmd();
         select.CharID = LoginInfo.RoleList[0].CharID;
         gameNet.Send(MySerializer.Serialize(select));
     }
 
     /// <summary>
-    /// Makes the main player from the enter-game message and leaves the login window.
+    /// Makes the main player from the enter-game message and leaves the login window (and the
+    /// rename window, when a new name was asked for first).
     /// </summary>
     private void OnEnterGame(CmdInfo cmd)
     {
@@ -441,6 +450,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
+        UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UIReName);
         UnitySingleton<ActiveManager>.Instance.StartCheck();
         UnitySingleton<SceneManager>.Instance.GoMapScene();
     }
