@@ -46,7 +46,8 @@ namespace UnityHost
                     Engine.Frames(int.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "click":
-                    WithObject(rest, go => { UICamera.Click(go); Engine.Frame(); });
+                    // A hidden object takes no tap, as on the device; the host says so.
+                    WithObject(rest, go => { if (!go.activeInHierarchy) output.WriteLine("hidden, no tap: " + rest); UICamera.Click(go); Engine.Frame(); });
                     break;
                 case "type":
                     {
