@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The faults that the first commit's comments told of and that a job reaches, one test a
+    /// class mended, through the host against the server stand-in.
+    /// </summary>
+    public class FaultTests : IDisposable
+    {
+        ServerRun game;
+
+        /// <summary>
+        /// Starts the server stand-in with the new role's state changed by config.
+        /// </summary>
+        ServerRun Game(Func<string, string> config = null)
+        {
+            return game = new ServerRun(config);
+        }
+
+        IEnumerable<string> Send(string command) => game.Send(command);
+
+        const string Reborn = "_UIRoot/UIReborn";
+
+        IEnumerable<string> DieAndRevive()
+        {
+            // Unaffordable in the field: the on-the-spot revive is refused, the peaceful one sent.
+            foreach (string c in Send("send MSGS2C_RELIVE_INFO nKillerType=1 szKillerName=bob ucCanCurPosRelive=1 reliveGem=100 ucGoHomeRelive=1 ucCanNowRelive=1"))
+                yield return c;
+            yield return "click " + Reborn + "/Function/Btn_Place";
+            yield return "click " + Reborn + "/Function/Btn_Peace";
+            // In a copy whose map revives on the spot: sent after 5 s.
+            foreach (string c in Send("send MSGS2C_CHANGEMAP mapid=101 mapline=1 scenetype=101"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_RELIVE_INFO nKillerType=1 szKillerName=bob"))
+                yield return c;
+            yield return "show " + Reborn;
+            yield return "frames 160";
+            foreach (string c in game.WaitFor("type=1}"))
+                yield return c;
+        }
+
+        [Fact]
+        public void AnUnaffordableReviveIsRefusedAndALaterCopysOwnReviveIsSentAfterFiveSeconds()
+        {
+            string output = Game().Play(DieAndRevive);
+            Assert.Equal("FreeReb", GameRun.Part(GameRun.Shown(output, "show " + Reborn), "FreeReb"));
+            Assert.Equal(1, game.LoggedCount("MSGC2S_RELIVE_SELECT {cmd=1049, msgtype=0, type=2}"));
+            Assert.Equal(1, game.LoggedCount("MSGC2S_RELIVE_SELECT {cmd=1049, msgtype=0, type=1}"));
+        }
+
+        const string Boss = "_UIRoot/UIWorldBOSS";
+
+        IEnumerable<string> EnterXW()
+        {
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_MyBoss";
+            yield return "click " + Boss + "/ItemTog2/btn_Boss_3";
+            yield return "click " + Boss + "/ObjDetail/Btn_Enter";
+            yield return "click " + Boss + "/UIEnterXW/Btn_Enter";
+            yield return "show " + Boss + "/ObjDetail/LabPLTip";
+            yield return "show _UIRoot/UIBottomTip";
+            foreach (string c in ServerRun.Wait())
+                yield return c;
+        }
+
+        [Fact]
+        public void XWEntriesLeftBelowZeroRefuseTheEntry()
+        {
+            // Three entries a day and no VIP bonus; four used (the VIP that gave one has lapsed).
+            string output = Game(xml => xml.Replace("<ThousandOverLayer>0</ThousandOverLayer>",
+                "<ThousandOverLayer>0</ThousandOverLayer><ScriptData><Value Name=\"day_entercount_room_904\" Value=\"4\" /></ScriptData>")).Play(EnterXW);
+            Assert.Equal("LabPLTip [UILabel text=\"" + string.Format(game.Text(500054), -1) + "\"]", GameRun.Part(GameRun.Shown(output, "show " + Boss + "/ObjDetail/LabPLTip"), "LabPLTip"));
+            Assert.Equal("Label [UILabel text=\"" + game.Text(503000) + "\"]", GameRun.Part(GameRun.Shown(output, "show _UIRoot/UIBottomTip"), "Label"));
+            Assert.False(game.Logged("MSGC2S_MISC_CHUANSONG"));
+        }
+
+        public void Dispose()
+        {
+            game?.Dispose();
+        }
+    }
+}
