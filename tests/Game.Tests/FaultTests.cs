@@ -76,6 +76,58 @@ namespace Game.Tests
             Assert.False(game.Logged("MSGC2S_MISC_CHUANSONG"));
         }
 
+        IEnumerable<string> GoToGems()
+        {
+            // A king boss below its VIP level costs gems the role lacks: the no-goods tip's way.
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_All/Btn_MyBoss";
+            yield return "click " + Boss + "/ItemTog2/btn_Boss_2";
+            yield return "click " + Boss + "/ObjDetail/Btn_Enter";
+            yield return "click _UIRoot/UINoGoodTIp/Btn_Go";
+            yield return "frames 3";
+            yield return "show _UIRoot/UIRecActives";
+        }
+
+        [Fact]
+        public void AWayToTheRechargeRankTabBeforeItsEventShowsNoRows()
+        {
+            Game().Run.Edit("CurrencyConfig.xml", "<GoWay OpenType=\"62\" SpecialType=\"2\" />", "<GoWay OpenType=\"206\" SpecialType=\"5\" />");
+            string shown = GameRun.Shown(game.Play(GoToGems), "show _UIRoot/UIRecActives");
+            Assert.Equal("UIRecRank [UIRecARank]", GameRun.Part(shown, "UIRecRank"));
+            Assert.Equal("Item_Recharge1 (hidden)", GameRun.Part(shown, "Item_Recharge1"));
+            Assert.Equal("Toggle_RRank (hidden)", GameRun.Part(shown, "Toggle_RRank"));
+        }
+
+        const string SkillUp = "_UIRoot/UIElderScrolls/UIElderSkillUP";
+
+        IEnumerable<string> OpenElderSkills()
+        {
+            yield return "click _UIRoot/UILeft/Quest/PlotInfo";
+            yield return "click _UIRoot/UIElderScrolls/UIElderBaseSkill/Btn_UpSkill";
+            yield return "show " + SkillUp + "/Item_Enchant1";
+        }
+
+        /// <summary>
+        /// The red dot of the elder's first enchant, whose next level takes one material (the
+        /// role has it, the level and the experience), at that level's base odds.
+        /// </summary>
+        string ElderRedDot(string ratio)
+        {
+            Game(xml => xml.Replace("<Level>1</Level>", "<Level>20</Level>").Replace("<Amount Type=\"EML_LILIAN\">100</Amount>", "<Amount Type=\"EML_LILIAN\">300</Amount>")
+                .Replace("<Bag />", "<Bag><Item Pos=\"0\" ID=\"7\" OrgName=\"elder_page\" Amount=\"2\" /></Bag>"));
+            game.Run.Edit("PC/b.config.unity3d/elder.xml", "NeedLiLian=\"300\" BaseRatio=\"8000\"", "NeedLiLian=\"300\" BaseRatio=\"" + ratio + "\"");
+            string dot = GameRun.Part(GameRun.Shown(game.Play(OpenElderSkills), "show " + SkillUp + "/Item_Enchant1"), "RedTip");
+            game.Dispose();
+            game = null;
+            return dot;
+        }
+
+        [Fact]
+        public void TheElderEnchantsRedDotWantsEightyPercentOddsWithASingleMaterialToo()
+        {
+            Assert.Equal("RedTip", ElderRedDot("8000"));
+            Assert.Equal("RedTip (hidden)", ElderRedDot("7999"));
+        }
+
         public void Dispose()
         {
             game?.Dispose();
