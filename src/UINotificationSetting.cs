@@ -4,7 +4,9 @@ using UnityEngine;
 /// <summary>
 /// The settings window's notification page (UISysSetting page 3): a row per notification of the
 /// table (NotificationManager.GetNotificationList) with its text and its toggle, on unless the
-/// player turned it off. A row's tap turns it off (unregistered) or on again (set again).
+/// player turned it off. A row's tap turns it off (unregistered) or on again (set again). The
+/// page's tab is Btn_Social: the social settings (UISocialSetting, on the same page) show and
+/// hide with it.
 /// </summary>
 public class UINotificationSetting : MonoBehaviour
 {
@@ -13,6 +15,7 @@ public class UINotificationSetting : MonoBehaviour
     public void Show()
     {
         gameObject.SetActive(true);
+        GetComponent<UISocialSetting>().Show();
         List<NotificationInfo> list = UnitySingleton<NotificationManager>.Instance.GetNotificationList();
         Transform grid = transform.FindChild("Grid");
         GameObject itemBase = transform.FindChild("Item_Notification").gameObject;
@@ -36,7 +39,7 @@ public class UINotificationSetting : MonoBehaviour
 
     public void Hide()
     {
-        gameObject.SetActive(false);
+        GetComponent<UISocialSetting>().Hide();
     }
 
     /// <summary>
