@@ -26,9 +26,17 @@ namespace Game.Tests
 
         IEnumerable<string> DieAndRevive()
         {
-            // Unaffordable in the field: the on-the-spot revive is refused, the peaceful one sent.
-            foreach (string c in Send("send MSGS2C_RELIVE_INFO nKillerType=1 szKillerName=bob ucCanCurPosRelive=1 reliveGem=100 ucGoHomeRelive=1 ucCanNowRelive=1"))
+            // The player revives by itself (the social settings' auto revive).
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "frames 15";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_System";
+            yield return "click _UIRoot/UISystemSetting/Toggles/Btn_Social";
+            yield return "click _UIRoot/UISystemSetting/UIPersonalTailor/Check_AutoRelive";
+            // Unaffordable in the field: the on-the-spot revive is neither sent by itself nor on
+            // a click; the peaceful one is sent.
+            foreach (string c in Send("send MSGS2C_RELIVE_INFO nKillerType=1 szKillerName=bob ucCanCurPosRelive=1 reliveGem=1000 ucGoHomeRelive=1 ucCanNowRelive=1"))
                 yield return c;
+            yield return "frames 180";
             yield return "click " + Reborn + "/Function/Btn_Place";
             yield return "click " + Reborn + "/Function/Btn_Peace";
             // In a copy whose map revives on the spot: sent after 5 s.
@@ -40,15 +48,31 @@ namespace Game.Tests
             yield return "frames 160";
             foreach (string c in game.WaitFor("type=1}"))
                 yield return c;
+            // Affordable in the field: sent by itself after 5 s.
+            foreach (string c in Send("send MSGS2C_CHANGEMAP mapid=1 mapline=1 scenetype=0"))
+                yield return c;
+            foreach (string c in Send("send MSGS2C_RELIVE_INFO nKillerType=1 szKillerName=bob ucCanCurPosRelive=1 reliveGem=10 ucGoHomeRelive=1 ucCanNowRelive=1"))
+                yield return c;
+            yield return "frames 90";
+            foreach (string c in ServerRun.Wait())
+                yield return c;
+            yield return "show " + Reborn;
+            yield return "frames 60";
+            foreach (string c in ServerRun.Wait())
+                yield return c;
         }
 
         [Fact]
-        public void AnUnaffordableReviveIsRefusedAndALaterCopysOwnReviveIsSentAfterFiveSeconds()
+        public void TheOnTheSpotReviveIsSentOnlyWhereOfferedAndAffordableAndByItselfAfterFiveSeconds()
         {
-            string output = Game().Play(DieAndRevive);
-            Assert.Equal("FreeReb", GameRun.Part(GameRun.Shown(output, "show " + Reborn), "FreeReb"));
+            string output = Game(xml => xml.Replace("<Amount Type=\"EML_GEM\">0</Amount>", "<Amount Type=\"EML_GEM\">100</Amount>")).Play(DieAndRevive);
+            string[] shown = output.Split("> show " + Reborn + "\n");
+            Assert.Equal(3, shown.Length);
+            Assert.Equal("FreeReb", GameRun.Part(shown[1], "FreeReb"));
+            // Four seconds into the affordable death, still waiting.
+            Assert.StartsWith("UIReborn [UIReborn]", shown[2]);
             Assert.Equal(1, game.LoggedCount("MSGC2S_RELIVE_SELECT {cmd=1049, msgtype=0, type=2}"));
-            Assert.Equal(1, game.LoggedCount("MSGC2S_RELIVE_SELECT {cmd=1049, msgtype=0, type=1}"));
+            Assert.Equal(2, game.LoggedCount("MSGC2S_RELIVE_SELECT {cmd=1049, msgtype=0, type=1}"));
         }
 
         const string Boss = "_UIRoot/UIWorldBOSS";
@@ -126,6 +150,27 @@ namespace Game.Tests
         {
             Assert.Equal("RedTip", ElderRedDot("8000"));
             Assert.Equal("RedTip (hidden)", ElderRedDot("7999"));
+        }
+
+        const string Awake = "_UIRoot/UIAwakeSystem";
+
+        IEnumerable<string> OpenAwakening()
+        {
+            yield return "click _UIRoot/UITopRight/Btn/FunctionBtnList/Btn_Base/Btn_Awake";
+            yield return "frames 3";
+            yield return "show " + Awake;
+        }
+
+        [Fact]
+        public void AnAwakeningGoalWhoseTextHoldsASingleAtSignShowsTheWindowAndTheGoal()
+        {
+            // The job quest in progress, its goal's text holding one '@' that is not last.
+            Game(xml => xml.Replace("<Level>1</Level>", "<Level>40</Level>").Replace("</Quests>",
+                "<Quest><groupID>50</groupID><questID>5001</questID><state>3</state><vars><unsignedInt>0</unsignedInt></vars></Quest></Quests>"));
+            game.Run.Edit("String_cn.xml", "<S ID=\"910133\">Pass the trial</S>", "<S ID=\"910133\">Meet the master @ the hall</S>");
+            string shown = GameRun.Shown(game.Play(OpenAwakening), "show " + Awake);
+            Assert.Equal("UIAwakeSystem [UIAwakeSystem]", GameRun.Part(shown, "UIAwakeSystem"));
+            Assert.Equal("Label_Dist910133 [UILabel text=\"Meet the master @ the hall(0 / 1 )\"]", GameRun.Part(shown, "Label_Dist910133"));
         }
 
         public void Dispose()
