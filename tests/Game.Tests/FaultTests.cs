@@ -69,7 +69,7 @@ namespace Game.Tests
             string[] shown = output.Split("> show " + Reborn + "\n");
             Assert.Equal(3, shown.Length);
             Assert.Equal("FreeReb", GameRun.Part(shown[1], "FreeReb"));
-            // Four seconds into the affordable death, still waiting.
+            // Some three seconds into the affordable death, still counting down.
             Assert.StartsWith("UIReborn [UIReborn]", shown[2]);
             Assert.Equal(1, game.LoggedCount("MSGC2S_RELIVE_SELECT {cmd=1049, msgtype=0, type=2}"));
             Assert.Equal(2, game.LoggedCount("MSGC2S_RELIVE_SELECT {cmd=1049, msgtype=0, type=1}"));
