@@ -86,6 +86,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_QUEST_UPDATE.CMD, OnQuestUpdate);
         Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
         Register(MSGS2C_TEAM_INFO.CMD, OnTeamInfo);
+        Register(MSGS2C_PRE_PRIVILEGEGOODS.CMD, OnPreGift);
+        Register(MSGS2C_MISC_NEWFUNC_ACHIEVE.CMD, OnNewFunction);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
@@ -449,6 +451,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UIReName);
+        UnitySingleton<ActiveManager>.Instance.StartCheck();
         UnitySingleton<SceneManager>.Instance.GoMapScene();
     }
 

@@ -380,12 +380,55 @@ public partial class NetManager
 
     /// <summary>
     /// The new player gift: the seconds until it can be taken (UIManager.TimeForNPG, which the
-    /// main screen's top right counts down).
+    /// main screen's top right counts down while it has the gift, UITopRight_Btn.bHaveNPGift).
     /// </summary>
     private void OnNewPlayerGiftInfo(CmdInfo cmd)
     {
         MSGS2C_MISC_NEWPLAYERREWARD msg = MySerializer.Deserialize<MSGS2C_MISC_NEWPLAYERREWARD>(cmd.body);
         UIManager.TimeForNPG = msg.nRemainTime;
+        UITopRight_Btn.bHaveNPGift = true;
+    }
+
+    /// <summary>
+    /// The room's grade, wave and target: DataManager holds them, and the left panel shows the
+    /// target (SetRoomStage) and the grade with its countdown (bRoomScore).
+    /// </summary>
+    private void ShowRoomInfo(MSGS2C_COPYROOM_INFO msg)
+    {
+        DataManager data = UnitySingleton<DataManager>.Instance;
+        data.CurChallRoomStage = msg.stage;
+        data.ChallRoomStageTime[msg.stage] = msg.stagetime;
+        data.CurChallRoomBatch = msg.batch;
+        data.CurChallRoomSum = msg.batchsum;
+        UILeft_new.bRoomScore = true;
+        GameObject left = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UILeft);
+        if (left != null)
+            left.GetComponent<UILeft_new>().SetRoomStage(EShowRoomType.ESHOW_LEFTTYPE1, msg.roomindex, msg.targetstrid, msg.stage, msg.targetdes);
+    }
+
+    /// <summary>
+    /// The feature to announce next: DataManager holds it and the preview window shows it (it
+    /// closes itself when the table has no such feature).
+    /// </summary>
+    private void OnNewFunction(CmdInfo cmd)
+    {
+        MSGS2C_MISC_NEWFUNC_ACHIEVE msg = MySerializer.Deserialize<MSGS2C_MISC_NEWFUNC_ACHIEVE>(cmd.body);
+        UnitySingleton<DataManager>.Instance.newFunctionID = (int)msg.nID;
+        UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UINewFunction);
+    }
+
+    /// <summary>
+    /// A privilege gift on sale for a time: it replaces the one of the same id in
+    /// UITopLeft_New.giftMsgList, and the main screen's top left shows its button again.
+    /// </summary>
+    private void OnPreGift(CmdInfo cmd)
+    {
+        MSGS2C_PRE_PRIVILEGEGOODS msg = MySerializer.Deserialize<MSGS2C_PRE_PRIVILEGEGOODS>(cmd.body);
+        UITopLeft_New.giftMsgList.RemoveAll(g => g.nID == msg.nID);
+        UITopLeft_New.giftMsgList.Add(msg);
+        GameObject topLeft = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UITopLeft);
+        if (topLeft != null)
+            topLeft.GetComponent<UITopLeft_New>().ShowPreGift();
     }
 
     /// <summary>

@@ -30,6 +30,7 @@ public class UIManager : UnitySingleton<UIManager>
         { UI_ID_NAME.UISystemSetting, "UISysSetting" },
         { UI_ID_NAME.UIActiveUnchard, "UIActiveUnchar" },
         { UI_ID_NAME.UITeamTip, "UITeamApplyTip" },
+        { UI_ID_NAME.UIProgressBar, "UI_ProgressBar" },
         { UI_ID_NAME.UIRechargeSystem, "UIRechargeSyetem" },
         { UI_ID_NAME.UIRoleMain, "UIRoleMainCtrl" },
         { UI_ID_NAME.UIRecActives, "UIRechargeActive" },
@@ -216,9 +217,16 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Seconds left until the new player gift can be taken; 0 or less when it can.
+    /// Seconds left until the new player gift can be taken; 0 or less when it can. It runs down
+    /// with the game's time.
     /// </summary>
     public static float TimeForNPG;
+
+    void Update()
+    {
+        if (TimeForNPG > 0f)
+            TimeForNPG -= Time.deltaTime;
+    }
 
     /// <summary>
     /// The main screen's top left, when it is open.
@@ -600,19 +608,21 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Whether the room's time left (Global.LifeTime) shows on the main screen. That countdown's
-    /// view is not in this build; the flag keeps what was asked for.
+    /// Whether the room's time left (Global.LifeTime) shows on the main screen: the top right's
+    /// room buttons count it down (UITopRight_Btn.ExitCountdown) and leave the room at its end.
     /// </summary>
     public bool bShowCountDown;
 
     public void ShowCountDown()
     {
         bShowCountDown = true;
+        UITopRight_Btn.ExitCountdown = Global.LifeTime;
     }
 
     public void HideCountDown()
     {
         bShowCountDown = false;
+        UITopRight_Btn.bStartCountDown = false;
     }
 
     /// <summary>
