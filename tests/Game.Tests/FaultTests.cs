@@ -167,10 +167,10 @@ namespace Game.Tests
             // The job quest in progress, its goal's text holding one '@' that is not last.
             Game(xml => xml.Replace("<Level>1</Level>", "<Level>40</Level>").Replace("</Quests>",
                 "<Quest><groupID>50</groupID><questID>5001</questID><state>3</state><vars><unsignedInt>0</unsignedInt></vars></Quest></Quests>"));
-            game.Run.Edit("String_cn.xml", "<S ID=\"910133\">Pass the trial</S>", "<S ID=\"910133\">Meet the master @ the hall</S>");
+            game.Run.Edit("String_cn.xml", "<S ID=\"1010133\">Pass the trial</S>", "<S ID=\"1010133\">Meet the master @ the hall</S>");
             string shown = GameRun.Shown(game.Play(OpenAwakening), "show " + Awake);
             Assert.Equal("UIAwakeSystem [UIAwakeSystem]", GameRun.Part(shown, "UIAwakeSystem"));
-            Assert.Equal("Label_Dist910133 [UILabel text=\"Meet the master @ the hall(0 / 1 )\"]", GameRun.Part(shown, "Label_Dist910133"));
+            Assert.Equal("Label_Dist1010133 [UILabel text=\"Meet the master @ the hall(0 / 1 )\"]", GameRun.Part(shown, "Label_Dist1010133"));
         }
 
         public void Dispose()
