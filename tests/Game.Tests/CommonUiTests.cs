@@ -12,7 +12,8 @@ namespace Game.Tests
     {
         const string Compose = "_UIRoot/UIHeCheng";
 
-        readonly ServerRun game = new ServerRun();
+        // The new role holds two enchant schemes.
+        readonly ServerRun game = new ServerRun(xml => xml.Replace("<Bag />", "<Bag><Item Pos=\"0\" ID=\"3\" OrgName=\"scheme_sword_01\" Amount=\"2\" /></Bag>"));
 
         string Text(int id) => game.Text(id);
 
@@ -95,6 +96,24 @@ namespace Game.Tests
             Assert.StartsWith("UIGoodTip [UIGoodsTips]", shown.Split('\n')[1]);
             Assert.Contains(Text(300002), shown);
             Assert.Contains("sprite=Icon_sword_02", shown);
+        }
+
+        static IEnumerable<string> TapOwnedGoods()
+        {
+            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
+            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_Forging";
+            yield return "click _UIRoot/UIEquipment/BtnList/Btn_Enchant";
+            yield return "click _UIRoot/UIEquipment/UIEnchant/SchemeGoods/Panel/Grid/Item_Scheme3/Item_Goods";
+            yield return "show _UIRoot/UIGoodTip";
+        }
+
+        [Fact]
+        public void ASlotOfThePlayersGoodsOpensTheTipForThoseGoods()
+        {
+            string shown = GameRun.Shown(game.Play(TapOwnedGoods), "show _UIRoot/UIGoodTip");
+            Assert.Contains(Text(300172), shown);
+            // The tip of the goods held shows how many there are.
+            Assert.Equal("LabNum [UILabel text=\"2\"]", GameRun.Part(shown.Substring(shown.IndexOf("ItemMyGoods")), "LabNum"));
         }
 
         static IEnumerable<string> PlainWindow()
