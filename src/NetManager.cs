@@ -59,6 +59,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_SEALEXCHANGE.CMD, OnReSealExchangeMsg);
         Register(MSGS2C_VIPMATCH.CMD, OnVIPMessage);
         Register(MSGS2C_WINDOWSEFFECT.CMD, OnPostEffect);
+        Register(MSGS2C_LIMITSTATE.CMD, OnLimitState);
         Register(RelationUserListCmd.CMD, OnRankList);
         Register(MSGS2C_TOTEM_LOTTERY.CMD, OnTotemLottery);
         Register(MSGS2C_RUNE_UPGRADE.CMD, OnRuneUpgrade);
@@ -279,6 +280,12 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             return;
         }
         LoginInfo.Accid = msg.accid;
+        // An account of the game's own signs in here, not through a platform SDK: the account
+        // the login server took is the current one.
+        if (SDKManager.CurLoginAcc == null || SDKManager.CurLoginAcc.sdkUsername != LoginInfo.UserID)
+        {
+            SDKManager.CurLoginAcc = new LoginResult { isSuc = true, sdkUsername = LoginInfo.UserID, sdkUserID = msg.accid.ToString(), token = LoginInfo.PassWord };
+        }
     }
 
     private void OnRegisterReturn(CmdInfo cmd)
@@ -426,6 +433,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             System.Array.Copy(msg.hotkeys, player.HotKey, System.Math.Min(msg.hotkeys.Length, player.HotKey.Length));
         UnitySingleton<TradeManager>.Instance.SetMainTrade(msg);
         UnitySingleton<DataManager>.Instance.SetInvitation(msg);
+        // The activities' reminders are set for the player now in the game.
+        UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
         UnitySingleton<SceneManager>.Instance.GoMapScene();
