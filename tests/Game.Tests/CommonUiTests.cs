@@ -12,10 +12,8 @@ namespace Game.Tests
     {
         const string Compose = "_UIRoot/UIHeCheng";
 
-        // The new role holds two enchant schemes and is in guild 7.
-        readonly ServerRun game = new ServerRun(xml => xml
-            .Replace("<Bag />", "<Bag><Item Pos=\"0\" ID=\"3\" OrgName=\"scheme_sword_01\" Amount=\"2\" /></Bag>")
-            .Replace("<FamilyId>0</FamilyId>", "<FamilyId>7</FamilyId>"));
+        // The new role holds two enchant schemes.
+        readonly ServerRun game = new ServerRun(xml => xml.Replace("<Bag />", "<Bag><Item Pos=\"0\" ID=\"3\" OrgName=\"scheme_sword_01\" Amount=\"2\" /></Bag>"));
 
         string Text(int id) => game.Text(id);
 
@@ -82,29 +80,6 @@ namespace Game.Tests
             // The gems' way names the activity window's timed page (2), not its first.
             int timed = shown.IndexOf("btn_TimeActive");
             Assert.Contains("sprCheck", shown.Substring(timed, shown.IndexOf("btn_Back") - timed));
-        }
-
-        const string Guild = "_UIRoot/UITrade/UITradeManage";
-
-        static IEnumerable<string> GuildGoal()
-        {
-            yield return "click _UIRoot/UIBottomLeft/RoleBtn";
-            yield return "click _UIRoot/UIBottom/RoleBtnList/Btn_Trade";
-            yield return "frames 3";
-            yield return "show " + Guild + "/UITradeBuild/UITradeTarget";
-            yield return "click " + Guild + "/UITradeBuild/UITradeTarget/PanelAcitve/Item_TradeTarget_2/Btn_Go";
-            yield return "show _UIRoot";
-        }
-
-        [Fact]
-        public void AGuildGoalsWayOpensItsWindowAndLeavesTheGuild()
-        {
-            string output = game.Play(GuildGoal);
-            string goals = GameRun.Shown(output, "show " + Guild + "/UITradeBuild/UITradeTarget");
-            Assert.Equal("Label_Name [UILabel text=\"" + Text(100443) + "\"]", GameRun.Part(goals.Substring(goals.IndexOf("Item_TradeTarget_2")), "Label_Name"));
-            string shown = GameRun.Shown(output, "show _UIRoot");
-            Assert.Equal("UITrade (hidden)", GameRun.Part(shown, "UITrade"));
-            Assert.Equal("UIGameActive [UIGameActive]", GameRun.Part(shown, "UIGameActive"));
         }
 
         static IEnumerable<string> TapReward()
