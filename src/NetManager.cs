@@ -86,6 +86,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_QUEST_UPDATE.CMD, OnQuestUpdate);
         Register(MSGS2C_CHANGEMAP.CMD, OnChangeMap);
         Register(MSGS2C_TEAM_INFO.CMD, OnTeamInfo);
+        Register(MSGS2C_PRE_PRIVILEGEGOODS.CMD, OnPreGift);
+        Register(MSGS2C_MISC_NEWFUNC_ACHIEVE.CMD, OnNewFunction);
         Register(MSGS2C_SETOFFLINEAF.CMD, OnOffLineSetting);
         Register(MSGS2C_QUESTIFAGREED2JOINTEAM.CMD, OnTeamInvite);
         Register(MSGS2C_FAMILY_REDPACKET_RESULT.CMD, OnRedPacketResult);
@@ -370,13 +372,22 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
             ShowLoginResult((int)ELoginResult.NoRole);
             return;
         }
+        if (LoginInfo.RoleList[0].ChangeName == 1)
+        {
+            UnitySingleton<UIManager>.Instance.ShowServerWait(false);
+            UIReName.openType = ReNameType.PlayerName;
+            UIReName.checkID = LoginInfo.RoleList[0].CharID;
+            UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIReName);
+            return;
+        }
         SelectUserCmd select = new SelectUserCmd();
         select.CharID = LoginInfo.RoleList[0].CharID;
         gameNet.Send(MySerializer.Serialize(select));
     }
 
     /// <summary>
-    /// Makes the main player from the enter-game message and leaves the login window.
+    /// Makes the main player from the enter-game message and leaves the login window (and the
+    /// rename window, when a new name was asked for first).
     /// </summary>
     private void OnEnterGame(CmdInfo cmd)
     {
@@ -439,6 +450,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         UnitySingleton<UIManager>.Instance.ShowServerWait(false);
         UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UILogin);
+        UnitySingleton<UIManager>.Instance.CloseUIByID(UI_ID_NAME.UIReName);
+        UnitySingleton<ActiveManager>.Instance.StartCheck();
         UnitySingleton<SceneManager>.Instance.GoMapScene();
     }
 

@@ -2,8 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The day-target panel of the activity window: its refresh flag, its tabs' red-dot checks and
-/// which activities it lists. The panel's list itself is not in this build: it shows and hides.
+/// The day-target panel of the activity window: its refresh flag, its tabs' red-dot checks, which
+/// activities it lists, and the day's vitality: the points against the day's most, and a row per
+/// vitality goal (its name and the points it gives), cloned from Grid/Item_Vitality. Below, a row
+/// per activity it lists (ActiveList/Item_Active): under way or when it starts next, the times done
+/// of its most, and the VIP's extra times.
 /// </summary>
 public class UIDayTargetActive : MonoBehaviour
 {
@@ -75,6 +78,44 @@ public class UIDayTargetActive : MonoBehaviour
     public void Show()
     {
         gameObject.SetActive(true);
+        DataManager data = UnitySingleton<DataManager>.Instance;
+        transform.FindChild("Lab_Vitality").GetComponent<UILabel>().text = data.CurGameVitality + "/" + data.CurGameMaxVitality;
+        Transform grid = transform.FindChild("Grid");
+        GameObject item = grid.FindChild("Item_Vitality").gameObject;
+        for (int i = 0; i < data.vitalityConfig.Count; i++)
+        {
+            VitalityInfo goal = data.vitalityConfig[i];
+            string name = "Item_Vitality_" + goal.ScriptEnum;
+            Transform row = grid.FindChild(name);
+            if (row == null)
+            {
+                row = NGUITools.AddChild(grid.gameObject, item).transform;
+                row.name = name;
+            }
+            row.gameObject.SetActive(true);
+            row.FindChild("Label_Name").GetComponent<UILabel>().text = data.GetString(goal.StringID);
+            row.FindChild("Label_Point").GetComponent<UILabel>().text = goal.Point.ToString();
+        }
+        grid.GetComponent<UIGrid>().Reposition();
+
+        ActiveManager actives = UnitySingleton<ActiveManager>.Instance;
+        Transform list = transform.FindChild("ActiveList");
+        GameObject activeItem = list.FindChild("Item_Active").gameObject;
+        for (int i = list.childCount - 1; i >= 0; i--)
+        {
+            if (list.GetChild(i).gameObject != activeItem)
+                DestroyImmediate(list.GetChild(i).gameObject);
+        }
+        foreach (ActiveInfo info in actives.GetActiveListByDay(showType))
+        {
+            GameObject row = NGUITools.AddChild(list.gameObject, activeItem);
+            row.name = "Item_Active_" + info.ID;
+            row.SetActive(true);
+            row.transform.FindChild("Label_Time").GetComponent<UILabel>().text = actives.GetActiveIsOpen(info.ID) ? data.GetString(1010401) : actives.GetActiveNextTime(info.ID);
+            row.transform.FindChild("Label_Count").GetComponent<UILabel>().text = actives.GetActiveCountStr(info.ID);
+            row.transform.FindChild("Label_Vip").GetComponent<UILabel>().text = actives.GetVipCountStr(info.ID);
+        }
+        list.GetComponent<UIGrid>().Reposition();
     }
 
     public void Hide()
