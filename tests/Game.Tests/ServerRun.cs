@@ -75,6 +75,24 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// Frames until the server's log has been quiet for 0.3 s (up to 10 s): the exchanges
+        /// of a login, however many, are over, and nothing is awaited when none was sent.
+        /// </summary>
+        public IEnumerable<string> Settle()
+        {
+            int count = LoggedCount(string.Empty);
+            for (int i = 0, quiet = 0; i < 100 && quiet < 3; i++)
+            {
+                Thread.Sleep(100);
+                yield return "frames 2";
+                int now = LoggedCount(string.Empty);
+                quiet = now == count ? quiet + 1 : 0;
+                count = now;
+            }
+            yield return "frames 3";
+        }
+
+        /// <summary>
         /// Runs frames (up to 10 s) until the server has logged the text, then lets the client take
         /// it in.
         /// </summary>
@@ -108,7 +126,7 @@ namespace Game.Tests
             yield return "type " + Register + "/iPassword1 " + password1;
             yield return "type " + Register + "/iPassword2 " + password2;
             yield return "click " + Register + "/BtnRegister";
-            foreach (string wait in Wait())
+            foreach (string wait in Settle())
                 yield return wait;
             yield return "show _UIRoot";
         }
@@ -119,7 +137,7 @@ namespace Game.Tests
             yield return "type " + Login + "/iAccount " + name;
             yield return "type " + Login + "/iPassword " + password;
             yield return "click " + Login + "/BtnLogin";
-            foreach (string wait in Wait())
+            foreach (string wait in Settle())
                 yield return wait;
             yield return "show _UIRoot";
         }
