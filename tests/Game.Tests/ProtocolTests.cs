@@ -23,7 +23,7 @@ namespace Game.Tests
         [Fact]
         public void EachServerMessageHasAHeadOfItsOwn()
         {
-            System.Collections.Generic.Dictionary<int, string> heads = new System.Collections.Generic.Dictionary<int, string>();
+            System.Collections.Generic.Dictionary<int, Type> heads = new System.Collections.Generic.Dictionary<int, Type>();
             System.Collections.Generic.List<string> shared = new System.Collections.Generic.List<string>();
             foreach (Type t in typeof(MsgBase).Assembly.GetTypes())
             {
@@ -31,9 +31,10 @@ namespace Game.Tests
                     continue;
                 MsgBase head = (MsgBase)Activator.CreateInstance(t);
                 int key = head.cmd << 8 | head.msgtype;
-                if (heads.ContainsKey(key) && !t.IsSubclassOf(Type.GetType(heads[key] + ", " + t.Assembly.FullName)) && !Type.GetType(heads[key] + ", " + t.Assembly.FullName).IsSubclassOf(t))
-                    shared.Add(heads[key] + " and " + t.Name + " on " + head.cmd + "/" + head.msgtype);
-                heads[key] = t.Name;
+                Type other;
+                if (heads.TryGetValue(key, out other) && !t.IsSubclassOf(other) && !other.IsSubclassOf(t))
+                    shared.Add(other.Name + " and " + t.Name + " on " + head.cmd + "/" + head.msgtype);
+                heads[key] = t;
             }
             Assert.True(shared.Count == 0, string.Join("; ", shared));
         }
