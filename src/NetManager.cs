@@ -69,6 +69,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
         Register(MSGS2C_PRE_CUMURECHARGE.CMD, OnCumuRecharge);
         Register(MSGS2C_PRE_CUMUCOST.CMD, OnCumuCost);
+        Register(MSGS2C_MC_FSTCHARGE_QUERY.CMD, OnFirstRechargeState);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
         Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
         Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);

@@ -63,6 +63,16 @@ public partial class NetManager
         UIRecActives.CheckAllRed();
         UITopRight_Btn.refreshRecActiveShow = true;
     }
+
+    /// <summary>
+    /// The first recharge's state (UIFirstRecharge.State): the main screen shows its first
+    /// recharge button and red dots again.
+    /// </summary>
+    private void OnFirstRechargeState(CmdInfo cmd)
+    {
+        UIFirstRecharge.State = MySerializer.Deserialize<MSGS2C_MC_FSTCHARGE_QUERY>(cmd.body).nState;
+        UITopRight_Btn.up_red_tip = true;
+    }
     #endregion
 
     /// <summary>

@@ -15,4 +15,12 @@ public class UIBuffShow : MonoBehaviour
     {
         gameObject.SetActive(true);
     }
+
+    /// <summary>
+    /// Hides the buff list (its Btn_Close).
+    /// </summary>
+    public void Hide()
+    {
+        gameObject.SetActive(false);
+    }
 }

@@ -66,7 +66,8 @@ public class UIManager : UnitySingleton<UIManager>
 
     /// <summary>
     /// Shows the window, making it first if it is not open yet. An id with no window class opens
-    /// as a plain window (UIWindow) whose Btn_Close closes it.
+    /// as a plain window (UIWindow) whose Btn_Close closes it; so does a window whose view is not
+    /// in this build.
     /// </summary>
     public void Open(UI_ID_NAME id)
     {
@@ -99,13 +100,14 @@ public class UIManager : UnitySingleton<UIManager>
         Type type = GetWindowType(id);
         GameObject obj = new GameObject(id.ToString());
         obj.transform.parent = transform;
-        LoadView(obj, id.ToString());
+        bool view = LoadView(obj, id.ToString());
         window = obj.AddComponent(type ?? typeof(UIWindow)) as UIWindow;
         if (window == null)
             return;
-        if (type == null)
+        if (type == null || !view)
         {
-            // A window whose feature is not in this build: a plain window with a close button.
+            // A window whose feature or view is not in this build: a plain window with a close
+            // button.
             UIButton close = obj.transform.FindChild("Btn_Close").gameObject.AddComponent<UIButton>();
             close.onClick.Add(new EventDelegate(() => CloseUIByID(id)));
         }
@@ -399,11 +401,12 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Leaves the game for the login scene: closes every open window, then shows the login
-    /// window.
+    /// Leaves the game for the login scene: closes the game server's connection and every open
+    /// window, then shows the login window.
     /// </summary>
     public void ReturnLogin()
     {
+        UnitySingleton<NetManager>.Instance.GetGameNet().Close();
         reOpenData.Clear();
         foreach (UI_ID_NAME id in new List<UI_ID_NAME>(windows.Keys))
             CloseUIByID(id);
@@ -424,11 +427,14 @@ public class UIManager : UnitySingleton<UIManager>
         return obj == null ? null : obj.GetComponent<UILogin>();
     }
 
-    static void LoadView(GameObject window, string name)
+    /// <summary>
+    /// Makes the window's parts from its view; false when the view is not in this build.
+    /// </summary>
+    static bool LoadView(GameObject window, string name)
     {
         string path = Application.streamingAssetsPath + "/View/" + name + ".txt";
         if (!File.Exists(path))
-            return;
+            return false;
         foreach (string line in File.ReadAllLines(path))
         {
             string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
@@ -484,6 +490,7 @@ public class UIManager : UnitySingleton<UIManager>
                 bar.onChange.Add(new EventDelegate(() => CallUp(part, method)));
             }
         }
+        return true;
     }
 
     static Type FindType(string name)
@@ -688,11 +695,12 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Stops showing the room's time left on the main screen (the room is being left).
+    /// Stops showing the room's time left on the main screen (the room is being left); the exit
+    /// countdown (UITopRight_Btn.ExitCountdown) runs on.
     /// </summary>
     public void ClearRoomTimeShow()
     {
-        HideCountDown();
+        bShowCountDown = false;
     }
 
     /// <summary>
