@@ -58,7 +58,7 @@ public class Item_TradeTarget : MonoBehaviour
 
     /// <summary>
     /// state 1 marks the goal as finished: count in red, done mark shown. The go button shows only
-    /// for state 0. Index 0, or no progress record, leaves the labels unchanged.
+    /// for state 0. Index 0 leaves the labels unchanged; a goal the day has not told of shows 0.
     /// </summary>
     public void ShowVitalityPro()
     {

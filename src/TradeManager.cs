@@ -265,12 +265,11 @@ public class TradeManager : UnitySingleton<TradeManager>
     }
 
     /// <summary>
-    /// The trade's activity points today, the state of each reward stage by its index (0: can be
-    /// claimed, 1: claimed) and the player's progress on each goal, as the server tells them.
+    /// The trade's activity points today and the state of each reward stage by its index (0: can
+    /// be claimed, 1: claimed), as the server tells them.
     /// </summary>
     public int CurGameVitality;
     public System.Collections.Generic.Dictionary<int, int> vitalityStageStates = new System.Collections.Generic.Dictionary<int, int>();
-    public System.Collections.Generic.List<MyDayActiveInfo> dayActiveInfos = new System.Collections.Generic.List<MyDayActiveInfo>();
 
     /// <summary>
     /// The state of that reward stage; -1 when the server told none.
@@ -282,11 +281,12 @@ public class TradeManager : UnitySingleton<TradeManager>
     }
 
     /// <summary>
-    /// The player's progress on the goal of that script index; null when the server told none.
+    /// The player's progress on the goal of that script index: the day's vitality
+    /// (DataManager.GetMyDayActiveInfo).
     /// </summary>
     public MyDayActiveInfo GetMyDayActiveInfo(int index)
     {
-        return dayActiveInfos.Find(i => i.scriptidx == index);
+        return UnitySingleton<DataManager>.Instance.GetMyDayActiveInfo(index);
     }
 
     /// <summary>

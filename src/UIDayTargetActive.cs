@@ -3,10 +3,13 @@ using UnityEngine;
 
 /// <summary>
 /// The day-target panel of the activity window: its refresh flag, its tabs' red-dot checks, which
-/// activities it lists, and the day's vitality: the points against the day's most, and a row per
-/// vitality goal (its name and the points it gives), cloned from Grid/Item_Vitality. Below, a row
-/// per activity it lists (ActiveList/Item_Active): under way or when it starts next, the times done
-/// of its most, and the VIP's extra times.
+/// activities it lists, and the day's vitality: the points against the day's most, a row per
+/// vitality goal (its name, the points it gives, the times done of the times it takes, its done
+/// mark, and its go button where it names a way), cloned from Grid/Item_Vitality, and a row per
+/// reward stage (the points it takes, its take button while reached and not taken, its taken
+/// mark), cloned from Stages/Item_Stage. Below, a row per activity it lists
+/// (ActiveList/Item_Active): under way, when it starts next, or the level it opens at, the times
+/// done of its most, and the VIP's extra times.
 /// </summary>
 public class UIDayTargetActive : MonoBehaviour
 {
@@ -95,8 +98,42 @@ public class UIDayTargetActive : MonoBehaviour
             row.gameObject.SetActive(true);
             row.FindChild("Label_Name").GetComponent<UILabel>().text = data.GetString(goal.StringID);
             row.FindChild("Label_Point").GetComponent<UILabel>().text = goal.Point.ToString();
+            MyDayActiveInfo done = data.GetMyDayActiveInfo(goal.ScriptEnum);
+            row.FindChild("Label_Num").GetComponent<UILabel>().text = done.curval + "/" + goal.FinalValue;
+            row.FindChild("IsOver").gameObject.SetActive(done.state == 1);
+            GameObject go = row.FindChild("Btn_Go").gameObject;
+            go.SetActive(goal.goInfo != null && done.state == 0);
+            UIEventListener.Get(go).onClick = o => goal.goInfo.GoWay(0, null);
         }
         grid.GetComponent<UIGrid>().Reposition();
+
+        Transform stages = transform.FindChild("Stages");
+        GameObject stageItem = stages.FindChild("Item_Stage").gameObject;
+        for (int i = 0; i < data.vitalityStage.Count; i++)
+        {
+            VitalityStageInfo stage = data.vitalityStage[i];
+            string name = "Item_Stage_" + stage.Index;
+            Transform row = stages.FindChild(name);
+            if (row == null)
+            {
+                row = NGUITools.AddChild(stages.gameObject, stageItem).transform;
+                row.name = name;
+            }
+            row.gameObject.SetActive(true);
+            row.FindChild("Lab_Need").GetComponent<UILabel>().text = stage.Goal.ToString();
+            // State 0: reached and not taken; 1: taken.
+            int state = data.GetVitalityStageState(stage.Index);
+            GameObject get = row.FindChild("Btn_Get").gameObject;
+            get.SetActive(state == 0);
+            UIEventListener.Get(get).onClick = o =>
+            {
+                MSGC2S_MISC_VITALITY_REWARD take = new MSGC2S_MISC_VITALITY_REWARD();
+                take.nType = 1;
+                take.nVitalityID = stage.Index;
+                UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(take));
+            };
+            row.FindChild("IsGet").gameObject.SetActive(state == 1);
+        }
 
         ActiveManager actives = UnitySingleton<ActiveManager>.Instance;
         Transform list = transform.FindChild("ActiveList");
@@ -111,7 +148,11 @@ public class UIDayTargetActive : MonoBehaviour
             GameObject row = NGUITools.AddChild(list.gameObject, activeItem);
             row.name = "Item_Active_" + info.ID;
             row.SetActive(true);
-            row.transform.FindChild("Label_Time").GetComponent<UILabel>().text = actives.GetActiveIsOpen(info.ID) ? data.GetString(1010401) : actives.GetActiveNextTime(info.ID);
+            // State 0: the role's level is below the activity's.
+            string time = actives.GetActiveIsOpen(info.ID) ? data.GetString(1010401) : actives.GetActiveNextTime(info.ID);
+            if (actives.GetActiveState(info.ID) == 0)
+                time = string.Format(data.GetString(920101), info.LevelLimit);
+            row.transform.FindChild("Label_Time").GetComponent<UILabel>().text = time;
             row.transform.FindChild("Label_Count").GetComponent<UILabel>().text = actives.GetActiveCountStr(info.ID);
             row.transform.FindChild("Label_Vip").GetComponent<UILabel>().text = actives.GetVipCountStr(info.ID);
         }
@@ -121,5 +162,17 @@ public class UIDayTargetActive : MonoBehaviour
     public void Hide()
     {
         gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The panel shows the day's targets again once they change.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (bRefresh)
+        {
+            bRefresh = false;
+            Show();
+        }
     }
 }

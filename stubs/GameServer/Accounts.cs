@@ -102,9 +102,12 @@ namespace GameServer
         public int QuestBagSize;
         public int StorageSize;
         /// <summary>
-        /// Daily vitality points.
+        /// Daily vitality points, and the day's goals told so far (a goal's script index, times
+        /// done, and state: 1 done).
         /// </summary>
         public int Vitality;
+        [XmlArrayItem("Goal")]
+        public List<VitalityGoalData> VitalityGoals = new List<VitalityGoalData>();
         [XmlArrayItem("Item")]
         public List<ItemData> Bag = new List<ItemData>();
         [XmlArrayItem("Item")]
@@ -284,6 +287,19 @@ namespace GameServer
         public uint ID;
         [XmlAttribute]
         public uint Lv;
+    }
+
+    /// <summary>
+    /// A daily vitality goal of a role: &lt;Goal ID="1001" Done="2" State="0" /&gt;.
+    /// </summary>
+    public class VitalityGoalData
+    {
+        [XmlAttribute]
+        public int ID;
+        [XmlAttribute]
+        public int Done;
+        [XmlAttribute]
+        public int State;
     }
 
     /// <summary>

@@ -390,8 +390,9 @@ namespace GameServer
         /// a bag (Player.DeserializePackeg) and the storage (DataManager.DeserializeStorage) are
         /// the capacity, the goods count, then per goods its slot and Goods.SetBaseInfo's fields;
         /// the equipment (Player.DeserializeEquipment) is the count, then per goods its EQUIP_POS
-        /// and Goods.SetBaseInfo's fields; vitality (DataManager.SetVitalityData) is its target
-        /// count, its stage count (none here) and its points.
+        /// and Goods.SetBaseInfo's fields; vitality (DataManager.SetVitalityData) is its goal
+        /// count, per goal its script index, times done and state, its stage count (none here) and
+        /// its points.
         /// </summary>
         static void FillEnterGame(EnterGameCmd msg, RoleData role)
         {
@@ -419,7 +420,13 @@ namespace GameServer
             msg.equipment = equipment.ToArray();
             msg.storage = Bag(role.StorageSize, role.Storage);
             BinarySerializer vitality = new BinarySerializer();
-            vitality.WriteInt(0);
+            vitality.WriteInt(role.VitalityGoals.Count);
+            foreach (VitalityGoalData goal in role.VitalityGoals)
+            {
+                vitality.WriteInt(goal.ID);
+                vitality.WriteInt(goal.Done);
+                vitality.WriteInt(goal.State);
+            }
             vitality.WriteInt(0);
             vitality.WriteInt(role.Vitality);
             msg.vitality = vitality.ToArray();

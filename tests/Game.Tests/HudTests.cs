@@ -247,6 +247,8 @@ namespace Game.Tests
                 "<Active ID=\"3\" LevelLimit=\"1\" LastTime=\"86400\" MaxCount=\"1\" ShowInDay=\"1\"><time><timeinfo Week=\"-1\" Hour=\"0\" Min=\"0\" /><timeinfo Week=\"-1\" Hour=\"" + soon.Hour + "\" Min=\"" + soon.Minute + "\" /></time></Active>"
                 + "<Active ID=\"4\" LevelLimit=\"1\" LastTime=\"600\" MaxCount=\"1\" ShowInDay=\"1\"><time><timeinfo Week=\"" + ((int)now.DayOfWeek + 1) % 7 + "\" Hour=\"-1\" Min=\"-1\" /></time></Active>"
                 + "<ActiveItem Index=\"1\" ActiveSList=\"1，2，3，4，50\" />");
+            // Activity 50 opens at the role's level here, so it shows when it starts.
+            game.Run.Edit("PC/b.config.unity3d/active.xml", "LevelLimit=\"30\"", "LevelLimit=\"1\"");
             const string List = "_UIRoot/UIGameActive/UIDayTarget/ActiveList";
             string output = game.Play(() => Steps(
                 Send("send MSGS2C_VIP_UPDATEDUETIME nPlayerID=10001 nDueTime=2000000000"),
