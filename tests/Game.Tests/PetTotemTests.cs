@@ -352,7 +352,7 @@ namespace Game.Tests
             NewRole(c => c.Replace("<Level>1</Level>", "<Level>20</Level>").Replace("<Amount Type=\"EML_LILIAN\">100</Amount>", "<Amount Type=\"EML_LILIAN\">300</Amount>")
                 .Replace("<Bag />", "<Bag><Item Pos=\"0\" ID=\"7\" OrgName=\"elder_page\" Amount=\"2\" /></Bag>"));
             output = game.Play(UpgradeElderSkillWithGoods);
-            Assert.True(game.Logged("MSGC2S_ELDER_POTENLEVELUP {cmd=1011, msgtype=0, nElderID=1, nPotenID=101, nStuffID=60001}"));
+            Assert.True(game.Logged("MSGC2S_ELDER_POTENLEVELUP {cmd=1011, msgtype=0, nElderID=1, nPotenID=101, nStuffID=61001}"));
             string up = GameRun.Shown(output, "show " + Elder + "/UIElderSkillUP");
             Assert.Equal("LabLv [UILabel text=\"(2/3)\"]", GameRun.Part(up, "LabLv"));
             Assert.Equal("LabCurLvAffect [UILabel text=\"" + string.Format(game.Text(530214), 4) + "\"]", GameRun.Part(up, "LabCurLvAffect"));
