@@ -271,7 +271,7 @@ public class UITotem : UIWindow
         {
             if (ShowTotemEQListType == 1)
             {
-                totemList.ShowRuneList(1);
+                totemList.ShowRuneList(1, true);
             }
             else if (ShowTotemEQListType == 2)
             {
