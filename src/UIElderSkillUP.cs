@@ -515,6 +515,10 @@ public class UIElderSkillUP : MonoBehaviour
             case "Item_Enchant3":
                 SetCheck(3);
                 break;
+            default:
+                if (btnName.StartsWith("Item_CBook"))
+                    ClickCUG(int.Parse(btnName.Substring("Item_CBook".Length)));
+                break;
         }
     }
 
