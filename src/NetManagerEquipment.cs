@@ -79,7 +79,8 @@ public partial class NetManager
     }
 
     /// <summary>
-    /// A suit recast: the worn equipment takes its new suit, and the suit tab shows it again.
+    /// A suit recast: the worn equipment takes its new suit, and the suit tab and its row in the
+    /// equipment list show it again.
     /// </summary>
     private void OnSuitRecast(CmdInfo cmd)
     {
@@ -90,5 +91,8 @@ public partial class NetManager
             return;
         goods.Addons[EGOODS_ADDON_PRO.EGAP_SUITID] = new PropertyBase((int)EGOODS_ADDON_PRO.EGAP_SUITID, msg.nSuitID);
         UIEquipSuit.ShowMakeEnd = msg.nGoodID;
+        UIEquipment equipment = OpenEquipment();
+        if (equipment != null)
+            equipment.transform.FindChild("UIEquipList").GetComponent<UIEquipmentList>().RefreshCurGood();
     }
 }

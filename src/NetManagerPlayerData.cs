@@ -10,8 +10,9 @@ public partial class NetManager
 {
     /// <summary>
     /// Goods added, removed or recounted (the replies to compose, use, split, sell, depot in and
-    /// out): into the main player's bags (Player) or the storage (DataManager); the bag and the
-    /// compose window show the new counts.
+    /// out): into the main player's bags (Player) or the storage (DataManager); the bag, the
+    /// compose window and the open windows that show goods counts (medal stones, wing feathers,
+    /// fashion fragments, elder goods) show the new counts.
     /// </summary>
     private void OnGoodsChange(CmdInfo cmd)
     {
@@ -53,17 +54,27 @@ public partial class NetManager
             }
         }
         UIEvent.UpdateEvent(UI_ID_NAME.UIHeCheng, MyUIEvent.HC_UpdateOneGoods);
+        UIMedal.bRefreshUI = true;
+        UIWingRefine.wingRefineResult = 1;
+        UIRoleFashion.RefreshUI = true;
+        UIElderSkillUP.upSkillResult = 1;
     }
 
     /// <summary>
-    /// The new amount of one currency (GameCurrency); the compose window shows its cost against
-    /// it again.
+    /// The new amount of one currency (GameCurrency); the compose window, the guild skill's
+    /// contribution, the rune essence and the elder's experience show it again.
     /// </summary>
     private void OnMoneyChange(CmdInfo cmd)
     {
         MSGS2C_MONEY_CHANGE msg = MySerializer.Deserialize<MSGS2C_MONEY_CHANGE>(cmd.body);
         GameCurrency.SetMoney(msg.type, msg.value);
         UIEvent.UpdateEvent(UI_ID_NAME.UIHeCheng, MyUIEvent.HC_UpdateOneGoods);
+        GameObject trade = UnitySingleton<UIManager>.Instance.GetUIByID(UI_ID_NAME.UITrade);
+        UITradeSkill skill = trade == null ? null : trade.GetComponentInChildren<UITradeSkill>();
+        if (skill != null)
+            UITradeSkill.refreshID = skill.CurShowSkillID;
+        UITotemInfo.bRefreshRune = true;
+        UIElderSkillUP.upSkillResult = 1;
     }
 
     /// <summary>

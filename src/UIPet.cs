@@ -525,7 +525,12 @@ public class UIPet : UIWindow
 
         if(needRefreshPetID>0)
         {
-            uiPetList.refreshOnePetByID(needRefreshPetID);
+            // While the list shows it is built again: a new pet joins it and every pet changed
+            // since the last step shows, not only the last one.
+            if (uiPetList.gameObject.activeSelf)
+                uiPetList.RefreshAllData();
+            else
+                uiPetList.refreshOnePetByID(needRefreshPetID);
             uiPetList.ReFreshFightPet();
             needRefreshPetID = 0;
         }

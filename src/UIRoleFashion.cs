@@ -561,6 +561,11 @@ public class UIRoleFashion : UIWindow
     }
     void UpdateUI()
     {
+        // The shown fashion's buy block too (bought, renewed or composed: owned now).
+        FashionInfo shown = curShowFashionInfo;
+        curShowFashionInfo = null;
+        if (shown != null)
+            SetData(shown.Index);
         for (int a = 0; a < itemList.Count; a++)
         {
             if (curShowType == 3)

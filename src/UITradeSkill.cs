@@ -29,7 +29,7 @@ public class UITradeSkill : MonoBehaviour
     private GameObject objRed;
     private List<TradeSkillInfo> showList = new List<TradeSkillInfo>();
     private Item_TradeSkill[] items = new Item_TradeSkill[4];
-    private int CurShowSkillID;
+    public int CurShowSkillID;
     private int UpErrorType;
     private UIScrollView panelView;
     private UIMyWrapContent myWrap;
