@@ -70,6 +70,17 @@ public class Item_RecActive : MonoBehaviour
         SetNewRecharNum(curNum);
     }
 
+    /// <summary>
+    /// Btn_Get: asks for this tier's reward; the answer marks it taken (UIRecActives.SetRewardIsGet).
+    /// </summary>
+    public void GetReward()
+    {
+        MSGC2S_PRE_GETCUMUREWARD msg = new MSGC2S_PRE_GETCUMUREWARD();
+        msg.nType = activeType;
+        msg.nID = info.nID;
+        UnitySingleton<NetManager>.Instance.SendMsg<MSGC2S_PRE_GETCUMUREWARD>(msg);
+    }
+
     public void Hide()
     {
         info = null;

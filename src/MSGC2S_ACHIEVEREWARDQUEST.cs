@@ -1,7 +1,7 @@
 using Google.ProtocolBuffers;
 
 /// <summary>
-/// Client to game server: finish the bounty quest at once (UIXuanShang). Command 1001.
+/// Client to game server: hand in the finished bounty quest (UIXuanShang). Command 1001.
 /// </summary>
 public class MSGC2S_ACHIEVEREWARDQUEST : MsgBase
 {

@@ -1,7 +1,7 @@
 using Google.ProtocolBuffers;
 
 /// <summary>
-/// Client to game server: hand in the bounty quest (UIXuanShang). Command 1046.
+/// Client to game server: finish the bounty quest at once with gems (UIXuanShang). Command 1046.
 /// </summary>
 public class MSGC2S_QSHELLOUTREWARDQUEST : MsgBase
 {

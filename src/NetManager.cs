@@ -69,6 +69,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_MC_COSTRANK_SELFRANK.CMD, OnCostRankSelf);
         Register(MSGS2C_PRE_CUMURECHARGE.CMD, OnCumuRecharge);
         Register(MSGS2C_PRE_CUMUCOST.CMD, OnCumuCost);
+        Register(MSGS2C_PRE_GETCUMUREWARD.CMD, OnCumuRewardGet);
         Register(MSGS2C_PET_INFO.CMD, OnPetInfo);
         Register(MSGS2C_PET_EVOLUTION.CMD, OnGenieEvolution);
         Register(MSGS2C_PET_EVOUNLOCK.CMD, OnGenieEvoUnlock);
@@ -76,6 +77,8 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         Register(MSGS2C_ELDER_POTENLEVELUP.CMD, OnElderPotenLevelUp);
         Register(MSGS2C_QUERYREWARDQUESTDETAIL.CMD, OnRewardQuestDetail);
         Register(MSGS2C_REFRESHSTARREWARDQUEST.CMD, OnRewardQuestStar);
+        Register(MSGS2C_QSHELLOUTREWARDQUEST.CMD, OnRewardQuestShellOut);
+        Register(MSGS2C_ACHIEVEREWARDQUEST.CMD, OnRewardQuestAchieve);
         Register(MSGS2C_BOSS_DEATHLOG.CMD, OnBossDeathLog);
         Register(MSGS2C_BOSS_STATUS.CMD, OnBossStatus);
         Register(MSGS2C_SETINTREST.CMD, OnBossInterest);

@@ -34,7 +34,7 @@ public partial class NetManager
     #region 充值活动
     /// <summary>
     /// A cumulative recharge event, daily or total (UIRecActives.UIDayCumu / UITotalCumu): the
-    /// events window shows its tab and tiers, and the main screen its button.
+    /// events window shows its tab and tiers, and the main screen its button and red dots.
     /// </summary>
     private void OnCumuRecharge(CmdInfo cmd)
     {
@@ -45,6 +45,7 @@ public partial class NetManager
             UIRecActives.UITotalCumu = msg;
         UIRecActives.refreshType = (int)(msg.nType == 1 ? UIRecAcitve_Type.DayCumulative : UIRecAcitve_Type.CumulativeRecharge);
         UIRecActives.CheckAllRed();
+        UnitySingleton<UIManager>.Instance.ShowAllUIRedTip();
         UITopRight_Btn.refreshRecActiveShow = true;
     }
 
@@ -61,7 +62,17 @@ public partial class NetManager
             UIRecActives.UITotalCost = msg;
         UIRecActives.refreshType = (int)(msg.nType == 1 ? UIRecAcitve_Type.DayCost : UIRecAcitve_Type.TotalCost);
         UIRecActives.CheckAllRed();
+        UnitySingleton<UIManager>.Instance.ShowAllUIRedTip();
         UITopRight_Btn.refreshRecActiveShow = true;
+    }
+
+    /// <summary>
+    /// A tier's reward was taken: the tier panel marks it (UIRecActives.SetRewardIsGet).
+    /// </summary>
+    private void OnCumuRewardGet(CmdInfo cmd)
+    {
+        MSGS2C_PRE_GETCUMUREWARD msg = MySerializer.Deserialize<MSGS2C_PRE_GETCUMUREWARD>(cmd.body);
+        UIRecActives.SetRewardIsGet(msg.nType, msg.nID);
     }
     #endregion
 
@@ -91,6 +102,28 @@ public partial class NetManager
     private void OnRewardQuestStar(CmdInfo cmd)
     {
         UIXuanShang.SetData(MySerializer.Deserialize<MSGS2C_REFRESHSTARREWARDQUEST>(cmd.body));
+    }
+
+    /// <summary>
+    /// The bounty quest finished with gems: the chest shows its reward gold (GoldNum), and the
+    /// window shows it finished and asks for the next bounty (UIXuanShang.Finished).
+    /// </summary>
+    private void OnRewardQuestShellOut(CmdInfo cmd)
+    {
+        UIXuanShang.GoldNum = MySerializer.Deserialize<MSGS2C_QSHELLOUTREWARDQUEST>(cmd.body).nRewardGold;
+        UIXuanShang.bePlayEffect = true;
+        UIXuanShang.Finished();
+    }
+
+    /// <summary>
+    /// The bounty quest handed in: the chest shows its reward gold (GoldNum), and the window asks
+    /// for the next bounty (UIXuanShang.NewData).
+    /// </summary>
+    private void OnRewardQuestAchieve(CmdInfo cmd)
+    {
+        UIXuanShang.GoldNum = MySerializer.Deserialize<MSGS2C_ACHIEVEREWARDQUEST>(cmd.body).nRewardGold;
+        UIXuanShang.bePlayEffect = true;
+        UIXuanShang.NewData();
     }
     #endregion
 

@@ -440,6 +440,10 @@ public class UIRecActives : MonoBehaviour
 			{
 				int getID = UIRecActives.gerRewardID;
 				this.RefreshRewradGet(getID);
+				// The tier taken no longer counts: the tabs' and the main screen's dots follow.
+				UIRecActives.CheckAllRed();
+				UIRechargeActive.bRefreshRed = true;
+				UnitySingleton<UIManager>.Instance.ShowAllUIRedTip();
 			}
 			UIRecActives.getRewardType = 0;
 			UIRecActives.gerRewardID = 0;
