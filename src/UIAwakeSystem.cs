@@ -131,9 +131,9 @@ public class UIAwakeSystem : UIWindow
     #endregion
     public void ShowByStage(int stage)
     {
-        // Repeat calls for the stage already shown return at once, so FixedUpdate and button
-        // clicks do not rebuild the panel. wantOpenStage starts at 0, so the first call with stage
-        // 0 also skips the rebuild.
+        // Repeat calls for the stage already shown return at once, so button clicks do not
+        // rebuild the panel; the refresh flag clears wantOpenStage first. wantOpenStage starts at
+        // 0, so the first call with stage 0 also skips the rebuild.
         if (wantOpenStage == stage)
             return;
         wantOpenStage = stage;
@@ -597,11 +597,12 @@ public class UIAwakeSystem : UIWindow
     #endregion
     void FixedUpdate()
     {
-        // Another component sets the flag. The refresh runs only when the shown stage differs from
-        // CurrPlayerStage, because ShowByStage skips a repeat stage.
+        // Another component sets the flag (a new step). The shown stage is cleared, so the stage
+        // is shown again even when it is unchanged.
         if (bRefresh)
         {
             bRefresh = false;
+            wantOpenStage = -1;
             ShowByStage(CurrPlayerStage);
         }
     }
