@@ -73,13 +73,14 @@ public partial class NetManager
 
     /// <summary>
     /// The world war's report: its two sides' scores (UIWorldWarReport.ShowThis), and the prompt
-    /// to join it (UIWorldWard).
+    /// to join it (UIWorldWard), only where the report shows: a player with a camp.
     /// </summary>
     private void OnWorldWarReport(CmdInfo cmd)
     {
         MSGS2C_MISC_ENTERWORLDWAR msg = MySerializer.Deserialize<MSGS2C_MISC_ENTERWORLDWAR>(cmd.body);
         UnitySingleton<UIManager>.Instance.ShowPanel<UIWorldWarReport>().ShowThis(msg.clanValue, msg.allianceValue);
-        UnitySingleton<UIManager>.Instance.ShowPanel<UIWorldWard>();
+        if (UnitySingleton<PlayerManager>.Instance.MainPlayer.m_btCamp != 0)
+            UnitySingleton<UIManager>.Instance.ShowPanel<UIWorldWard>();
     }
 
     /// <summary>
