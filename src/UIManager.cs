@@ -14,6 +14,7 @@ using UnityEngine;
 /// name and EUIEvent.Click. A UIToggle part's third word is its radio group (tabs), or a Method it calls the same way when the player turns it. A
 /// tween part (UITweener) with a Method calls it the same way when the tween finishes.
 /// A slider part (UIProgressBar) with a Method calls it the same way when its value changes.
+/// A list wrap part (UIWrapContent)'s third word is its item size.
 /// A UIViewButton part (a list item the window clones, and the buttons in it) calls Method the
 /// same way when clicked, and so does each clone of it.
 /// </summary>
@@ -471,6 +472,9 @@ public class UIManager : UnitySingleton<UIManager>
                         CallUp(part, method);
                 }));
             }
+            UIWrapContent wrap = component as UIWrapContent;
+            if (wrap != null && parts.Length > 2)
+                wrap.itemSize = int.Parse(parts[2]);
             UITweener tweener = component as UITweener;
             if (tweener != null && parts.Length > 2)
             {
