@@ -162,10 +162,9 @@ public class UIOffLineSetting : MonoBehaviour
 
         bool bSend = false;
 
-        // The slider value 0..1 is cast to int and compared with a stored percent. This comparison
-        // differs for most values, so a message is usually sent.
-        bSend = !((int)sliderHP.value == settingMsg._autohp_prop);
-        bSend |= ! ((int)sliderMP.value == settingMsg._automp_prop);
+        // The slider value 0..1 is compared as a percent with the stored percent.
+        bSend = !(Mathf.RoundToInt(sliderHP.value * 100.0f) == settingMsg._autohp_prop);
+        bSend |= ! (Mathf.RoundToInt(sliderMP.value * 100.0f) == settingMsg._automp_prop);
         bSend |= ! ((settingMsg._autobuy == 1) == togBuy.value);
         bSend |= !((settingMsg._autorelive == 1) == togAutoRelive.value);
         bSend |= !((settingMsg._autosell == 1) == togAutoSell.value);
