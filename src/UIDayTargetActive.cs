@@ -88,14 +88,7 @@ public class UIDayTargetActive : MonoBehaviour
         for (int i = 0; i < data.vitalityConfig.Count; i++)
         {
             VitalityInfo goal = data.vitalityConfig[i];
-            string name = "Item_Vitality_" + goal.ScriptEnum;
-            Transform row = grid.FindChild(name);
-            if (row == null)
-            {
-                row = NGUITools.AddChild(grid.gameObject, item).transform;
-                row.name = name;
-            }
-            row.gameObject.SetActive(true);
+            Transform row = Row(grid, item, "Item_Vitality_" + goal.ScriptEnum);
             row.FindChild("Label_Name").GetComponent<UILabel>().text = data.GetString(goal.StringID);
             row.FindChild("Label_Point").GetComponent<UILabel>().text = goal.Point.ToString();
             MyDayActiveInfo done = data.GetMyDayActiveInfo(goal.ScriptEnum);
@@ -112,14 +105,7 @@ public class UIDayTargetActive : MonoBehaviour
         for (int i = 0; i < data.vitalityStage.Count; i++)
         {
             VitalityStageInfo stage = data.vitalityStage[i];
-            string name = "Item_Stage_" + stage.Index;
-            Transform row = stages.FindChild(name);
-            if (row == null)
-            {
-                row = NGUITools.AddChild(stages.gameObject, stageItem).transform;
-                row.name = name;
-            }
-            row.gameObject.SetActive(true);
+            Transform row = Row(stages, stageItem, "Item_Stage_" + stage.Index);
             row.FindChild("Lab_Need").GetComponent<UILabel>().text = stage.Goal.ToString();
             // State 0: reached and not taken; 1: taken.
             int state = data.GetVitalityStageState(stage.Index);
@@ -130,7 +116,7 @@ public class UIDayTargetActive : MonoBehaviour
                 MSGC2S_MISC_VITALITY_REWARD take = new MSGC2S_MISC_VITALITY_REWARD();
                 take.nType = 1;
                 take.nVitalityID = stage.Index;
-                UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(take));
+                UnitySingleton<NetManager>.Instance.SendMsg(take);
             };
             row.FindChild("IsGet").gameObject.SetActive(state == 1);
         }
@@ -149,9 +135,8 @@ public class UIDayTargetActive : MonoBehaviour
             row.name = "Item_Active_" + info.ID;
             row.SetActive(true);
             // State 0: the role's level is below the activity's.
-            string time = actives.GetActiveIsOpen(info.ID) ? data.GetString(1010401) : actives.GetActiveNextTime(info.ID);
-            if (actives.GetActiveState(info.ID) == 0)
-                time = string.Format(data.GetString(920101), info.LevelLimit);
+            string time = actives.GetActiveState(info.ID) == 0 ? string.Format(data.GetString(920101), info.LevelLimit)
+                : actives.GetActiveIsOpen(info.ID) ? data.GetString(1010401) : actives.GetActiveNextTime(info.ID);
             row.transform.FindChild("Label_Time").GetComponent<UILabel>().text = time;
             row.transform.FindChild("Label_Count").GetComponent<UILabel>().text = actives.GetActiveCountStr(info.ID);
             row.transform.FindChild("Label_Vip").GetComponent<UILabel>().text = actives.GetVipCountStr(info.ID);
@@ -162,6 +147,21 @@ public class UIDayTargetActive : MonoBehaviour
     public void Hide()
     {
         gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The list's row of that name, shown; cloned from item the first time.
+    /// </summary>
+    static Transform Row(Transform list, GameObject item, string name)
+    {
+        Transform row = list.FindChild(name);
+        if (row == null)
+        {
+            row = NGUITools.AddChild(list.gameObject, item).transform;
+            row.name = name;
+        }
+        row.gameObject.SetActive(true);
+        return row;
     }
 
     /// <summary>
