@@ -76,12 +76,15 @@ public partial class NetManager
     }
 
     /// <summary>
-    /// The first recharge's state (UIFirstRecharge.State): the main screen shows its first
-    /// recharge button and red dots again.
+    /// The first recharge's state (UIFirstRecharge.State): the main screen shows its recharge
+    /// button (UITopRight_Btn.SetChargeBtnState) and red dots again.
     /// </summary>
     private void OnFirstRechargeState(CmdInfo cmd)
     {
         UIFirstRecharge.State = MySerializer.Deserialize<MSGS2C_MC_FSTCHARGE_QUERY>(cmd.body).nState;
+        UITopRight_Btn topRight = UnitySingleton<UIManager>.Instance.TopRightBtn();
+        if (topRight != null)
+            topRight.SetChargeBtnState();
         UITopRight_Btn.up_red_tip = true;
     }
     #endregion
@@ -126,13 +129,17 @@ public partial class NetManager
     }
 
     /// <summary>
-    /// The bounty quest handed in: the chest shows its reward gold (GoldNum), and the window asks
-    /// for the next bounty (UIXuanShang.NewData).
+    /// The bounty quest handed in: the chest shows its reward gold (GoldNum), the day's count rises
+    /// (at the last, the window shows its end page), and the window asks for the next bounty
+    /// (UIXuanShang.NewData).
     /// </summary>
     private void OnRewardQuestAchieve(CmdInfo cmd)
     {
         UIXuanShang.GoldNum = MySerializer.Deserialize<MSGS2C_ACHIEVEREWARDQUEST>(cmd.body).nRewardGold;
         UIXuanShang.bePlayEffect = true;
+        if (MainPlayer != null)
+            MainPlayer.scriptData[UIXuanShang.DAY_Key_Finish] = UIXuanShang.GetFinishCount() + 1;
+        UIXuanShang.SetDataUpdate();
         UIXuanShang.NewData();
     }
     #endregion

@@ -62,7 +62,8 @@ public partial class NetManager
 
     /// <summary>
     /// The new amount of one currency (GameCurrency); the compose window, the guild skill's
-    /// contribution, the rune essence and the elder's experience show it again.
+    /// contribution, the rune essence, the elder's experience and the bounty window's gems show it
+    /// again.
     /// </summary>
     private void OnMoneyChange(CmdInfo cmd)
     {
@@ -75,6 +76,7 @@ public partial class NetManager
             UITradeSkill.refreshID = skill.CurShowSkillID;
         UITotemInfo.bRefreshRune = true;
         UIElderSkillUP.upSkillResult = 1;
+        UIXuanShang.SetUpdateCurrency();
     }
 
     /// <summary>

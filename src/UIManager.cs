@@ -612,7 +612,7 @@ public class UIManager : UnitySingleton<UIManager>
     /// The main screen's top-right buttons (the UITopRight window's part "Btn"); null when that
     /// window is not made.
     /// </summary>
-    UITopRight_Btn TopRightBtn()
+    public UITopRight_Btn TopRightBtn()
     {
         UITopRight topRight = Find(UI_ID_NAME.UITopRight) as UITopRight;
         return topRight == null ? null : topRight.btn;
@@ -699,12 +699,14 @@ public class UIManager : UnitySingleton<UIManager>
     }
 
     /// <summary>
-    /// Stops showing the room's time left on the main screen (the room is being left); the exit
-    /// countdown (UITopRight_Btn.ExitCountdown) runs on.
+    /// Stops showing the room's time left on the main screen (the room is being left): the left
+    /// panel's grade countdown stops (UILeft_new.bEndRoomTime); the exit countdown
+    /// (UITopRight_Btn.ExitCountdown) runs on.
     /// </summary>
     public void ClearRoomTimeShow()
     {
         bShowCountDown = false;
+        UILeft_new.bEndRoomTime = true;
     }
 
     /// <summary>

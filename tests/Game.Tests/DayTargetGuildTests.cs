@@ -118,6 +118,24 @@ namespace Game.Tests
             Assert.Equal("LabJob [UILabel text=\"" + game.Text(541734) + "\"]", GameRun.Part(tab, "LabJob"));
         }
 
+        [Fact]
+        public void TheGuildWindowClosesWithItsCloseButtonAndOpensAgain()
+        {
+            game = new ServerRun();
+            string output = game.Play(() => Steps(
+                "click _UIRoot/UIBottomLeft/RoleBtn",
+                "click _UIRoot/UIBottom/RoleBtnList/Btn_Trade",
+                "click _UIRoot/UITrade/Btn_Close",
+                "frames 2",
+                "show _UIRoot/UITrade",
+                "click _UIRoot/UIBottomLeft/RoleBtn",
+                "click _UIRoot/UIBottom/RoleBtnList/Btn_Trade",
+                "show _UIRoot/UITrade"));
+            string[] shown = output.Split("> show _UIRoot/UITrade\n");
+            Assert.StartsWith("UITrade (hidden)", shown[1]);
+            Assert.StartsWith("UITrade [UITrade]", shown[2]);
+        }
+
         public void Dispose()
         {
             game?.Dispose();

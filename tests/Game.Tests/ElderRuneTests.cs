@@ -52,6 +52,7 @@ namespace Game.Tests
 
         IEnumerable<string> TapRequirement()
         {
+            yield return "show _UIRoot/UILeft/Quest";
             yield return "click _UIRoot/UILeft/Quest/PlotInfo";
             yield return "click " + Elder + "/UIElderBaseSkill/Btn_FightBoss";
             yield return "click _UIRoot/UIElderNotReachPro/Grid/Item_ElderPNR1/LabInfo";
@@ -60,11 +61,19 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ARequirementRowsGoodsNameOpensItsTip()
+        public void TheElderQuestInProgressShowsItsChapterNotARowAndARequirementRowsGoodsNameOpensItsTip()
         {
             NewRole(c => c.Replace("<Elder>1</Elder>", string.Empty)
                 .Replace("<Quests>", "<Quests><Quest><groupID>30</groupID><questID>3001</questID><state>3</state></Quest>"));
-            Assert.Contains("Lab_Name [UILabel text=\"[00a2ff]" + game.Text(300002) + "[-]\"]", GameRun.Shown(game.Play(TapRequirement), "show _UIRoot/UIGoodTip"));
+            string output = game.Play(TapRequirement);
+            // The elder quest is the chapter (its elder's scroll, 4 of 5 groups before it), not a
+            // quest row; the four rows are the main, bounty, branch and job quests.
+            Assert.DoesNotContain("Not find this id string", output);
+            string quests = GameRun.Shown(output, "show _UIRoot/UILeft/Quest");
+            Assert.Equal(5, quests.Split("[Item_questLeft]").Length);
+            Assert.DoesNotContain("_30_3001", quests);
+            Assert.Equal("Reduced_value [UILabel text=\"80%\"]", GameRun.Part(quests, "Reduced_value"));
+            Assert.Contains("Lab_Name [UILabel text=\"[00a2ff]" + game.Text(300002) + "[-]\"]", GameRun.Shown(output, "show _UIRoot/UIGoodTip"));
         }
 
         IEnumerable<string> DrawRunes()

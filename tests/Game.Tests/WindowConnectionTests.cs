@@ -15,6 +15,7 @@ namespace Game.Tests
 
         const string Vitality = "send MSGS2C_MISC_VITALITY_REACH nVitalityID=1 isRealReach=1 doNum=1 nCurPoint=10";
         const string RoomTime = "show _UIRoot/UITopRight/Btn/RoomBtnList/Time";
+        const string Grade = "show _UIRoot/UILeft/evaluate/Lab_CultDown";
         const string Base = "_UIRoot/UITopRight/Btn/FunctionBtnList/Btn_Base";
 
         IEnumerable<string> Send(string command) => game.Send(command);
@@ -93,12 +94,18 @@ namespace Game.Tests
                 Send("send MSGS2C_MISC_FBENDCOUTDOWN nSec=30"),
                 "frames 30",
                 RoomTime,
+                Grade,
                 "frames 90",
-                RoomTime));
+                RoomTime,
+                Grade));
             string[] shown = output.Split("> " + RoomTime + "\n");
             int first = Seconds(shown[1]), second = Seconds(shown[2]);
             Assert.InRange(first, 27, 29);
             Assert.Equal(first - 3, second);
+            // The left panel's grade countdown stops at "Time is up".
+            string[] grade = output.Split("> " + Grade + "\n");
+            Assert.StartsWith("Lab_CultDown [UILabel text=\"" + game.Text(531076) + "\"]", grade[1]);
+            Assert.StartsWith("Lab_CultDown [UILabel text=\"" + game.Text(531076) + "\"]", grade[2]);
         }
 
         static int Seconds(string shown)
@@ -109,7 +116,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheFirstRechargeQueryAnsweredWithState1ShowsTheRedDotAndWithState2DropsTheButton()
+        public void TheFirstRechargeQueryAnsweredWithState1ShowsTheRedDotAndWithState2GivesWayToTheRechargeButton()
         {
             string output = game.Play(() => Steps(
                 "frames 30",
@@ -126,7 +133,9 @@ namespace Game.Tests
             string[] button = output.Split("> show " + Base + "/Btn_FirstRecharge\n");
             Assert.Equal("Icon_red (hidden)", GameRun.Part(button[1], "Icon_red"));
             Assert.Equal("Icon_red", GameRun.Part(button[2], "Icon_red"));
-            Assert.Equal("Btn_FirstRecharge (hidden)", GameRun.Part(GameRun.Shown(output, "show " + Base), "Btn_FirstRecharge"));
+            string buttons = GameRun.Shown(output, "show " + Base);
+            Assert.Equal("Btn_FirstRecharge (hidden)", GameRun.Part(buttons, "Btn_FirstRecharge"));
+            Assert.StartsWith("Btn_Recharge [UIButton]", GameRun.Part(buttons, "Btn_Recharge"));
         }
 
         public void Dispose()
