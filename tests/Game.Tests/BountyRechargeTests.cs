@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
@@ -20,6 +21,19 @@ namespace Game.Tests
         const string Bounty = Window + "/g0";
 
         /// <summary>
+        /// The tracker's bounty row (quest 40/4001 at that state) tapped: its detail is asked for and
+        /// answered, and the bounty window opens.
+        /// </summary>
+        IEnumerable<string> OpenBounty(int state)
+        {
+            yield return "click _UIRoot/UILeft/Quest/Panel_Quest/Grid_Quest/ItemQuest_4_" + state + "_40_4001";
+            foreach (string command in WaitFor("MSGC2S_QUERYREWARDQUESTDETAIL {"))
+                yield return command;
+            foreach (string command in Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=4001 nMonsterID=1010121 nDescID=1010122 nRewardGold=50 nQfinshType=52 nQfinshCost=20"))
+                yield return command;
+        }
+
+        /// <summary>
         /// The bounty quest done: it is handed in (btnGet) and answered, the next comes; that one
         /// is finished with gems and answered, and the one after comes.
         /// </summary>
@@ -27,10 +41,7 @@ namespace Game.Tests
         {
             foreach (string command in Send("send MSGS2C_QUEST_UPDATE groupID=40 questID=4001 state=4 vars=10"))
                 yield return command;
-            yield return "click _UIRoot/UILeft/Quest/Panel_Quest/Grid_Quest/ItemQuest_4_4_40_4001";
-            foreach (string command in WaitFor("MSGC2S_QUERYREWARDQUESTDETAIL {"))
-                yield return command;
-            foreach (string command in Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=4001 nMonsterID=1010121 nDescID=1010122 nRewardGold=50 nQfinshType=52 nQfinshCost=20"))
+            foreach (string command in OpenBounty(4))
                 yield return command;
             yield return "click " + Bounty + "/btnGet";
             foreach (string command in WaitFor("MSGC2S_ACHIEVEREWARDQUEST {"))
@@ -82,21 +93,12 @@ namespace Game.Tests
         static string EightDone(string s) => s.Replace("<Amount Type=\"EML_GEM\">0</Amount>", "<Amount Type=\"EML_GEM\">25</Amount>")
             .Replace("<ThousandOverLayer>0</ThousandOverLayer>", "<ThousandOverLayer>0</ThousandOverLayer><ScriptData><Value Name=\"RewardQ_Day\" Value=\"8\" /></ScriptData>");
 
-        IEnumerable<string> OpenBounty(string questID, int state)
-        {
-            yield return "click _UIRoot/UILeft/Quest/Panel_Quest/Grid_Quest/ItemQuest_4_" + state + "_40_4001";
-            foreach (string command in WaitFor("MSGC2S_QUERYREWARDQUESTDETAIL {"))
-                yield return command;
-            foreach (string command in Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=" + questID + " nMonsterID=1010121 nDescID=1010122 nRewardGold=50 nQfinshType=52 nQfinshCost=20"))
-                yield return command;
-        }
-
         [Fact]
         public void TheOpenBountyWindowShowsTheNewGemCount()
         {
             game = new ServerRun(EightDone);
             const string Gems = "show " + Bounty + "/_bg_coupon/lab_coupon";
-            string output = game.Play(() => Steps(OpenBounty("4001", 3), new[] { Gems }, Send("send MSGS2C_MONEY_CHANGE type=EML_GEM value=65"), new[] { Gems }));
+            string output = game.Play(() => Steps(OpenBounty(3), Gems, Send("send MSGS2C_MONEY_CHANGE type=EML_GEM value=65"), Gems));
             string[] shown = output.Split("> " + Gems + "\n");
             Assert.StartsWith("lab_coupon [UILabel text=\"25\"]", shown[1]);
             Assert.StartsWith("lab_coupon [UILabel text=\"65\"]", shown[2]);
@@ -108,26 +110,19 @@ namespace Game.Tests
             game = new ServerRun(EightDone);
             string output = game.Play(() => Steps(
                 Send("send MSGS2C_QUEST_UPDATE groupID=40 questID=4001 state=4 vars=10"),
-                OpenBounty("4001", 4),
-                new[] { "show " + Bounty + "/lab2" },
+                OpenBounty(4),
+                "show " + Bounty + "/lab2",
                 Send("send MSGS2C_ACHIEVEREWARDQUEST nRewardGold=50"),
                 Send("send MSGS2C_QUERYREWARDQUESTDETAIL nGroupID=40 nQuestID=4002 nMonsterID=1010121 nDescID=1010122 nRewardGold=70"),
-                new[] { "show " + Bounty + "/lab2" },
+                "show " + Bounty + "/lab2",
                 Send("send MSGS2C_ACHIEVEREWARDQUEST nRewardGold=70"),
-                new[] { "show " + Window }));
+                "show " + Window));
             string[] counts = output.Split("> show " + Bounty + "/lab2\n");
             Assert.StartsWith("lab2 [UILabel text=\"Bounty 9/10\"]", counts[1]);
             Assert.StartsWith("lab2 [UILabel text=\"Bounty 10/10\"]", counts[2]);
             string end = GameRun.Shown(output, "show " + Window);
             Assert.Equal("g0 (hidden)", GameRun.Part(end, "g0"));
             Assert.Equal("g1", GameRun.Part(end, "g1"));
-        }
-
-        IEnumerable<string> Steps(params IEnumerable<string>[] steps)
-        {
-            foreach (IEnumerable<string> step in steps)
-                foreach (string command in step)
-                    yield return command;
         }
 
         const string Events = "_UIRoot/UIRecActives/UIRecAcitves/Panel";

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
@@ -14,18 +15,6 @@ namespace Game.Tests
 
         const string Day = "_UIRoot/UIGameActive/UIDayTarget";
         const string Trade = "_UIRoot/UITrade/UITradeManage";
-
-        IEnumerable<string> Steps(params object[] steps)
-        {
-            foreach (object step in steps)
-            {
-                if (step is string line)
-                    yield return line;
-                else
-                    foreach (string command in (IEnumerable<string>)step)
-                        yield return command;
-            }
-        }
 
         /// <summary>
         /// A role in guild 7 as its leader with the members given (WithGuild's way, in

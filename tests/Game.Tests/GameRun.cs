@@ -61,6 +61,22 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// A run's commands from the steps in order: a string is one command, any other step a
+        /// sequence of them (a Send, a WaitFor, a script of its own).
+        /// </summary>
+        public static IEnumerable<string> Steps(params object[] steps)
+        {
+            foreach (object step in steps)
+            {
+                if (step is string line)
+                    yield return line;
+                else
+                    foreach (string command in (IEnumerable<string>)step)
+                        yield return command;
+            }
+        }
+
+        /// <summary>
         /// What the game printed from the last run of the command on.
         /// </summary>
         public static string Shown(string output, string command)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
@@ -16,18 +17,6 @@ namespace Game.Tests
         const string Quests = "_UIRoot/UILeft/Quest/Panel_Quest/Grid_Quest";
 
         IEnumerable<string> Send(string command) => game.Send(command);
-
-        IEnumerable<string> Steps(params object[] steps)
-        {
-            foreach (object step in steps)
-            {
-                if (step is string line)
-                    yield return line;
-                else
-                    foreach (string command in (IEnumerable<string>)step)
-                        yield return command;
-            }
-        }
 
         [Fact]
         public void TrackerShowsTheRolesQuestsTakesUpdatesAndABountyTapOpensItsWindow()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Game.Tests.GameRun;
 
 namespace Game.Tests
 {
@@ -19,18 +20,6 @@ namespace Game.Tests
         const string Base = "_UIRoot/UITopRight/Btn/FunctionBtnList/Btn_Base";
 
         IEnumerable<string> Send(string command) => game.Send(command);
-
-        IEnumerable<string> Steps(params object[] steps)
-        {
-            foreach (object step in steps)
-            {
-                if (step is string line)
-                    yield return line;
-                else
-                    foreach (string command in (IEnumerable<string>)step)
-                        yield return command;
-            }
-        }
 
         [Fact]
         public void SocialWindowFromTheRoleMenuAndTheBuffListCloseWithTheirCloseButtons()
