@@ -85,6 +85,7 @@ public class Item_GBP : MonoBehaviour
     {
         if (gs == null && gd == null)
             return;
+        InitCompent();
         if(gd == null)
         {
             gd = UnitySingleton<GoodsManager>.Instance.GetGoods(gs.OrgName);
