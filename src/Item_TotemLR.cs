@@ -29,7 +29,7 @@ public class Item_TotemLR : MonoBehaviour
 
         // The list is split on the full-width comma '，', not the ASCII comma. Any part that is not
         // a number makes int.Parse throw.
-        string[] strList =  strTotemList.Split(new char[] { '，' });
+        string[] strList =  strTotemList.Split(new char[] { '，' }, System.StringSplitOptions.RemoveEmptyEntries);
         List<int> totemIndexList = new List<int>();
 
         for(int i=0;i<strList.Length;i++)
