@@ -57,6 +57,7 @@ public class LocationManager : UnitySingleton<LocationManager>, IManager {
         if (maxWait < 1)
         {
             if(LOG.LogError) Debug.LogError("定位超时！");
+            Input.location.Stop();
             yield break;
         }
 
@@ -65,6 +66,7 @@ public class LocationManager : UnitySingleton<LocationManager>, IManager {
         {
 
             if(LOG.LogError) Debug.LogError("定位失败，到开阔地稍后再试！");
+            Input.location.Stop();
             yield break;
         }
 
