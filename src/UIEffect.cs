@@ -295,6 +295,7 @@ public class UIEffect : UIWindow
     // 显示任务提示信息
     public void ShowQuestNormalTip(string str)
     {
+        Init();
         sysBase.Add(str,EMyColor.White, 0f, ShowHUDType.CENTER2, 20, spr);
     }
 
