@@ -141,6 +141,7 @@ public class UIElderSkillUP : MonoBehaviour
 
         curShowEnchant = 0;
         UseUpGoodIndex = 0;
+        curCheckPos = 0;
 
         ei = null;
 
