@@ -351,6 +351,8 @@ public class UIEnchant : MonoBehaviour
         if (goods_Equip == null)
         {
             InitData();
+            goods_scheme = null;
+            gd_scheme = null;
             ShowSchemeList();
             return;
         }
