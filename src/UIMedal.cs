@@ -496,6 +496,8 @@ public class UIMedal : UIWindow
 
         }
         ObjSkill.SetActive(false);
+        for (int i = 0; i < 4; i++)
+            SkillList[i].SetActive(false);
         if (mInfo.HaveSkill == 1)
         {
             List<MedalSkillList> mSkillList = mInfo.myMadalSkillList;
@@ -511,13 +513,12 @@ public class UIMedal : UIWindow
         }
 
 
-        // At max level, both experience values are 0. That makes 0/0 in the slider, which gives
-        // NaN.
+        // At max level, both experience values are 0, and the slider is shown full.
         int nextExp = nowLv >= mInfo.MaxLv() ? 0 : mInfo.GetNeedExpMedalLv(nowLv);
         int nowExp = nowLv >= mInfo.MaxLv() ? 0 : UnitySingleton<PlayerManager>.Instance.MainPlayer.GetActivateMedalExp(id);
         labReduced.text = nowExp + "/" + nextExp;
 
-        sliRroportion.value = (float)nowExp / (float)nextExp;
+        sliRroportion.value = nextExp > 0 ? (float)nowExp / (float)nextExp : 1f;
 
         if (nowLv >= mInfo.MaxLv())
         {
