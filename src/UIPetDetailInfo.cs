@@ -275,7 +275,8 @@ public class UIPetDetailInfo : MonoBehaviour
             fScale = opi.baseinfo.PetFcubage;
             posY = opi.baseinfo.PetHighOffset;
             // Loading is asynchronous; OnModelLoadEnd uses the fScale and posY set just above.
-            UnitySingleton<PoolManager>.Instance.TryGetPoolObjct(curPetModleName, AssetType.Model, new OnLoadPool(OnModelLoadEnd),true);
+            string loadName = curPetModleName;
+            UnitySingleton<PoolManager>.Instance.TryGetPoolObjct(curPetModleName, AssetType.Model, new OnLoadPool(delegate(Pool p) { OnModelLoad(p, loadName); }),true);
         }
         labPetType.text = UnitySingleton<DataManager>.Instance.GetString(opi.baseinfo.PetTypeDesc);
 
@@ -382,6 +383,16 @@ public class UIPetDetailInfo : MonoBehaviour
         }
     }
 
+    private void OnModelLoad(Pool modelPool, string loadName)
+    {
+        if (modelPool != null && loadName != curPetModleName)
+        {
+            UnitySingleton<PoolManager>.Instance.BackPool(loadName, modelPool.GetObject());
+            return;
+        }
+        OnModelLoadEnd(modelPool);
+    }
+
     public void OnModelLoadEnd(Pool modelPool)
     {
         // A failed load leaves objModel null and curshowModleID set, so the same model is not
@@ -393,6 +404,10 @@ public class UIPetDetailInfo : MonoBehaviour
                 Debug.LogError("创建模型错误：" + curPetModleName);
             }
             return;
+        }
+        if (objModel != null)
+        {
+            UnitySingleton<PoolManager>.Instance.BackPool(curPetModleName, objModel);
         }
         objModel = modelPool.GetObject();
         SetModel();
@@ -622,7 +637,7 @@ public class UIPetDetailInfo : MonoBehaviour
                             return fightPetCanTU;
                         }
                     }
-                    else if (fightPetData.Quality >= type.OpenQuality || fightPetData.startRank >= type.OpenStar && fightPetData.Quality == type.OpenQuality)
+                    else if (fightPetData.Quality > type.OpenQuality || fightPetData.startRank >= type.OpenStar && fightPetData.Quality == type.OpenQuality)
                     {
                         fightPetCanTU = true;
                         return true;
