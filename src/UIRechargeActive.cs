@@ -104,6 +104,7 @@ public class UIRechargeActive : UIWindow
 		// Must run before ShowByType because it may choose wantOpenUI when none was asked for.
 		this.SetBtnSHow();
 		this.ShowByType(UIRechargeActive.wantOpenUI);
+		UIRechargeActive.wantOpenUI = UIRecAcitve_Type.NULL;
 		// Dots are recomputed from the latest data before they are shown.
 		UIRechargeActive.CheckRed();
 		this.SetRedShow();
