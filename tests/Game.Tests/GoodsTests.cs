@@ -382,6 +382,29 @@ namespace Game.Tests
             Assert.Contains(Text(300017), GameRun.Part(noGoods.Substring(noGoods.IndexOf("UINoGoodTIp [")), "LabName"));
         }
 
+        IEnumerable<string> DeletedSchemePlay()
+        {
+            foreach (string command in RoleMenu("Btn_Forging"))
+                yield return command;
+            yield return "click " + Equipment + "/BtnList/Btn_Enchant";
+            yield return "click " + Enchant + "/SchemeGoods/Panel/Grid/Item_Scheme3";
+            yield return "click " + Enchant + "/Btn_delet";
+            yield return "click " + Equipment + "/UIEquipList/Grid/Item_EQList1";
+            yield return "frames 2";
+            yield return "click " + Enchant + "/Btn_Enchant";
+            foreach (string command in ServerRun.Wait())
+                yield return command;
+            yield return "show _UIRoot";
+        }
+
+        [Fact]
+        public void ASchemeDeletedBeforeThePieceIsPlacedIsNotSentWithIt()
+        {
+            string shown = GameRun.Shown(game.Play(DeletedSchemePlay), "show _UIRoot");
+            Assert.Contains(Text(150492), shown);
+            Assert.False(game.Logged("MSGC2S_ENCHANT_OPT"));
+        }
+
         public void Dispose()
         {
             game.Dispose();

@@ -324,6 +324,8 @@ namespace Game.Tests
             yield return "click _UIRoot/UILeft/Quest/PlotInfo";
             yield return "show " + Elder + "/UIElderBaseSkill";
             yield return "click " + Elder + "/UIElderBaseSkill/Btn_UpSkill";
+            // A second tap opens the open panel again: it still upgrades the first branch.
+            yield return "click " + Elder + "/UIElderBaseSkill/Btn_UpSkill";
             yield return "click " + Elder + "/UIElderSkillUP/Btn_Up";
             yield return "show _UIRoot/UINoGoodTIp";
             foreach (string c in ServerRun.Wait())
