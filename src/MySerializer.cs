@@ -1,5 +1,5 @@
 // Most of the game's files call MySerializer without importing Google.ProtocolBuffers (only
-// NetManager1.cs does, and it names the class in full); this alias lets both forms find it.
+// NetManagerMisc.cs does, and it names the class in full); this alias lets both forms find it.
 global using MySerializer = Google.ProtocolBuffers.MySerializer;
 
 using System;

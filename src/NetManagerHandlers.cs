@@ -2,8 +2,8 @@ using Google.ProtocolBuffers;
 using UnityEngine;
 
 /// <summary>
-/// The handlers of the miscellaneous notices (MSGS2C_MISC) that NetManager1's OnMiSCMsg hands on
-/// by subtype and that NetManager1 does not hold. Each hands the notice to the window or data it
+/// The handlers of the miscellaneous notices (MSGS2C_MISC) that NetManagerMisc's OnMiSCMsg hands on
+/// by subtype and that NetManagerMisc does not hold. Each hands the notice to the window or data it
 /// is for. Where that feature (its window, data and message) is not in this build, the handler
 /// says so and has nothing to hand it to.
 /// </summary>
