@@ -150,22 +150,22 @@ public class UIRecARank : MonoBehaviour
 		}
 		if (go.name.StartsWith("Item_Recharge"))
 		{
-			int num = 0;
-			int.TryParse(go.name.Replace("Item_Recharge", string.Empty), out num);
+			int slot = 0;
+			int.TryParse(go.name.Replace("Item_Recharge", string.Empty), out slot);
 			// Positive real indices lie above the first entry and have no data, so their row is
 			// hidden.
 			if (realIndex > 0)
 			{
-				this.items[num - 1].gameObject.SetActive(false);
+				this.items[slot - 1].gameObject.SetActive(false);
 			}
 			else
 			{
 				// Real indices are 0 or negative, so their absolute value is the list position; -3
 				// maps to showList[3].
-				int num2 = Mathf.Abs(realIndex);
-				if (this.showList.Count > num2)
+				int listIndex = Mathf.Abs(realIndex);
+				if (this.showList.Count > listIndex)
 				{
-					this.items[num - 1].SetData(this.showList[num2], (this.curShowType == UIRecAcitve_Type.RechargeRankA) ? 0 : 1, this.MyRewardRank, this.MyRewardState);
+					this.items[slot - 1].SetData(this.showList[listIndex], (this.curShowType == UIRecAcitve_Type.RechargeRankA) ? 0 : 1, this.MyRewardRank, this.MyRewardState);
 				}
 			}
 		}

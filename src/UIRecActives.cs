@@ -268,19 +268,19 @@ public class UIRecActives : MonoBehaviour
 		}
 		if (go.name.StartsWith("Item_Recharge"))
 		{
-			int num = 0;
-			int.TryParse(go.name.Replace("Item_Recharge", string.Empty), out num);
+			int slot = 0;
+			int.TryParse(go.name.Replace("Item_Recharge", string.Empty), out slot);
 			if (realIndex > 0)
 			{
-				this.items[num - 1].gameObject.SetActive(false);
+				this.items[slot - 1].gameObject.SetActive(false);
 			}
 			else
 			{
 				// Real indices run 0, -1, -2 and so on; the absolute value picks the list entry.
-				int num2 = Mathf.Abs(realIndex);
-				if (this.showList.Count > num2)
+				int listIndex = Mathf.Abs(realIndex);
+				if (this.showList.Count > listIndex)
 				{
-					this.items[num - 1].SetData(this.showList[num2], this.curAcitveNum, (int)this.curShowType);
+					this.items[slot - 1].SetData(this.showList[listIndex], this.curAcitveNum, (int)this.curShowType);
 				}
 			}
 		}

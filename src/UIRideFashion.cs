@@ -89,23 +89,23 @@ public class UIRideFashion : MonoBehaviour
 		showList = UnitySingleton<DataManager>.Instance.GetRildeIllusionList();
 		curPlayerUseRID = UnitySingleton<PlayerManager>.Instance.MainPlayer.myRideUseRank;
 		curPlayerRank = (uint)UnitySingleton<DataManager>.Instance.GetCurRideRankByLevel((int)UnitySingleton<PlayerManager>.Instance.MainPlayer.myRideLevel);
-		int num = 0;
+		int startIndex = 0;
 		if (showList.Count > 0)
 		{
 			// Scroll offset that brings the in-use look into view when the list is longer than the
 			// six slots. Example: in-use look at 1-based position 9 gives a start index of 9 - 5 =
 			// 4.
-			int num2 = 5;
+			int offset = 5;
 			_ShowRideIllsuionData(curPlayerUseRID);
-			int num3 = FindIllusionInListPos(curPlayerUseRID);
-			if (showList.Count > 6 && num3 > 0)
+			int usePos = FindIllusionInListPos(curPlayerUseRID);
+			if (showList.Count > 6 && usePos > 0)
 			{
 				// A missing look (-1) or a position of 5 or lower keeps the list at the top.
-				num = ((num3 - num2 <= 0) ? 0 : (num3 - num2));
+				startIndex = ((usePos - offset <= 0) ? 0 : (usePos - offset));
 				// No further than the last six, so every slot has a look to show.
-				num = Mathf.Min(num, showList.Count - 6);
+				startIndex = Mathf.Min(startIndex, showList.Count - 6);
 			}
-			ShowUIListData(num);
+			ShowUIListData(startIndex);
 		}
 		base.gameObject.SetActive(true);
 	}
@@ -262,21 +262,21 @@ public class UIRideFashion : MonoBehaviour
 		}
 		if (go.name.StartsWith("Item_RI_"))
 		{
-			int result = 0;
+			int slot = 0;
 			// The slot number comes from the object name suffix (Item_RI_1 to Item_RI_6), so those
 			// names must stay as they are.
-			int.TryParse(go.name.Replace("Item_RI_", string.Empty), out result);
-			int num = realIndex - curMoveNum;
+			int.TryParse(go.name.Replace("Item_RI_", string.Empty), out slot);
+			int index = realIndex - curMoveNum;
 			// Positive indexes fall above the first entry and their slot is hidden.
-			if (num > 0)
+			if (index > 0)
 			{
-				items[result - 1].gameObject.SetActive(false);
+				items[slot - 1].gameObject.SetActive(false);
 				return;
 			}
-			int num2 = Mathf.Abs(num);
-			if (showList.Count > num2)
+			int listIndex = Mathf.Abs(index);
+			if (showList.Count > listIndex)
 			{
-				items[result - 1].SetData(showList[num2], (int)curPlayerRank, (int)curPlayerUseRID, CurShowRID);
+				items[slot - 1].SetData(showList[listIndex], (int)curPlayerRank, (int)curPlayerUseRID, CurShowRID);
 			}
 		}
 	}

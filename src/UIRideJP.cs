@@ -116,19 +116,18 @@ public class UIRideJP : MonoBehaviour
 		}
 		if (go.name.StartsWith("Item_RideJP_"))
 		{
-			int result = 0;
+			int slot = 0;
 			// The slot number is parsed from the Item_RideJP_N name suffix.
-			int.TryParse(go.name.Replace("Item_RideJP_", string.Empty), out result);
-			int num = realIndex;
-			if (num > 0)
+			int.TryParse(go.name.Replace("Item_RideJP_", string.Empty), out slot);
+			if (realIndex > 0)
 			{
-				items[result - 1].gameObject.SetActive(false);
+				items[slot - 1].gameObject.SetActive(false);
 				return;
 			}
-			int num2 = Mathf.Abs(num);
-			if (showList.Count > num2)
+			int listIndex = Mathf.Abs(realIndex);
+			if (showList.Count > listIndex)
 			{
-				items[result - 1].SetData(showList[num2], uiSType);
+				items[slot - 1].SetData(showList[listIndex], uiSType);
 			}
 		}
 	}
