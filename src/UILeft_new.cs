@@ -912,8 +912,8 @@ public class UILeft_new : UIWindow
 
 		if (NowJQQuest != null) {
 
-			QusetScrolllist MScrList2 = UnitySingleton<QuestManager>.Instance.CheckScrListHaveQuest(NowJQQuest.GroupID);
-			if(MScrList2 == null)
+			QusetScrolllist MScrList = UnitySingleton<QuestManager>.Instance.CheckScrListHaveQuest(NowJQQuest.GroupID);
+			if(MScrList == null)
 			{
 				Debug.LogError("主线剧情阶段为空，服务器未解码给客户端");
 				HidePlotInfoObj();
@@ -926,11 +926,11 @@ public class UILeft_new : UIWindow
 			panel_Quest.clipOffset = Vector2.zero;
 			myScrollV.ResetPosition();
 			
-			int num2 = UnitySingleton<QuestManager>.Instance.GetScrollQuestLogNum(NowJQQuest.GroupID);
-			ElderInfo elderInfo2 = UnitySingleton<DataManager>.Instance.GetElderByEID((uint)MScrList2.scrollID);
-			CurrElderID = elderInfo2.ElderID;
+			int doneNum = UnitySingleton<QuestManager>.Instance.GetScrollQuestLogNum(NowJQQuest.GroupID);
+			ElderInfo elderInfo = UnitySingleton<DataManager>.Instance.GetElderByEID((uint)MScrList.scrollID);
+			CurrElderID = elderInfo.ElderID;
 			//标题类，图片资源，名字，完成度，任务数
-			SetPlotInfo(elderInfo2.BIconName, elderInfo2.ElderNameIndex, elderInfo2.ElderMapNameIndex, num2, elderInfo2.QuestNum);
+			SetPlotInfo(elderInfo.BIconName, elderInfo.ElderNameIndex, elderInfo.ElderMapNameIndex, doneNum, elderInfo.QuestNum);
 		} else if (NowZXQuest != null) {
 			
 			QusetScrolllist MScrList = UnitySingleton<QuestManager>.Instance.CheckScrListHaveQuest(NowZXQuest.GroupID);
@@ -947,10 +947,10 @@ public class UILeft_new : UIWindow
 			panel_Quest.clipOffset = Vector2.zero;
 			myScrollV.ResetPosition();
 			
-			int num = UnitySingleton<QuestManager>.Instance.GetScrollQuestLogNum(NowZXQuest.GroupID);
+			int doneNum = UnitySingleton<QuestManager>.Instance.GetScrollQuestLogNum(NowZXQuest.GroupID);
 			ElderInfo elderInfo = UnitySingleton<DataManager>.Instance.GetElderByEID((uint)MScrList.scrollID);
 			CurrElderID = elderInfo.ElderID;
-			SetPlotInfo(elderInfo.BIconName, elderInfo.ElderNameIndex, elderInfo.ElderMapNameIndex, num, elderInfo.QuestNum);
+			SetPlotInfo(elderInfo.BIconName, elderInfo.ElderNameIndex, elderInfo.ElderMapNameIndex, doneNum, elderInfo.QuestNum);
 		}
 	}
 	

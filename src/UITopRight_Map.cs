@@ -378,15 +378,15 @@ public class UITopRight_Map : MonoBehaviour
         poslist.Clear();
         // The search radius 60/scaleH is in world units, i.e. about 60 minimap pixels around the
         // player.
-        List<MiniPosInfo> list1 = UnitySingleton<MonsterManager>.Instance.GetAllPos(60f / scaleH);
-        for (int i = 0; i < list1.Count; i++)
+        List<MiniPosInfo> found = UnitySingleton<MonsterManager>.Instance.GetAllPos(60f / scaleH);
+        for (int i = 0; i < found.Count; i++)
         {
-            poslist.Add(list1[i]);
+            poslist.Add(found[i]);
         }
-        list1 = UnitySingleton<PlayerManager>.Instance.GetPlayersPos(60f / scaleH);
-        for (int i = 0; i < list1.Count; i++)
+        found = UnitySingleton<PlayerManager>.Instance.GetPlayersPos(60f / scaleH);
+        for (int i = 0; i < found.Count; i++)
         {
-            poslist.Add(list1[i]);
+            poslist.Add(found[i]);
         }
         maxCount = poslist.Count;
         CreateItem();

@@ -54,22 +54,22 @@ public class UITradeSkill : MonoBehaviour
         this.UpErrorType = 0;
 
         int lv = UnitySingleton<TradeManager>.Instance.GetTradeLevelInServer(info.Skillid);
-        string str = UnitySingleton<DataManager>.Instance.GetString(info.NameIndex);
-        string str2 = UnitySingleton<DataManager>.Instance.GetString(info.SkillNameIndex);
+        string bonusName = UnitySingleton<DataManager>.Instance.GetString(info.NameIndex);
+        string skillName = UnitySingleton<DataManager>.Instance.GetString(info.SkillNameIndex);
 
-        this.labName.text = str2 + "  LV." + lv;
+        this.labName.text = skillName + "  LV." + lv;
         this.sprIcon.spriteName = info.IconName;
 
         uint fMoney = GameCurrency.GetCurrency(EMoneyList.EML_FAMILYCONT);
-        this.labCpro.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501631), str, UnitySingleton<TradeManager>.Instance.GetSkillPro(lv));
-        this.labNowBase.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501633), str, UnitySingleton<TradeManager>.Instance.GetTradeSkillBasePro(sID));
+        this.labCpro.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501631), bonusName, UnitySingleton<TradeManager>.Instance.GetSkillPro(lv));
+        this.labNowBase.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501633), bonusName, UnitySingleton<TradeManager>.Instance.GetTradeSkillBasePro(sID));
         // Stays 0 on the max-level branch, so the red dot below only shows when a next level has a
         // cost.
         long money = 0L;
         if (info.MaxLevel > lv)
         {
             money = UnitySingleton<TradeManager>.Instance.GetTradeSkillCost(info.Skillid, lv + 1);
-            this.labNPro.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501632), str, UnitySingleton<TradeManager>.Instance.GetSkillPro(lv + 1));
+            this.labNPro.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501632), bonusName, UnitySingleton<TradeManager>.Instance.GetSkillPro(lv + 1));
             // The cost is cast to int for the check; a value above int.MaxValue would wrap to a
             // negative number.
             if (!GameCurrency.GetCurrencyEnough(EMoneyList.EML_FAMILYCONT, (int)money))
@@ -88,7 +88,7 @@ public class UITradeSkill : MonoBehaviour
         {
             this.UpErrorType = 1;
             this.labCost.text = fMoney + "/0";
-            this.labNPro.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501632), str, UnitySingleton<TradeManager>.Instance.GetSkillPro(lv));
+            this.labNPro.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(501632), bonusName, UnitySingleton<TradeManager>.Instance.GetSkillPro(lv));
         }
         this.objRed.SetActive((money > 0L) && GameCurrency.GetCurrencyEnough(EMoneyList.EML_FAMILYCONT, (int)money));
     }

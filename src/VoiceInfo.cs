@@ -37,12 +37,12 @@ public class VoiceInfo : IObjectData
     /// </summary>
     public byte[] GetData()
     {
-        byte[] array = new byte[12];
-        byte[] array2 = BitConverter.GetBytes(id);
-        Array.Copy(array2, array, 8);
-        array2 = BitConverter.GetBytes(time);
-        Array.Copy(array2, 0, array, 8, 4);
-        return array;
+        byte[] data = new byte[12];
+        byte[] bytes = BitConverter.GetBytes(id);
+        Array.Copy(bytes, data, 8);
+        bytes = BitConverter.GetBytes(time);
+        Array.Copy(bytes, 0, data, 8, 4);
+        return data;
     }
 
     /// <summary>
