@@ -131,10 +131,10 @@ public class UIRechargeActive : UIWindow
 		this.btnCostRank.SetActive(UIRecARank.costRankMsg != null);
 		// Visible tabs are packed from the top, 90 units apart, in a fixed order; the first
 		// visible one is the default tab.
-		int num = 0;
+		int shownTabs = 0;
 		if (this.btnDayCumulativeR.activeSelf)
 		{
-			this.btnDayCumulativeR.transform.localPosition = new Vector3(0f, (float)(-90 * num++), 0f);
+			this.btnDayCumulativeR.transform.localPosition = new Vector3(0f, -90 * shownTabs++, 0f);
 			if (UIRechargeActive.wantOpenUI == UIRecAcitve_Type.NULL)
 			{
 				UIRechargeActive.wantOpenUI = UIRecAcitve_Type.DayCumulative;
@@ -142,7 +142,7 @@ public class UIRechargeActive : UIWindow
 		}
 		if (this.btnCumulativeR.activeSelf)
 		{
-			this.btnCumulativeR.transform.localPosition = new Vector3(0f, (float)(-90 * num++), 0f);
+			this.btnCumulativeR.transform.localPosition = new Vector3(0f, -90 * shownTabs++, 0f);
 			if (UIRechargeActive.wantOpenUI == UIRecAcitve_Type.NULL)
 			{
 				UIRechargeActive.wantOpenUI = UIRecAcitve_Type.CumulativeRecharge;
@@ -150,7 +150,7 @@ public class UIRechargeActive : UIWindow
 		}
 		if (this.btnDayCost.activeSelf)
 		{
-			this.btnDayCost.transform.localPosition = new Vector3(0f, (float)(-90 * num++), 0f);
+			this.btnDayCost.transform.localPosition = new Vector3(0f, -90 * shownTabs++, 0f);
 			if (UIRechargeActive.wantOpenUI == UIRecAcitve_Type.NULL)
 			{
 				UIRechargeActive.wantOpenUI = UIRecAcitve_Type.DayCost;
@@ -158,7 +158,7 @@ public class UIRechargeActive : UIWindow
 		}
 		if (this.btnTCost.activeSelf)
 		{
-			this.btnTCost.transform.localPosition = new Vector3(0f, (float)(-90 * num++), 0f);
+			this.btnTCost.transform.localPosition = new Vector3(0f, -90 * shownTabs++, 0f);
 			if (UIRechargeActive.wantOpenUI == UIRecAcitve_Type.NULL)
 			{
 				UIRechargeActive.wantOpenUI = UIRecAcitve_Type.TotalCost;
@@ -166,7 +166,7 @@ public class UIRechargeActive : UIWindow
 		}
 		if (this.btnRecRank.activeSelf)
 		{
-			this.btnRecRank.transform.localPosition = new Vector3(0f, (float)(-90 * num++), 0f);
+			this.btnRecRank.transform.localPosition = new Vector3(0f, -90 * shownTabs++, 0f);
 			if (UIRechargeActive.wantOpenUI == UIRecAcitve_Type.NULL)
 			{
 				UIRechargeActive.wantOpenUI = UIRecAcitve_Type.RechargeRankA;
@@ -174,7 +174,7 @@ public class UIRechargeActive : UIWindow
 		}
 		if (this.btnCostRank.activeSelf)
 		{
-			this.btnCostRank.transform.localPosition = new Vector3(0f, (float)(-90 * num++), 0f);
+			this.btnCostRank.transform.localPosition = new Vector3(0f, -90 * shownTabs++, 0f);
 			if (UIRechargeActive.wantOpenUI == UIRecAcitve_Type.NULL)
 			{
 				UIRechargeActive.wantOpenUI = UIRecAcitve_Type.CostRankActive;
@@ -194,10 +194,10 @@ public class UIRechargeActive : UIWindow
 		{
 		case UIRecAcitve_Type.DayCost:
 		{
-			MSGC2S_PRE_QUESTCUMUCOSTINFO mSGC2S_PRE_QUESTCUMUCOSTINFO = new MSGC2S_PRE_QUESTCUMUCOSTINFO();
+			MSGC2S_PRE_QUESTCUMUCOSTINFO msg = new MSGC2S_PRE_QUESTCUMUCOSTINFO();
 			// nType 1 asks for the daily event, 0 for the total event.
-			mSGC2S_PRE_QUESTCUMUCOSTINFO.nType = 1;
-			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(mSGC2S_PRE_QUESTCUMUCOSTINFO));
+			msg.nType = 1;
+			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
 			// The check marker is moved under the selected tab, then set to a fixed offset below.
 			this.tranCheck.parent = this.btnDayCost.transform;
 			this.uiCR.Show(this.curShowUIType);
@@ -206,9 +206,9 @@ public class UIRechargeActive : UIWindow
 		}
 		case UIRecAcitve_Type.DayCumulative:
 		{
-			MSGC2S_PRE_QUESTCUMURECHARGEINFO mSGC2S_PRE_QUESTCUMURECHARGEINFO = new MSGC2S_PRE_QUESTCUMURECHARGEINFO();
-			mSGC2S_PRE_QUESTCUMURECHARGEINFO.nType = 1;
-			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(mSGC2S_PRE_QUESTCUMURECHARGEINFO));
+			MSGC2S_PRE_QUESTCUMURECHARGEINFO msg = new MSGC2S_PRE_QUESTCUMURECHARGEINFO();
+			msg.nType = 1;
+			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
 			this.tranCheck.parent = this.btnDayCumulativeR.transform;
 			this.uiCR.Show(this.curShowUIType);
 			this.uiRank.Hide();
@@ -216,9 +216,9 @@ public class UIRechargeActive : UIWindow
 		}
 		case UIRecAcitve_Type.CumulativeRecharge:
 		{
-			MSGC2S_PRE_QUESTCUMURECHARGEINFO mSGC2S_PRE_QUESTCUMURECHARGEINFO2 = new MSGC2S_PRE_QUESTCUMURECHARGEINFO();
-			mSGC2S_PRE_QUESTCUMURECHARGEINFO2.nType = 0;
-			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(mSGC2S_PRE_QUESTCUMURECHARGEINFO2));
+			MSGC2S_PRE_QUESTCUMURECHARGEINFO msg = new MSGC2S_PRE_QUESTCUMURECHARGEINFO();
+			msg.nType = 0;
+			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
 			this.tranCheck.parent = this.btnCumulativeR.transform;
 			this.uiCR.Show(this.curShowUIType);
 			this.uiRank.Hide();
@@ -226,9 +226,9 @@ public class UIRechargeActive : UIWindow
 		}
 		case UIRecAcitve_Type.TotalCost:
 		{
-			MSGC2S_PRE_QUESTCUMUCOSTINFO mSGC2S_PRE_QUESTCUMUCOSTINFO2 = new MSGC2S_PRE_QUESTCUMUCOSTINFO();
-			mSGC2S_PRE_QUESTCUMUCOSTINFO2.nType = 0;
-			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(mSGC2S_PRE_QUESTCUMUCOSTINFO2));
+			MSGC2S_PRE_QUESTCUMUCOSTINFO msg = new MSGC2S_PRE_QUESTCUMUCOSTINFO();
+			msg.nType = 0;
+			UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
 			this.tranCheck.parent = this.btnTCost.transform;
 			this.uiCR.Show(this.curShowUIType);
 			this.uiRank.Hide();

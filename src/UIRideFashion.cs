@@ -168,9 +168,9 @@ public class UIRideFashion : MonoBehaviour
 			UnitySingleton<UIManager>.Instance.ShowTip(TIPS_TYPE._System, UnitySingleton<DataManager>.Instance.GetString(501534));
 			return;
 		}
-		MSGC2S_RIDES_CHANGE_MODEL mSGC2S_RIDES_CHANGE_MODEL = new MSGC2S_RIDES_CHANGE_MODEL();
-		mSGC2S_RIDES_CHANGE_MODEL.nModelID = (int)CurShowRID;
-		UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(mSGC2S_RIDES_CHANGE_MODEL));
+		MSGC2S_RIDES_CHANGE_MODEL msg = new MSGC2S_RIDES_CHANGE_MODEL();
+		msg.nModelID = (int)CurShowRID;
+		UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
 	}
 
 	public void Hide()
