@@ -220,10 +220,10 @@ public class UIRecARank : MonoBehaviour
 	{
 		// Server times are in seconds; Helper.GetServerUTCTime is given milliseconds, so each is
 		// multiplied by 1000.
-		DateTime serverUTCTime = Helper.GetServerUTCTime((long)((ulong)StartTime) * (long)1000);
-		DateTime serverUTCTime2 = Helper.GetServerUTCTime((long)((ulong)EndTime) * (long)1000);
-		DateTime serverUTCTime3 = Helper.GetServerUTCTime((long)((ulong)startGTime) * (long)1000);
-		DateTime serverUTCTime4 = Helper.GetServerUTCTime((long)((ulong)EndGTime) * (long)1000);
+		DateTime eventStart = Helper.GetServerUTCTime(StartTime * 1000L);
+		DateTime eventEnd = Helper.GetServerUTCTime(EndTime * 1000L);
+		DateTime rewardStart = Helper.GetServerUTCTime(startGTime * 1000L);
+		DateTime rewardEnd = Helper.GetServerUTCTime(EndGTime * 1000L);
 		// The text template is picked by event type, and its format slots are the minimum value
 		// followed by year, month and day of the event start, event end, reward start and reward
 		// end.
@@ -231,18 +231,18 @@ public class UIRecARank : MonoBehaviour
 		this.labActiveInfo.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(key), new object[]
 		{
 			NeedNum,
-			serverUTCTime.Year,
-			serverUTCTime.Month,
-			serverUTCTime.Day,
-			serverUTCTime2.Year,
-			serverUTCTime2.Month,
-			serverUTCTime2.Day,
-			serverUTCTime3.Year,
-			serverUTCTime3.Month,
-			serverUTCTime3.Day,
-			serverUTCTime4.Year,
-			serverUTCTime4.Month,
-			serverUTCTime4.Day
+			eventStart.Year,
+			eventStart.Month,
+			eventStart.Day,
+			eventEnd.Year,
+			eventEnd.Month,
+			eventEnd.Day,
+			rewardStart.Year,
+			rewardStart.Month,
+			rewardStart.Day,
+			rewardEnd.Year,
+			rewardEnd.Month,
+			rewardEnd.Day
 		});
 	}
 
