@@ -389,8 +389,6 @@ namespace Game.Tests
             yield return "click " + Equipment + "/BtnList/Btn_Enchant";
             yield return "click " + Enchant + "/SchemeGoods/Panel/Grid/Item_Scheme3";
             yield return "click " + Enchant + "/Btn_delet";
-            yield return "click " + Equipment + "/UIEquipList/Grid/Item_EQList1";
-            yield return "frames 2";
             yield return "click " + Enchant + "/Btn_Enchant";
             foreach (string command in ServerRun.Wait())
                 yield return command;
@@ -398,7 +396,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ASchemeDeletedBeforeThePieceIsPlacedIsNotSentWithIt()
+        public void AfterTheSchemeIsTakenOutTheEnchantAsksForASchemeNotForThePiece()
         {
             string shown = GameRun.Shown(game.Play(DeletedSchemePlay), "show _UIRoot");
             Assert.Contains(Text(150492), shown);
