@@ -5,8 +5,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The faults that the first commit's comments told of and that a job reaches, one test a
-    /// class mended, through the host against the server stand-in.
+    /// Faults in the rules that the jobs rest on, one test a class mended, through the host
+    /// against the server stand-in.
     /// </summary>
     public class FaultTests : IDisposable
     {
