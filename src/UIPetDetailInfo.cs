@@ -275,8 +275,7 @@ public class UIPetDetailInfo : MonoBehaviour
             fScale = opi.baseinfo.PetFcubage;
             posY = opi.baseinfo.PetHighOffset;
             // Loading is asynchronous; OnModelLoadEnd uses the fScale and posY set just above.
-            string loadName = curPetModleName;
-            UnitySingleton<PoolManager>.Instance.TryGetPoolObjct(curPetModleName, AssetType.Model, new OnLoadPool(delegate(Pool p) { OnModelLoad(p, loadName); }),true);
+            UnitySingleton<PoolManager>.Instance.TryGetPoolObjct(curPetModleName, AssetType.Model, new OnLoadPool(OnModelLoadEnd),true);
         }
         labPetType.text = UnitySingleton<DataManager>.Instance.GetString(opi.baseinfo.PetTypeDesc);
 
@@ -383,16 +382,6 @@ public class UIPetDetailInfo : MonoBehaviour
         }
     }
 
-    private void OnModelLoad(Pool modelPool, string loadName)
-    {
-        if (modelPool != null && loadName != curPetModleName)
-        {
-            UnitySingleton<PoolManager>.Instance.BackPool(loadName, modelPool.GetObject());
-            return;
-        }
-        OnModelLoadEnd(modelPool);
-    }
-
     public void OnModelLoadEnd(Pool modelPool)
     {
         // A failed load leaves objModel null and curshowModleID set, so the same model is not
@@ -405,6 +394,9 @@ public class UIPetDetailInfo : MonoBehaviour
             }
             return;
         }
+        // A load for a pet shown before this one is dropped.
+        if (modelPool.name != curPetModleName)
+            return;
         if (objModel != null)
         {
             UnitySingleton<PoolManager>.Instance.BackPool(curPetModleName, objModel);
