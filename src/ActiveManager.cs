@@ -304,6 +304,7 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
         // Each time slot below may raise the state. iTempState records the highest state set so
         // far, so a later slot cannot lower a running (4) or pre-start (3) result.
         actives[pos].ActiveSpcial = 0;
+        actives[pos].isOpenOneDay = false;
         int iTempState = -1;
         int iLastState = actives[pos].ActiveState;
         actives[pos].ActiveState = -1;
@@ -320,8 +321,7 @@ public class ActiveManager : UnitySingleton<ActiveManager>, IManager
 
     	if (info.time == null || info.time.timeinfo.Count == 0)
     	{
-            // An activity with no time slots is treated as open all day. isOpenOneDay is only ever
-            // set to true here, never cleared.
+            // An activity with no time slots is treated as open all day.
             actives[pos].isOpenOneDay = true;
     	}
     	else

@@ -422,9 +422,11 @@ public class AssetBundleManager : MonoBehaviour
     /// <param name="assetBundleName"></param>
     public static void UnloadAssetBundle(string assetBundleName)
     {
-        // The main bundle is released first, then one reference on each dependency.
+        // The main bundle is released first. Its dependencies were referenced once, by the load
+        // that started its download, so they are released once its last user has gone.
         UnloadAssetBundleInternal(assetBundleName);
-        UnloadDependencies(assetBundleName);
+        if (!m_LoadedAssetBundles.ContainsKey(assetBundleName))
+            UnloadDependencies(assetBundleName);
     }
     /// <summary>
     /// 卸载依赖
@@ -442,8 +444,7 @@ public class AssetBundleManager : MonoBehaviour
             UnloadAssetBundleInternal(dependency);
         }
 
-        // The record is dropped after the first unload, so later unloads of the same bundle leave
-        // its dependencies alone.
+        // The record is dropped with the main bundle; the next load of it records them again.
         m_Dependencies.Remove(assetBundleName);
     }
     /// <summary>

@@ -122,6 +122,8 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
             }
 
             
+            // Each time of an entry is a reminder of its own: the entry's ID plus 10000 for each
+            // time before it, as a reminder registered under a used ID replaces that one.
             for (int j = 0; j < noConfig.niList[i].timeList.Count; j++)
             {
                 var nt = noConfig.niList[i].timeList[j];
@@ -139,7 +141,7 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
                         actTime = actTime.AddDays(1.0);
                     }
 
-                    Register(noConfig.niList[i].ID, DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, true);
+                    Register(noConfig.niList[i].ID + j * 10000, DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, true);
                 }
                 else
                 {
@@ -172,7 +174,7 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
 
                     // Weekly reminders are registered without repeat, so they fire once and are
                     // only renewed when this method runs again.
-                    Register(noConfig.niList[i].ID, DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, false);
+                    Register(noConfig.niList[i].ID + j * 10000, DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, false);
                 }
             }
         }

@@ -125,6 +125,8 @@ public class UIAwakeSystem : UIWindow
             CurrPlayerStage = playerStage + 1;
         }
 
+        // The shown stage is cleared, so each opening draws the quest and counts as they are now.
+        wantOpenStage = -1;
         ShowByStage(CurrPlayerStage);
         base.Show();
     }
@@ -132,8 +134,7 @@ public class UIAwakeSystem : UIWindow
     public void ShowByStage(int stage)
     {
         // Repeat calls for the stage already shown return at once, so button clicks do not
-        // rebuild the panel; the refresh flag clears wantOpenStage first. wantOpenStage starts at
-        // 0, so the first call with stage 0 also skips the rebuild.
+        // rebuild the panel; Show and the refresh flag clear wantOpenStage first.
         if (wantOpenStage == stage)
             return;
         wantOpenStage = stage;

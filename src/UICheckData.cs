@@ -427,7 +427,7 @@ public class UICheckData : UIWindow
             NowNotTipNet = true;
             NeedCheckNet = true;
             // On carrier data the player must confirm the size first; on no network the failure
-            // prompt shows and StartDown stays false until a later retry.
+            // prompt shows and this check ends, as its retry starts the check again.
             if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
             {                
                 // Example: 3,145,728 bytes shows as 3 M; 512,000 bytes shows as 500 KB.
@@ -450,6 +450,7 @@ public class UICheckData : UIWindow
             else if(Application.internetReachability == NetworkReachability.NotReachable)
             {
                 objDownFailTip.SetActive(true);
+                yield break;
             }
 
             while (!StartDown)

@@ -65,6 +65,8 @@ public class UIEquipSuit : MonoBehaviour
         InitComponent();
         ShowEmpty();
         CurShowEquipID = 0;
+        // No goods is shown now, so there is nothing to make until one is picked.
+        canMake = false;
         CurShowSuitType = SuitType;
         // Each mode shows the button that switches to the other mode.
         BtnShowType1.SetActive(SuitType == 2);

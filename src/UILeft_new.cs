@@ -1174,8 +1174,11 @@ public class UILeft_new : UIWindow
 
 						if(q.m_nQuestType == EQuestType.QUESTTYPE_MAIN && NowJQQuest != null) {
 							QusetScrolllist MScrList = UnitySingleton<QuestManager>.Instance.CheckScrListHaveQuest(NowJQQuest.GroupID);
-							ElderInfo elderInfo = UnitySingleton<DataManager>.Instance.GetElderByEID((uint)MScrList.scrollID);
-							QuestDes = string.Format(UnitySingleton<DataManager>.Instance.GetString(530511), UnitySingleton<DataManager>.Instance.GetString(elderInfo.ElderNameIndex));
+							// A chapter in no scroll has no elder to name; ShowElderInfo hides its info.
+							if(MScrList != null) {
+								ElderInfo elderInfo = UnitySingleton<DataManager>.Instance.GetElderByEID((uint)MScrList.scrollID);
+								QuestDes = string.Format(UnitySingleton<DataManager>.Instance.GetString(530511), UnitySingleton<DataManager>.Instance.GetString(elderInfo.ElderNameIndex));
+							}
 						}
 
 						// A quest with this unaccepted description gets the item name MoreQuest,

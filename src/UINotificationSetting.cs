@@ -55,6 +55,7 @@ public class UINotificationSetting : MonoBehaviour
         if (active)
             UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         else
-            UnitySingleton<NotificationManager>.Instance.Unregister(info.ID);
+            for (int j = 0; j < info.timeList.Count; j++)
+                UnitySingleton<NotificationManager>.Instance.Unregister(info.ID + j * 10000);
     }
 }

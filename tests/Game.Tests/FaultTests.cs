@@ -173,6 +173,33 @@ namespace Game.Tests
             Assert.Equal("Label_Dist1010133 [UILabel text=\"Meet the master @ the hall(0 / 1 )\"]", GameRun.Part(shown, "Label_Dist1010133"));
         }
 
+        [Fact]
+        public void TheAwakeningOpenedAgainShowsItsGoalAsItNowStands()
+        {
+            Game(xml => xml.Replace("<Level>1</Level>", "<Level>40</Level>").Replace("</Quests>",
+                "<Quest><groupID>50</groupID><questID>5001</questID><state>3</state><vars><unsignedInt>0</unsignedInt></vars></Quest></Quests>"));
+            string output = game.Play(() => GameRun.Steps(OpenAwakening(), "click " + Awake + "/Btn_Close",
+                Send("send MSGS2C_QUEST_UPDATE groupID=50 questID=5001 state=3 vars=1"), OpenAwakening()));
+            string[] shown = output.Split("> show " + Awake);
+            Assert.Equal("Label_Dist1010133 [UILabel text=\"Pass the trial(0 / 1 )\"]", GameRun.Part(shown[1], "Label_Dist1010133"));
+            Assert.Equal("Label_Dist1010133 [UILabel text=\"Pass the trial(1 / 1 )\"]", GameRun.Part(shown[2], "Label_Dist1010133"));
+        }
+
+        [Fact]
+        public void AMainQuestToTakeBesideAChapterInNoScrollKeepsItsOwnText()
+        {
+            // The main quest handed in, so the next can be taken; a chapter quest whose group no
+            // elder scroll holds.
+            Game(xml => xml.Replace("<state>3</state>\n        <vars>\n          <unsignedInt>2</unsignedInt>",
+                "<state>1</state>\n        <vars>\n          <unsignedInt>5</unsignedInt>").Replace("<groupID>40</groupID>\n        <questID>4001</questID>",
+                "<groupID>30</groupID>\n        <questID>3001</questID>"));
+            game.Run.Edit("PC/b.config.unity3d/quest.xml", "<Group>30</Group>", string.Empty);
+            string shown = GameRun.Shown(game.Play(() => new[] { "show _UIRoot/UILeft/Quest" }), "show _UIRoot/UILeft/Quest");
+            Assert.StartsWith("ItemQuest_0_2_10_1002 [Item_questLeft]", GameRun.Part(shown, "ItemQuest_0_2_10_1002"));
+            Assert.Equal("Label_Des [UILabel text=\"" + string.Format(game.Text(90065), 2) + "\"]", GameRun.Part(shown, "Label_Des"));
+            Assert.Equal("PlotInfo (hidden)", GameRun.Part(shown, "PlotInfo"));
+        }
+
         public void Dispose()
         {
             game?.Dispose();

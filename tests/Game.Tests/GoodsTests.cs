@@ -49,6 +49,12 @@ namespace Game.Tests
             yield return "click " + Equipment + "/BtnList/Btn_TaoZhuang";
             yield return "click " + Equipment + "/UIEquipList/Grid/Item_EQList1";
             yield return "frames 3";
+            // Back on the suit tab no piece is shown: its make sends nothing until one is picked.
+            yield return "click " + Equipment + "/BtnList/Btn_Upgrade";
+            yield return "click " + Equipment + "/BtnList/Btn_TaoZhuang";
+            yield return "click " + Equipment + "/UISuit/Btn_Make";
+            yield return "click " + Equipment + "/UIEquipList/Grid/Item_EQList1";
+            yield return "frames 3";
             yield return "show " + Equipment + "/UISuit";
             yield return "click " + Equipment + "/UISuit/Btn_Make";
             foreach (string command in game.WaitFor("MSGC2S_SUIT_RECAST"))
@@ -74,6 +80,7 @@ namespace Game.Tests
             Assert.Contains(Text(300171), GameRun.Part(suit[1], "Lab_GoodsName"));
             Assert.Equal("LabNum [UILabel text=\"5/5\"]", GameRun.Part(suit[1].Substring(suit[1].IndexOf("Item_Cost1")), "LabNum"));
             Assert.True(game.Logged("MSGC2S_SUIT_RECAST {cmd=1062, msgtype=0, nGoodID=10, nType=1}"));
+            Assert.Equal(1, game.LoggedCount("MSGC2S_SUIT_RECAST"));
             Assert.Equal("ObjSucess", GameRun.Part(suit[2], "ObjSucess"));
             Assert.StartsWith(Text(501760), GameRun.Part(suit[2], "Lab_GoodsName").Split('"')[1]);
             Assert.Equal("Btn_Make (hidden)", GameRun.Part(suit[2], "Btn_Make"));

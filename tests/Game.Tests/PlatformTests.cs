@@ -107,6 +107,18 @@ namespace Game.Tests
             Assert.Contains("2: 2 |", kept[2]);
         }
 
+        [Fact]
+        public void EachTimeOfANotificationIsRegisteredOfItsOwnAndTurnedOffWithTheOthers()
+        {
+            run.Edit("PC/b.config.unity3d/notification.xml", "<Time WeekDay=\"-1\" Hour=\"20\" Minite=\"0\" />",
+                "<Time WeekDay=\"-1\" Hour=\"20\" Minite=\"0\" /><Time WeekDay=\"-1\" Hour=\"12\" Minite=\"30\" />");
+            string[] kept = game.Play(Notifications).Split("> show AndroidNotification");
+            Assert.Matches("\\n  1: 1 \\| Game \\| " + game.Text(590001) + " \\| [0-9-]+ 20:00 daily", kept[1]);
+            Assert.Matches("\\n  10001: 10001 \\| Game \\| " + game.Text(590001) + " \\| [0-9-]+ 12:30 daily", kept[1]);
+            Assert.DoesNotContain("1: 1 |", kept[2]);
+            Assert.DoesNotContain("10001: 10001 |", kept[2]);
+        }
+
         IEnumerable<string> OpenSettings()
         {
             yield return "click _UIRoot/UIBottomLeft/RoleBtn";
