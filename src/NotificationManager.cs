@@ -102,6 +102,15 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
     }
 
     /// <summary>
+    /// The ID of an entry's reminder for its time-th time: each time is a reminder of its own, as
+    /// one registered under a used ID replaces that one.
+    /// </summary>
+    public static int ReminderID(int entryID, int time)
+    {
+        return entryID + time * 10000;
+    }
+
+    /// <summary>
     /// 设置通知
     /// </summary>
     public void SetLocalNotificationByConfig()
@@ -122,8 +131,6 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
             }
 
             
-            // Each time of an entry is a reminder of its own: the entry's ID plus 10000 for each
-            // time before it, as a reminder registered under a used ID replaces that one.
             for (int j = 0; j < noConfig.niList[i].timeList.Count; j++)
             {
                 var nt = noConfig.niList[i].timeList[j];
@@ -141,7 +148,7 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
                         actTime = actTime.AddDays(1.0);
                     }
 
-                    Register(noConfig.niList[i].ID + j * 10000, DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, true);
+                    Register(ReminderID(noConfig.niList[i].ID, j), DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, true);
                 }
                 else
                 {
@@ -174,7 +181,7 @@ public class NotificationManager : UnitySingleton<NotificationManager>, IManager
 
                     // Weekly reminders are registered without repeat, so they fire once and are
                     // only renewed when this method runs again.
-                    Register(noConfig.niList[i].ID + j * 10000, DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, false);
+                    Register(ReminderID(noConfig.niList[i].ID, j), DataManager.Instance.GetString(noConfig.niList[i].DescID), actTime, false);
                 }
             }
         }

@@ -56,6 +56,6 @@ public class UINotificationSetting : MonoBehaviour
             UnitySingleton<NotificationManager>.Instance.SetLocalNotificationByConfig();
         else
             for (int j = 0; j < info.timeList.Count; j++)
-                UnitySingleton<NotificationManager>.Instance.Unregister(info.ID + j * 10000);
+                UnitySingleton<NotificationManager>.Instance.Unregister(NotificationManager.ReminderID(info.ID, j));
     }
 }
